@@ -1,0 +1,7 @@
+namespace prinolio
+{
+    /// <summary>
+    /// Respond to option applying
+    /// </summary>
+    public delegate void ApplyOption ();
+}

@@ -1,0 +1,9 @@
+using System.IO;
+
+namespace prinolio
+{
+    /// <summary>
+    /// Respond to data deserialization
+    /// </summary>
+    public delegate void ReadB(BinaryReader br);
+}

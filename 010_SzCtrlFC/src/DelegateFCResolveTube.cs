@@ -1,0 +1,7 @@
+namespace SzCtrlFC
+{
+    /// <summary>
+    /// FC解析委托
+    /// </summary>
+    public delegate void DelegateFCResolveTube(ReturnTube value);
+}
