@@ -63,7 +63,7 @@ namespace SzCtrlLC501
             CheckConnect();
             // The current reading becomes the zero offset.
             signals[0].ZeroSignal = signals[0].Signal;
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.信息, Name, Lang.PS("调零")));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("调零")));
         }
 
         public override List<int> DisplayIds

@@ -4,7 +4,6 @@ using log4net;
 using SzUtil;
 using SzIDataService.Data;
 using SelbeRo.Communicate;
-using SelbeRo.SysConfig;
 using SelbeRo.Manage;
 using SelbeRo.Ctrl;
 
@@ -44,7 +43,7 @@ namespace SzCtrlLC501
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -77,7 +76,7 @@ namespace SzCtrlLC501
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -93,7 +92,7 @@ namespace SzCtrlLC501
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -112,7 +111,7 @@ namespace SzCtrlLC501
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -130,7 +129,7 @@ namespace SzCtrlLC501
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -140,7 +139,7 @@ namespace SzCtrlLC501
             try
             {
                 // The pump has to be running before the gradient timer drives its flow.
-                if (PumpStatus != Status.Start)
+                if (PumpStatus != Status.Run)
                     Run(true);
                 base.StartGrad(gradEnd);
                 // Gradient steps are checked every 800 ms.
@@ -152,7 +151,7 @@ namespace SzCtrlLC501
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -177,7 +176,7 @@ namespace SzCtrlLC501
                 flow = (float)Math.Round(realFlow, 3);
                 com.AddCmd(new Cmd(proto.PumpSetFlow(hwc, flow), "设置流速:" + flow + "ml/min"));
                 // Run is sent again after the flow change, only if the pump is already running.
-                if (PumpStatus == Status.Start)
+                if (PumpStatus == Status.Run)
                     com.AddCmd(new Cmd(proto.PumpSetRun(hwc, true), "泵运行"));
             }
             else if (GP == 1)
@@ -187,7 +186,7 @@ namespace SzCtrlLC501
                 float flow_ = prog[0].Y;
                 flow = (float)Math.Round(flow_, 3);
                 com.AddCmd(new Cmd(proto.PumpSetFlow(hwc, flow), "设置流速:" + flow + "ml/min"));
-                if (PumpStatus == Status.Start)
+                if (PumpStatus == Status.Run)
                     com.AddCmd(new Cmd(proto.PumpSetRun(hwc, true), "泵运行"));
             }
         }
@@ -204,7 +203,7 @@ namespace SzCtrlLC501
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }

@@ -201,7 +201,7 @@ namespace FenreLia
             try
             {
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, Lang.PS("查询系统设置和高级设置")));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("查询系统设置和高级设置")));
 
                 // If any setting is still unknown, all of them are replaced with defaults and
                 // sent. Otherwise the cached values are sent again, so after a reconnect the
@@ -234,7 +234,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -246,14 +246,14 @@ namespace FenreLia
                 // clears the flag that Start checks.
                 isWashing = state == 1;
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, stateStr));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, stateStr));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -263,14 +263,14 @@ namespace FenreLia
             {
                 isWashing = false;
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, Lang.PS("停止清洗")));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("停止清洗")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -279,13 +279,13 @@ namespace FenreLia
             try
             {
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, Lang.PS("进样状态反馈") + ":" + stateStr));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("进样状态反馈") + ":" + stateStr));
 
                 log.Debug("SmplStatus=" + SmplStatus + ",stepState=" + stepState);
-                if (SmplStatus == Status.Starting && stepState == 1)
+                if (SmplStatus == Status.Sample && stepState == 1)
                 {
                     log.Debug("开始进样准备");
-                    Prepare();
+                    Prepare(true);
                 }
             }
             catch (Exception e)
@@ -293,7 +293,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -303,15 +303,15 @@ namespace FenreLia
             {
                 isInjectStoping = false;
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, Lang.PS("进样停止返回")));
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("进样停止结束")));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("进样停止返回")));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("进样停止结束")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -320,7 +320,7 @@ namespace FenreLia
             try
             {
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, Lang.PS("进样数据包获取")));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("进样数据包获取")));
                 SeqData_LC680 seq = currSeq as SeqData_LC680;
                 Protocol_LC680_ASmpl.InjectListData data2 = new Protocol_LC680_ASmpl.InjectListData();
                 if (seq != null)
@@ -352,7 +352,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -362,14 +362,14 @@ namespace FenreLia
             {
                 injectCurNum = step + ":" + num;
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, Lang.PS("更新当前进样次数")));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("更新当前进样次数")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -378,7 +378,7 @@ namespace FenreLia
             try
             {
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, error));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, error));
 
                 // Codes 12 and 25 are the only errors that need the operator to decide. The dialog
                 // runs on a separate thread so that receive handling is not blocked by ShowDialog.
@@ -398,7 +398,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -421,7 +421,7 @@ namespace FenreLia
                     actionStatesStrNew += actionStatesStr[i]; 
                 }
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, Lang.PS("心跳包返回") + ":" + actionStatesStrNew));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("心跳包返回") + ":" + actionStatesStrNew));
                 this.init = init;
                 this.lTrayType = lTrayType;
                 this.rTrayType = rTrayType;
@@ -448,14 +448,14 @@ namespace FenreLia
                     }
                     log.Debug(log_);
 
-                    if (SmplStatus == Status.Starting)
+                    if (SmplStatus == Status.Sample)
                     {
                         Inject();
 
                         PreAnaly();
                     }
                 }
-                else if (SmplStatus == Status.Starting && actionStates != null && actionStates.Length == 1 && actionStates.Contains(0) && currSeq != null)
+                else if (SmplStatus == Status.Sample && actionStates != null && actionStates.Length == 1 && actionStates.Contains(0) && currSeq != null)
                 {
                     if (currSeq.Status == (int)SeqData.StatusList.Ready || currSeq.Status == (int)SeqData.StatusList.Running || 
                         (currSeq.InjCurrNum == currSeq.InjNum && currSeq.Status == (int)SeqData.StatusList.Over))
@@ -486,7 +486,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -495,7 +495,7 @@ namespace FenreLia
             try
             {
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, Lang.PS("回复当前校准位置")));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("回复当前校准位置")));
                 caliPos = cp;
                 if (OnUpdateUCCaliPos != null) OnUpdateUCCaliPos();
             }
@@ -504,7 +504,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 
             }
         }
@@ -514,14 +514,14 @@ namespace FenreLia
             try
             {
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, typeStr));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, typeStr));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
 
             }
         }
@@ -539,18 +539,18 @@ namespace FenreLia
                 if (data == 1)
                 {
                     //显示
-                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, msg));
+                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, msg));
                 }
                 else if (data == 2)
                 {
                     msg += ":" + typeStr;
                     //显示
-                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, msg));
+                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, msg));
                 }
                 else
                 {
                     //显示
-                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, msg));
+                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, msg));
                 }
             }
             catch (Exception e)
@@ -558,7 +558,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -567,7 +567,7 @@ namespace FenreLia
             try
             {
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, Lang.PS("当前进样状态回复")));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("当前进样状态回复")));
                 this.btn = btn;
                 allStateList = list;
 
@@ -584,7 +584,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -593,7 +593,7 @@ namespace FenreLia
             try
             {
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Inf, Name, Lang.PS("移液混匀数据包获取") + ":" + data));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("移液混匀数据包获取") + ":" + data));
                 log.Debug("当前数据包为：" + (pmCur+1) + ",pmListNext.count=" + pmListNext.Count);
                 // The device asks for packet number N by sending data == N. Only the packet that
                 // directly follows the last one sent (pmCur + 1) is answered, so duplicate or
@@ -659,7 +659,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -753,7 +753,7 @@ namespace FenreLia
 
                 com.AddCmd(new Cmd(proto.SmplSetSysSet(sysBean.RingSpec, sysBean.PumpSpec, sysBean.CleanNum), "sysSet：ringSpec=" + sysBean.RingSpec + ",pumpSpec=" + sysBean.PumpSpec + ",cleanNum=" + sysBean.CleanNum));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("系统设置")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("系统设置")));
 
                 if (Test)
                 {
@@ -765,7 +765,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -780,7 +780,7 @@ namespace FenreLia
                 advSet = data;
                 com.AddCmd(new Cmd(proto.SmplSetAdvSet(data), "advSet"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("高级设置")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("高级设置")));
 
                 if (Test)
                 {
@@ -792,7 +792,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -805,7 +805,7 @@ namespace FenreLia
 
                 com.AddCmd(new Cmd(proto.SmplSetClean(v, pumpSec), "clean:v=" + v + ",sockTime=" + pumpSec));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("开始清洗，体积：{0}ul，气泵动作时间：{1}s", v, pumpSec)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("开始清洗，体积：{0}ul，气泵动作时间：{1}s", v, pumpSec)));
 
                 if (Test)
                 {
@@ -819,7 +819,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -832,7 +832,7 @@ namespace FenreLia
 
                 com.AddCmd(new Cmd(proto.SmplStopClean(), "stopClean"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("停止清洗")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("停止清洗")));
 
                 if (Test)
                 {
@@ -846,7 +846,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -862,7 +862,7 @@ namespace FenreLia
 
                 com.AddCmd(new Cmd(true, proto.SmplGetAskCaliPos(), "查看校准位置"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("查看校准位置")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("查看校准位置")));
 
                 if (Test)
                 {
@@ -874,7 +874,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -889,7 +889,7 @@ namespace FenreLia
                 // wash trough, and each of those fills only its own fields of CaliPosData.
                 com.AddCmd(new Cmd(true, proto.SmplSetToCaliPos(4, cp), "保存校准位置" + cp));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("保存校准位置")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("保存校准位置")));
 
                 if (Test)
                 {
@@ -901,7 +901,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -916,7 +916,7 @@ namespace FenreLia
                 cp.LX = x; cp.LY = y; cp.LZ = z;
                 com.AddCmd(new Cmd(true, proto.SmplSetToCaliPos(1, cp), "移动到左样品盘:type=1,x=" + x + ",y=" + y + ",z=" + z));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("移动到左样品盘") + ":x =" + x + ",y=" + y + ",z=" + z));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("移动到左样品盘") + ":x =" + x + ",y=" + y + ",z=" + z));
 
                 if (Test)
                 {
@@ -928,7 +928,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
 
@@ -944,7 +944,7 @@ namespace FenreLia
                 cp.RX = x; cp.RY = y; cp.RZ = z;
                 com.AddCmd(new Cmd(true, proto.SmplSetToCaliPos(2, cp), "移动到右样品盘:type=2,x=" + x + ",y=" + y + ",z=" + z));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("移动到右样品盘") + ":x=" + x + ",y=" + y + ",z=" + z));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("移动到右样品盘") + ":x=" + x + ",y=" + y + ",z=" + z));
 
                 if (Test)
                 {
@@ -956,7 +956,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-               InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+               InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -971,7 +971,7 @@ namespace FenreLia
                 cp.CX = x; cp.CZ = z;
                 com.AddCmd(new Cmd(true, proto.SmplSetToCaliPos(3, cp), "移动到清洗槽:type=3,x=" + x + ",z=" + z));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("移动到清洗槽") + ":x=" + x + ",z=" + z));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("移动到清洗槽") + ":x=" + x + ",z=" + z));
 
                 if (Test)
                 {
@@ -983,7 +983,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -994,14 +994,14 @@ namespace FenreLia
 
                 com.AddCmd(new Cmd(true, proto.SmplPlaceTray(), "放置托盘"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("放置托盘")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("放置托盘")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1012,14 +1012,14 @@ namespace FenreLia
 
                 com.AddCmd(new Cmd(true, proto.SmplGetTrayType(), "识别托盘"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("识别托盘")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("识别托盘")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1032,7 +1032,7 @@ namespace FenreLia
                 string conti_ = conti ? Lang.PS("继续") : Lang.PS("停止");
                 com.AddCmd(new Cmd(true, proto.SmplSetErrConfirm(conti), "未检测到小瓶确认：" + conti_));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("未检测到小瓶确认") + ":" + conti_));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("未检测到小瓶确认") + ":" + conti_));
 
             }
             catch (Exception e)
@@ -1040,7 +1040,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1052,7 +1052,7 @@ namespace FenreLia
                 string conti_ = conti ? Lang.PS("继续") : Lang.PS("停止");
                 com.AddCmd(new Cmd(true, proto.SmplSetNotFallOff(conti), "小瓶检测信号异常：" + conti_));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("小瓶检测信号异常") + ":" + conti_));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("小瓶检测信号异常") + ":" + conti_));
 
             }
             catch (Exception e)
@@ -1060,7 +1060,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1072,7 +1072,7 @@ namespace FenreLia
 
                 com.AddCmd(new Cmd(true, proto.SmplGetAllState(), "查看当前进样状态"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("查看当前进样状态")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("查看当前进样状态")));
 
                 if (Test)
                 {
@@ -1087,7 +1087,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1100,7 +1100,7 @@ namespace FenreLia
                 string msg = open ? Lang.PS("开灯") : Lang.PS("关灯");
                 com.AddCmd(new Cmd(true, proto.SmplSetLedCon(open), msg));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, msg));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, msg));
 
                 if (Test)
                 {
@@ -1112,7 +1112,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1126,7 +1126,7 @@ namespace FenreLia
                 // connection check still runs first.
                 if (moveMixList.Count == 0) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("运行移液混匀")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("运行移液混匀")));
 
                 pmListNext.Clear();
                 pmCur = 0;
@@ -1186,7 +1186,7 @@ namespace FenreLia
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
 
@@ -1202,14 +1202,14 @@ namespace FenreLia
                 // injection, but it does not set isInjectStoping.
                 com.AddCmd(new Cmd(proto.SmplRunInjectStopApp(), "停止进样"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Suc, Name, Lang.PS("停止移液混匀")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("停止移液混匀")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1269,7 +1269,7 @@ namespace FenreLia
                 log.Error(e1.Message);
                 log.Error(e1.StackTrace);
                 //显示
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, e1.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e1.Message));
             }
         }
         #endregion
@@ -1400,7 +1400,7 @@ namespace FenreLia
                         if (currSeq != null)
                         {
                             log.Debug("未检测到小瓶，选择停止，结束当前行");
-                            Stop(false, StopMode.ByCtrl);
+                            Stop(false, StopMode.Row);
                         }
                     }
                 }
@@ -1460,7 +1460,7 @@ namespace FenreLia
                         if (currSeq != null)
                         {
                             log.Debug("小瓶检测信号异常，选择停止，结束当前行");
-                            Stop(false, StopMode.ByCtrl);
+                            Stop(false, StopMode.Row);
                         }
                     }
                 }
@@ -1523,7 +1523,7 @@ namespace FenreLia
         public override void Stop(bool save, StopMode mode)
         {
             base.Stop(save, mode);
-            if (Test && SmplStatus == Status.None)
+            if (Test && SmplStatus == Status.Stop)
             {
                 ResolveHeartbeatR("AUTOSAMPLE111", true, 3, 3, new int[] { 0 }, new string[] { Lang.PS("就绪") }, 0, "V1.0");
             }

@@ -17,7 +17,6 @@ using FenreLia.Win;
 using SzIDataService;
 using SelbeRo.Common;
 using SelbeRo.UserCtrls;
-using SelbeRo.SysConfig;
 
 namespace FenreLia
 {
@@ -54,7 +53,7 @@ namespace FenreLia
 
             // The sample frequency comes from the INI key lc680_detector_freq, with 20 when it is
             // missing or can't be parsed.
-            freq = (int)Util.ConvertParseValue(ConfigManage.GetINIConfigValue("lc680_detector_freq"), 20, typeof(int));
+            freq = (int)Util.ConvertParseValue(SelbeRo.SysConfig.ConfigManage.GetINIConfigValue("lc680_detector_freq"), 20, typeof(int));
             lampDOn = true;
 
             signals = new DtcrSignal[2];
@@ -248,7 +247,7 @@ namespace FenreLia
 
                 InsManage = instruManage;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.PROMPT, Name, Lang.PS("设置波长1:{0}", wave)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置波长1:{0}", wave)));
 
                 // The wavelength is truncated to whole nm for the command; the local value is
                 // updated once the command is queued, not when the device confirms it.
@@ -272,7 +271,7 @@ namespace FenreLia
 
                 InsManage = instruManage;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.PROMPT, Name, Lang.PS("设置波长2:{0}", wave)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置波长2:{0}", wave)));
 
                 com.AddCmd(new Cmd(true, proto.DtcrSetLambda2((int)wave), "设置波长2:" + wave));
 
@@ -311,7 +310,7 @@ namespace FenreLia
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.PROMPT, Name,
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                     Lang.PS("设置输出范围") + ":" + outputRange));
                 com.AddCmd(new Cmd(true, proto.DtcrSetRange(outputRange), "设置输出范围:" + outputRange));
                 this.outputRange = outputRange;
@@ -359,7 +358,7 @@ namespace FenreLia
             {
                 CheckConnect();
                 InsManage = instruManage;
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.PROMPT, Name, Lang.PS("调零")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("调零")));
                 // Codes 01 and 02 zero AU1 and AU2 respectively, one command each.
                 com.AddCmd(new Cmd(true, proto.DtcrSetCtrl(01), "AU1清零"));
                 com.AddCmd(new Cmd(true, proto.DtcrSetCtrl(02), "AU2清零"));
@@ -396,7 +395,7 @@ namespace FenreLia
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.PROMPT, Name,
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                     Lang.PS("设置波长模式") + ":" + (isSingleWave ? Lang.PS("单波长") : Lang.PS("双波长"))));
                 int mode = isSingleWave ? 1 : 2;
 
@@ -529,11 +528,11 @@ namespace FenreLia
             signals[0].Wave = this.wave;
             // Readings are passed on only in zero or baseline status, with display modes 0 and 2
             // respectively; in any other status they are stored but not shown.
-            if (DtcrStatus == Status.Zero)
+            if (DtcrStatus == Status.Mau)
             {
                 DisplaySignal(signals, 0);
             }
-            else if (DtcrStatus == Status.BaseLine)
+            else if (DtcrStatus == Status.Prog)
             {
                 DisplaySignal(signals, 2);
             }
@@ -543,11 +542,11 @@ namespace FenreLia
             signals[1].Signal = au * 1000;
             signals[1].Unit = "mAU";
             signals[1].Wave = this.wave1;
-            if (DtcrStatus == Status.Zero)
+            if (DtcrStatus == Status.Mau)
             {
                 DisplaySignal(signals, 0);
             }
-            else if (DtcrStatus == Status.BaseLine)
+            else if (DtcrStatus == Status.Prog)
             {
                 DisplaySignal(signals, 2);
             }
@@ -613,7 +612,7 @@ namespace FenreLia
             {
                 log.Debug("结束程序波长定时器 "+DtcrStatus);
                 progWaveSendTmr.Enabled = false;
-                if (DtcrStatus == Status.BaseLine)
+                if (DtcrStatus == Status.Prog)
                 {
                     ProgWaveStop(InsManage as InstruManage, ProgEnd);
                 }

@@ -380,12 +380,12 @@ namespace FenreLia
                             {
                                 case 0x00:
                                     {
-                                        unit = PressUnit.MPa;
+                                        unit = PressUnit.Mpa;
                                         break;
                                     }
                                 case 0x01:
                                     {
-                                        unit = PressUnit.KPa;
+                                        unit = PressUnit.Kpa;
                                         break;
                                     }
                                 case 0x02:
@@ -470,8 +470,8 @@ namespace FenreLia
         {
             // Both limits are converted to MPa to check the 0 to 40 MPa range, but min is compared
             // with max in the caller's unit.
-            float minMpa = Util.ConvertPressUnit(minPress, unit, PressUnit.MPa);
-            float maxMpa = Util.ConvertPressUnit(maxPress, unit, PressUnit.MPa);
+            float minMpa = Util.ConvertPressUnit(minPress, unit, PressUnit.Mpa);
+            float maxMpa = Util.ConvertPressUnit(maxPress, unit, PressUnit.Mpa);
       
             if (minMpa < 0 || minMpa > 40||minPress>maxPress)
             {

@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Timers;
 using SelbeRo.Communicate;
 using SelbeRo.Ctrl;
-using SelbeRo.SysConfig;
 using SzUtil;
 using SelbeRo;
 using CyroDor;
@@ -131,7 +130,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 // The exception is logged and shown to the user, then rethrown to the caller.
                 throw e;
             }
@@ -184,14 +183,14 @@ namespace FenreLia
                 else if (InsManage != null && cmdErrCount >= 3)
                 {
                     cmdErrCount = 0;
-                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Lang.PS(Name), Lang.PS("仪器没有返回信息") + cmd.Flag));
+                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Lang.PS(Name), Lang.PS("仪器没有返回信息") + cmd.Flag));
                 }
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -215,7 +214,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -282,7 +281,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -299,7 +298,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -330,7 +329,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -349,7 +348,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -366,7 +365,7 @@ namespace FenreLia
                 base.StartGrad(gradEnd);
                 // The tick interval is read from configuration and falls back to 2000 ms when the
                 // key is missing or cannot be parsed.
-                gradTmr.Interval = (double)Util.ConvertParseValue(ConfigManage.GetINIConfigValue("lc680_pump_grad_interval"), 2000d, typeof(double)); 
+                gradTmr.Interval = (double)Util.ConvertParseValue(SysConfig.ConfigManage.GetINIConfigValue("lc680_pump_grad_interval"), 2000d, typeof(double)); 
                 gradTmr.Enabled = true;
                 log.Debug("梯度定时器开启");
             }
@@ -374,7 +373,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -425,7 +424,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -442,7 +441,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -520,7 +519,7 @@ namespace FenreLia
                 base.StartProg(progEnd);
                 // The tick interval is read from configuration and falls back to 2000 ms when the
                 // key is missing or cannot be parsed.
-                progTmr.Interval = (double)Util.ConvertParseValue(ConfigManage.GetINIConfigValue("lc680_pump_prog_interval"), 2000d, typeof(double)); 
+                progTmr.Interval = (double)Util.ConvertParseValue(SysConfig.ConfigManage.GetINIConfigValue("lc680_pump_prog_interval"), 2000d, typeof(double)); 
                 progTmr.Enabled = true;
                 log.Debug("时间程序定时器开启");
             }
@@ -528,7 +527,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -545,7 +544,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -564,13 +563,13 @@ namespace FenreLia
                 // The compensation value is sent with three decimals.
                 float flow = (float)Math.Round(comp, 3);
                 com.AddCmd(new Cmd(true, "PumpSetFlowComp", proto.PumpSetFlowComp(flow), "流量补偿:" + flow + "ml"));
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OP, Name, Lang.PS("流量补偿:{0}", flow + "ml")));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("流量补偿:{0}", flow + "ml")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -584,13 +583,13 @@ namespace FenreLia
             {
                 CheckConnect();
                 com.AddCmd(new Cmd(true, "PumpSetCtrl1", proto.PumpSetCtrl(1), "压力清零"));
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OP, Name, Lang.PS("压力清零")));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("压力清零")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -605,13 +604,13 @@ namespace FenreLia
             {
                 CheckConnect();
                 com.AddCmd(new Cmd(true, "PumpSetLeakState", proto.PumpSetLeakState(open), "漏液传感器：" + (open ? "开" : "关")));
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OP, Name, Lang.PS("漏液传感器:{0}", open ? Lang.PS("开") : Lang.PS("关"))));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("漏液传感器:{0}", open ? Lang.PS("开") : Lang.PS("关"))));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -683,14 +682,14 @@ namespace FenreLia
                 else if (InsManage != null && cmdErrCount >= 3)
                 {
                     cmdErrCount = 0;
-                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, error));
+                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, error));
                 }
             }
             catch(Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 

@@ -131,7 +131,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.HANDLE, Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -194,7 +194,7 @@ namespace FenreLia
                     if (InsManage != null && cmdErrCount >= 3)
                     {
                         cmdErrCount = 0;
-                        InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.HANDLE, Lang.PS(Name), Lang.PS("仪器没有返回信息") + cmd.Flag));
+                        InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Lang.PS(Name), Lang.PS("仪器没有返回信息") + cmd.Flag));
                     }
                 }
             }
@@ -202,7 +202,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.HANDLE, Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -238,7 +238,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.HANDLE, Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -257,7 +257,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.HANDLE, Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -319,7 +319,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.HANDLE, Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -349,7 +349,7 @@ namespace FenreLia
             {
                 log.Error( e.Message);
                 log.Error( e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.HANDLE, Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -428,7 +428,7 @@ namespace FenreLia
             {
                 log.Error( ex.Message);
                 log.Error( ex.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.HANDLE, Name, ex.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
             }
         }
         //given the table x,solve the value x of Y, with nonliner method to mark value
@@ -522,7 +522,7 @@ namespace FenreLia
             {
                 log.Error( e.Message);
                 log.Error( e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.HANDLE, Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 
@@ -549,7 +549,7 @@ namespace FenreLia
                     if (InsManage != null && cmdErrCount >= 3)
                     {
                         cmdErrCount = 0;
-                        InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.HANDLE, Name, error));
+                        InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, error));
                     }
                 }
             }
@@ -557,7 +557,7 @@ namespace FenreLia
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.HANDLE, Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
             }
         }
 

@@ -104,7 +104,7 @@ namespace SzCtrlP3000
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 for (int i = 0; i < channels.Length; i++)
-                    channels[i].InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, ex.Message));
+                    channels[i].InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -131,12 +131,12 @@ namespace SzCtrlP3000
                         iwims.Add(Channels[i].InsManage);
                 foreach (IWinInstruManage iwim in iwims)
                 {
-                    iwim.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, Lang.PS("连接可能断开，请检查![{0}]", "NoResponseWithFlagCmd")));
+                    iwim.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, Lang.PS("连接可能断开，请检查![{0}]", "NoResponseWithFlagCmd")));
                     if (iwim.IsSampling) iwim.StopSample(2);
                 }
                 // The wavelength program is stopped only if it is running or paused, before the
                 // connection is dropped by InitComConn(false).
-                if (DtcrStatus == Status.Pause || DtcrStatus == Status.Run)
+                if (DtcrStatus == Status.Prog || DtcrStatus == Status.ProgBlank)
                 {
                     foreach (IWinInstruManage iwim in iwims)
                     {
@@ -166,7 +166,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -182,7 +182,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -200,7 +200,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -226,7 +226,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -253,7 +253,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -291,13 +291,13 @@ namespace SzCtrlP3000
             }
             // Signals are pushed to the display directly only when not running or when paused; in
             // the running state nothing is displayed from here.
-            if (DtcrStatus == Status.NoRun)
+            if (DtcrStatus == Status.Mau)
             {
-                DisplaySignal(signals, (int)Status.NoRun);
+                DisplaySignal(signals, (int)Status.Mau);
             }
-            if (DtcrStatus == Status.Pause)
+            if (DtcrStatus == Status.Prog)
             {
-                DisplaySignal(signals, (int)Status.Pause);
+                DisplaySignal(signals, (int)Status.Prog);
             }
         }
         private void DtcrResolveLampStatus(bool on)
@@ -345,7 +345,7 @@ namespace SzCtrlP3000
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name, Lang.PS("设置波长") + "[nm]:" + wave1 + "," + wave2 + "," + wave3 + "," + wave4));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置波长") + "[nm]:" + wave1 + "," + wave2 + "," + wave3 + "," + wave4));
                 com.AddCmd(new Cmd(proto.DtcrSetWave(1, wave1), "设置波长1[nm]:" + wave1));
                 com.AddCmd(new Cmd(proto.DtcrSetWave(2, wave2), "设置波长2[nm]:" + wave2));
                 com.AddCmd(new Cmd(proto.DtcrSetWave(3, wave3), "设置波长3[nm]:" + wave3));
@@ -367,7 +367,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -376,7 +376,7 @@ namespace SzCtrlP3000
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name, Lang.PS("查看波长")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("查看波长")));
                 com.AddCmd(new Cmd(proto.DtcrGetWave(1), "查看波长1"));
                 com.AddCmd(new Cmd(proto.DtcrGetWave(2), "查看波长2"));
                 com.AddCmd(new Cmd(proto.DtcrGetWave(3), "查看波长3"));
@@ -396,7 +396,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -406,7 +406,7 @@ namespace SzCtrlP3000
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name, Lang.PS("查看响应时间")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("查看响应时间")));
                 com.AddCmd(new Cmd(proto.DtcrGetRistTime(), "查看响应时间"));
                 this.updateUC = updateUC;
                 if (Test)
@@ -418,7 +418,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -468,7 +468,7 @@ namespace SzCtrlP3000
             {
                 log.Debug("结束程序波长定时器");
                 progWaveSendTmr.Enabled = false;
-                if (DtcrStatus == Status.Pause)
+                if (DtcrStatus == Status.Prog)
                     ProgWaveStop(InsManage as InstruManage, ProgEnd);
             }
         }

@@ -129,7 +129,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                for (int i = 0; i < channels.Length; i++) channels[i].InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                for (int i = 0; i < channels.Length; i++) channels[i].InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -159,13 +159,13 @@ namespace SzCtrlP3000
                 }
                 foreach (IWinInstruManage insMan in iMan)
                 {
-                    insMan.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, Lang.PS("连接可能断开，请检查![{0}]", err)));
+                    insMan.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, Lang.PS("连接可能断开，请检查![{0}]", err)));
                     if (insMan.IsSampling) insMan.StopSample(2);
                 }
 
                 // Programs are stopped on every affected manager before the link is closed, so no
                 // timer keeps queuing wavelength commands.
-                if (DtcrStatus == Status.ProgramWaveSet || DtcrStatus == Status.ProgramBlankSet)
+                if (DtcrStatus == Status.Prog || DtcrStatus == Status.ProgBlank)
                 {
                     foreach (IWinInstruManage insMan in iMan)
                     {
@@ -197,7 +197,7 @@ namespace SzCtrlP3000
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.info, Name, Lang.PS("设置波长") + "[nm]:" + wave1 + "," + wave2));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置波长") + "[nm]:" + wave1 + "," + wave2));
                 com.AddCmd(new Cmd(proto.DtcrSetWave(wave1, wave2), "设置波长[nm]:" + wave1 + "," + wave2));
                 // The read-back query follows the set command so the cached wavelengths are
                 // refreshed from the device.
@@ -209,7 +209,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -219,7 +219,7 @@ namespace SzCtrlP3000
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.info, Name, Lang.PS("查看波长")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("查看波长")));
                 com.AddCmd(new Cmd(proto.DtcrGetSetWave(), "查看波长"));
                 if (Test) DtcrResolveSetWave(setWave1, setWave2);
             }
@@ -227,7 +227,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
             // These are the last values parsed from device replies. The query queued above updates
@@ -251,7 +251,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -261,7 +261,7 @@ namespace SzCtrlP3000
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.info, Name, Lang.PS("设置输出范围") + ":" + outputRange));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置输出范围") + ":" + outputRange));
                 com.AddCmd(new Cmd(proto.DtcrSetOutputRange(outputRange), "设置输出范围:" + outputRange));
                 com.AddCmd(new Cmd(proto.DtcrGetRistTimeAndOutputRange(), "查看时间常数和输出范围"));
                 if (Test)
@@ -273,7 +273,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -283,7 +283,7 @@ namespace SzCtrlP3000
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.info, Name, Lang.PS("查看时间常数和输出范围")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("查看时间常数和输出范围")));
                 com.AddCmd(new Cmd(proto.DtcrGetRistTimeAndOutputRange(), "查看时间常数和输出范围"));
                 if (Test) DtcrResolveSetRistTimeAndOutputRange(setRistTime, setOutputRange);
             }
@@ -291,7 +291,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
             // These are the cached values from earlier replies, not the answer to the query just
@@ -315,7 +315,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -331,7 +331,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -341,14 +341,14 @@ namespace SzCtrlP3000
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.info, Name, Lang.PS("波长初始化")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("波长初始化")));
                 com.AddCmd(new Cmd(proto.DtcrInitWave(), "波长初始化"));
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -367,7 +367,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -390,7 +390,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -412,7 +412,7 @@ namespace SzCtrlP3000
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -478,8 +478,8 @@ namespace SzCtrlP3000
             {
                 log.Debug("结束程序波长定时器");
                 progWaveSendTmr.Enabled = false;
-                if (DtcrStatus == Status.ProgramWaveSet) ProgWaveStop(InsManage as InstruManage, ProgEnd);
-                else if (DtcrStatus == Status.ProgramBlankSet) ProgBlankStop(InsManage as InstruManage);
+                if (DtcrStatus == Status.Prog) ProgWaveStop(InsManage as InstruManage, ProgEnd);
+                else if (DtcrStatus == Status.ProgBlank) ProgBlankStop(InsManage as InstruManage);
                 return;
             }
             log.Debug("程序波长:" + "设置波长[currWaveNum=" + currWaveNum + "]" + progBlankValues[currWaveNum][1] + "," + progBlankValues[currWaveNum][2]);
@@ -574,15 +574,15 @@ namespace SzCtrlP3000
             signals[chnlNo].Unit = "mAU";
             signals[chnlNo].Wave = wave;
             // Mode 0 is used in normal running. Both program states use mode 2.
-            if (DtcrStatus == Status.Normal)
+            if (DtcrStatus == Status.Mau)
             {
                 DisplaySignal(signals, 0);
             }
-            else if (DtcrStatus == Status.ProgramWaveSet)
+            else if (DtcrStatus == Status.Prog)
             {
                 DisplaySignal(signals, 2);
             }
-            else if (DtcrStatus == Status.ProgramBlankSet)
+            else if (DtcrStatus == Status.ProgBlank)
             {
                 DisplaySignal(signals, 2);
             }

@@ -1,7 +1,6 @@
 using log4net;
 using SelbeRo.Common;
 using SzUtil;
-using SzUtil.CSys;
 using System;
 using System.Collections.Generic;
 using System.Linq;

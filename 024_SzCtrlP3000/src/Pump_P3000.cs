@@ -116,7 +116,7 @@ namespace SzCtrlP3000
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -145,14 +145,14 @@ namespace SzCtrlP3000
                 //监测到错误计数达到5时，终止设备运行，断开连接，界面弹出消息盒子提示连接断开
                 if (this.comSendErrorCount == 5)
                 {
-                    this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, Lang.PS("连接可能断开，请检查![{0}]", err)));
+                    this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, Lang.PS("连接可能断开，请检查![{0}]", err)));
 
                     // Order matters: stop sampling, end any gradient, then stop the pump, all
                     // before the link is closed.
-                    if (this.InsManage.IsSampling) this.InsManage.StopSample(Messager.MsgHead.PUMP_CONN_ERROR);// 泵连接失败
-                    if (this.PumpSStatus == SelbeRo.Ctrl.Pump.SStatus.RUN_GRAD)
+                    if (this.InsManage.IsSampling) this.InsManage.StopSample((int)Sampler.StopMode.Seq);// 泵连接失败
+                    if (this.PumpSStatus == SelbeRo.Ctrl.Pump.SStatus.RunGrad)
                         this.EndGrad();
-                    if (this.PumpStatus != SelbeRo.Ctrl.Pump.Status.Run_None)
+                    if (this.PumpStatus != SelbeRo.Ctrl.Pump.Status.Stop)
                         Run(false);
                     // Closing the connection also disables the poll timer.
                     this.InitComConn(false);
@@ -187,7 +187,7 @@ namespace SzCtrlP3000
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -218,7 +218,7 @@ namespace SzCtrlP3000
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -243,7 +243,7 @@ namespace SzCtrlP3000
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -287,7 +287,7 @@ namespace SzCtrlP3000
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -313,7 +313,7 @@ namespace SzCtrlP3000
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -358,7 +358,7 @@ namespace SzCtrlP3000
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -387,7 +387,7 @@ namespace SzCtrlP3000
             try
             {
                 this.CheckConnect();
-                (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, Lang.PS("梯度保持") + ":" + (start ? Lang.PS("开") : Lang.PS("关"))));
+                (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("梯度保持") + ":" + (start ? Lang.PS("开") : Lang.PS("关"))));
                 // The hold command is queued before the local hold state and the sampler are
                 // updated.
                 com.AddCmd(new Cmd(true, proto.PumpGradHold(start), "梯度保持:" + (start ? "开" : "关")));
@@ -410,7 +410,7 @@ namespace SzCtrlP3000
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -420,7 +420,7 @@ namespace SzCtrlP3000
             {
                 this.CheckConnect();
 
-                (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, Lang.PS("梯度暂停") + ":" + (start ? Lang.PS("开") : Lang.PS("关"))));
+                (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("梯度暂停") + ":" + (start ? Lang.PS("开") : Lang.PS("关"))));
                 com.AddCmd(new Cmd(true,proto.PumpGradPause(start), "梯度暂停:" + (start ? "开" : "关")));
                 this.isGradPause=start;
             }
@@ -428,7 +428,7 @@ namespace SzCtrlP3000
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }

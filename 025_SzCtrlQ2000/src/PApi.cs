@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using SelbeRo.CtrlUC;
-using SelbeRo.CtrlWin;
 using SzUtil;
-using SzUtil.Win;
 
 using log4net;
 using SelbeRo;
 using SzCtrlQ2000.Data;
-using SelbeRo.CtrlData;
 using CyroDor;
 using SzIDataService;
 

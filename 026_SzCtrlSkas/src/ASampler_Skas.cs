@@ -9,9 +9,7 @@ using SzUtil;
 using System.Windows.Forms;
 using log4net;
 using SelbeRo.Ctrl;
-using SelbeRo.DB.DS;
 using System.Threading;
-using CyroDor.Ctrl;
 using System.Timers;
 
 namespace SzCtrlSkas
@@ -154,7 +152,7 @@ namespace SzCtrlSkas
             }
             catch (Exception ex)
             {
-                instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Fail, base.Name, ex.Message));
+                instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, base.Name, ex.Message));
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 throw ex;
@@ -170,7 +168,7 @@ namespace SzCtrlSkas
             }
             catch (Exception ex)
             {
-                instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Fail, base.Name, ex.Message));
+                instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, base.Name, ex.Message));
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 throw ex;
@@ -192,7 +190,7 @@ namespace SzCtrlSkas
             }
             catch (Exception ex)
             {
-                instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Fail, base.Name, ex.Message));
+                instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, base.Name, ex.Message));
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 throw ex;
@@ -210,7 +208,7 @@ namespace SzCtrlSkas
             }
             catch (Exception ex)
             {
-                instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Fail, base.Name, ex.Message));
+                instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, base.Name, ex.Message));
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 throw ex;
@@ -262,7 +260,7 @@ namespace SzCtrlSkas
             }
             catch (Exception ex)
             {
-                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Fail, base.Name, ex.Message));
+                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, base.Name, ex.Message));
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
             }
@@ -294,7 +292,7 @@ namespace SzCtrlSkas
         public void Pause(bool restart)
         {
             this.CheckConnect();
-            ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OK, base.Name, restart ? SzUtil.Lang.PS("恢复进样") : SzUtil.Lang.PS("暂停进样")));
+            ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, base.Name, restart ? SzUtil.Lang.PS("恢复进样") : SzUtil.Lang.PS("暂停进样")));
             if (restart)
             {
                 // Rows with status 2 or 3 are restarted from the vial with a fresh inject count.
@@ -387,7 +385,7 @@ namespace SzCtrlSkas
             log.Debug("收到E:" + code + "," + error);
             // Error 35 (invalid-action command) is logged only and is not shown to the user.
             if(code != 35)
-                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Fail, base.Name, error));
+                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, base.Name, error));
             return error;
         }
 
@@ -401,15 +399,15 @@ namespace SzCtrlSkas
             // currSeq is dereferenced without a null check, so an IN reply that arrives while no
             // sequence is current throws, and Resolve logs it.
             log.Debug("currSeq.InjCurrNum=" + currSeq.InjCurrNum + " currSeq.InjNum=" + currSeq.InjNum + " SmplSStatus=" + SmplSStatus);
-            // A new injection that arrives while the previous one is still Preped means the
+            // A new injection that arrives while the previous one is still in Analy means the
             // analysis timer has not finished. The previous analysis is closed and saved before
             // the next one begins.
-            if (base.SmplStatus == SelbeRo.Ctrl.Sampler.Status.Start && base.SmplSStatus == SelbeRo.Ctrl.Sampler.SStatus.Preped)
+            if (base.SmplStatus == SelbeRo.Ctrl.Sampler.Status.Sample && base.SmplSStatus == SelbeRo.Ctrl.Sampler.SStatus.Analy)
             {//未收到反应在分析时绑定为未分析
                 AnalyStop(true);
                 Prepare(false);
             }
-            if (base.SmplStatus == Sampler.Status.Start && currSeq.VialNo == bean[0])
+            if (base.SmplStatus == Sampler.Status.Sample && currSeq.VialNo == bean[0])
             {
                 // More repeats remain for this vial, so another injection and analysis cycle
                 // starts.
@@ -421,7 +419,7 @@ namespace SzCtrlSkas
                 }
                 else if (version == "AS-210,000,V107")
                 {
-                    if (base.SmplSStatus == SelbeRo.Ctrl.Sampler.SStatus.Preped)
+                    if (base.SmplSStatus == SelbeRo.Ctrl.Sampler.SStatus.Analy)
                     {
                         // An analysis is still running, so moving to the next row is deferred
                         // until analyTmr fires.
@@ -450,7 +448,7 @@ namespace SzCtrlSkas
             else
             {
                 log.Debug("this.SmplSStatus=" + this.SmplSStatus);
-                if (base.SmplSStatus == SelbeRo.Ctrl.Sampler.SStatus.Preped)
+                if (base.SmplSStatus == SelbeRo.Ctrl.Sampler.SStatus.Analy)
                 {
                     cannextseq = true;
                 }
@@ -481,7 +479,7 @@ namespace SzCtrlSkas
             com.AddCmd(new SelbeRo.Communicate.Cmd(System.Text.Encoding.ASCII.GetBytes(proto.SmplOK()), "收信确认"));
             string str = SzUtil.Lang.PS("检测到空瓶");
             // Empty vials are retried only during a run and outside an active analysis.
-            if (base.SmplStatus == Sampler.Status.Start && base.SmplSStatus != SelbeRo.Ctrl.Sampler.SStatus.Preped)
+            if (base.SmplStatus == Sampler.Status.Sample && base.SmplSStatus != SelbeRo.Ctrl.Sampler.SStatus.Analy)
             {
                 // A vial is retried at most twice. On the third F3 in a row the row is stopped and
                 // the sequence moves on.
@@ -495,14 +493,14 @@ namespace SzCtrlSkas
                 else
                 {
                     //停止进样，重新进样
-                    ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Fail, base.Name, str));
+                    ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, base.Name, str));
                     SeqSampleStop(true);
                     SeqSampleStart(currSeq, true);
                 }
             }
             else
             {
-                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Fail, base.Name, str));
+                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, base.Name, str));
             }
             return str;
         }

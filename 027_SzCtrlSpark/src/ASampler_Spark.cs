@@ -127,7 +127,7 @@ namespace SzCtrlSpark
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -357,13 +357,13 @@ namespace SzCtrlSpark
                 OnUpdateUC = onUpdateUC;
                 item = UpdateItem.SysInfo;
                 SendViewSysInfo();
-                (InsManage as SelbeRo.Manage.InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("查看系统信息", new object[0])));
+                (InsManage as SelbeRo.Manage.InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("查看系统信息", new object[0])));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -376,13 +376,13 @@ namespace SzCtrlSpark
                 OnUpdateUC = onUpdateUC;
                 item = UpdateItem.SysParam;
                 SendViewSysParam();
-                (InsManage as SelbeRo.Manage.InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("查看系统参数", new object[0])));
+                (InsManage as SelbeRo.Manage.InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("查看系统参数", new object[0])));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -396,13 +396,13 @@ namespace SzCtrlSpark
                 // none of the parameters.
                 proto.ValidateLoopVolume(sysParam.LoopVolume);
                 SendSetSysParam(sysParam);
-                (InsManage as SelbeRo.Manage.InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("查看系统参数", new object[0])));
+                (InsManage as SelbeRo.Manage.InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("查看系统参数", new object[0])));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -424,7 +424,7 @@ namespace SzCtrlSpark
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -437,7 +437,7 @@ namespace SzCtrlSpark
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -457,7 +457,7 @@ namespace SzCtrlSpark
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -476,7 +476,7 @@ namespace SzCtrlSpark
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -494,7 +494,7 @@ namespace SzCtrlSpark
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }

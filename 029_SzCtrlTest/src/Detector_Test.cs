@@ -73,7 +73,7 @@ namespace SzCtrlTest
         {
             for (int i = 0; i < signals.Length; i++)
             {
-                bool hasIns = Channels[i].InsManage.Status == CyroDor.WinInstruStatus.Detecting;
+                bool hasIns = Channels[i].InsManage.Status == CyroDor.WinInstruStatus.Sample;
                 // Only detecting channels consume values from the shared index. Others show
                 // signalBase.
                 signals[i].Signal = hasIns ? (float?)demoSignals[demoSignalsCount++] : signalBase;
@@ -82,7 +82,7 @@ namespace SzCtrlTest
                 // Restarts replay from the first value when detection has just begun. insStatus
                 // holds the last status seen, from the previous channel or the previous tick, so
                 // with several channels the compare is against the preceding channel.
-                if (Channels[i].InsManage.Status == CyroDor.WinInstruStatus.Detecting && insStatus!=CyroDor.WinInstruStatus.Detecting)
+                if (Channels[i].InsManage.Status == CyroDor.WinInstruStatus.Sample && insStatus!=CyroDor.WinInstruStatus.Sample)
                     demoSignalsCount = 0;
                 insStatus = Channels[i].InsManage.Status;
             }

@@ -104,7 +104,7 @@ namespace SzCtrlTest
             // Runs on a thread-pool thread, not the UI thread.
             for (int i = 0; i < signals.Length; i++)
             {
-                bool hasIns = Channels[i].InsManage.Status == CyroDor.WinInstruStatus.Detecting;
+                bool hasIns = Channels[i].InsManage.Status == CyroDor.WinInstruStatus.Sample;
                 // A channel that is not detecting shows the base value and does not advance the
                 // index.
                 signals[i].Signal = hasIns ? (float?)demoSignals[demoSignalsCount++] : signalBase;

@@ -237,13 +237,13 @@ namespace TalteDor
 
         public void Exit()
         {
-            // Exit is refused unless the instrument is ONLINE; the message asks the user to
+            // Exit is refused unless the instrument is UnUse; the message asks the user to
             // disconnect or stop sampling first.
-            if (winInstruManage.Status != EnumWinInstruStatus.ONLINE)
+            if (winInstruManage.Status != WinInstruStatus.UnUse)
                 throw new Exception(Lang.PS("请先断开仪器或停止进样"));
             // The window is closed before the exit is logged and the manager shuts down.
             this.Close();
-            winInstruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.USER_OPERATE, Lang.PS("无"), Lang.PS("用户[{0}]退出", winInstruManage.User.UserName)));
+            winInstruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("用户[{0}]退出", winInstruManage.User.UserName)));
             winInstruManage.Exit();
         }
 
@@ -723,14 +723,14 @@ namespace TalteDor
                                 File.Copy(methodPath, fileExportTip, true);
                             }
                         }
-                        winInstruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.USER_OPERATE, Lang.PS("无"), Lang.PS("导出[{0}]成功", fileExportTip)));
+                        winInstruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("导出[{0}]成功", fileExportTip)));
                         message += Lang.PS("导出[{0}]成功", fileExportTip);
                     }
                     catch (Exception ex)
                     {
                         log.Error(ex.Message);
                         log.Error(ex.StackTrace);
-                        winInstruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.USER_OPERATE, Lang.PS("无"), Lang.PS("导出[{0}]失败:" + ex.Message, fileExport)));
+                        winInstruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("导出[{0}]失败:" + ex.Message, fileExport)));
                         message += ((Lang.PS("导出[{0}]失败", fileExport) + ":" + ex.Message) + "");
                     }
                     // Each result goes on its own line in the summary message.
@@ -826,7 +826,7 @@ namespace TalteDor
                 node.Nodes.Add("");
                 node.Collapse();
                 node.Expand();
-                winInstruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.USER_OPERATE, Lang.PS("无"), Lang.PS("文件导入结束")));
+                winInstruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("文件导入结束")));
                 MessageBox.Show(Lang.PS("文件导入结束") + strTip);
             }
             catch (Exception ex)
@@ -1600,7 +1600,7 @@ namespace TalteDor
 
         private void UpdateText()
         {
-            this.Text = (winInstruManage.Instru.Style == EnumWinInstruStyle.LC ? "LC" : "GC")
+            this.Text = ((EnumWinInstruStyle)winInstruManage.Instru.Style == EnumWinInstruStyle.LC ? "LC" : "GC")
                 + " " + winInstruManage.Instru.Name + ((winInstruManage.Project == null) ? "" : ("-" + winInstruManage.Project.Name))
                 + "(" + winInstruManage.User.UserName + ")";
         }

@@ -72,7 +72,7 @@ namespace TalteDor
                         if (dlg.User.Role == null) throw new Exception(SzUtil.Lang.PS("没有权限"));
                         if (!dlg.User.Role.HasAuth(CyroDor.WinUserRoleAuth.InstruManage)) throw new Exception(SzUtil.Lang.PS("没有权限"));
                         insForm.InstruManage.User = dlg.User;
-                        insForm.InstruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.系统_登录, SzUtil.Lang.PS("无"), SzUtil.Lang.PS("用户[{0}]登录", dlg.User.UserName)));
+                        insForm.InstruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, SzUtil.Lang.PS("无"), SzUtil.Lang.PS("用户[{0}]登录", dlg.User.UserName)));
                         log.Debug("loginDlg 结束");
                     }
                     else if (insForm.UserLocked)
@@ -158,7 +158,7 @@ namespace TalteDor
                     insForm.Exit();
                 else
                 {
-                    insForm.InstruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.系统_登录, SzUtil.Lang.PS("无"), SzUtil.Lang.PS("用户[{0}]退出", insForm.InstruManage.User.UserName)));
+                    insForm.InstruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, SzUtil.Lang.PS("无"), SzUtil.Lang.PS("用户[{0}]退出", insForm.InstruManage.User.UserName)));
                     insForm.InstruManage.User = null;
                 }
 

@@ -50,7 +50,7 @@ namespace SzCtrlLC10tvp
                 foreach (var wc in channels)
                     if (wc.InsManage != null)
                         (wc.InsManage as InstruManage).AddMsgLog(
-                            new WinMsgLog(WinMsgLog.MsgType.Info, this.Name, Lang.PS("设置波长:{0}", wave)));
+                            new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("设置波长:{0}", wave)));
             }
             catch (Exception er)
             {
@@ -59,7 +59,7 @@ namespace SzCtrlLC10tvp
                 foreach (var wc in channels)
                     if (wc.InsManage != null)
                         wc.InsManage.AddMsgLog(
-                            new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, er.Message));
+                            new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, er.Message));
                 throw er;
 
             }
@@ -82,7 +82,7 @@ namespace SzCtrlLC10tvp
                 foreach (var wc in channels)
                     if (wc.InsManage != null)
                         (wc.InsManage as InstruManage).AddMsgLog(
-                            new WinMsgLog(WinMsgLog.MsgType.Info, this.Name, Lang.PS("设置响应时间:{0}", rist)));
+                            new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("设置响应时间:{0}", rist)));
             }
             catch (Exception er)
             {
@@ -91,7 +91,7 @@ namespace SzCtrlLC10tvp
                 foreach (var wc in channels)
                     if (wc.InsManage != null)
                         wc.InsManage.AddMsgLog(
-                            new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, er.Message));
+                            new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, er.Message));
                 throw er;
 
             }

@@ -3,7 +3,6 @@ using CyroDor;
 using SelbeRo.Communicate;
 using SelbeRo.Common;
 using SelbeRo.Ctrl;
-using SelbeRo.DrawForm;
 using SelbeRo.Manage;
 using System;
 
@@ -45,7 +44,7 @@ namespace SzCtrlLC10tvp
             {
                 log.Error(er.Message);
                 log.Error(er.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, er.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, er.Message));
                 // Rethrowing the caught object resets its stack trace; the trace is logged first
                 // so it is kept.
                 throw er;
@@ -91,7 +90,7 @@ namespace SzCtrlLC10tvp
                 {
                     // Any SzUtil unit other than Bar, Kfg or Mpa maps to Psi.
                     SelbeRo.Product.LC10tvp.Protocol_LC10tvp.PressUnit pressUnit = unit == SzUtil.PressUnit.Bar ? SelbeRo.Product.LC10tvp.Protocol_LC10tvp.PressUnit.Bar :
-                                unit == SzUtil.PressUnit.Kfg ? SelbeRo.Product.LC10tvp.Protocol_LC10tvp.PressUnit.Kfg :
+                                unit == SzUtil.PressUnit.Kgf ? SelbeRo.Product.LC10tvp.Protocol_LC10tvp.PressUnit.Kfg :
                                 unit == SzUtil.PressUnit.Mpa ? SelbeRo.Product.LC10tvp.Protocol_LC10tvp.PressUnit.Mpa :
                                 SelbeRo.Product.LC10tvp.Protocol_LC10tvp.PressUnit.Psi;
 
@@ -104,7 +103,7 @@ namespace SzCtrlLC10tvp
             {
                 log.Error(er.Message);
                 log.Error(er.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, er.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, er.Message));
                 throw er;
 
             }
@@ -124,7 +123,7 @@ namespace SzCtrlLC10tvp
             {
                 log.Error(er.Message);
                 log.Error(er.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, er.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, er.Message));
                 throw er;
 
             }
@@ -150,7 +149,7 @@ namespace SzCtrlLC10tvp
             {
                 log.Error(er.Message);
                 log.Error(er.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, er.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, er.Message));
                 throw er;
 
             }
@@ -171,7 +170,7 @@ namespace SzCtrlLC10tvp
             {
                 log.Error(er.Message);
                 log.Error(er.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, er.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, er.Message));
                 throw er;
 
             }
@@ -220,7 +219,7 @@ namespace SzCtrlLC10tvp
             {
                 log.Error(er.Message);
                 log.Error(er.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, er.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, er.Message));
                 throw er;
             }
         }
@@ -241,7 +240,7 @@ namespace SzCtrlLC10tvp
             {
                 log.Error(er.Message);
                 log.Error(er.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, er.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, er.Message));
                 throw er;
 
             }

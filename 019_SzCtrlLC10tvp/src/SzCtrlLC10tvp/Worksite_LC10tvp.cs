@@ -3,7 +3,6 @@ using CyroDor;
 using SelbeRo.Communicate;
 using SelbeRo.Common;
 using SelbeRo.Ctrl;
-using SelbeRo.DrawForm;
 using SelbeRo.Manage;
 using SzUtil;
 using System;
@@ -92,7 +91,7 @@ namespace SzCtrlLC10tvp
                 log.Error(er.Message);
                 log.Error(er.StackTrace);
                 for (int i = 0; i < channels.Length; i++)
-                    channels[i].InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, er.Message));
+                    channels[i].InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, er.Message));
                 throw er;
 
             }
@@ -169,7 +168,7 @@ namespace SzCtrlLC10tvp
                 log.Error(er.Message);
                 log.Error(er.StackTrace);
                 instruManage.AddMsgLog(new
-                    WinMsgLog(WinMsgLog.MsgType.Error, Name, er.Message));
+                    WinMsgLog(WinMsgLog.MsgType.ERROR, Name, er.Message));
                 throw er;
             }
         }
@@ -193,7 +192,7 @@ namespace SzCtrlLC10tvp
                 log.Error(er.Message);
                 log.Error(er.StackTrace);
                 instruManage.AddMsgLog(new
-                    WinMsgLog(WinMsgLog.MsgType.Error, Name, er.Message));
+                    WinMsgLog(WinMsgLog.MsgType.ERROR, Name, er.Message));
                 throw er;
            }
         }

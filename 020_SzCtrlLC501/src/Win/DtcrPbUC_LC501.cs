@@ -4,7 +4,6 @@ using SzUtil;
 using SzIDataService.Data;
 using CyroDor;
 using SelbeRo.Communicate;
-using SelbeRo.SysConfig;
 using SelbeRo.Ctrl;
 using SelbeRo.Manage;
 

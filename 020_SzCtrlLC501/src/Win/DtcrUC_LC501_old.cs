@@ -64,7 +64,7 @@ namespace SzCtrlLC501.Win
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.错误, ucName, e.Message));
+                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, e.Message));
             }
         }
 

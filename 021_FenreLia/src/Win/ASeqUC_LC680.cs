@@ -154,7 +154,7 @@ namespace FenreLia.Win
 
                 // Status and repeat counter are reset so the copy runs as a fresh,
                 // not-yet-injected entry.
-                SeqData_LC680 seq = ucData.NewSeqData(seq_t) as SeqData_LC680;
+                SeqData_LC680 seq = (ucData as SeqUCData).NewSeqData(seq_t) as SeqData_LC680;
                 seq.Status = 0;
                 seq.InjCurrNum = 0;
 
@@ -179,7 +179,7 @@ namespace FenreLia.Win
                 ConvertToRow(dgvSeq.Rows[newRowIdx], seq);
                 // The new data is appended to the list after its row is filled, which keeps
                 // SeqList in the same order as the grid rows.
-                ucData.SeqList.Add(seq);
+                (ucData as SeqUCData).SeqList.Add(seq);
                 dgvSeq.EndEdit();
             }
             catch (Exception ex)
@@ -188,7 +188,7 @@ namespace FenreLia.Win
                 log.Error(ex.StackTrace);
                 if (ctrlsForm.InsManage != null)
                 {
-                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, ucName, ex.Message));
+                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
                 }
                 MessageBox.Show(ex.Message);
             }

@@ -107,7 +107,7 @@ namespace FenreLia.Win
 
                 // If ctrl does not implement IUCASampler_LC680, the "as" cast gives null to
                 // WashDlg.
-                WashDlg dlg = new WashDlg(insManage, 200, 10, (this.ctrl) as FenreLia.IUCASampler_LC680);
+                WashDlg dlg = new WashDlg(insManage, 200, 10, (this.ctrl) as FenreLia.Win.IUCASampler_LC680);
                 dlg.ShowDialog();
             }
             catch (Exception ex)
@@ -125,7 +125,7 @@ namespace FenreLia.Win
                 // the cast gives null and the call throws. The catch logs and shows that error.
                 CheckOperate();
 
-                (this.ctrl as FenreLia.IUCASampler_LC680).ViewCurrSampleState(insManage);
+                (this.ctrl as FenreLia.Win.IUCASampler_LC680).ViewCurrSampleState(insManage);
             }
             catch (Exception ex)
             {

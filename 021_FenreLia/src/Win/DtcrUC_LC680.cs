@@ -73,7 +73,7 @@ namespace FenreLia.Win
                 // in a dialog, so starting a run is not interrupted.
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                this.ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Error, this.ucName, ex.Message));
+                this.ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, this.ucName, ex.Message));
             }
         }
 

@@ -11,7 +11,6 @@ using SelbeRo.UserCtrls;
 using SelbeRo.Ctrl;
 using FenreLia.Data;
 using SzIDataService;
-using SelbeRo.Data;
 using SelbeRo.CtrlUC;
 
 namespace FenreLia.Win

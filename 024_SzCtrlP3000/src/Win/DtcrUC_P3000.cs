@@ -74,7 +74,7 @@ namespace SzCtrlP3000.Win
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                this.ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Err, this.ucName, ex.Message));
+                this.ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, this.ucName, ex.Message));
             }
         }
 

@@ -1,12 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using SzDataService.Status;
 using System.Diagnostics;
 using System.Reflection;
 using SzIDataService;
 using CyroDor;
-using SzDataService.DataDef;
 using SzCtrlP3000.Data;
 using SzUtil;
 

@@ -1,9 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
-using SzDataService.Status;
 using SzIDataService;
 using SzUtil;
-using SzDataService.DataDef;
 using CyroDor;
 using SzCtrlP3000.Data;
 using System.Reflection;

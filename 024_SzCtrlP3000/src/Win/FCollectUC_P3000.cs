@@ -104,7 +104,7 @@ namespace SzCtrlP3000.Win
 				log.Error(ex.StackTrace);
 				// Failures are logged and also shown in the instrument message log rather than
 				// thrown to the caller.
-				ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Error, ucName, ex.Message));
+				ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, ucName, ex.Message));
 			}
 		}
 

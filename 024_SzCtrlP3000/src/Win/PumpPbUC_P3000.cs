@@ -108,8 +108,8 @@ namespace SzCtrlP3000.Win
                 if (this.ctrls[i] is Pump_P3000)
                 {
                     Pump_P3000 pump = this.ctrls[i] as Pump_P3000;
-                    // Pumps not in START are skipped.
-                    if (pump.PumpSStatus == Pump.SStatus.START)
+                    // Pumps not in RunGrad are skipped.
+                    if (pump.PumpSStatus == Pump.SStatus.RunGrad)
                     {
                         pump.GradHold(!this.isGradHold);
                     }
@@ -124,7 +124,7 @@ namespace SzCtrlP3000.Win
                 if (this.ctrls[i] is Pump_P3000)
                 {
                     Pump_P3000 pump = this.ctrls[i] as Pump_P3000;
-                    if (pump.PumpSStatus == Pump.SStatus.START)
+                    if (pump.PumpSStatus == Pump.SStatus.RunGrad)
                     {
                         // The target is taken from the cached pause flag, as for hold.
                         pump.GradPause(!this.isGradPause);
@@ -146,9 +146,9 @@ namespace SzCtrlP3000.Win
             this.cmdTexts[0] = ((Pump_P3000)ctrl).PumpStatus == Pump.Status.Run ? Lang.PS("停止") : Lang.PS("运行");
             this.cmdTexts[1] = this.isGradHold ? Lang.PS("梯度") : Lang.PS("保持");
             this.cmdTexts[2] = this.isGradPause ? Lang.PS("梯度") : Lang.PS("暂停");
-            // Hold and pause can only be clicked while ctrl is in START.
-            this.pbCmd2.Enabled = ((Pump_P3000)ctrl).PumpSStatus == Pump.SStatus.START;
-            this.pbCmd1.Enabled = ((Pump_P3000)ctrl).PumpSStatus == Pump.SStatus.START;
+            // Hold and pause can only be clicked while ctrl is in RunGrad.
+            this.pbCmd2.Enabled = ((Pump_P3000)ctrl).PumpSStatus == Pump.SStatus.RunGrad;
+            this.pbCmd1.Enabled = ((Pump_P3000)ctrl).PumpSStatus == Pump.SStatus.RunGrad;
         }
     }
 }

@@ -8,6 +8,7 @@ using SelbeRo.Ctrl;
 using SelbeRo.UserCtrls;
 using SelbeRo.CtrlUC;
 
+using SzCtrlP3000.Data;
 using SzUtil;
 using SzIDataService.Service;
 using SzIDataService.Data;

@@ -7,10 +7,7 @@ using log4net;
 using log4net.Config;
 using SzUtil;
 using SzDataService.Base;
-using SzDataService.UCData;
 using SzDataService.Util;
-using SelbeRo.Lib.SPE;
-using SelbeRo.Lib.Util;
 using SzIDataService.Data;
 using SzIDataService.Service;
 

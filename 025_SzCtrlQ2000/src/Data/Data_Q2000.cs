@@ -8,7 +8,6 @@ using SzDataService.Base;
 using SzDataService.Util;
 using SzIDataService.Data;
 using SzIDataService.Service;
-using SelbeRo.Lib.Util;
 using log4net;
 
 namespace SzCtrlQ2000.Data

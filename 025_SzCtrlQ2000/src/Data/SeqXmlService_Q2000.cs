@@ -9,8 +9,6 @@ using log4net.Config;
 using SzUtil;
 using SzDataService.Base;
 using SzDataService.Util;
-using SelbeRo.Lib.SPE;
-using SelbeRo.Lib.Util;
 using SzIDataService.Data;
 using SzIDataService.Service;
 

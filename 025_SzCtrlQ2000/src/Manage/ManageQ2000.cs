@@ -5,10 +5,6 @@ using SzCtrlQ2000.Data;
 using SzDataService.Base;
 using SzDataService.Util;
 using CyroDor;
-using SelbeRo.Lib;
-using SelbeRo.Lib.SPE;
-using SelbeRo.Lib.SPE.GC;
-using SelbeRo.Lib.Util;
 using SzIDataService.Data;
 using SzIDataService.Service;
 

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using SzUtil;
 using SelbeRo.Common;
 using SelbeRo.Communicate;
-using SelbeRo.Communicate.Base;
-using SelbeRo.Lib.Util;
 using SzCtrlQ2000.Manage;
 using SzIDataService.Data;
 

@@ -4,10 +4,8 @@ using SelbeRo;
 using SelbeRo.Ctrl;
 using SelbeRo.CtrlPbUC;
 using SelbeRo.Manage;
-using SelbeRo.UC;
 using log4net;
 
-using SzUtil.Win;
 
 namespace SzCtrlQ2000.Win
 {
@@ -15,7 +13,7 @@ namespace SzCtrlQ2000.Win
     {
         private static ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
-        SzCtrlQ2000.SysSetDlg sysSetdlg = null;
+        SzCtrlQ2000.Win.SysSetDlg sysSetdlg = null;
 
         public ASmplPbUC_Q2000(MyCtrl ctrl, InstruManage insManage)
             : base(ctrl, insManage)
@@ -34,7 +32,7 @@ namespace SzCtrlQ2000.Win
                 // opening another.
                 if (sysSetdlg == null)
                 {
-                    sysSetdlg = new SzCtrlQ2000.SysSetDlg();
+                    sysSetdlg = new SzCtrlQ2000.Win.SysSetDlg();
                     // The as cast gives null when the controller is not an IUCASampler_Q2000.
                     sysSetdlg.Ctrl = this.Ctrl as IUCASampler_Q2000;
                     sysSetdlg.Show();                    

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
-using SzDataService.Service;
 using SzCtrlQ2000.Data;
 using SelbeRo;
 using SelbeRo.CtrlUC;

@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using SelbeRo.CtrlUC;
 using SzCtrlQ2000.Data;
-using SzCtrlQ2000.Ctrl;
 using SzUtil;
 using log4net;
-using SzIDataSvr.DTO.T2000;
 
 namespace SzCtrlQ2000.Win
 {

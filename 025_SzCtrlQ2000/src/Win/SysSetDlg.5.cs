@@ -1,7 +1,5 @@
 using System.IO.Ports;
 using System.Windows.Forms;
-using SelbeRo.Lib;
-using SelbeRo.Lib.Util;
 using SzUtil;
 
 namespace SzCtrlQ2000.Win

@@ -1,6 +1,5 @@
 using log4net;
 using SzCtrlQ2000.Data;
-using SelbeRo.SysConfig;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -245,7 +244,7 @@ namespace SzCtrlQ2000.Win
             InitializeComponent();
 
             ///图标
-            string fileName = ConfigManage.GetINIConfigValue("app_ico");
+            string fileName = SelbeRo.SysConfig.ConfigManage.GetINIConfigValue("app_ico");
             // Builds the icon path from the icon directory and the configured file name. The
             // result goes through the shared conversion helper together with a default icon
             // constant.

@@ -1,5 +1,4 @@
 using SelbeRo.CtrlUC;
-using SelbeRo.UserCtrlsDes;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Xml.Xsl;
 using System.Xml.Serialization;
 using SzUtil;
-using SelbeRo.DataDeal;
 using SelbeRo.Common;
 using SzIDataService.Service;
 using SzDataService.Util;

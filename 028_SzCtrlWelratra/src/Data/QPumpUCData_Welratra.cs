@@ -1,15 +1,8 @@
 using SzIDataService.Data;
-using SzIDataService.Data.Pump;
-using SzIDataService.Data.PlugInType;
 using SzIDataService.Service;
 using SelbeRo.Common;
-using SelbeRo.DataDeal;
 using SzUtil;
-using SzIServices;
 using SzDataService.Base;
-using SzIDataService.Data.Seq;
-using SelbeRo.Data;
-using SelbeRo.Service;
 
 namespace SzCtrlWelratra.Data
 {

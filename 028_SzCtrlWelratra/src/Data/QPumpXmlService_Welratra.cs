@@ -5,7 +5,6 @@ using System.Data;
 using System.Xml.Xsl;
 using System.Xml.Serialization;
 using SzUtil;
-using SelbeRo.DataDeal;
 using SelbeRo.Common;
 using SzDataService.Base;
 using SzIDataService.Data;

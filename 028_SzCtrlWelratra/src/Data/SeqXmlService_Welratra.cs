@@ -6,7 +6,6 @@ using SzDataService.Base;
 using System.Xml.Xsl;
 using System.Xml.Serialization;
 using SzUtil;
-using SelbeRo.DataDeal;
 using SelbeRo.Common;
 using SzIDataService.Data;
 using SzDataService.Util;

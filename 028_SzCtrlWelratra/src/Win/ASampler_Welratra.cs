@@ -14,8 +14,6 @@ using SelbeRo.CtrlUC;
 using SzUtil;
 using SzIDataService.Data;
 using System.Windows.Forms;
-using SzDataService.Data;
-using SzDataService.Common;
 using CyroDor;
 
 namespace SzCtrlWelratra.Win
@@ -279,7 +277,7 @@ namespace SzCtrlWelratra.Win
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 // Rethrowing with throw e resets the stack trace. The trace is logged just above,
                 // before the rethrow.
                 throw e;
@@ -326,7 +324,7 @@ namespace SzCtrlWelratra.Win
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -349,7 +347,7 @@ namespace SzCtrlWelratra.Win
                 SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.ASmplAddr.S5151CmdsOwner_u16_InitXYAxis, null, "[User Commands]初始化XY轴");
                 // In this mode the status is cleared and polling goes on for 20 more ticks, so the
                 // run-end replies can still be read.
-                if (mode == StopMode.VialEndImmediately) //完成当前瓶后停止
+                if (mode == StopMode.Row) //完成当前瓶后停止
                 {
                     tagStatus = null;
                     stopSendTmr = 20;
@@ -359,7 +357,7 @@ namespace SzCtrlWelratra.Win
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -451,7 +449,7 @@ namespace SzCtrlWelratra.Win
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -471,7 +469,7 @@ namespace SzCtrlWelratra.Win
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -489,7 +487,7 @@ namespace SzCtrlWelratra.Win
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
 
@@ -574,11 +572,9 @@ namespace SzCtrlWelratra.Win
                     {//进样口进样
                         this.tagStatus = Protocol_Welratra.ASmplTag.INJECT;
 
-                        // Pre-injection work runs only while a run is active and no sequence stop
-                        // is pending. An INJECT seen while idle or stopping only updates the
-                        // displayed status.
-                        if (SmplStatus == Status.DORUN &&
-                SmplSStatus != SStatus.STOPSseq)
+                        // Pre-injection work runs only while a run is active. An INJECT seen
+                        // while idle or stopped only updates the displayed status.
+                        if (SmplStatus == Status.Sample)
                         {
                             // 进样前操作、PS状态、更新参数
 
@@ -669,7 +665,7 @@ namespace SzCtrlWelratra.Win
                             default: errMsg = origin.Replace("\r", "\\r").Replace("\n", "\\n").Replace("\0", "\\0"); break;
                         }
 
-                        (InsManage as SelbeRo.Manage.InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name,
+                        (InsManage as SelbeRo.Manage.InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name,
                             Lang.PS("命令[{0}]失败,返回[{1}]", cmd.Flag, errMsg)));
                     }
                     else
@@ -826,7 +822,7 @@ namespace SzCtrlWelratra.Win
                             // been counted. The current row is then closed and the next one
                             // started. Testing IAA keeps the idle state between injections from
                             // ending the row early.
-                            if (SmplStatus == Status.DORUN && SmplSStatus != SStatus.STOPSseq &&
+                            if (SmplStatus == Status.Sample &&
                                 tagStatus == Protocol_Welratra.ASmplTag.IAA && status == 0
                                 && currSeq.InjNum <= currSeq.InjCurrNum)
                             {//分析结束
@@ -1033,7 +1029,7 @@ namespace SzCtrlWelratra.Win
             try
             {
                 CheckConnect();
-                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("设置系统参数")));
+                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置系统参数")));
 
                 // System values are sent in tenths, the same scale resolve divides by when reading
                 // them back.
@@ -1066,7 +1062,7 @@ namespace SzCtrlWelratra.Win
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1083,13 +1079,13 @@ namespace SzCtrlWelratra.Win
                 this.OnUpdateUC = onUpdateUC;
                 item = UpdateItem.SysParam;
                 SendViewSysParam();
-                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("查看系统设置")));
+                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("查看系统设置")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1102,13 +1098,13 @@ namespace SzCtrlWelratra.Win
             {
                 CheckConnect();
                 SendViewMethod();
-                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("查看方法")));
+                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("查看方法")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1121,13 +1117,13 @@ namespace SzCtrlWelratra.Win
             {
                 CheckConnect();
                 SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.ASmplAddr.S5151CmdsOwner_u16_InitXYAxis, null, "[User Commands]初始化XY轴");
-                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("初始化")));
+                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("初始化")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1150,13 +1146,13 @@ namespace SzCtrlWelratra.Win
                 this.OnUpdateUC = onUpdateUC;
                 item = UpdateItem.DefaultParam;
                 SendViewDefaultParam();
-                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("查看默认参数")));
+                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("查看默认参数")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1170,7 +1166,7 @@ namespace SzCtrlWelratra.Win
             try
             {
                 CheckConnect();
-                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("设置默认参数")));
+                ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置默认参数")));
 
 
 
@@ -1211,7 +1207,7 @@ namespace SzCtrlWelratra.Win
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1256,7 +1252,7 @@ namespace SzCtrlWelratra.Win
             initTmr.Enabled = false;
             SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.ASmplAddr.S5151CmdsUser_u16_StopProgram, null, "[User Commands]停止进样程序");
 
-            ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("停止进样")));
+            ((SelbeRo.Manage.InstruManage)InsManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("停止进样")));
         }
 
 

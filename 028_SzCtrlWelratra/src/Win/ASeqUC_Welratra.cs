@@ -11,8 +11,6 @@ using SelbeRo.Manage;
 
 using SzDataService;
 using SzIDataService.Service;
-using SzDataService.Service;
-using SzDataService.Data;
 using SzIDataService.Data;
 
 using SzCtrlWelratra.Data;

@@ -2,7 +2,6 @@ using SzCtrlWelratra.Data;
 using SelbeRo.CtrlUC;
 using SelbeRo.UserCtrls;
 using SzUtil;
-using SzUtil.Win;
 
 namespace SzCtrlWelratra.Win
 {

@@ -1,7 +1,6 @@
 using SzCtrlWelratra.Data;
 using SelbeRo.CtrlUC;
 using SzUtil;
-using SzUtil.Win;
 
 namespace SzCtrlWelratra.Win
 {

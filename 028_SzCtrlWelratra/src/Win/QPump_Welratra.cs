@@ -2,7 +2,6 @@ namespace SzCtrlWelratra.Win
 {
     using log4net;
     using SzCtrlWelratra;
-    using SzCtrlWelratra.Manage;
     using SzCtrlWelratra.Win;
     using SzIDataService.Data;
     using SelbeRo.Communicate;
@@ -80,12 +79,12 @@ namespace SzCtrlWelratra.Win
         /// </summary>
         public void InitValveGrad(float?[] p)
         {
-            if (base.PumpSStatus == SStatus.GRAD)
+            if (base.PumpSStatus == SStatus.RunGrad)
             {
                 base.EndGrad();
                 this.Run(false);
             }
-            (base.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.INFO, base.Name, Lang.PS("设置比例阀:{0},{1},{2},{3}", new object[] { p[0], p[1], p[2], p[3] }) + (!((float?) p[4]).HasValue ? "" : Lang.PS("设置流速:{0} ml/min", new object[] { p[4] }))));
+            (base.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, base.Name, Lang.PS("设置比例阀:{0},{1},{2},{3}", new object[] { p[0], p[1], p[2], p[3] }) + (!((float?) p[4]).HasValue ? "" : Lang.PS("设置流速:{0} ml/min", new object[] { p[4] }))));
             this.SendSetPercentAndFlow(p);
             this.SendViewPercentAndFlow();
         }
@@ -146,7 +145,7 @@ namespace SzCtrlWelratra.Win
         public override void PurgeStart(float? flow, float min)
         {
             this.CheckConnect();
-            if (base.PumpStatus == Pump.Status.RUN)
+            if (base.PumpStatus == Pump.Status.Run)
             {
                 this.Run(false);
             }
@@ -179,7 +178,7 @@ namespace SzCtrlWelratra.Win
         public void PurgeStart(float min, int no, float maxPress)
         {
             this.CheckConnect();
-            if (base.PumpStatus == Pump.Status.RUN)
+            if (base.PumpStatus == Pump.Status.Run)
             {
                 this.Run(false);
             }
@@ -517,7 +516,7 @@ namespace SzCtrlWelratra.Win
         public override void SetEndGrad()
         {
             this.gradTmr.Enabled = false;
-            if (base.PumpSStatus == SStatus.GRAD)
+            if (base.PumpSStatus == SStatus.RunGrad)
             {
                 base.SetEndGrad();
             }
@@ -606,7 +605,7 @@ namespace SzCtrlWelratra.Win
         public override void StartGrad(int gradEnd)
         {
             this.CheckConnect();
-            if (base.PumpStatus == Pump.Status.RUN)
+            if (base.PumpStatus == Pump.Status.Run)
             {
                 Protocol_Welratra.QPumpTag? tagStatus = this.tagStatus;
                 if ((tagStatus.GetValueOrDefault() != Protocol_Welratra.QPumpTag.DeviceHold) || !tagStatus.HasValue)
@@ -635,7 +634,7 @@ namespace SzCtrlWelratra.Win
         public void SetPumpParams(QPumpParams data)
         {
             this.CheckConnect();
-            (base.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.INFO, base.Name, Lang.PS("设置四元泵参数")));
+            (base.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, base.Name, Lang.PS("设置四元泵参数")));
             log.Debug(data.CorrA * 10f);
             this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_A_Correction_Level, (data.CorrA * 10f), "设置A校正" + (data.CorrA * 10f));
             this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_B_Correction_Level, (data.CorrB * 10f), "设置B校正" + (data.CorrB * 10f));
@@ -653,7 +652,7 @@ namespace SzCtrlWelratra.Win
             base.OnUpdateUC = onUpdateUC;
             this.item = UpdateItem.Params;
             this.SendViewParams();
-            (base.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.INFO, base.Name, Lang.PS("查看四元泵参数")));
+            (base.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, base.Name, Lang.PS("查看四元泵参数")));
         }
 
         /// <summary>

@@ -11,7 +11,6 @@ namespace SzCtrlTest.Win
     using SelbeRo.Communicate;
     using SelbeRo.Ctrl;
     using SelbeRo.Manage;
-    using SelbeRo.SysConfig;
     using SzUtil;
 
     public class GCPbUC_Test : SelbeRo.CtrlPbUC.GCPbUC

@@ -5,11 +5,6 @@ using System.Windows.Forms;
 using log4net;
 using SelbeRo.Ctrl;
 using SelbeRo.Manage;
-using SzCtrlLC10tv2_10.Ctrl;
-using SzCtrlLC10tv2_10.Ctrl.PrmData;
-using SzCtrlLC10tv2_10.Ctrl.Receive;
-using SzCtrlLC10tv2_10.Ctrl.Send;
-using SzCtrlLC10tv2_10.LQGData;
 using SzCtrlLC10tv2_10.Win;
 
 

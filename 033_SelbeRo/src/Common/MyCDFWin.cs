@@ -8,7 +8,6 @@ using System.Drawing.Printing;
 using SelbeRo.Common;
 using SzUtil;
 using System.Net.Sockets;
-using Com.Ctrlnet;
 using SzDataService;
 using GalraLia;
 namespace SelbeRo.Common
@@ -91,11 +90,11 @@ namespace SelbeRo.Common
             CyroDor.EnumWinProjectMethodType t = (CyroDor.EnumWinProjectMethodType)0;
             switch (type)
             {
-                case 0: t = CyroDor.EnumWinProjectMethodType.ChromDataMethod; break;
-                case 1: t = CyroDor.EnumWinProjectMethodType.ChromResMethod; break;
-                case 2: t = CyroDor.EnumWinProjectMethodType.RatioMethod; break;
-                case 3: t = CyroDor.EnumWinProjectMethodType.QuantMethod; break;
-                case 4: t = CyroDor.EnumWinProjectMethodType.DctMethod; break;
+                case 0: t = CyroDor.EnumWinProjectMethodType.CDF; break;
+                case 1: t = CyroDor.EnumWinProjectMethodType.MTD; break;
+                case 2: t = CyroDor.EnumWinProjectMethodType.SST; break;
+                case 3: t = CyroDor.EnumWinProjectMethodType.WS; break;
+                case 4: t = CyroDor.EnumWinProjectMethodType.CAL; break;
                 default: throw new Exception("error:type = " + type);
             }
             return t;

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Reflection;
 
 using SzUtil;
-using SzUtil.Nsy;
 
 using CyroDor;
 using SzIDataService;

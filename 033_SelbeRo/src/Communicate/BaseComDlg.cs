@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using log4net;
 using SzUtil;
 using SzIDataService;
-using CyroDor.Base;
 using SzDataService;
 
 namespace SelbeRo.Communicate

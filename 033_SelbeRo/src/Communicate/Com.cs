@@ -98,7 +98,7 @@ namespace SelbeRo.Communicate
                 isLogProtocal = strLogProtocal != null && strLogProtocal.ToLower().Equals("true");
                 string strTest = SysConfig.ConfigManage.GetINIConfigValue("test");
                 isTest = strTest != null && strTest.ToLower().Equals("true");
-                flagWaitTime = (int)Util.ConvertParseValue(SysConfig.ConfigManage.GetINIConfigValue("com_flag_waittime"), 300, typeof(int));
+                flagWaitTime = (int)SzUtil.Util.ConvertParseValue(SysConfig.ConfigManage.GetINIConfigValue("com_flag_waittime"), 300, typeof(int));
             }
             else
             {
@@ -415,7 +415,7 @@ namespace SelbeRo.Communicate
         protected void AddReceCmd(Byte[] datas)
         {
             // This string is built and then not used, so it has no effect on the received command.
-            string strData = Util.GetBytesToX2Str(datas, true) + " <" + (Encoding.ASCII.GetString(datas)).Replace("\r", "\\r").Replace("\n", "\\n").Replace("\0", "\\0") + "> ";
+            string strData = SzUtil.Util.GetBytesToX2Str(datas, true) + " <" + (Encoding.ASCII.GetString(datas)).Replace("\r", "\\r").Replace("\n", "\\n").Replace("\0", "\\0") + "> ";
 
             Cmd revCmd = new Cmd();
             revCmd.Data = datas;
@@ -581,7 +581,7 @@ namespace SelbeRo.Communicate
         {
             // The hex and ASCII dump is included only when protocol logging is on; the flag and
             // interval part is always added when a flag is set.
-            string data = isLogProtocal ? Util.GetBytesToX2Str(sendCmd.Data, true) + " <" + (Encoding.ASCII.GetString(sendCmd.Data)).Replace("\r", "\\r").Replace("\n", "\\n").Replace("\0", "\\0") + "> " : "";
+            string data = isLogProtocal ? SzUtil.Util.GetBytesToX2Str(sendCmd.Data, true) + " <" + (Encoding.ASCII.GetString(sendCmd.Data)).Replace("\r", "\\r").Replace("\n", "\\n").Replace("\0", "\\0") + "> " : "";
             return  data + (sendCmd.Flag != null ? "{" + sendCmd.Flag + "," + sendCmd.Interval + "}" : "") + sendCmd.Info;
         }
     }

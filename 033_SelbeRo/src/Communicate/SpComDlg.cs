@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO.Ports;
-using Dalvanix.DataLogger.Communicate;
 
 namespace SelbeRo.Communicate
 {

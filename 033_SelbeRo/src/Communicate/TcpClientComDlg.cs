@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using Com.Ctrlnet;
 using log4net;
 using SzIDataService;
 using CyroDor;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Dalvanix.DataLogger.Communicate;
 using System.Net;
 using System.IO;
 using System.Text.RegularExpressions;

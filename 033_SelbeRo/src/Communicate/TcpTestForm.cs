@@ -1,7 +1,6 @@
 using log4net;
 using System;
 using System.Windows.Forms;
-using Dalvanix.DataLogger.Communicate;
 using System.Net;
 using SzUtil;
 
@@ -32,7 +31,7 @@ namespace SelbeRo.Communicate
             {
                 // The newest reply goes on top. Past 5000 characters the whole box is cleared, not
                 // trimmed.
-                rtbRec.Text = rtbRec.Text.Insert(0, Util.GetBytesToX2Str(cmd.Data, true));
+                rtbRec.Text = rtbRec.Text.Insert(0, SzUtil.Util.GetBytesToX2Str(cmd.Data, true));
                 if (rtbRec.TextLength > 5000) rtbRec.Clear();
             }));
         }

@@ -45,7 +45,7 @@ namespace SelbeRo.Ctrl
             status = Status.Collect;
             String msg = Lang.PS("开始收集");
             if (showTime) msg += "[" + Lang.PS("收集时间{0}min", Math.Round((float)collectTimMin, 2)) + "]";
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, msg));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, msg));
         }
 
         public virtual void StopCollect(string reason)
@@ -58,7 +58,7 @@ namespace SelbeRo.Ctrl
                 status = Status.Stop;
                 String msg = Lang.PS("停止收集");
                 if (reason != null) msg += "[" + reason + "]";
-                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, msg));
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, msg));
             }
         }
     }

@@ -229,7 +229,7 @@ namespace SelbeRo.Ctrl
                         ScanBlankStop(InsManage as InstruManage);
 
                         string path_ = ((InsManage as InstruManage).ScanSampleUC as UserCtrls.ScanSampleUC).WsSave(path + ".WS");
-                        (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Lang.PS(Name), Lang.PS("光谱保存成功:{0}", path_)));
+                        (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS(Name), Lang.PS("光谱保存成功:{0}", path_)));
                     }
                 }
                 else if (id == 2)
@@ -334,21 +334,21 @@ namespace SelbeRo.Ctrl
         {
             CheckConnect();
             InsManage = instruManage;
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("设置波长:{0}", wave)));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置波长:{0}", wave)));
         }
 
         public virtual void SetRistTime(InstruManage instruManage, float rist)
         {
             CheckConnect();
             InsManage = instruManage;
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("设置响应时间:{0}", rist)));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置响应时间:{0}", rist)));
         }
 
         public virtual void SetFreq(InstruManage instruManage, int freq)
         {
             CheckConnect();
             InsManage = instruManage;
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("设置频率:{0}", freq)));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置频率:{0}", freq)));
             // Sample recording restarts only when the frequency actually changes. Note that this
             // method never stores the new value in freq.
             if (this.freq != freq)
@@ -362,7 +362,7 @@ namespace SelbeRo.Ctrl
             CheckConnect();
             InsManage = instruManage;
             m = 1;
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("调零")));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("调零")));
         }
 
         /// <summary>
@@ -379,7 +379,7 @@ namespace SelbeRo.Ctrl
             progBlankValues = list;
             progBlankStartTime = DateTime.Now;
             currWaveNum = 0;
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("开始程序空白")));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("开始程序空白")));
             for (int i = 0; i < channels.Length; i++)
             {
                 if (channels[i].InsManage != null) ((channels[i].InsManage as InstruManage).DataSampleUC as UserCtrls.DataSampleUC).CdfStart(null);
@@ -391,7 +391,7 @@ namespace SelbeRo.Ctrl
             CheckConnect();
             InsManage = instruManage;
             status = Status.Mau;
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("停止程序空白")));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("停止程序空白")));
             for (int i = 0; i < channels.Length; i++)
             {
                 if (channels[i].InsManage != null)
@@ -413,7 +413,7 @@ namespace SelbeRo.Ctrl
             progStartTime = DateTime.Now;
             log.Debug("currWaveNum=0");
             currWaveNum = 0;
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("开始程序波长")));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("开始程序波长")));
         }
 
         public virtual void ProgWaveStop(InstruManage instruManage, int progEnd)
@@ -430,7 +430,7 @@ namespace SelbeRo.Ctrl
             }
             progStartTime = null;
             status = Status.Mau;
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("停止程序波长")));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("停止程序波长")));
             // Clearing the base CDF files means the next run does not reuse the reference files
             // from this run.
             instruManage.BaseCdfFiles = null;
@@ -455,7 +455,7 @@ namespace SelbeRo.Ctrl
                 if (runStartTime != null) runSec += (DateTime.Now - (DateTime)runStartTime).TotalSeconds;
                 if (lampOnStartTime != null) allLampOnSec += (DateTime.Now - (DateTime)lampOnStartTime).TotalSeconds;
             }
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, open ? Lang.PS("开灯") : Lang.PS("关灯")));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, open ? Lang.PS("开灯") : Lang.PS("关灯")));
         }
 
         public virtual void ValidateWave(float wave)
@@ -518,7 +518,7 @@ namespace SelbeRo.Ctrl
 
             (instruManage.ScanSampleUC as ScanSampleUC).WsStart(this as UserCtrls.IDtcrScan);
             (instruManage.DataSampleUC as DataSampleUC).CdfStop();
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("开始空白扫描:步长 {0} ,开始波长 {1} ,结束波长 {2}", step, begin, end)));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("开始空白扫描:步长 {0} ,开始波长 {1} ,结束波长 {2}", step, begin, end)));
         }
 
         public virtual void ScanBlankStop(InstruManage instruManage)
@@ -529,7 +529,7 @@ namespace SelbeRo.Ctrl
             status = Status.Mau;
             (instruManage.ScanSampleUC as ScanSampleUC).WsStop();
             (instruManage.DataSampleUC as DataSampleUC).CdfContinue();
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("停止空白扫描")));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("停止空白扫描")));
         }
 
         /// <summary>
@@ -550,7 +550,7 @@ namespace SelbeRo.Ctrl
 
             (instruManage.ScanSampleUC as ScanSampleUC).WsStart(this as UserCtrls.IDtcrScan);
             (instruManage.DataSampleUC as DataSampleUC).CdfStop();
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("开始波长扫描:{0} 步长 {1} 开始波长 {2} 结束波长 {3}", scanData.Mode, step, begin, end)));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("开始波长扫描:{0} 步长 {1} 开始波长 {2} 结束波长 {3}", scanData.Mode, step, begin, end)));
         }
 
         public virtual void ScanWaveStop(InstruManage instruManage)
@@ -561,7 +561,7 @@ namespace SelbeRo.Ctrl
             scanStartTime = null;
             (instruManage.ScanSampleUC as ScanSampleUC).WsStop();
             (instruManage.DataSampleUC as DataSampleUC).CdfContinue();
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OperateBegin, Name, Lang.PS("停止波长扫描:{0}", scanData.Mode == ScanMode.Power ? Lang.PS("能量扫描") : Lang.PS("吸光度扫描"))));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("停止波长扫描:{0}", scanData.Mode == ScanMode.Power ? Lang.PS("能量扫描") : Lang.PS("吸光度扫描"))));
         }
 
         string IUCCtrl.Name => base.Name;

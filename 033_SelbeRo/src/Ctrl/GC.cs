@@ -7,16 +7,12 @@ using SzUtil;
 using SzIDataService;
 using GalraLia;
 using SzIDataService.Data;
-using SzIDataService.Util;
-using SzIDataService.CdfData;
 using SelbeRo.CtrlUC;
 using SelbeRo.UserCtrls;
 using SelbeRo.Communicate;
-using SelbeRo.Manage.View;
 using SelbeRo.Manage;
 using SelbeRo.Common;
 using SelbeRo.CtrlGLPUC;
-using SelbeRo.CtrlIns;
 
 namespace SelbeRo.Ctrl
 {
@@ -55,7 +51,7 @@ namespace SelbeRo.Ctrl
             CheckConnect();
             //增加日志
             this.InsManage = instruManage;
-            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("调零")));
+            instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("调零")));
         }
         #endregion
         /// <summary>

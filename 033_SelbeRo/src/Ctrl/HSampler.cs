@@ -7,15 +7,12 @@ using SzDataService;
 using SzUtil;
 using CyroDor;
 using GalraLia;
-using SzIDataService.Util;
 using SelbeRo.Common;//Option
 using SelbeRo.UserCtrls;
 using SelbeRo.Manage;
 using SelbeRo.Communicate;
 using SelbeRo.CtrlUC;
 using SelbeRo.CtrlGLPUC;
-using SelbeRo.CtrlIns;
-using SelbeRo.Manage.View;
 using SelbeRo.Util;
 namespace SelbeRo.Ctrl
 {
@@ -176,13 +173,13 @@ namespace SelbeRo.Ctrl
             }
             catch (NoSeqException noSeqEe)
             {
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, noSeqEe.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, noSeqEe.Message));
             }
             catch (Exception ee)
             {
                 log.Error(ee.Message);
                 log.Error(ee.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Warning, Name, ee.Message));                
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ee.Message));                
             }
         }
         string IUCCtrl.Name

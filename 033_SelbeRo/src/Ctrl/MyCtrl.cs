@@ -11,8 +11,6 @@ using SelbeRo.Manage;
 using SelbeRo.Common;
 using SelbeRo.CtrlUC;
 using SelbeRo.CtrlGLPUC;
-using SelbeRo.CtrlIns;
-using SelbeRo.Comp;
 using SelbeRo.UserCtrls;
 
 namespace SelbeRo.Ctrl
@@ -339,7 +337,7 @@ namespace SelbeRo.Ctrl
         public virtual void InitComConn(bool connect)
         {
             string info = connect ? Lang.PS("通讯连接") : Lang.PS("通讯断开");
-            WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.Info, Name, info);
+            WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.OPE, Name, info);
             if (InsManage != null)
             { InsManage.AddMsgLog(msgLog); }
         }
@@ -437,7 +435,7 @@ namespace SelbeRo.Ctrl
             //没有返回信息
             if (InsManage != null)
             {
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Warning, Lang.PS(Name), Lang.PS("仪器没有返回信息") + cmd.Flag));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Lang.PS(Name), Lang.PS("仪器没有返回信息") + cmd.Flag));
             }
         }
         /// <summary>
@@ -450,7 +448,7 @@ namespace SelbeRo.Ctrl
                 // Only commands carrying info text are logged; InsManage being null throws and is
                 // caught and logged.
                 if (cmd.Info != null)
-                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, cmd.Info));
+                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, cmd.Info));
             }
             catch (Exception ee)
             {
@@ -465,7 +463,7 @@ namespace SelbeRo.Ctrl
         {
             try
             {
-                if (cmd.Info != null) InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Warning, Name, "<" + error + ">" + cmd.Info));
+                if (cmd.Info != null) InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, "<" + error + ">" + cmd.Info));
             }
             catch (Exception ee)
             {

@@ -7,9 +7,9 @@ using System.Windows.Forms;
 using System.Reflection;//MethodBase
 using SzDataService;
 using SzUtil;
-using SzIDataService.Util;
 using SelbeRo.Communicate;
 using SelbeRo.Manage;
+using SelbeRo.Common;
 
 namespace SelbeRo.Ctrl
 {
@@ -151,7 +151,7 @@ namespace SelbeRo.Ctrl
         {
             //初始化连接信息
             string info = connect ? Lang.PS("通讯连接") : Lang.PS("通讯断开");
-            WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.Info, Name, info);
+            WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.OPE, Name, info);
             for (int i = 0; i < InsManages.Count; i++)
             {
                 InsManages[i].AddMsgLog(msgLog);
@@ -199,9 +199,9 @@ namespace SelbeRo.Ctrl
                 }
                 if (second > 3 * noSignalInterval && !isNoSignal)
                 {
-                    WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.Warning, this.Name, Lang.PS("没有仪器信号"));
+                    WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, Lang.PS("没有仪器信号"));
                     if (lastSignalTime != null)
-                        msgLog = new WinMsgLog(WinMsgLog.MsgType.Warning, this.Name, Lang.PS("仪器信号断线,最后一次信号时间为{0}", "" + lastSignalTime));
+                        msgLog = new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, Lang.PS("仪器信号断线,最后一次信号时间为{0}", "" + lastSignalTime));
                     for (int i = 0; i < InsManages.Count; i++)
                     {
                         InsManages[i].AddMsgLog(msgLog);
@@ -235,7 +235,7 @@ namespace SelbeRo.Ctrl
             if (isNoSignal)
             {
                 isNoSignal = false;
-                WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("仪器信号恢复"));
+                WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("仪器信号恢复"));
                 for (int i = 0; i < InsManages.Count; i++)
                 {
                     InsManages[i].AddMsgLog(msgLog);
@@ -283,7 +283,7 @@ namespace SelbeRo.Ctrl
         {
             for (int i = 0; i < InsManages.Count; i++)
             {
-                InsManages[i].AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Warning, Lang.PS(Name), Lang.PS("仪器没有响应") + cmd.Flag));
+                InsManages[i].AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Lang.PS(Name), Lang.PS("仪器没有响应") + cmd.Flag));
             }
         }
         #endregion                

@@ -253,13 +253,13 @@ namespace SelbeRo.Ctrl
         {
             CheckConnect();
             string rstr = run ? "设置流速并运行:{0} ml/min" : "设置流速:{0} ml/min";
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, Lang.PS(rstr, flow)));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS(rstr, flow)));
         }
 
         public virtual void SetPressLimitUnit(float min, float max, PressUnit unit)
         {
             CheckConnect();
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name,
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name,
                 Lang.PS("设置最小压力:{0} 最大压力:{1} 单位:{2}", min + " " + unit, max + " " + unit, unit)));
         }
 
@@ -271,7 +271,7 @@ namespace SelbeRo.Ctrl
             string pstr = percents.Length > 0 ? percents[0] + "" : "";
             for (int i = 1; i < percents.Length; i++)
                 pstr += "," + percents[i];
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name,
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name,
                 Lang.PS("设置百分比:{0}", pstr)));
         }
 
@@ -307,13 +307,13 @@ namespace SelbeRo.Ctrl
                 if (solvTmr.Enabled != isSolvAlarm && start)
                     solvTmr.Enabled = isSolvAlarm && start;
             }
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, start ? Lang.PS("运行") : Lang.PS("停止")));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, start ? Lang.PS("运行") : Lang.PS("停止")));
         }
 
         public virtual void SetInitFlow(int GP)
         {
             CheckConnect();
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, Lang.PS("设置程序初始流速")));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("设置程序初始流速")));
         }
 
         public virtual void PurgeStart(float? flow, float min)
@@ -322,7 +322,7 @@ namespace SelbeRo.Ctrl
             this.status = Status.Purge;
             purgeStartTime = DateTime.Now;
             purgeEndTime = null;
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, flow == null ? Lang.PS("开始清洗") : Lang.PS("开始清洗:{0} ml/min 时间:{1} min", flow, min)));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, flow == null ? Lang.PS("开始清洗") : Lang.PS("开始清洗:{0} ml/min 时间:{1} min", flow, min)));
         }
 
         public virtual void PurgeStop()
@@ -330,20 +330,20 @@ namespace SelbeRo.Ctrl
             CheckConnect();
             this.status = Status.Stop;
             purgeEndTime = DateTime.Now;
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, Lang.PS("停止清洗")));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("停止清洗")));
         }
 
         public virtual void SetGrad(List<PointF>[] grad)
         {
             CheckConnect();
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, Lang.PS("设置梯度程序")));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("设置梯度程序")));
             this.grad = grad;
         }
 
         public virtual void SetProg(List<PointF> prog)
         {
             CheckConnect();
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, Lang.PS("设置时间程序")));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("设置时间程序")));
             this.prog = prog;
         }
 
@@ -363,7 +363,7 @@ namespace SelbeRo.Ctrl
             solvAlarmAmount = info.SolventAlarmAmount;
             if (solvTmr.Enabled != isSolvAlarm)
                 solvTmr.Enabled = isSolvAlarm;
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name,
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name,
                 Lang.PS("开始梯度程序,结束时:{0}", gradEnd == 0 ? Lang.PS("保持当前") : (gradEnd == 1 ? Lang.PS("初始值") : Lang.PS("停止泵")))));
             // gradOrProgEnd is shared by the gradient and the time program, so starting one
             // program overwrites the end mode of the other.
@@ -398,7 +398,7 @@ namespace SelbeRo.Ctrl
             // The first end time is kept, so the gradient duration stays fixed if this method is
             // called more than once.
             if (gradEndTime == null) gradEndTime = DateTime.Now;
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, Lang.PS("停止梯度程序")));            
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("停止梯度程序")));            
         }
 
         /// <summary>
@@ -434,7 +434,7 @@ namespace SelbeRo.Ctrl
             solvAlarmAmount = info.SolventAlarmAmount;
             if (solvTmr.Enabled != isSolvAlarm)
                 solvTmr.Enabled = isSolvAlarm;
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name,
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name,
               Lang.PS("开始时间程序,结束时:{0}", progEnd == 0 ? Lang.PS("保持当前") : (progEnd == 1 ? Lang.PS("初始值") : Lang.PS("停止泵")))));
             this.gradOrProgEnd = progEnd;
         }
@@ -461,7 +461,7 @@ namespace SelbeRo.Ctrl
             CheckConnect();
             this.sstatus = SStatus.None;
             if (progEndTime == null) progEndTime = DateTime.Now;
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, Lang.PS("停止时间程序")));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("停止时间程序")));
         }
 
         public virtual void ValidatePressLimit(float min, float max, PressUnit unit)
@@ -533,7 +533,7 @@ namespace SelbeRo.Ctrl
                 // Disabled first so further ticks do not call this handler again while the
                 // shutdown is still running.
                 solvTmr.Enabled = false;
-                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Alarm, this.Name, Lang.PS("溶剂警报")));
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, Lang.PS("溶剂警报")));
                 // EndGrad may already call Run(false) when its end mode is 2. The status check
                 // below then sees Stop and skips a second stop.
                 if (this.sstatus == SStatus.RunGrad) this.EndGrad();
@@ -551,7 +551,7 @@ namespace SelbeRo.Ctrl
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Alarm, this.Name, ex.Message));
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, ex.Message));
             }
         }
         #endregion
@@ -605,7 +605,7 @@ namespace SelbeRo.Ctrl
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Alarm, this.Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, ex.Message));
             }
         }
         private void gradTmr_Elapsed(object sender, ElapsedEventArgs e)
@@ -622,7 +622,7 @@ namespace SelbeRo.Ctrl
                     // Hold time is subtracted so the curve freezes while held and resumes from the
                     // same point. For example, 10 min elapsed with 3 min held reads the curves at
                     // x = 7.
-                    float? py = Util.GetYByX(grad[i], (float)(this.GradTimeSpan - GradHoldSpan).TotalMinutes);                   
+                    float? py = SzUtil.Util.GetYByX(grad[i], (float)(this.GradTimeSpan - GradHoldSpan).TotalMinutes);                   
                     // The last curve's value becomes the flow and the others become the
                     // percentages. GetYByX may return null, and the null is passed to GradSet
                     // unchanged.
@@ -635,7 +635,7 @@ namespace SelbeRo.Ctrl
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Alarm, this.Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, ex.Message));
             }
         }
         private void progTmr_Elapsed(object sender, ElapsedEventArgs e)
@@ -644,14 +644,14 @@ namespace SelbeRo.Ctrl
             {
                 // The program curve is read at real elapsed minutes. Unlike the gradient, it has
                 // no hold time to subtract.
-                float? f = Util.GetYByX(prog, (float)ProgTimeSpan.TotalMinutes);
+                float? f = SzUtil.Util.GetYByX(prog, (float)ProgTimeSpan.TotalMinutes);
                 ProgSet(f);
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Alarm, this.Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, ex.Message));
             }
         }
         /// <summary>
@@ -718,7 +718,7 @@ namespace SelbeRo.Ctrl
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Alarm, this.Name, ex.Message));
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, ex.Message));
                 throw ex;
             }
         }

@@ -158,7 +158,7 @@ namespace SelbeRo.Ctrl
             // through GradData. A null list is accepted without a check.
             grad = data;
 
-            (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.INFO, this.Name, Lang.PS("设置梯度")));
+            (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("设置梯度")));
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace SelbeRo.Ctrl
             this.gradEndTime = null;
             this.gradEnd = gradEnd;
     
-            (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.INFO, this.Name, 
+            (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, 
                 Lang.PS("开始梯度程序,结束时:{0}", gradEnd == 0 ? Lang.PS("保持当前") : (gradEnd == 1 ? Lang.PS("初始值") : Lang.PS("停止梯度")))));
         }
 
@@ -203,9 +203,9 @@ namespace SelbeRo.Ctrl
                     // The parameterless overload has an empty body here. Subclasses must override
                     // it for mode 1 to change anything.
                     this.SetInitGrad();
-                    (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.INFO, this.Name, Lang.PS("设置初始值")));
+                    (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("设置初始值")));
                 }
-                (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.INFO, this.Name, Lang.PS("梯度程序结束")));
+                (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("梯度程序结束")));
             }
         }
 
@@ -229,7 +229,7 @@ namespace SelbeRo.Ctrl
             float initB = data.Sv1;
             float initC = data.Sv2;
             float initD = data.Sv3;
-            (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.INFO, this.Name, Lang.PS("初始阀{0}", initA + "%," + initB + "%," + initC + "%," + initD + "%")));
+            (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("初始阀{0}", initA + "%," + initB + "%," + initC + "%," + initD + "%")));
         }
 
         /// <summary>
@@ -240,7 +240,7 @@ namespace SelbeRo.Ctrl
         {
             this.CheckConnect();
 
-            (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.INFO, this.Name, Lang.PS("设置阀为{0}", (char)('A' + valve))));
+            (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("设置阀为{0}", (char)('A' + valve))));
         }
 
 #endregion IUCPumpGrad接口方法

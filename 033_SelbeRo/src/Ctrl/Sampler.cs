@@ -7,7 +7,6 @@ using System.IO;
 using SelbeRo.Util;
 using SelbeRo.Manage;
 using SzIDataService.Data;
-using SysConfig;
 using System.Windows.Forms;
 using CyroDor;
 using SzUtil;
@@ -248,13 +247,13 @@ namespace SelbeRo.Ctrl
 
                     errorStr = "进样体积";
                     info.Add(new KeyValuePair<string, string>(Lang.PS("进样体积"), (CurrSeq == null ? "" : CurrSeq.InjVolume +" ul")));
-                    if (InsManage.Instru.Style == InstruStyle.HPLC)
+                    if ((EnumWinInstruStyle)InsManage.Instru.Style == EnumWinInstruStyle.LC)
                     {
                         errorStr = "泵梯度时间为分析时间";
                         info.Add(new KeyValuePair<string, string>(Lang.PS("泵梯度时间为分析时间"),
                             (CurrSeq == null ? "" : (CurrSeq.IsAnalyTimeSetByPumpGradTime?Lang.PS("是"):Lang.PS("否")))));
                     }
-                    else if (InsManage.Instru.Style == InstruStyle.GC)
+                    else if ((EnumWinInstruStyle)InsManage.Instru.Style == EnumWinInstruStyle.GC)
                     {
                         errorStr = "柱箱温度时间为分析时间";
                         info.Add(new KeyValuePair<string, string>(Lang.PS("柱箱温度时间为分析时间"),
@@ -342,7 +341,7 @@ namespace SelbeRo.Ctrl
             this.status = Status.Sample;
             try
             {
-                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, Lang.PS("开始运行")));
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("开始运行")));
                 SeqSampleStart(startSeq,false);
             }
             catch (Exception ex)
@@ -411,7 +410,7 @@ namespace SelbeRo.Ctrl
 
             }
             this.status = Status.Stop;
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, msg));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, msg));
 
         }
         /// <summary>
@@ -419,7 +418,7 @@ namespace SelbeRo.Ctrl
         /// </summary>
         public virtual void UpdateAnalyTime(float min)
         {
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, this.Name, Lang.PS("修改分析时间为{0} min",min)));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("修改分析时间为{0} min",min)));
 
         }
         /// <summary>
@@ -441,7 +440,7 @@ namespace SelbeRo.Ctrl
             // chromatogram can be saved on stop.
             if (isSave)
                 ((InsManage as InstruManage).DataSampleUC as DataSampleUC).CdfSample(null);
-            this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Lang.PS(this.Name), Lang.PS("开始基线测试:{0}", baseMinute + " min")));
+            this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS(this.Name), Lang.PS("开始基线测试:{0}", baseMinute + " min")));
 
         }
         /// <summary>
@@ -457,10 +456,10 @@ namespace SelbeRo.Ctrl
                 // time is taken from the test's start time.
                 List<string>lst= CdfSave(this.baseFileMethod.FileFullName, baseStartTime.Value);
                 foreach (string str in lst)
-                    this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Lang.PS(this.Name), Lang.PS("谱图保存成功:{0}",str )));
+                    this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS(this.Name), Lang.PS("谱图保存成功:{0}",str )));
             }
             this.status = Status.Stop;
-            this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Lang.PS(this.Name), Lang.PS("停止基线测试")));
+            this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS(this.Name), Lang.PS("停止基线测试")));
         }
         #region 内部函数
         /// <summary>
@@ -609,7 +608,7 @@ namespace SelbeRo.Ctrl
             // this run.
             analyHoldStartTime = null;
             analyHoldTimeSpan = new TimeSpan(0);
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Lang.PS(this.Name), Lang.PS("开始进样")));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS(this.Name), Lang.PS("开始进样")));
 
 
 
@@ -632,7 +631,7 @@ namespace SelbeRo.Ctrl
             this.analyEndTime = DateTime.Now;
             log.Debug("AnalyStop save=" + save.ToString());
             (InsManage as InstruManage).Analy(false);
-            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Lang.PS(this.Name), Lang.PS("停止分析")));
+            (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS(this.Name), Lang.PS("停止分析")));
             
             
             // A chromatogram is saved only when asked and when a file name exists. The name is
@@ -642,7 +641,7 @@ namespace SelbeRo.Ctrl
                 log.Debug("Save Analy==========");
                 List<string> fileFullNames = CdfSave(currSeq.SampleFileFullName(analyStartTime.Value), analyStartTime.Value);
                 foreach (string str in fileFullNames)
-                    (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Lang.PS(this.Name), Lang.PS("谱图保存成功:{0}",str)));
+                    (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS(this.Name), Lang.PS("谱图保存成功:{0}",str)));
 
             }
             ((InsManage as InstruManage).DataSampleUC as DataSampleUC).CdfStart(null);
@@ -699,7 +698,7 @@ namespace SelbeRo.Ctrl
                 {
                     float gradmin = 0;
 
-                    WinProjectMethod prjmethod = this.InsManage.Project.GetProjectMethod(seq.IcFile);
+                    WinProjectMethod prjmethod = SysConfig.ProjectManage.GetProjectMethod(this.InsManage.Project, seq.IcFile);
                     WinCtrlsForm frm = this.InsManage.NewCtrlsForm(prjmethod) as WinCtrlsForm;
                     for (int i = 0; i < frm.CtrlUCs.Count; i++)
                     {
@@ -735,7 +734,7 @@ namespace SelbeRo.Ctrl
                     float rampmin = 0;
 
 
-                    WinProjectMethod prjmethod = this.InsManage.Project.GetProjectMethod(seq.IcFile);
+                    WinProjectMethod prjmethod = SysConfig.ProjectManage.GetProjectMethod(this.InsManage.Project, seq.IcFile);
                     WinCtrlsForm frm = this.InsManage.NewCtrlsForm(prjmethod) as WinCtrlsForm;
                     for (int i = 0; i < frm.CtrlUCs.Count; i++)
                     {
@@ -785,7 +784,7 @@ namespace SelbeRo.Ctrl
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
             }
             // Returns seq.AnalyTime unless a program-derived value was found and is positive. Any
             // exception inside the try falls back to that value too.
@@ -846,7 +845,7 @@ namespace SelbeRo.Ctrl
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
             }
 
         }
@@ -865,20 +864,20 @@ namespace SelbeRo.Ctrl
                 string msg = "";
                 foreach (string str in baseTestResult)
                 {
-                    (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name, Lang.PS("基线测试结果") + ":" + str));
+                    (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("基线测试结果") + ":" + str));
                     msg += str+"\n";
                 }
                 // This runs on a System.Timers thread pool thread, not the UI thread. The message
                 // box blocks only this callback, and the final log line waits until the user
                 // closes it.
                 MessageBox.Show(msg, Lang.PS("基线测试"));
-                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name, Lang.PS("基线测试结束")));
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("基线测试结束")));
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
             }
         }
         #endregion

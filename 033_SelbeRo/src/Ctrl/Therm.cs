@@ -86,7 +86,7 @@ namespace SelbeRo.Ctrl
         public virtual void SetTemp(float temp)
         {
             CheckConnect();
-            (this.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Info, this.Name,
+            (this.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, this.Name,
                 Lang.PS("设置温度:{0} ", temp + "℃")));
         }
 
@@ -96,7 +96,7 @@ namespace SelbeRo.Ctrl
             // Status is changed locally after CheckConnect, so it reflects the last command sent,
             // not a state read back from the device.
             status = start ? Status.Run : Status.Stop;
-            (this.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Info, this.Name,
+            (this.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, this.Name,
                 start ? Lang.PS("运行") : Lang.PS("停止")));
         }
 

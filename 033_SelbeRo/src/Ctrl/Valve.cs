@@ -80,7 +80,7 @@ namespace SelbeRo.Ctrl
         public virtual void StartProg(int[] valveIds, List<KeyValuePair<float, int[]>> timeOpes)
         {
             CheckConnect();
-            (this.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Info, this.Name,
+            (this.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, this.Name,
                 Lang.PS("开始时间程序")));
 
             // Kept by reference, so changes the caller makes to these collections later affect the
@@ -109,7 +109,7 @@ namespace SelbeRo.Ctrl
             // connection check throws.
             progTmr.Enabled = false;
             CheckConnect();
-            (this.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Info, this.Name,
+            (this.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, this.Name,
                 Lang.PS("停止时间程序")));
         }
 
@@ -157,7 +157,7 @@ namespace SelbeRo.Ctrl
                 // otherwise be lost on the timer thread.
                 log.Error(ee.Message);
                 log.Error(ee.StackTrace);
-                base.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Error, this.Name,
+                base.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, this.Name,
                     ee.Message));
             }
         }

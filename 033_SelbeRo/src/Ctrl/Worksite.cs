@@ -76,14 +76,14 @@ namespace SelbeRo.Ctrl
         public virtual void SetFreq(InstruManage instruManage, int freq)
         {
             CheckConnect();
-            instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Info, this.Name,
+            instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, this.Name,
                 Lang.PS("设置频率:{0}", freq + " Hz")));
         }
 
         public virtual void SetZero(InstruManage instruManage)
         {
             CheckConnect();
-            instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Info, this.Name,
+            instruManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, this.Name,
                 Lang.PS("调零")));
         }
 

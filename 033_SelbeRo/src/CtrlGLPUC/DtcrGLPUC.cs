@@ -1,6 +1,4 @@
 using System;
-using GalraLia.Ctrl;
-using GalraLia.CtrlUC;
 
 namespace SelbeRo.CtrlGLPUC
 {

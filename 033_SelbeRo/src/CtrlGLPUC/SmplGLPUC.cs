@@ -1,5 +1,4 @@
 using System;
-using GalraLia.CtrlUC;
 
 namespace SelbeRo.CtrlGLPUC
 {

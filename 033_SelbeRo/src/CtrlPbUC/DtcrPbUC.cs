@@ -65,7 +65,7 @@ namespace SelbeRo.CtrlPbUC
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
 
-                insManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Warn, ctrl.Name, ex.Message));
+                insManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, ctrl.Name, ex.Message));
                 MessageBox.Show(ex.Message);
             }
         }

@@ -124,7 +124,7 @@ namespace SelbeRo.CtrlUC
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.发生错误, ucName, ex.Message));
+                ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, ucName, ex.Message));
             }
         }
         //进样前分析设置
@@ -148,7 +148,7 @@ namespace SelbeRo.CtrlUC
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.发生错误, ucName, ex.Message));
+                ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, ucName, ex.Message));
             }
         }
         //开始/结束分析反应
@@ -187,7 +187,7 @@ namespace SelbeRo.CtrlUC
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.发生错误, ucName, ex.Message));
+                ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, ucName, ex.Message));
             }
         }
         //从GUI转换数据
@@ -227,9 +227,9 @@ namespace SelbeRo.CtrlUC
         {
             get
             {
-                // Any state other than Norm counts as in use, so the panel is treated as busy
+                // Any state other than Mau counts as in use, so the panel is treated as busy
                 // while a program is running.
-                if (Status != Ctrl.Detector.Status.Norm)
+                if (Status != Ctrl.Detector.Status.Mau)
                     return true;
                 else
                     return base.IsUsing;
@@ -554,8 +554,8 @@ namespace SelbeRo.CtrlUC
             {
                 if (dgvProg.Rows[i].IsNewRow)
                     continue;
-                float v = (float)Util.ConvertCellValue(dgvProg.Rows[i].Cells[0], typeof(float));
-                float w = (float)Util.ConvertCellValue(dgvProg.Rows[i].Cells[1], typeof(float));
+                float v = (float)SzUtil.Util.ConvertCellValue(dgvProg.Rows[i].Cells[0], typeof(float));
+                float w = (float)SzUtil.Util.ConvertCellValue(dgvProg.Rows[i].Cells[1], typeof(float));
                 p.Add(new si.Data.DtcrProgData(v, w));
             }
         }

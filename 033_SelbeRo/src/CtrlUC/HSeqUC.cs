@@ -49,12 +49,12 @@ namespace SelbeRo.CtrlUC
             var seqData = dgvSeq.Rows[e.RowIndex].Tag as SeqData;
             // A running or paused row still on its first injection (InjCurrNum 0 or 1) allows
             // editing only in the analysis-time cell.
-            if ((seqData.Status == (int)EStatus.run || seqData.Status == (int)EStatus.pause) &&
+            if ((seqData.Status == (int)SeqData.StatusList.Running || seqData.Status == (int)SeqData.StatusList.Ready) &&
                 seqData.InjCurrNum <= 1 && e.ColumnIndex == this.clmAnalyTime.Index)
             {
                 //可编辑 
             }
-            else if (seqData.Status != (int)EStatus.none || seqData.InjCurrNum > 0)//不可以编辑
+            else if (seqData.Status != (int)SeqData.StatusList.Wait || seqData.InjCurrNum > 0)//不可以编辑
             {
                 //不可编辑
                 dgvSeq.Rows[e.RowIndex].ReadOnly = true;

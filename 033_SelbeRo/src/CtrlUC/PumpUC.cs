@@ -245,7 +245,7 @@ namespace SelbeRo.CtrlUC
                 log.Error(ex.StackTrace);
                 // Failures are reported to the instrument message log rather than a dialog box,
                 // because this runs inside automated sampling.
-                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, ucName, ex.Message));
+                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
             }
         }
 
@@ -301,7 +301,7 @@ namespace SelbeRo.CtrlUC
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, ucName, ex.Message));
+                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
             }
         }
 
@@ -325,7 +325,7 @@ namespace SelbeRo.CtrlUC
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, ucName, ex.Message));
+                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
             }
         }
 
@@ -372,7 +372,7 @@ namespace SelbeRo.CtrlUC
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, ucName, ex.Message));
+                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
             }
         }
 
@@ -555,12 +555,12 @@ namespace SelbeRo.CtrlUC
         /// <returns>Set</returns>
         private PumpSetData ConvertToSet(DataGridViewRow row)
         {
-            (row.Tag as PumpSetData).Check = (bool)Util.ConvertCellValue(row.Cells[clmSetCheck.Index], typeof(bool));
-            (row.Tag as PumpSetData).MinPress = (float)Util.ConvertCellValue(row.Cells[clmSetMin.Index], typeof(float));
-            (row.Tag as PumpSetData).MaxPress = (float)Util.ConvertCellValue(row.Cells[clmSetMax.Index], typeof(float));
-            (row.Tag as PumpSetData).Flow = (float)Util.ConvertCellValue(row.Cells[clmSetFlow.Index], typeof(float));
+            (row.Tag as PumpSetData).Check = (bool)SzUtil.Util.ConvertCellValue(row.Cells[clmSetCheck.Index], typeof(bool));
+            (row.Tag as PumpSetData).MinPress = (float)SzUtil.Util.ConvertCellValue(row.Cells[clmSetMin.Index], typeof(float));
+            (row.Tag as PumpSetData).MaxPress = (float)SzUtil.Util.ConvertCellValue(row.Cells[clmSetMax.Index], typeof(float));
+            (row.Tag as PumpSetData).Flow = (float)SzUtil.Util.ConvertCellValue(row.Cells[clmSetFlow.Index], typeof(float));
             (row.Tag as PumpSetData).Unit = (PressUnit)row.Cells[clmSetUnit.Index].Value;
-            (row.Tag as PumpSetData).EndStop = (bool)Util.ConvertCellValue(row.Cells[clmSetEndStop.Index], typeof(bool));
+            (row.Tag as PumpSetData).EndStop = (bool)SzUtil.Util.ConvertCellValue(row.Cells[clmSetEndStop.Index], typeof(bool));
             // The setting object in the Tag is changed in place and returned. The data list and
             // the row share the same instance.
             return row.Tag as PumpSetData;
@@ -576,15 +576,15 @@ namespace SelbeRo.CtrlUC
             var data = new PumpGradData();
             // Cells are read by position: 0 is time, 1..6 are Sv0..Sv5, and 7 is flow. This must
             // match the designer column order.
-            data.Time = (float)Util.ConvertCellValue(row.Cells[0], typeof(float));
+            data.Time = (float)SzUtil.Util.ConvertCellValue(row.Cells[0], typeof(float));
             // A hidden solvent column is stored as 0, whatever its cell holds.
-            data.Sv0 = clmGradSv0.Visible ? (float)Util.ConvertCellValue(row.Cells[1], typeof(float)) : 0;
-            data.Sv1 = clmGradSv1.Visible ? (float)Util.ConvertCellValue(row.Cells[2], typeof(float)) : 0;
-            data.Sv2 = clmGradSv2.Visible ? (float)Util.ConvertCellValue(row.Cells[3], typeof(float)) : 0;
-            data.Sv3 = clmGradSv3.Visible ? (float)Util.ConvertCellValue(row.Cells[4], typeof(float)) : 0;
-            data.Sv4 = clmGradSv4.Visible ? (float)Util.ConvertCellValue(row.Cells[5], typeof(float)) : 0;
-            data.Sv5 = clmGradSv5.Visible ? (float)Util.ConvertCellValue(row.Cells[6], typeof(float)) : 0;
-            data.Flow = (float)Util.ConvertCellValue(row.Cells[7], typeof(float));
+            data.Sv0 = clmGradSv0.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[1], typeof(float)) : 0;
+            data.Sv1 = clmGradSv1.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[2], typeof(float)) : 0;
+            data.Sv2 = clmGradSv2.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[3], typeof(float)) : 0;
+            data.Sv3 = clmGradSv3.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[4], typeof(float)) : 0;
+            data.Sv4 = clmGradSv4.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[5], typeof(float)) : 0;
+            data.Sv5 = clmGradSv5.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[6], typeof(float)) : 0;
+            data.Flow = (float)SzUtil.Util.ConvertCellValue(row.Cells[7], typeof(float));
             return data;
         }
 
@@ -595,10 +595,10 @@ namespace SelbeRo.CtrlUC
         /// <returns>比例</returns>
         private PumpSvData ConvertToSv(DataGridViewRow row)
         {
-            (row.Tag as PumpSvData).Use = (bool)Util.ConvertCellValue(row.Cells[clmSvUse.Index], typeof(bool));
-            (row.Tag as PumpSvData).Comment = (string)Util.ConvertCellValue(row.Cells[clmSvComment.Index], typeof(string));
-            (row.Tag as PumpSvData).Percent = (float)Util.ConvertCellValue(row.Cells[clmSvPercent.Index], typeof(float));
-            (row.Tag as PumpSvData).Ope = (int)Util.ConvertCellValue(row.Cells[clmSvOpe.Index], typeof(int));
+            (row.Tag as PumpSvData).Use = (bool)SzUtil.Util.ConvertCellValue(row.Cells[clmSvUse.Index], typeof(bool));
+            (row.Tag as PumpSvData).Comment = (string)SzUtil.Util.ConvertCellValue(row.Cells[clmSvComment.Index], typeof(string));
+            (row.Tag as PumpSvData).Percent = (float)SzUtil.Util.ConvertCellValue(row.Cells[clmSvPercent.Index], typeof(float));
+            (row.Tag as PumpSvData).Ope = (int)SzUtil.Util.ConvertCellValue(row.Cells[clmSvOpe.Index], typeof(int));
             // The ratio object in the Tag is updated in place. Name and HasPercent are not read
             // back from the grid.
             return row.Tag as PumpSvData;
@@ -612,14 +612,14 @@ namespace SelbeRo.CtrlUC
         private PumpProgData ConvertToProg(DataGridViewRow row)
         {
             var data = new PumpProgData();
-            data.Time = (float)Util.ConvertCellValue(row.Cells[clmProgTime.Index], typeof(float));
+            data.Time = (float)SzUtil.Util.ConvertCellValue(row.Cells[clmProgTime.Index], typeof(float));
             // Hidden solvent columns are stored as 0 flow.
-            data.Sv0 = clmProgSv0.Visible ? (float)Util.ConvertCellValue(row.Cells[clmProgSv0.Index], typeof(float)) : 0;
-            data.Sv1 = clmProgSv1.Visible ? (float)Util.ConvertCellValue(row.Cells[clmProgSv1.Index], typeof(float)) : 0;
-            data.Sv2 = clmProgSv2.Visible ? (float)Util.ConvertCellValue(row.Cells[clmProgSv2.Index], typeof(float)) : 0;
-            data.Sv3 = clmProgSv3.Visible ? (float)Util.ConvertCellValue(row.Cells[clmProgSv3.Index], typeof(float)) : 0;
-            data.Sv4 = clmProgSv4.Visible ? (float)Util.ConvertCellValue(row.Cells[clmProgSv4.Index], typeof(float)) : 0;
-            data.Sv5 = clmProgSv5.Visible ? (float)Util.ConvertCellValue(row.Cells[clmProgSv5.Index], typeof(float)) : 0;
+            data.Sv0 = clmProgSv0.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[clmProgSv0.Index], typeof(float)) : 0;
+            data.Sv1 = clmProgSv1.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[clmProgSv1.Index], typeof(float)) : 0;
+            data.Sv2 = clmProgSv2.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[clmProgSv2.Index], typeof(float)) : 0;
+            data.Sv3 = clmProgSv3.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[clmProgSv3.Index], typeof(float)) : 0;
+            data.Sv4 = clmProgSv4.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[clmProgSv4.Index], typeof(float)) : 0;
+            data.Sv5 = clmProgSv5.Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[clmProgSv5.Index], typeof(float)) : 0;
             return data;
         }
         #endregion
@@ -668,10 +668,10 @@ namespace SelbeRo.CtrlUC
             // The first step must start at 0 min, and every later step must be after 0.
             if (rowId == 0 && time != 0) throw new Exception(Lang.PS("第一行时间必须为0"));
             if (rowId != 0 && time <= 0) throw new Exception(Lang.PS("时间必须大于{0} min", 0));
-            var pretime = rowId > 0 ? (float?)Util.ConvertCellValue(dgv.Rows[rowId - 1].Cells[0], typeof(float)) : null;
+            var pretime = rowId > 0 ? (float?)SzUtil.Util.ConvertCellValue(dgv.Rows[rowId - 1].Cells[0], typeof(float)) : null;
             // Rows.Count - 1 leaves out the grid's blank new-entry row, so the last real row has
             // no following time to compare with.
-            var nettime = rowId + 1 < dgv.Rows.Count - 1 ? (float?)Util.ConvertCellValue(dgv.Rows[rowId + 1].Cells[0], typeof(float)) : null;
+            var nettime = rowId + 1 < dgv.Rows.Count - 1 ? (float?)SzUtil.Util.ConvertCellValue(dgv.Rows[rowId + 1].Cells[0], typeof(float)) : null;
             // Times must rise strictly. Example: with neighbours 2.0 and 5.0, the value 5.0 is
             // rejected and 4.9 is accepted.
             if (nettime != null && time >= nettime && nettime.HasValue)
@@ -730,7 +730,7 @@ namespace SelbeRo.CtrlUC
                 // The auto column is skipped here and filled with the remainder below.
                 if (j == selid + clmGradSv0.Index) continue;
                 // Hidden columns are written back as 0, so they never count toward the total.
-                var v = dgvGrad.Columns[j].Visible ? (float)Util.ConvertCellValue(row.Cells[j], typeof(float)) : 0;
+                var v = dgvGrad.Columns[j].Visible ? (float)SzUtil.Util.ConvertCellValue(row.Cells[j], typeof(float)) : 0;
                 row.Cells[j].Value = v;
                 total += v;
             }
@@ -1021,13 +1021,13 @@ namespace SelbeRo.CtrlUC
                 // one, so the numbers keep the same pressure.
                 var newUnit = (PressUnit)dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Value;
                 //转换单位显示
-                var pumpMin = (float)Util.ConvertCellValue(dgvSet.Rows[e.RowIndex].Cells[clmSetMin.Index], typeof(float));
-                var pumpMax = (float)Util.ConvertCellValue(dgvSet.Rows[e.RowIndex].Cells[clmSetMax.Index], typeof(float));
+                var pumpMin = (float)SzUtil.Util.ConvertCellValue(dgvSet.Rows[e.RowIndex].Cells[clmSetMin.Index], typeof(float));
+                var pumpMax = (float)SzUtil.Util.ConvertCellValue(dgvSet.Rows[e.RowIndex].Cells[clmSetMax.Index], typeof(float));
                 dgvSet.Rows[e.RowIndex].Cells[clmSetMin.Index].Value =
-                    Util.ConvertPressUnit(pumpMin, (PressUnit)dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Tag,
+                    SzUtil.Util.ConvertPressUnit(pumpMin, (PressUnit)dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Tag,
                         newUnit);
                 dgvSet.Rows[e.RowIndex].Cells[clmSetMax.Index].Value =
-                    Util.ConvertPressUnit(pumpMax, (PressUnit)dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Tag,
+                    SzUtil.Util.ConvertPressUnit(pumpMax, (PressUnit)dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Tag,
                         newUnit);
                 dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Tag = newUnit;
                 (ucData as PumpUCData).PumpSets[e.RowIndex].Unit = newUnit;

@@ -83,7 +83,7 @@ namespace SelbeRo.CtrlUC
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                this.ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Error, this.ucName, ex.Message));
+                this.ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, this.ucName, ex.Message));
             }
         }
         public override void PreAnaly()
@@ -98,7 +98,7 @@ namespace SelbeRo.CtrlUC
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                this.ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Error, this.ucName, ex.Message));
+                this.ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, this.ucName, ex.Message));
             }
         }
         public override void Analy(bool start)
@@ -112,7 +112,7 @@ namespace SelbeRo.CtrlUC
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                this.ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Error, this.ucName, ex.Message));
+                this.ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, this.ucName, ex.Message));
             }
         }
         #endregion

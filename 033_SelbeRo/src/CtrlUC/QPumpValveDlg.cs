@@ -6,9 +6,7 @@ using System.Reflection;
 
 using SelbeRo.Ctrl;
 using SzUtil;
-using SzUtil.Log;
 
-using SelbeRo.Ctrl.Sampler;
 
 namespace SelbeRo.CtrlUC
 {

@@ -7,9 +7,7 @@ using System.Reflection;
 
 using SelbeRo.Ctrl;
 using SzUtil;
-using SzUtil.Log;
 
-using SelbeRo.Ctrl.Sampler;
 using SelbeRo.Manage;
 using SelbeRo.UserCtrls;
 
@@ -145,7 +143,7 @@ namespace SelbeRo.CtrlUC
                     string s = string.Concat(dgvBaseLine.Rows[lstIdx[0]].Cells[clmBaseLine.Index].Value);
                     openMtdDlg.SetCurrMethod(SysConfig.ProjectManage.GetProjectMethod(insManage.Project, s));
                 }
-                if (openMtdDlg.ShowDlg(EnumWinProjectMethodType.BaseLine, insManage.Project, insManage) == DialogResult.OK)
+                if (openMtdDlg.ShowDlg(EnumWinProjectMethodType.CDF, insManage.Project, insManage) == DialogResult.OK)
                 {
                     WinProjectMethod[] wpms = openMtdDlg.OpenProjectMethod;
                     // Exactly one file must be chosen, and it is written to every selected row.

@@ -7,19 +7,15 @@ using System.Linq;
 using System.Windows.Forms;
 using SzIDataService.Data;
 using CyroDor;
-using SelbeRo.Ctrl.HPLC5100;
 using log4net;
 using System.Reflection;
-using SelbeRo.Ctrl.Sampler;
+using static SelbeRo.Ctrl.Sampler;
 using SelbeRo.UserCtrls;
 using SelbeRo.Util;
 using System.IO;
 using GalraLia;
 using SelbeRo.Ctrl;
 using SelbeRo.Common;
-using SelbeRo.Ctrl.Compact.ASI;
-using SelbeRo.Ctrl.GCCTRL.Agilent;
-using SelbeRo.Ctrl.Pump;
 using SzUtil;
 
 
@@ -215,7 +211,7 @@ namespace SelbeRo.CtrlUC
                 (Ctrls[0] as IUCSequen).Start(seq);
                 // The audit entry is written only after the control has started, and it records
                 // whether the start came from an external trigger.
-                SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.SYSINFO, Lang.PS("开始进样"), fromExt ? Lang.PS("外部触发") : "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name, null);
+                SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.InstruOperate, Lang.PS("开始进样"), fromExt ? Lang.PS("外部触发") : "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name, null);
                 return true;
             }
             catch (NoSeqException ex)
@@ -241,7 +237,7 @@ namespace SelbeRo.CtrlUC
             // The audit text is chosen from the stop mode; anything that is neither sequence nor
             // row is recorded as an injection stop.
             string logContent = (mode == StopMode.Seq ? "结束序列" : mode == StopMode.Row ? "结束行" : "结束针");
-            SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.SYSINFO, Lang.PS(logContent), "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name,null);
+            SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.InstruOperate, Lang.PS(logContent), "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name,null);
             (Ctrls[0] as IUCSequen).Stop(true,mode);
         }
 
@@ -249,7 +245,7 @@ namespace SelbeRo.CtrlUC
         {
             dgvSeq.EndEdit();
             string logContent = (mode == StopMode.Seq ? "放弃序列" : mode == StopMode.Row ? "放弃行" : "放弃针");
-            SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.SYSINFO, Lang.PS(logContent), "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name, null);
+            SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.InstruOperate, Lang.PS(logContent), "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name, null);
             (Ctrls[0] as IUCSequen).Stop(false,mode);
         }
 
@@ -704,7 +700,7 @@ namespace SelbeRo.CtrlUC
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 if (this.ctrlsForm.InsManage != null)
-                    this.ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.WARN, ucName, ex.Message));
+                    this.ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
                 MessageBox.Show(ex.Message);
             }
         }
@@ -765,7 +761,7 @@ namespace SelbeRo.CtrlUC
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 if (this.ctrlsForm.InsManage != null)
-                    this.ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.WARN, ucName, ex.Message));
+                    this.ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
                 MessageBox.Show(ex.Message);
             }
         }
@@ -941,7 +937,7 @@ namespace SelbeRo.CtrlUC
 
                     
                     openIcDlg.SetCurrMethod(SysConfig.ProjectManage.GetProjectMethod(ctrlsForm.Project, seq.IcFile));
-                    if (openIcDlg.ShowDlg(EnumWinProjectMethodType.SIC, ctrlsForm.Project, ctrlsForm.InsManage) == DialogResult.OK)
+                    if (openIcDlg.ShowDlg(EnumWinProjectMethodType.IC, ctrlsForm.Project, ctrlsForm.InsManage) == DialogResult.OK)
                     {
                         projectMthods = openIcDlg.OpenProjectMethod;
                         // Exactly one file must be picked; several or none raises an error and the

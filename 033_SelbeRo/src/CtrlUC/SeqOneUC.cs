@@ -154,7 +154,7 @@ namespace SelbeRo.CtrlUC
                 // A non-empty group path gets a trailing backslash so it has the same form as
                 // GroupPath, which ConvertToData puts directly in front of the file name.
                 groupPath = groupPath == string.Empty ? "" : groupPath + "\\";
-                WinProjectMethodGroup wpmgInsSeq = SysConfig.ProjectManage.GetProjectMethodGroup(ctrlsForm.Project, EnumWinProjectMethodType.InstruSeq, groupPath);
+                WinProjectMethodGroup wpmgInsSeq = SysConfig.ProjectManage.GetProjectMethodGroup(ctrlsForm.Project, EnumWinProjectMethodType.CDF, groupPath);
                 // A path whose group no longer exists in the project is dropped, so the result
                 // file name shows empty instead of pointing at a missing group.
                 if (groupPath == string.Empty || (groupPath != string.Empty && wpmgInsSeq != null))
@@ -165,7 +165,7 @@ namespace SelbeRo.CtrlUC
                     // A file with no directory part gets a method whose group is null;
                     // ConvertToData then writes just the bare name plus ".CDF".
                     wpmInsSeq.ProjectId = ctrlsForm.Project == null ? null : ctrlsForm.Project.Id;
-                    wpmInsSeq.Type = EnumWinProjectMethodType.InstruSeq;
+                    wpmInsSeq.Type = EnumWinProjectMethodType.CDF;
                 }
                 else
                     d.FileFullName = null;
@@ -300,7 +300,7 @@ namespace SelbeRo.CtrlUC
                 // again.
                 seqData.Status = 0;
                 (this.Ctrls[0] as IUCSequen).Start(seqData);
-                SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.Instru, SzUtil.Lang.PS("开始进样"), fromExt ? SzUtil.Lang.PS("外部触发") : "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name);
+                SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.InstruOperate, SzUtil.Lang.PS("开始进样"), fromExt ? SzUtil.Lang.PS("外部触发") : "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name);
                 return true;
             }
             catch (SelbeRo.Util.NoSeqException ex)
@@ -328,7 +328,7 @@ namespace SelbeRo.CtrlUC
         public override void Stop(SelbeRo.Ctrl.Sampler.StopMode mode)
         {
             string msg = "结束针";
-            SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.Instru, SzUtil.Lang.PS(msg), "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name);
+            SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.InstruOperate, SzUtil.Lang.PS(msg), "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name);
             (this.Ctrls[0] as IUCSequen).Stop(true, SelbeRo.Ctrl.Sampler.StopMode.Inj);
         }
 
@@ -339,7 +339,7 @@ namespace SelbeRo.CtrlUC
         public override void Abandom(SelbeRo.Ctrl.Sampler.StopMode mode)
         {
             string msg = "放弃针";
-            SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.Instru, SzUtil.Lang.PS(msg), "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name);
+            SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.InstruOperate, SzUtil.Lang.PS(msg), "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name);
             (this.Ctrls[0] as IUCSequen).Stop(false, SelbeRo.Ctrl.Sampler.StopMode.Inj);
         }
 
@@ -445,7 +445,7 @@ namespace SelbeRo.CtrlUC
                 if (txtBox == tbIcFile)
                 {
                     openIcDlg.SetCurrMethod(SysConfig.ProjectManage.GetProjectMethod(ctrlsForm.Project, d.IcFile));
-                    if (openIcDlg.ShowDlg(EnumWinProjectMethodType.Ic, ctrlsForm.Project, ctrlsForm.InsManage) == DialogResult.OK)
+                    if (openIcDlg.ShowDlg(EnumWinProjectMethodType.IC, ctrlsForm.Project, ctrlsForm.InsManage) == DialogResult.OK)
                     {
                         WinProjectMethod[] winPrjMethod = openIcDlg.OpenProjectMethod;
                         // Multiple selection is not accepted for a single injection; the exception
@@ -472,7 +472,7 @@ namespace SelbeRo.CtrlUC
                     // callback before the method dialog opens.
                     openMtdDlg.OnUpdateMethodFile = ctrlsForm.InsManage.OnUpdateMethodFile;
                     openMtdDlg.SetCurrMethod(SysConfig.ProjectManage.GetProjectMethod(ctrlsForm.Project, d.MtdFile));
-                    if (openMtdDlg.ShowDlg(EnumWinProjectMethodType.Chrom, ctrlsForm.Project, ctrlsForm.InsManage) == DialogResult.OK)
+                    if (openMtdDlg.ShowDlg(EnumWinProjectMethodType.MTD, ctrlsForm.Project, ctrlsForm.InsManage) == DialogResult.OK)
                     {
                         WinProjectMethod[] winPrjMethod = openMtdDlg.OpenProjectMethod;
                         if (winPrjMethod.Length != 1)
@@ -513,7 +513,7 @@ namespace SelbeRo.CtrlUC
                     if (wpm != null && wpm.MethodGroup != null)
                         wpm.MethodGroup = SysConfig.ProjectManage.GetProjectMethodGroup(wpm.MethodGroup.Id);
                     saveNameDlg.SetCurrMethod(wpm);
-                    if (saveNameDlg.ShowDlg(EnumWinProjectMethodType.InstruSeq, ctrlsForm.Project, ctrlsForm.InsManage) == DialogResult.OK)
+                    if (saveNameDlg.ShowDlg(EnumWinProjectMethodType.CDF, ctrlsForm.Project, ctrlsForm.InsManage) == DialogResult.OK)
                     {
                         WinProjectMethodGroup wpmg = saveNameDlg.SaveProjectMethod.MethodGroup;
                         string groupPath = wpmg == null ? "" : wpmg.GroupPath;
@@ -577,7 +577,7 @@ namespace SelbeRo.CtrlUC
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 if (ctrlsForm.InsManage != null)
-                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, ucName, ex.Message));
+                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
                 MessageBox.Show(ex.Message);
             }
         }
@@ -607,7 +607,7 @@ namespace SelbeRo.CtrlUC
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 if (ctrlsForm.InsManage != null)
-                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, ucName, ex.Message));
+                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
                 MessageBox.Show(ex.Message);
             }
         }
@@ -656,7 +656,7 @@ namespace SelbeRo.CtrlUC
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 if (ctrlsForm.InsManage != null)
-                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, ucName, ex.Message));
+                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
                 MessageBox.Show(ex.Message);
             }
         }
@@ -675,7 +675,7 @@ namespace SelbeRo.CtrlUC
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 if (ctrlsForm.InsManage != null)
-                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, ucName, ex.Message));
+                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
                 MessageBox.Show(ex.Message);
             }
         }
@@ -700,7 +700,7 @@ namespace SelbeRo.CtrlUC
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 if (ctrlsForm.InsManage != null)
-                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, ucName, ex.Message));
+                    ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
                 MessageBox.Show(ex.Message);
             }
         }

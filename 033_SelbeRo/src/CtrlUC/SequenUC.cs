@@ -3,10 +3,7 @@ using System.Reflection;
 using log4net;
 
 using SzUtil;
-using SzUtil.Log;
-using SzUtil.Exception;
 
-using CyroDor.Ctrls;
 using SzIDataService.Service;
 using SzIDataService.Data;
 

@@ -136,7 +136,7 @@ namespace SelbeRo.CtrlUC
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
 
-                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.F, ucName, ex.Message));
+                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
             }
         }
 
@@ -222,7 +222,7 @@ namespace SelbeRo.CtrlUC
             ValveUCData data = ucData as ValveUCData;
 
             ValveProgData valveOpe = new ValveProgData();
-            valveOpe.Time = (float)Util.ConvertCellValue(row.Cells[this.clmProgTime.Index], typeof(float));
+            valveOpe.Time = (float)SzUtil.Util.ConvertCellValue(row.Cells[this.clmProgTime.Index], typeof(float));
 
             List<int> valveOpes = new List<int>();
             for (int i = 0; i < clmOpes.Count; i++)
@@ -231,7 +231,7 @@ namespace SelbeRo.CtrlUC
                 if (clmOpes[i].Visible)
                 {
                     if (row.Cells[clmOpes[i].Index].Value == null) throw new Exception(Lang.PS("第{0}行阀{1}操作不能为空", row.Index + 1, i + 1));
-                    string opeString = (string)Util.ConvertCellValue(row.Cells[clmOpes[i].Index], typeof(string));
+                    string opeString = (string)SzUtil.Util.ConvertCellValue(row.Cells[clmOpes[i].Index], typeof(string));
                     // OpeStrs and Opes are parallel lists: the same index gives the display text
                     // and the operation code.
                     opeId = data.Opes[data.OpeStrs.IndexOf(opeString)];
@@ -276,8 +276,8 @@ namespace SelbeRo.CtrlUC
         private ValveSetData ConvertToValveSetData(DataGridViewRow row)
         {
             ValveSetData valve = new ValveSetData();
-            valve.Use = (bool)Util.ConvertCellValue(row.Cells[clmSetCheck.Index], typeof(bool));
-            valve.Id = (int)Util.ConvertCellValue(row.Cells[clmSetId.Index], typeof(int));
+            valve.Use = (bool)SzUtil.Util.ConvertCellValue(row.Cells[clmSetCheck.Index], typeof(bool));
+            valve.Id = (int)SzUtil.Util.ConvertCellValue(row.Cells[clmSetId.Index], typeof(int));
 
             return valve;
         }
@@ -295,11 +295,11 @@ namespace SelbeRo.CtrlUC
                 throw new Exception(Lang.PS("时间必须大于{0} min", 0));
 
             float? preTime = rowId > 0 ?
-                    (float?)Util.ConvertCellValue(dgvProg.Rows[rowId - 1].Cells[clmProgTime.Index], typeof(float)) : null;
+                    (float?)SzUtil.Util.ConvertCellValue(dgvProg.Rows[rowId - 1].Cells[clmProgTime.Index], typeof(float)) : null;
             // The upper bound leaves out the last row, so the final row is only checked against
             // the row before it.
             float? nextTime = rowId + 1 < dgvProg.Rows.Count - 1 ?
-                    (float?)Util.ConvertCellValue(dgvProg.Rows[rowId + 1].Cells[clmProgTime.Index], typeof(float)) : null;
+                    (float?)SzUtil.Util.ConvertCellValue(dgvProg.Rows[rowId + 1].Cells[clmProgTime.Index], typeof(float)) : null;
 
             if (nextTime != null && time >= nextTime.Value)
                 throw new Exception(Lang.PS("时间必须小于{0} min", nextTime));
@@ -414,7 +414,7 @@ namespace SelbeRo.CtrlUC
                 for (int i = 0; i < dgvProg.Columns.Count; i++)
                 {
                     if (i == clmProgTime.Index)
-                        dgvProg.Rows[rowId].Cells[i].Value = rowId == 0 ? 0d : (float)Util.ConvertCellValue(dgvProg.Rows[rowId - 1].Cells[i], typeof(float)) + 0.1;
+                        dgvProg.Rows[rowId].Cells[i].Value = rowId == 0 ? 0d : (float)SzUtil.Util.ConvertCellValue(dgvProg.Rows[rowId - 1].Cells[i], typeof(float)) + 0.1;
                     else
                         dgvProg.Rows[rowId].Cells[i].Value = data.OpeStrs[1];
                 }
@@ -447,7 +447,7 @@ namespace SelbeRo.CtrlUC
                     if (dgvProg.Rows[rowId].IsNewRow)
                         return;
 
-                    float time = (float)Util.ConvertCellValue(dgvProg.Rows[rowId].Cells[clmProgTime.Index], typeof(float));
+                    float time = (float)SzUtil.Util.ConvertCellValue(dgvProg.Rows[rowId].Cells[clmProgTime.Index], typeof(float));
                     // The new row takes the time 0.1 before the selected row and copies its
                     // operations. The check runs with the selected row's index, before the insert,
                     // so it compares against the row above the selected one.

@@ -4,19 +4,13 @@ using System.Collections.Generic;
 using CyroDor;
 using SzUtil;
 using CyroDor.Win;
-using CyroDor.Win.Ctrls;
 
 using SelbeRo.Common;
 using SzIDataService.Data;
 using SzIDataService.Service;
 
-using SelbeRo.Dialog;
 using SelbeRo.UserCtrls;
-using SelbeRo.Dialog.COMM;
-using SelbeRo.Dialog.Instru;
 
-using CyroDor.CUtil;
-using CyroDor.CUtil.Chrom;
 
 namespace SelbeRo.Manage
 {
@@ -57,7 +51,7 @@ namespace SelbeRo.Manage
                 // this manager.
                 this.User = user;
                 MyCalib chrom = new MyCalib(this);
-                chrom.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Lang.PS("无"), Lang.PS("用户[{0}]登录", user.UserName)));
+                chrom.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("用户[{0}]登录", user.UserName)));
                 calibList.Add(chrom);
                 return chrom;
             }

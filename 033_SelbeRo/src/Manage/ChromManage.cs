@@ -4,19 +4,13 @@ using System.Collections.Generic;
 using CyroDor;
 using SzUtil;
 using CyroDor.Win;
-using CyroDor.Win.Ctrls;
 
 using SelbeRo.Common;
 using SzIDataService.Data;
 using SzIDataService.Service;
 
-using SelbeRo.Dialog;
 using SelbeRo.UserCtrls;
-using SelbeRo.Dialog.COMM;
-using SelbeRo.Dialog.Instru;
 
-using CyroDor.CUtil;
-using CyroDor.CUtil.Chrom;
 using SelbeRo.Communicate;
 namespace SelbeRo.Manage
 {
@@ -55,7 +49,7 @@ namespace SelbeRo.Manage
                 // this manager and may read its current user.
                 this.User = user;
                 MyChrom chrom = new MyChrom(this);
-                chrom.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Lang.PS("无"), Lang.PS("用户[{0}]登录", user.UserName)));
+                chrom.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("用户[{0}]登录", user.UserName)));
                 chromList.Add(chrom);
                 log.Debug("返回一个谱图界面");
                 return chrom;

@@ -10,15 +10,11 @@ using SelbeRo.Ctrl;
 using CyroDor;
 using SzUtil;
 using CyroDor.Win;
-using CyroDor.Win.Ctrls;
 
 using SzIDataService.Data;
 using SzIDataService.Service;
-using SzUtil.Log;
 using SelbeRo.UserCtrls;
 using log4net;
-using SelbeRo.CommDlg;
-using SelbeRo.Dialog;
 using SelbeRo.Common;
 using SelbeRo.CtrlUC;
 using SelbeRo.Communicate;

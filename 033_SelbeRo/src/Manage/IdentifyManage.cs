@@ -81,7 +81,7 @@ namespace SelbeRo.Manage
                         bean.Size = fi.Length;
                         bean.UpdateTime = fi.LastWriteTime;
                         bean.Version = FileVersionInfo.GetVersionInfo(fi.FullName).FileVersion;
-                        string md5 = Util.GetFileMD5(fi.FullName);
+                        string md5 = SzUtil.Util.GetFileMD5(fi.FullName);
                         if (md5 != datas[i].MD5)
                         {
                             bean.Comment = Lang.PS("被修改");

@@ -9,7 +9,6 @@ using CyroDor.Win;
 using SelbeRo.Communicate;
 using SelbeRo.Ctrl;
 using SelbeRo.CtrlPbUC;
-using SelbeRo.CtrlPbUC.BorwinUC;
 using SelbeRo.UserCtrls;
 using SzUtil;
 using System.Linq;
@@ -271,9 +270,9 @@ namespace SelbeRo.Manage
                 foreach (WinCtrl rl in this.Ctrls)
                 {
                     MyCtrl ctrl = rl as MyCtrl;
-                    if (ctrl != null && ctrl.Com != null && ctrl.Com.IsOpen) return WinInstruStatus.Connecting;
+                    if (ctrl != null && ctrl.Com != null && ctrl.Com.IsOpen) return WinInstruStatus.Connect;
                 }
-                return WinInstruStatus.None;
+                return WinInstruStatus.UnUse;
             }
         }
 
@@ -284,7 +283,7 @@ namespace SelbeRo.Manage
         {
             get
             {
-                return Status == WinInstruStatus.Connecting ? Lang.PS("已连接")
+                return Status == WinInstruStatus.Connect ? Lang.PS("已连接")
                     : Status == WinInstruStatus.Sample ? Lang.PS("采集")
                     : Lang.PS("未使用");
             }
@@ -513,9 +512,9 @@ namespace SelbeRo.Manage
             {
                 ralInfo = new SolventAlarmInfo();
                 string solventAlarm = SysConfig.ConfigManage.GetInstruSet(this.Instru.Id, "solventalarm_alarm");
-                ralInfo.SolventAlarm = (bool)Util.ConvertParseValue(solventAlarm, false, typeof(bool));
+                ralInfo.SolventAlarm = (bool)SzUtil.Util.ConvertParseValue(solventAlarm, false, typeof(bool));
                 string solventAlarmAmount = SysConfig.ConfigManage.GetInstruSet(this.Instru.Id, "solventalarm_alarmamount");
-                ralInfo.SolventAlarmAmount = (float)Util.ConvertParseValue(solventAlarmAmount, 0f, typeof(float));
+                ralInfo.SolventAlarmAmount = (float)SzUtil.Util.ConvertParseValue(solventAlarmAmount, 0f, typeof(float));
 
                 String solventAmount = SysConfig.ConfigManage.GetInstruSet(this.Instru.Id, "solventalarm_amount");
                 // Stored amounts are a comma list, one per solvent, taken across all pumps in
@@ -530,7 +529,7 @@ namespace SelbeRo.Manage
                 }
                 for (int i = 0; i < solvents.Count; i++)
                 {
-                    solvents[i].Amount =  solventAmounts.Length  > i ? (float)Util.ConvertParseValue(solventAmounts[i], 1000, typeof(float)) : 1000;
+                    solvents[i].Amount =  solventAmounts.Length  > i ? (float)SzUtil.Util.ConvertParseValue(solventAmounts[i], 1000, typeof(float)) : 1000;
                 }
                 ralInfo.Solvents = solvents;
             }
@@ -559,7 +558,7 @@ namespace SelbeRo.Manage
             // text.
             SysConfig.ProjectManage.NewProjectAudit(
                 this.Project,
-                EnumWinAuditItem.InstruManage,//仪器管理
+                EnumWinAuditItem.InstruOperate,//仪器管理
                 Lang.PS("切换用户[{1}]为[{2}]",this.User.UserName,winUser.UserName),
                 ""
                 , this.User, this.Instru.Name);
@@ -573,7 +572,7 @@ namespace SelbeRo.Manage
         public void FormOpen(bool open)
         { 
             string msg = open ? Lang.PS("打开仪器") : Lang.PS("关闭仪器");
-            SysConfig.ProjectManage.NewProjectAudit(this.Project, EnumWinAuditItem.InstruManage, msg, "", this.User, this.Instru.Name);
+            SysConfig.ProjectManage.NewProjectAudit(this.Project, EnumWinAuditItem.InstruOperate, msg, "", this.User, this.Instru.Name);
             this.isInstruFormOpen = open;
         }
 
@@ -590,7 +589,7 @@ namespace SelbeRo.Manage
             // Asking for the state the link is already in does nothing and writes no audit entry.
             if(myCtrl.Com.IsOpen == connect) return;
             string msg = connect ? Lang.PS("连接设备[{0}]", ctrl.Name) : Lang.PS("断开设备[{0}]", ctrl.Name);
-            SysConfig.ProjectManage.NewProjectAudit(this.Project, EnumWinAuditItem.InstruManage, msg, "", this.User, this.Instru.Name);
+            SysConfig.ProjectManage.NewProjectAudit(this.Project, EnumWinAuditItem.InstruOperate, msg, "", this.User, this.Instru.Name);
             if (connect)
             {
                 if (!myCtrl.Com.IsOpen) myCtrl.Com.Open();
@@ -607,8 +606,8 @@ namespace SelbeRo.Manage
         public void SampleTrigger()
         {
             log.Debug("外部触发 " + Trigger);
-            // Start only begins a run when idle. StartStop always restarts, stopping the current
-            // injection first. StartOrStop toggles. StopSample(0) is stopping at the injection
+            // Start only begins a run when idle. StartStart always restarts, stopping the current
+            // injection first. StartStop toggles. StopSample(0) is stopping at the injection
             // level.
             if (Trigger == WinTriggerExt.Start)
             {
@@ -617,12 +616,12 @@ namespace SelbeRo.Manage
                     StartSample(false, true);
                 }
             }
-            else if (Trigger == WinTriggerExt.StartStop)
+            else if (Trigger == WinTriggerExt.StartStart)
             {
                 if (IsSampling) StopSample(0);
                 StartSample(false, true);
             }
-            else if (Trigger == WinTriggerExt.StartOrStop)
+            else if (Trigger == WinTriggerExt.StartStop)
             {
                 if (IsSampling) StopSample(0);
                 else StartSample(false, true);
@@ -636,8 +635,8 @@ namespace SelbeRo.Manage
         {
             log.Debug("外部触发进样分析 " + Trigger);
             // An analysis trigger does nothing without a sampler. It injects only while the
-            // sampler is in its prepare stage; with StartOrStop, a trigger during analysis stops
-            // the injection instead. StartStop and None ignore this trigger.
+            // sampler is in its prepare stage; with StartStop, a trigger during analysis stops
+            // the injection instead. StartStart and None ignore this trigger.
             if (this.sampler == null) return;
             if(Trigger == WinTriggerExt.Start)
             {
@@ -647,7 +646,7 @@ namespace SelbeRo.Manage
                     this.sampler.PreAnaly();
                 }
             }
-            else if(Trigger == WinTriggerExt.StartOrStop)
+            else if(Trigger == WinTriggerExt.StartStop)
             {
                 if (IsSampling && this.sampler.SmplSStatus == SelbeRo.Ctrl.Sampler.SStatus.Analy)
                     StopSample(0);
@@ -734,9 +733,9 @@ namespace SelbeRo.Manage
         public void Attenuate(float value)
         {
             // Attenuate needs a logged-in User; unlike AddMsgLog, it does not check for null.
-            SysConfig.ProjectManage.NewProjectAudit(this.Project, EnumWinAuditItem.InstruManage,
+            SysConfig.ProjectManage.NewProjectAudit(this.Project, EnumWinAuditItem.InstruOperate,
                 Lang.PS("修改衰减值为{0}", value), "", this.User, this.Instru.Name);
-            WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.None, Lang.PS("无"), Lang.PS("修改衰减值为{0}", value));
+            WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("修改衰减值为{0}", value));
             SysConfig.LoggerManage.NewMsgLog(msgLog, Lang.PS("仪器管理"), this.User.UserName);
         }
         #endregion
@@ -812,7 +811,7 @@ namespace SelbeRo.Manage
         /// </summary>
         public void SetSnapshotFileDir()
         {
-            MyFolderBrowserDialog dlg = new MyFolderBrowserDialog(EnumWinProjectMethodType.Snapshot, this.Project, this.snapshotFileGroup, this);
+            MyFolderBrowserDialog dlg = new MyFolderBrowserDialog(EnumWinProjectMethodType.CDF, this.Project, this.snapshotFileGroup, this);
             dlg.OnUpdateMethodFile = OnUpdateMethodFile;
             if (dlg.ShowDialog() == DialogResult.OK) this.snapshotFileGroup = dlg.SelectedGroup;
         }
@@ -965,7 +964,7 @@ namespace SelbeRo.Manage
             }
             catch (Exception ex)
             {
-                this.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exception, Lang.PS("仪器"), ex.Message));
+                this.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Lang.PS("仪器"), ex.Message));
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
             }
@@ -1248,7 +1247,7 @@ namespace SelbeRo.Manage
                     // cleared and a message logged, so the run goes on without instrument control.
                     if (sampler.CurrSeq.IcFile != null && !sampler.CurrSeq.IcFile.Equals(string.Empty) && icFile == null)
                     {
-                        AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.None, Lang.PS("无"), Lang.PS("IC文件[{0}]不存在", sampler.CurrSeq.IcFile)));
+                        AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("IC文件[{0}]不存在", sampler.CurrSeq.IcFile)));
                         icFile = null;
                         sampler.CurrSeq.IcFile = null;
                     }
@@ -1396,8 +1395,8 @@ namespace SelbeRo.Manage
                 {
                     case 0: return WinTriggerExt.None;
                     case 1: return WinTriggerExt.Start;
-                    case 2: return WinTriggerExt.StartStop;
-                    case 3: return WinTriggerExt.StartOrStop;
+                    case 2: return WinTriggerExt.StartStart;
+                    case 3: return WinTriggerExt.StartStop;
                 }
                 return null;
             }

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using CyroDor;
 using CyroDor.Win;
 using SzIDataService.Service;
-using CyroDor.Win.Ctrls;
 using SzIDataService.Data;
 using SzUtil;
 using System.Reflection;
@@ -33,7 +32,7 @@ namespace SelbeRo.Manage
             ilog.Debug("消息:" + logData.ToString());
             // Every message goes to the debug log, but only Info messages are stored through the
             // logger service; Error messages are not persisted here.
-            if (log.Type==WinMsgLog.MsgType.Info)
+            if (log.Type==WinMsgLog.MsgType.OPE)
             {
                 loggerService.InsertMsgLogData(logData);
             }
@@ -57,7 +56,7 @@ namespace SelbeRo.Manage
         private WinMsgLog ConvertToWinMsgLog(MsgLogData data)
         {
             // Stored type 0 maps back to Info and any other value to Error.
-            WinMsgLog.MsgType type = data.Type == 0 ? WinMsgLog.MsgType.Info : WinMsgLog.MsgType.Error;
+            WinMsgLog.MsgType type = data.Type == 0 ? WinMsgLog.MsgType.OPE : WinMsgLog.MsgType.ERROR;
             return new WinMsgLog(data.Time, type, data.Obj, data.Message, data.From, data.Oper, data.Version);
         }
 

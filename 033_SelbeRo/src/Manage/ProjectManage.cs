@@ -152,7 +152,7 @@ namespace SelbeRo.Manage
 
             // A group at the root gets a path that starts with "\", for example "\Name".
             string path = (parentGroup == null ? "" : parentGroup.FullPath) + "\\" + name;
-            AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.普通, Lang.PS("无"), Lang.PS("新建项目组[{0}]", path)));
+            AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("新建项目组[{0}]", path)));
             return entity;
         }
 
@@ -264,7 +264,7 @@ namespace SelbeRo.Manage
             projectService.InsertProjectOperate(insertProjectData.Id, Lang.PS("开始"), "", insertProjectData.User.UserName);
 
             string path = (project.Group == null ? "" : project.Group.FullPath) + "\\" + project.Name;
-            AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.普通, Lang.PS("无"), Lang.PS("新建项目[{0}]", path)));
+            AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("新建项目[{0}]", path)));
             log.Debug("新建项目，项目ID=" + insertProjectData.Id);
         }
 
@@ -278,16 +278,16 @@ namespace SelbeRo.Manage
             string statusStr = null;
             switch (status)
             {
-                case EnumWinProjectStatus.操作中:
+                case EnumWinProjectStatus.Start:
                     statusStr = "0";
                     break;
-                case EnumWinProjectStatus.数据分析:
+                case EnumWinProjectStatus.Pause:
                     statusStr = "1";
                     break;
-                case EnumWinProjectStatus.检查中:
+                case EnumWinProjectStatus.Abandon:
                     statusStr = "2";
                     break;
-                case EnumWinProjectStatus.完成:
+                case EnumWinProjectStatus.Finish:
                     statusStr = "3";
                     break;
             }
@@ -310,10 +310,10 @@ namespace SelbeRo.Manage
             if (oldProject.Name != null && oldProject.Name.Trim() != String.Empty && oldProject.Name.Trim() != project.Name)
             {
                 //记录日志
-                AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.普通, Lang.PS("无"), Lang.PS("项目[{0}]编辑项目名为{1}", oldProject.Name, project.Name)));
+                AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("项目[{0}]编辑项目名为{1}", oldProject.Name, project.Name)));
 
                 //审计追踪
-                NewProjectAudit(project, EnumWinAuditItem.项目编辑, Lang.PS("项目[{0}]编辑项目名为{1}", oldProject.Name, project.Name), "", oper, oldProject.Name, oldProject.Id);
+                NewProjectAudit(project, EnumWinAuditItem.ProjectUpdate, Lang.PS("项目[{0}]编辑项目名为{1}", oldProject.Name, project.Name), "", oper, oldProject.Name, oldProject.Id);
             }
 
             // The audit-setting difference is recorded before the service update, with the old and
@@ -358,22 +358,22 @@ namespace SelbeRo.Manage
                         str = (str == string.Empty) ? str : str.Substring(0, str.Length - 1);
 
                         //审计追踪
-                        NewProjectAuditWithoutCheck(projectAfterEdit, EnumWinAuditItem.项目编辑, Lang.PS("设置{0}审计追踪", "[" + str + "]"), "", oper, null, null);
+                        NewProjectAuditWithoutCheck(projectAfterEdit, EnumWinAuditItem.ProjectUpdate, Lang.PS("设置{0}审计追踪", "[" + str + "]"), "", oper, null, null);
 
                         //日志记录
                         string pjPath = (projectAfterEdit.Group == null ? "" : projectAfterEdit.Group.FullPath) + "\\" + projectAfterEdit.Name;
-                        AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.普通, Lang.PS("无"), Lang.PS("设置项目[{0}]审计追踪{1}", pjPath, "[" + str + "]")));
+                        AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("设置项目[{0}]审计追踪{1}", pjPath, "[" + str + "]")));
                     }
                 }
                 else
                     if (projectBeforeEdit.IsAudit)
                     {
                         //审计追踪
-                        NewProjectAuditWithoutCheck(projectAfterEdit, EnumWinAuditItem.项目编辑, Lang.PS("取消{0}审计追踪", ""), "", oper, null, null);
+                        NewProjectAuditWithoutCheck(projectAfterEdit, EnumWinAuditItem.ProjectUpdate, Lang.PS("取消{0}审计追踪", ""), "", oper, null, null);
 
                         //日志记录
                         string pjPath = (projectAfterEdit.Group == null ? "" : projectAfterEdit.Group.FullPath) + "\\" + projectAfterEdit.Name;
-                        AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.普通, Lang.PS("无"), Lang.PS("取消项目[{0}]审计追踪{1}", pjPath, "")));
+                        AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("取消项目[{0}]审计追踪{1}", pjPath, "")));
                     }
             }
         }
@@ -399,7 +399,7 @@ namespace SelbeRo.Manage
                 string pjPath = (projects[i].Group == null ? "" : projects[i].Group.FullPath) + "\\" + projects[i].Name;
                 // Audit rows are written before the backup runs and are attributed to User, not
                 // oper.
-                NewProjectAuditWithoutCheck(projects[i], EnumWinAuditItem.仪器操作, Lang.PS("备份项目[{0}]到[{1}]", pjPath, fileFullName), "", User, null, null);
+                NewProjectAuditWithoutCheck(projects[i], EnumWinAuditItem.InstruOperate, Lang.PS("备份项目[{0}]到[{1}]", pjPath, fileFullName), "", User, null, null);
             }
 
             projectService.BackupProjects(fileFullName,ids, oper.UserName);
@@ -437,7 +437,7 @@ namespace SelbeRo.Manage
                 string pjPath = (projects[i].Group == null ? "" : projects[i].Group.FullPath) + "\\" + projects[i].Name;
                 // Arguments here are source file then project path, the reverse of the backup
                 // message.
-                NewProjectAuditWithoutCheck(projects[i], EnumWinAuditItem.仪器操作, Lang.PS("还原项目[{0}]到[{1}]", fileFullName, pjPath), "", User, null, null);
+                NewProjectAuditWithoutCheck(projects[i], EnumWinAuditItem.InstruOperate, Lang.PS("还原项目[{0}]到[{1}]", fileFullName, pjPath), "", User, null, null);
             }
         }
         #endregion
@@ -495,7 +495,7 @@ namespace SelbeRo.Manage
         }
         public void NewProjectAudit(WinProject project, EnumWinAuditItem item, string content, string comment, WinUser creator, string objName, string objId)
         {
-            if (project == null || item == EnumWinAuditItem.无)
+            if (project == null || item == EnumWinAuditItem.None)
                 return;
 
             // Audit rows are written only when the project audits this item.
@@ -507,22 +507,22 @@ namespace SelbeRo.Manage
                 // ConvertToProjectAuditInfor. Items that do not map are stored as -1.
                 switch (item)
                 {
-                    case EnumWinAuditItem.仪器操作:
+                    case EnumWinAuditItem.InstruOperate:
                         type = 0;
                         break;
-                    case EnumWinAuditItem.配置IC:
+                    case EnumWinAuditItem.ICAddDeleteUpdate:
                         type = 1;
                         break;
-                    case EnumWinAuditItem.序列SS:
+                    case EnumWinAuditItem.SSAddDeleteUpdate:
                         type = 2;
                         break;
-                    case EnumWinAuditItem.处理MTD:
+                    case EnumWinAuditItem.MTDAddDeleteUpdate:
                         type = 3;
                         break;
-                    case EnumWinAuditItem.谱图CDF:
+                    case EnumWinAuditItem.CDFAddDeleteUpdate:
                         type = 4;
                         break;
-                    case EnumWinAuditItem.项目编辑:
+                    case EnumWinAuditItem.ProjectUpdate:
                         type = 5;
                         break;
                     default:
@@ -567,29 +567,29 @@ namespace SelbeRo.Manage
         /// </summary>
         public void NewProjectAuditWithoutCheck(WinProject project, EnumWinAuditItem item, string content, string comment, WinUser creator, string objName, string objId)
         {
-            if (project == null || item == EnumWinAuditItem.无)
+            if (project == null || item == EnumWinAuditItem.None)
                 return;
 
             // This is the same item-to-number table as in NewProjectAudit. Keep both in step.
             int type;
             switch (item)
             {
-                case EnumWinAuditItem.仪器操作:
+                case EnumWinAuditItem.InstruOperate:
                     type = 0;
                     break;
-                case EnumWinAuditItem.配置IC:
+                case EnumWinAuditItem.ICAddDeleteUpdate:
                     type = 1;
                     break;
-                case EnumWinAuditItem.序列SS:
+                case EnumWinAuditItem.SSAddDeleteUpdate:
                     type = 2;
                     break;
-                case EnumWinAuditItem.处理MTD:
+                case EnumWinAuditItem.MTDAddDeleteUpdate:
                     type = 3;
                     break;
-                case EnumWinAuditItem.谱图CDF:
+                case EnumWinAuditItem.CDFAddDeleteUpdate:
                     type = 4;
                     break;
-                case EnumWinAuditItem.项目编辑:
+                case EnumWinAuditItem.ProjectUpdate:
                     type = 5;
                     break;
                 default:
@@ -702,7 +702,7 @@ namespace SelbeRo.Manage
             NewProjectAudit(project, type, Lang.PS("添加文件夹[{0}]", gd.GroupPath), "", fromManage.User, gd.GroupPath, null);
 
             //日志记录
-            WinMsgLog log = new WinMsgLog(WinMsgLog.MsgType.普通, Lang.PS("无"), Lang.PS("新建项目[{0}]{1}文件夹[{2}]", project.Name, type.ToString(), type + "\\" + groupPath));
+            WinMsgLog log = new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("新建项目[{0}]{1}文件夹[{2}]", project.Name, type.ToString(), type + "\\" + groupPath));
             SysConfig.LoggerManage.NewMsgLog(log, fromManage.ManageName, fromManage.User.UserName);
             return ConvertToProjectMethodGroup(gd);
         }
@@ -729,7 +729,7 @@ namespace SelbeRo.Manage
             NewProjectAudit(project, group.Type, str, "", fromManage.User, group.GroupPath, null);
 
             //日志记录
-            WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.普通, Lang.PS("无"), str);
+            WinMsgLog msgLog = new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), str);
             SysConfig.LoggerManage.NewMsgLog(msgLog, fromManage.ManageName, fromManage.User.UserName);
 
             // The group path is updated before the children are queried, and the children are then
@@ -790,7 +790,7 @@ namespace SelbeRo.Manage
             projectService.DeleteProjectMethodGroup(methodGroup.Id);
 
             //日志记录
-            WinMsgLog log = new WinMsgLog(WinMsgLog.MsgType.普通, Lang.PS("无"), Lang.PS("删除项目[{0}]{1}文件夹[{2}]", project.Name, methodGroup.Type.ToString(), methodGroup.Type + "\\" + methodGroup.GroupPath));
+            WinMsgLog log = new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("删除项目[{0}]{1}文件夹[{2}]", project.Name, methodGroup.Type.ToString(), methodGroup.Type + "\\" + methodGroup.GroupPath));
             SysConfig.LoggerManage.NewMsgLog(log, fromManage.ManageName, fromManage.User.UserName);
         }
 
@@ -920,7 +920,7 @@ namespace SelbeRo.Manage
                 mts.Add(method);
 
                 //日志记录
-                WinMsgLog log = new WinMsgLog(WinMsgLog.MsgType.普通, Lang.PS("无"), Lang.PS("新建项目[{0}]{1}文件[{2}]", project.Name, type.ToString(), type + "\\" + method.FileFullName));
+                WinMsgLog log = new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("新建项目[{0}]{1}文件[{2}]", project.Name, type.ToString(), type + "\\" + method.FileFullName));
                 SysConfig.LoggerManage.NewMsgLog(log, fromManage.ManageName, fromManage.User.UserName);
 
                 //审计追踪
@@ -940,7 +940,7 @@ namespace SelbeRo.Manage
 
             //日志记录
             WinProject project = GetProject(method.ProjectId);
-            WinMsgLog log = new WinMsgLog(WinMsgLog.MsgType.普通, Lang.PS("无"), Lang.PS("删除项目[{0}]{1}文件[{2}]", project.Name, method.Type.ToString(), method.Type + "\\" + method.FileFullName));
+            WinMsgLog log = new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("删除项目[{0}]{1}文件[{2}]", project.Name, method.Type.ToString(), method.Type + "\\" + method.FileFullName));
             SysConfig.LoggerManage.NewMsgLog(log, fromManage.ManageName, fromManage.User.UserName);
 
             //审计追踪
@@ -1127,15 +1127,15 @@ namespace SelbeRo.Manage
             switch (type)
             {
                 case EnumWinProjectMethodType.IC:
-                    return EnumWinAuditItem.配置IC;
+                    return EnumWinAuditItem.ICAddDeleteUpdate;
                 case EnumWinProjectMethodType.SS:
-                    return EnumWinAuditItem.序列SS;
+                    return EnumWinAuditItem.SSAddDeleteUpdate;
                 case EnumWinProjectMethodType.MTD:
-                    return EnumWinAuditItem.处理MTD;
+                    return EnumWinAuditItem.MTDAddDeleteUpdate;
                 case EnumWinProjectMethodType.CDF:
-                    return EnumWinAuditItem.谱图CDF;
+                    return EnumWinAuditItem.CDFAddDeleteUpdate;
             }
-            return EnumWinAuditItem.无;
+            return EnumWinAuditItem.None;
         }
         #endregion
 
@@ -1183,16 +1183,16 @@ namespace SelbeRo.Manage
             string statusStr = null;
             switch (infor.Status)
             {
-                case EnumWinProjectStatus.操作中:
+                case EnumWinProjectStatus.Start:
                     statusStr = "0";
                     break;
-                case EnumWinProjectStatus.数据分析:
+                case EnumWinProjectStatus.Pause:
                     statusStr = "1";
                     break;
-                case EnumWinProjectStatus.检查中:
+                case EnumWinProjectStatus.Abandon:
                     statusStr = "2";
                     break;
-                case EnumWinProjectStatus.完成:
+                case EnumWinProjectStatus.Finish:
                     statusStr = "3";
                     break;
             }
@@ -1236,22 +1236,22 @@ namespace SelbeRo.Manage
             if (data == null)
                 return null;
 
-            EnumWinProjectStatus status = EnumWinProjectStatus.无;
+            EnumWinProjectStatus status = EnumWinProjectStatus.None;
             // data.Status must hold an integer string: int.Parse throws on null or non-numeric
             // text, and any number outside 0..3 leaves the status as 无.
             switch (int.Parse(data.Status))
             {
                 case 0:
-                    status = EnumWinProjectStatus.操作中;
+                    status = EnumWinProjectStatus.Start;
                     break;
                 case 1:
-                    status = EnumWinProjectStatus.数据分析;
+                    status = EnumWinProjectStatus.Pause;
                     break;
                 case 2:
-                    status = EnumWinProjectStatus.检查中;
+                    status = EnumWinProjectStatus.Abandon;
                     break;
                 case 3:
-                    status = EnumWinProjectStatus.完成;
+                    status = EnumWinProjectStatus.Finish;
                     break;
             }
 
@@ -1282,14 +1282,14 @@ namespace SelbeRo.Manage
                     List<EnumWinProjectPublicRole> roles = new List<EnumWinProjectPublicRole>();
                     for (int j = 0; j < roleStrs.Length; j++)
                     {
-                        EnumWinProjectPublicRole role = EnumWinProjectPublicRole.不允许创建;
+                        EnumWinProjectPublicRole role = EnumWinProjectPublicRole.Public;
                         switch (int.Parse(roleStrs[j]))
                         {
                             case 0:
-                                role = EnumWinProjectPublicRole.不允许创建;
+                                role = EnumWinProjectPublicRole.Public;
                                 break;
                             case 1:
-                                role = EnumWinProjectPublicRole.不允许访问;
+                                role = EnumWinProjectPublicRole.UpdateCdf;
                                 break;
                         }
                         roles.Add(role);
@@ -1357,22 +1357,22 @@ namespace SelbeRo.Manage
                         switch (int.Parse(auditItems[i]))
                         {
                             case 1:
-                                rss.Add(EnumWinAuditItem.配置IC);
+                                rss.Add(EnumWinAuditItem.ICAddDeleteUpdate);
                                 break;
                             case 0:
-                                rss.Add(EnumWinAuditItem.仪器操作);
+                                rss.Add(EnumWinAuditItem.InstruOperate);
                                 break;
                             case 3:
-                                rss.Add(EnumWinAuditItem.处理MTD);
+                                rss.Add(EnumWinAuditItem.MTDAddDeleteUpdate);
                                 break;
                             case 2:
-                                rss.Add(EnumWinAuditItem.序列SS);
+                                rss.Add(EnumWinAuditItem.SSAddDeleteUpdate);
                                 break;
                             case 4:
-                                rss.Add(EnumWinAuditItem.谱图CDF);
+                                rss.Add(EnumWinAuditItem.CDFAddDeleteUpdate);
                                 break;
                             case 5:
-                                rss.Add(EnumWinAuditItem.项目编辑);
+                                rss.Add(EnumWinAuditItem.ProjectUpdate);
                                 break;
                         }
                 }
@@ -1395,22 +1395,22 @@ namespace SelbeRo.Manage
             {
                 switch (auditItems[i])
                 {
-                    case EnumWinAuditItem.配置IC:
+                    case EnumWinAuditItem.ICAddDeleteUpdate:
                         strs[i] = "1";
                         break;
-                    case EnumWinAuditItem.仪器操作:
+                    case EnumWinAuditItem.InstruOperate:
                         strs[i] = "0";
                         break;
-                    case EnumWinAuditItem.处理MTD:
+                    case EnumWinAuditItem.MTDAddDeleteUpdate:
                         strs[i] = "3";
                         break;
-                    case EnumWinAuditItem.序列SS:
+                    case EnumWinAuditItem.SSAddDeleteUpdate:
                         strs[i] = "2";
                         break;
-                    case EnumWinAuditItem.谱图CDF:
+                    case EnumWinAuditItem.CDFAddDeleteUpdate:
                         strs[i] = "4";
                         break;
-                    case EnumWinAuditItem.项目编辑:
+                    case EnumWinAuditItem.ProjectUpdate:
                         strs[i] = "5";
                         break;
                 }
@@ -1440,7 +1440,7 @@ namespace SelbeRo.Manage
 
             WinProjectAudit infor = new WinProjectAudit();
             infor.Id = data.Id;
-            infor.Item = data.Item == 0 ? EnumWinAuditItem.仪器操作 : (data.Item == 1 ? EnumWinAuditItem.配置IC : (data.Item == 2 ? EnumWinAuditItem.序列SS : (data.Item == 3 ? EnumWinAuditItem.处理MTD : (data.Item == 4 ? EnumWinAuditItem.谱图CDF : (data.Item == 5 ? EnumWinAuditItem.项目编辑 : EnumWinAuditItem.无)))));
+            infor.Item = data.Item == 0 ? EnumWinAuditItem.InstruOperate : (data.Item == 1 ? EnumWinAuditItem.ICAddDeleteUpdate : (data.Item == 2 ? EnumWinAuditItem.SSAddDeleteUpdate : (data.Item == 3 ? EnumWinAuditItem.MTDAddDeleteUpdate : (data.Item == 4 ? EnumWinAuditItem.CDFAddDeleteUpdate : (data.Item == 5 ? EnumWinAuditItem.ProjectUpdate : EnumWinAuditItem.None)))));
             infor.Comment = data.Comment;
             infor.Content = data.Content;
             infor.Operator = data.Operator;
@@ -1561,10 +1561,10 @@ namespace SelbeRo.Manage
                 switch (int.Parse(roleStrs[j]))
                 {
                     case 0:
-                        infor.Roles.Add(EnumWinProjectPublicRole.不允许创建);
+                        infor.Roles.Add(EnumWinProjectPublicRole.Public);
                         break;
                     case 1:
-                        infor.Roles.Add(EnumWinProjectPublicRole.不允许访问);
+                        infor.Roles.Add(EnumWinProjectPublicRole.UpdateCdf);
                         break;
                 }
             }
@@ -1579,22 +1579,22 @@ namespace SelbeRo.Manage
             string str;
             switch (item)
             {
-                case EnumWinAuditItem.仪器操作:
+                case EnumWinAuditItem.InstruOperate:
                     str = Lang.PS("仪器操作");
                     break;
-                case EnumWinAuditItem.配置IC:
+                case EnumWinAuditItem.ICAddDeleteUpdate:
                     str = Lang.PS("配置IC");
                     break;
-                case EnumWinAuditItem.序列SS:
+                case EnumWinAuditItem.SSAddDeleteUpdate:
                     str = Lang.PS("序列SS");
                     break;
-                case EnumWinAuditItem.处理MTD:
+                case EnumWinAuditItem.MTDAddDeleteUpdate:
                     str = Lang.PS("处理MTD");
                     break;
-                case EnumWinAuditItem.谱图CDF:
+                case EnumWinAuditItem.CDFAddDeleteUpdate:
                     str = Lang.PS("谱图CDF");
                     break;
-                case EnumWinAuditItem.项目编辑:
+                case EnumWinAuditItem.ProjectUpdate:
                     str = Lang.PS("项目编辑");
                     break;
                 default:

@@ -33,7 +33,7 @@ namespace SelbeRo.Manage
         {
             // The stored password is the encoded form, so the typed password is encoded before the
             // lookup. A user whose Valid flag is false gets null, the same as a wrong password.
-            UserData userData = userService.QueryUser(userName, Util.Encode(password));
+            UserData userData = userService.QueryUser(userName, SzUtil.Util.Encode(password));
             if (userData != null && userData.Valid)
             {
                 CyroDor.WinUser userInfo = ConvertToUserInfor(userData);
@@ -63,14 +63,14 @@ namespace SelbeRo.Manage
             userInfo.UserName = username;
             // Only the encoded password is kept. Login compares against this same encoding, so
             // both must use Util.Encode.
-            userInfo.Password = Util.Encode(password);
+            userInfo.Password = SzUtil.Util.Encode(password);
             userInfo.Role = role;
             userInfo.Valid = valid;
             userInfo.Creator = creator;
             userInfo.Comment = comment;
             userService.InsertUser(ConvertToUserData(userInfo));
             //存储基本信息
-            AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Info, Lang.PS("无"), Lang.PS("新建用户[{0}]", username)));
+            AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("新建用户[{0}]", username)));
         }
 
         public void UpdateUser(CyroDor.WinUser user)
@@ -117,7 +117,7 @@ namespace SelbeRo.Manage
             // whole batch. Log entries are written only after the delete returns.
             userService.DeleteUserList(userDatas);
             for (int i = 0; i < userDatas.Count; i++)
-                AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.Info, Lang.PS("无"), Lang.PS("删除用户[{0}]", userDatas[i].UserName)));
+                AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("删除用户[{0}]", userDatas[i].UserName)));
         }
 
         public CyroDor.WinUser GetUser(string id)

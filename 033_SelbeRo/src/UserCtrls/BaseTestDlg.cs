@@ -69,12 +69,12 @@ namespace SelbeRo.UserCtrls
                 this.insManage = insManage;
 
                 //获取配置信息
-                float insBaseTestTime = (float)Util.ConvertParseValue(SysConfig.ConfigManage.GetInstruSet(insManage.Instru.Id, "basetesttime"), 40.0f, typeof(float));
-                bool insBaseTestIsSave = (bool)Util.ConvertParseValue(SysConfig.ConfigManage.GetInstruSet(insManage.Instru.Id, "basetestissave"), false, typeof(bool));
+                float insBaseTestTime = (float)SzUtil.Util.ConvertParseValue(SysConfig.ConfigManage.GetInstruSet(insManage.Instru.Id, "basetesttime"), 40.0f, typeof(float));
+                bool insBaseTestIsSave = (bool)SzUtil.Util.ConvertParseValue(SysConfig.ConfigManage.GetInstruSet(insManage.Instru.Id, "basetestissave"), false, typeof(bool));
                 CyroDor.WinProjectMethod savePath = null;
                 if (insBaseTestIsSave)
                 {
-                    string path = (string)Util.ConvertParseValue(SysConfig.ConfigManage.GetInstruSet(insManage.Instru.Id, "basetestsavefilepath"), null, typeof(string));
+                    string path = (string)SzUtil.Util.ConvertParseValue(SysConfig.ConfigManage.GetInstruSet(insManage.Instru.Id, "basetestsavefilepath"), null, typeof(string));
                     if (path != null && path != string.Empty)
                     {
                         // GetDirectoryName drops the trailing separator, and the group lookup is

@@ -29,7 +29,7 @@ namespace SelbeRo.UserCtrls
         {            
             InitializeComponent();
             var ico = SysConfig.ConfigManage.GetINIConfigValue("app_ico");
-            var icoPath = (string)Util.ConvertParseValue(Constant.FILE_DIR_ICON + ico, Constant.IMAGE_ICON_VI, typeof(string));
+            var icoPath = (string)SzUtil.Util.ConvertParseValue(Constant.FILE_DIR_ICON + ico, Constant.IMAGE_ICON_VI, typeof(string));
             this.Icon = Icon.FromHandle(new Bitmap(icoPath).GetHicon());
             // These file images replace the designer resources. Because the constructor has no
             // handler, a missing file throws out of it.

@@ -730,7 +730,7 @@ namespace SelbeRo.UserCtrls
                 mtdFile = mtd != null ? SysConfig.ProjectManage.MtdFileDir + mtd.FilePath + "." + mtd.Type : null;
                 if (mtd == null && currSeq.MtdFile != null)
                 {
-                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.N, Lang.PS("无"), Lang.PS("MTD文件[{0}]不存在", currSeq.MtdFile)));
+                    InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("MTD文件[{0}]不存在", currSeq.MtdFile)));
                     currSeq.MtdFile = null;
                     mtdFile = null;
                 }
@@ -887,8 +887,8 @@ namespace SelbeRo.UserCtrls
             {
                 var dir = Path.GetDirectoryName(saveFileFullPath);
                 var projectMethodFiles = SysConfig.ProjectManage.GetProjectMethodGroup(InsManage.Project,
-                    EnumWinProjectMethodType.Res, dir != "" ? dir + @"\" : null);
-                if (InsManage.OnUpdateMethodFile != null) InsManage.OnUpdateMethodFile(EnumWinProjectMethodType.Res, projectMethodFiles);
+                    EnumWinProjectMethodType.CDF, dir != "" ? dir + @"\" : null);
+                if (InsManage.OnUpdateMethodFile != null) InsManage.OnUpdateMethodFile(EnumWinProjectMethodType.CDF, projectMethodFiles);
             }
             if (isSaveOrigSignal)
             {
@@ -941,15 +941,15 @@ namespace SelbeRo.UserCtrls
             if (files.Length == 0) throw new Exception(Lang.PS("没有谱图"));
             var dir = Path.GetDirectoryName(fileFullPath);
             var projectMethodFiles = SysConfig.ProjectManage.GetProjectMethodGroup(InsManage.Project,
-                EnumWinProjectMethodType.Res, dir != "" ? dir + @"\" : null);
-            if (InsManage.OnUpdateMethodFile != null) InsManage.OnUpdateMethodFile(EnumWinProjectMethodType.Res, projectMethodFiles);
+                EnumWinProjectMethodType.CDF, dir != "" ? dir + @"\" : null);
+            if (InsManage.OnUpdateMethodFile != null) InsManage.OnUpdateMethodFile(EnumWinProjectMethodType.CDF, projectMethodFiles);
             foreach (var file in files)
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.N, Lang.PS("无"), Lang.PS("快照保存成功:{0}", file)));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("快照保存成功:{0}", file)));
         }
 
         public void CdfLoadFile()
         {
-            var files = CommUtil.ChooseOpenMethodFileProcess(InsManage, EnumWinProjectMethodType.Res, null);
+            var files = CommUtil.ChooseOpenMethodFileProcess(InsManage, EnumWinProjectMethodType.CDF, null);
             var rfilles = new KeyValuePair<string, string>[files.Count];
             for (int i = 0; i < files.Count; i++)
             {
@@ -991,7 +991,7 @@ namespace SelbeRo.UserCtrls
         /// <returns></returns>
         protected override GalraLia.CdfChromFile GetSaveCdfFilePath(string fileFullPath, bool overLap)
         {
-            return CommUtil.GetSaveFilePath(InsManage, EnumWinProjectMethodType.Res, fileFullPath, overLap);
+            return CommUtil.GetSaveFilePath(InsManage, EnumWinProjectMethodType.CDF, fileFullPath, overLap);
         }
 
         /// <summary>

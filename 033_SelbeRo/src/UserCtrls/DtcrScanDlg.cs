@@ -5,13 +5,11 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using log4net;
-using Dalvanix.SimpleLib;
 using SelbeRo.Ctrl;
 using SelbeRo.Manage;
 using SelbeRo.CtrlUC;
 using SzUtil;
 using CyroDor;
-using SysConfig;
 
 namespace SelbeRo.UserCtrls
 {
@@ -56,9 +54,9 @@ namespace SelbeRo.UserCtrls
 
             // The chosen result group is kept per instrument under the "scangroupid" key. A
             // missing or empty id leaves saveMethodGroup null.
-            string saveGroupId = ConfigManage.GetInstruSet(insManage.Instru.Id, "scangroupid");
+            string saveGroupId = SysConfig.ConfigManage.GetInstruSet(insManage.Instru.Id, "scangroupid");
             if (saveGroupId != null && saveGroupId != string.Empty)
-                saveMethodGroup = ProjectManage.GetProjectMethodGroup(saveGroupId);
+                saveMethodGroup = SysConfig.ProjectManage.GetProjectMethodGroup(saveGroupId);
 
             Text = Lang.PS("波长扫描");
             btnScanBlank.Text = Lang.PS("空白");
@@ -276,8 +274,8 @@ namespace SelbeRo.UserCtrls
                 List<float?[]> scanBlankValues = new List<float?[]>();
                 for (int i = 0; i < dgvScan.Rows.Count; i++)
                 {
-                    float wave = (float)Util.ConvertCellValue(dgvScan.Rows[i].Cells[0], typeof(float));
-                    float value = (float)Util.ConvertCellValue(dgvScan.Rows[i].Cells[1], typeof(float));
+                    float wave = (float)SzUtil.Util.ConvertCellValue(dgvScan.Rows[i].Cells[0], typeof(float));
+                    float value = (float)SzUtil.Util.ConvertCellValue(dgvScan.Rows[i].Cells[1], typeof(float));
 
                     scanBlankValues.Add(new float?[] { wave, value, null });
                 }
@@ -325,14 +323,14 @@ namespace SelbeRo.UserCtrls
 
         private void btnSetPath_Click(object sender, EventArgs e)
         {
-            MyFolderBrowserDialog browDlg = new MyFolderBrowserDialog(EnumWinProjectMethodType.Calibration, insManage.Project, saveMethodGroup, insManage);
+            MyFolderBrowserDialog browDlg = new MyFolderBrowserDialog(EnumWinProjectMethodType.WS, insManage.Project, saveMethodGroup, insManage);
             browDlg.OnUpdateMethodFile = insManage.OnUpdateMethodFile;
             if (browDlg.ShowDialog() == DialogResult.OK)
             {
                 saveMethodGroup = browDlg.SelectedGroup;
                 // A null group is stored as null, which clears the per-instrument setting that the
                 // constructor reads.
-                ConfigManage.UpdateInstruSet(insManage.Instru.Id, "scangroupid", saveMethodGroup != null ? saveMethodGroup.Id : null);
+                SysConfig.ConfigManage.UpdateInstruSet(insManage.Instru.Id, "scangroupid", saveMethodGroup != null ? saveMethodGroup.Id : null);
             }
         }
 
@@ -344,8 +342,8 @@ namespace SelbeRo.UserCtrls
         private void timer1_Tick(object sender, EventArgs e)
         {//监听扫描状态
             // The 500 ms timer polls the detector. It resets the buttons when a scan has ended on
-            // its own, because nothing else flips them back when the detector reaches Stop.
-            if (dtcr.DtcrStatus == Detector.Status.Stop
+            // its own, because nothing else flips them back when the detector reaches Mau.
+            if (dtcr.DtcrStatus == Detector.Status.Mau
                 &&
                 (btnStart.Enabled == false || btnStart.Text == Lang.PS("停止")))
             {//检测器已停止而按钮仍处于扫描状态时复位所有按钮状态
@@ -400,7 +398,7 @@ namespace SelbeRo.UserCtrls
             float step = float.Parse(cbStep.SelectedItem + "");
             float start = float.Parse(tbStart.Text);
             float end = float.Parse(tbEnd.Text);
-            Detector.ScanMode mode = (rbLight.Checked ? Detector.ScanMode.Light : Detector.ScanMode.Power);
+            Detector.ScanMode mode = (rbLight.Checked ? Detector.ScanMode.Mau : Detector.ScanMode.Power);
             return new DtcrScanBean(start, end, step, mode);
         }
 

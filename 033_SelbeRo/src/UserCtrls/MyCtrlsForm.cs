@@ -6,7 +6,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using log4net;
-using SysConfig;
 using CyroDor;
 using SelbeRo.CtrlUC;
 using SelbeRo.Manage;
@@ -118,8 +117,8 @@ namespace SelbeRo.UserCtrls
             // built this way does not have, so the link is hidden.
             llbLoad.Visible = false;
 
-            string iconPath = ConfigManage.GetINIConfigValue("app_ico");
-            string icoFileName = (string) Util.ConvertParseValue(Constant.FILE_DIR_ICON + iconPath, Constant.IMAGE_ICON_VI,
+            string iconPath = SysConfig.ConfigManage.GetINIConfigValue("app_ico");
+            string icoFileName = (string) SzUtil.Util.ConvertParseValue(Constant.FILE_DIR_ICON + iconPath, Constant.IMAGE_ICON_VI,
                                                                  typeof (string));
             // The window icon comes from the configured icon file, and the fallback icon applies
             // when the configured value does not parse.
@@ -146,8 +145,8 @@ namespace SelbeRo.UserCtrls
             this.project = instruManage.Project;
             this.user = instruManage.User;
             onUpdateMethodFile = instruManage.OnUpdateMethodFile;
-            string iconPath = ConfigManage.GetINIConfigValue("app_ico");
-            string icoFileName = (string) Util.ConvertParseValue(Constant.FILE_DIR_ICON + iconPath, Constant.IMAGE_ICON_VI,
+            string iconPath = SysConfig.ConfigManage.GetINIConfigValue("app_ico");
+            string icoFileName = (string) SzUtil.Util.ConvertParseValue(Constant.FILE_DIR_ICON + iconPath, Constant.IMAGE_ICON_VI,
                                                                  typeof (string));
             Icon = Icon.FromHandle(new Bitmap(icoFileName).GetHicon());
             saveDlg = new MyFileSaveOpenDialog(true) {OnUpdateMethodFile = onUpdateMethodFile};
@@ -347,7 +346,7 @@ namespace SelbeRo.UserCtrls
             // A method whose database record has been deleted is treated as new, so the branch
             // below asks for a name through the save dialog instead of writing to a vanished
             // record.
-            if (fileMethod != null && ProjectManage.GetProjectMethod(fileMethod.FilePath) == null) //数据库中已删除
+            if (fileMethod != null && SysConfig.ProjectManage.GetProjectMethod(fileMethod.FilePath) == null) //数据库中已删除
                 fileMethod = null;
             string saveFileFullPath = null;
             WinProjectMethod saveMethod = null;
@@ -370,7 +369,7 @@ namespace SelbeRo.UserCtrls
                     // A new method is created through the project manager from the name picked in
                     // the dialog, with the extension stripped, and the first created entry
                     // replaces the dialog's placeholder.
-                    saveMethod = ProjectManage.NewProjectMethodFiles(project, type, saveMethod.MethodGroup,
+                    saveMethod = SysConfig.ProjectManage.NewProjectMethodFiles(project, type, saveMethod.MethodGroup,
                                                                      new string[]
                                                                      {
                                                                          Path.GetFileNameWithoutExtension(
@@ -383,13 +382,13 @@ namespace SelbeRo.UserCtrls
                     // file name, and FilePath is then pointed at it, so the path of an existing
                     // method changes on every save.
                     var fileName = Guid.NewGuid().ToString();
-                    ProjectManage.SaveProjectMethod(saveMethod, fileName, user);
+                    SysConfig.ProjectManage.SaveProjectMethod(saveMethod, fileName, user);
                     saveMethod.FilePath = fileName;
                 }
                 // The file path is built from the type's directory, the stored name and the method
                 // type as extension; for example a type directory plus "abc" with type X gives
                 // "...abc.X".
-                saveFileFullPath = ProjectManage.GetFileDirByType(saveMethod.Type) + saveMethod.FilePath + "." + type;
+                saveFileFullPath = SysConfig.ProjectManage.GetFileDirByType(saveMethod.Type) + saveMethod.FilePath + "." + type;
             } else
             {
                 saveFileFullPath = fileFullPath;
@@ -403,7 +402,7 @@ namespace SelbeRo.UserCtrls
             // In standalone mode with a plain save, the path is whatever LoadFile set and may be
             // null, in which case no file is written.
             if (saveFileFullPath != null)
-                ConfigManage.SaveIcSsFile(saveFileFullPath, ctrlUCs);
+                SysConfig.ConfigManage.SaveIcSsFile(saveFileFullPath, ctrlUCs);
 
             // The update callback fires only for project methods, so lists that show the method
             // group can refresh.

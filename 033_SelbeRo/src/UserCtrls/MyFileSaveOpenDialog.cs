@@ -32,7 +32,7 @@ namespace SelbeRo.UserCtrls
          
         public bool IsOverlapAlert { set; get; }
         private WinProject project;
-        private EnumWinProjectMethodType type = EnumWinProjectMethodType.INSTRUMENT;
+        private EnumWinProjectMethodType type = EnumWinProjectMethodType.IC;
         private ListViewItem[] cutItems;
         private IWinManage fromManage;
         public bool RestoreDir { set; get; }

@@ -8,7 +8,6 @@ using System.Drawing;
 using CyroDor.Win;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using SzDataService.Product;
 
 namespace SelbeRo.UserCtrls
 {

@@ -58,11 +58,11 @@ namespace SelbeRo.UserCtrls
             // Otherwise a trailing backslash is added.
             string directoryPath = Path.GetDirectoryName(fullName);
 
-            WinProjectMethodGroup prMg = SysConfig.ProjectManage.GetProjectMethodGroup(this.InsManage.Project, EnumWinProjectMethodType.wpmScanWave,
+            WinProjectMethodGroup prMg = SysConfig.ProjectManage.GetProjectMethodGroup(this.InsManage.Project, EnumWinProjectMethodType.WS,
                                             directoryPath != "" ? directoryPath + @"\" : null);
             // Listeners hear of the scan-wave method group only when one is attached.
             if (InsManage.OnUpdateMethodFile != null)
-                InsManage.OnUpdateMethodFile(EnumWinProjectMethodType.wpmScanWave, prMg);
+                InsManage.OnUpdateMethodFile(EnumWinProjectMethodType.WS, prMg);
 
 
 
@@ -89,7 +89,7 @@ namespace SelbeRo.UserCtrls
         /// </summary>
         protected override CdfChromFile GetSaveWvFilePath(string fileFullPath)
         {
-            return CommUtil.GetSaveFilePath(InsManage, EnumWinProjectMethodType.wpmScanWave, fileFullPath, false);
+            return CommUtil.GetSaveFilePath(InsManage, EnumWinProjectMethodType.WS, fileFullPath, false);
         }
     }
 }

@@ -5,7 +5,6 @@ using CyroDor;
 using SzIDataService;
 using SzIDataService.Data;
 using SzUtil;
-using SzUtil.Dlg;
 using System;
 using System.Drawing;
 using System.IO;

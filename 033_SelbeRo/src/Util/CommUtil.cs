@@ -1,22 +1,15 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
-using SzDataService.DAO;
 using System.Windows.Forms;
 using CyroDor;
 using SzUtil;
-using SzDataService.SerialPort;
 using SelbeRo.Manage;
 using System.Reflection;
-using SelbeRo.Properties;
 using CyroDor.Win;
-using SzIDataService.LogInfo;
 using log4net;
 using GalraLia;
-using Dalvanix.Win;
-using CyroDor.Object;
 using SelbeRo.UserCtrls;
-using Dalvanix.ObjectSystem;
 
 namespace SelbeRo.Util
 {
@@ -379,7 +372,7 @@ namespace SelbeRo.Util
                     {
                         methodGroup = SysConfig.ProjectManage.NewProjectMethodGroup(insManage.Project, type, nGroupPath, insManage);
                         if (insManage.OnUpdateMethodFile != null)
-                            insManage.OnUpdateMethodFile(EnumWinProjectMethodType.METHODASSIGN, fatherMethodGroup);//刷新
+                            insManage.OnUpdateMethodFile(type, fatherMethodGroup);//刷新
                     }
                     fatherMethodGroup = methodGroup;
 

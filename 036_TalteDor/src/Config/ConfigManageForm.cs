@@ -141,7 +141,7 @@ namespace TalteDor.Config
 
         private void ConfigManageForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            MainForm.ConfigManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.INFO, Lang.PS("无"),
+            MainForm.ConfigManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"),
                 Lang.PS("用户[{0}]退出", MainForm.ConfigManage.User.UserName)));
             // Closing this window also logs the user out.
             MainForm.ConfigManage.User = null;
@@ -635,7 +635,7 @@ namespace TalteDor.Config
             if (instruManage.IsInstruFormOpen)
                 throw new Exception(Lang.PS("请先关闭仪器窗口 {0}", instruManage.Instru.Name));
 
-            if (instruManage.Status == WinInstruStatus.CONNECTED)
+            if (instruManage.Status == WinInstruStatus.Connect)
                 throw new Exception(Lang.PS("请先断开仪器"));
         }
 

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
-using TalteDor.Dock;
 using TalteDor.Dlg;
 using GalraLia;
-using GalraLia.TGCtrl;
 using CyroDor;
 using SzIDataService;
 using SzUtil;
@@ -95,7 +93,7 @@ namespace TalteDor.DC
                     // The file is looked up by group id and by name without extension, so it must
                     // match the name the snapshot was saved under.
                     winChrcal.Show(MainForm.ProjectManage.GetProjectMethod(instruForm.InstruManage.Project,
-                            CyroDor.EnumWinProjectMethodType.SAMPLEFILE,
+                            CyroDor.EnumWinProjectMethodType.CDF,
                             fileGroup == null ? null : fileGroup.Id
                             , Path.GetFileNameWithoutExtension(file)));
                 }

@@ -98,11 +98,11 @@ namespace TalteDor.DC
             {
                 log.Debug("用户点击：" + (sender as PictureBox).Name);
                 if (sender == pbStart)
-                    WinDC.StartSample(true);
+                    WinDC.StartSample(true, false);
                 else if (sender == pbStop)
-                    WinDC.StopSample();
+                    WinDC.StopSample(2);
                 else
-                    WinDC.AbandomSample();
+                    WinDC.AbandomSample(2);
             }
             catch (Exception ex)
             {
@@ -216,13 +216,13 @@ namespace TalteDor.DC
         /// </summary>
         string ConvertToTriggerStr(WinTriggerExt trigg)
         {
-            if (trigg == WinTriggerExt.无)
+            if (trigg == WinTriggerExt.None)
                 return Lang.PS("无");
-            else if (trigg == WinTriggerExt.仅开始)
+            else if (trigg == WinTriggerExt.Start)
                 return Lang.PS("仅开始");
-            else if (trigg == WinTriggerExt.开始开始)
+            else if (trigg == WinTriggerExt.StartStart)
                 return Lang.PS("开始开始");
-            else if (trigg == WinTriggerExt.开始停止)
+            else if (trigg == WinTriggerExt.StartStop)
                 return Lang.PS("开始停止");
             else
                 return "";

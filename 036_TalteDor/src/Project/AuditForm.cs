@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Reflection;
 
-using Excel = Microsoft.Office.Interop.Excel;
 using SzIDataService;
 using System.Data.SqlClient;
 using SzUtil;
@@ -92,7 +91,7 @@ namespace TalteDor.Project
                 // Only method path changes that carry an ObjId get a clickable link. The ObjId is
                 // kept in the cell Tag, and the CellClick handler uses it to load the earlier
                 // method.
-                if (audit.Item == EnumWinAuditItem.File_ModifyPath_WinMethod && audit.ObjId != null && audit.ObjId != string.Empty)
+                if (audit.Item == EnumWinAuditItem.CDFAddDeleteUpdate && audit.ObjId != null && audit.ObjId != string.Empty)
                 {
                     this.dgvAudit.Rows[rindex].Cells[clmAuditOperate.Index].Value = Lang.PS("查看修改前");
                     this.dgvAudit.Rows[rindex].Cells[clmAuditOperate.Index].Tag = audit.ObjId;

@@ -193,7 +193,7 @@ namespace TalteDor.Project
                 // Store and log first; the node is removed only after these calls return, so a
                 // failure leaves the tree as it was.
                 MainForm.ProjectManage.DeleteProjectGroup(group.Id);
-                MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Information,
+                MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE,
                     SzUtil.Lang.PS("无"), SzUtil.Lang.PS("删除项目组[{0}]", group.FullPath)));
 
                 tvGroup.SelectedNode.Remove();

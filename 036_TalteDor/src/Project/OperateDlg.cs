@@ -64,9 +64,9 @@ namespace TalteDor.Project
             List<Ope> opes = new List<Ope>();
             foreach (var p in projects)
             {
-                if (p.Status == EnumWinProjectStatus.DoReady)
+                if (p.Status == EnumWinProjectStatus.Start)
                     opes.AddRange(new Ope[] { Ope.Abandon, Ope.Finish, Ope.Pause });
-                else if (p.Status == EnumWinProjectStatus.Doing)
+                else if (p.Status == EnumWinProjectStatus.None)
                     opes.AddRange(new Ope[] { Ope.Abandon, Ope.Finish, Ope.Start });
                 else if (p.Status == EnumWinProjectStatus.Pause)
                     opes.AddRange(new Ope[] { Ope.Start, Ope.Delete });

@@ -83,15 +83,15 @@ namespace TalteDor.Project
 
                 List<WinUser> userList = this.UpdateLvPublicSource();
                 dgvPublicTarget.Rows.Clear();
-                // Only roles that include READ are listed. A user who is not in the valid,
+                // Only roles that include Public are listed. A user who is not in the valid,
                 // non-creator list is skipped, so that role is lost when the project is saved.
-                WinProjectPublicRole[] userIds = Project.PublicRoles.Where(u => u.Roles.Contains(EnumWinProjectPublicRole.READ)).ToArray();
+                WinProjectPublicRole[] userIds = Project.PublicRoles.Where(u => u.Roles.Contains(EnumWinProjectPublicRole.Public)).ToArray();
                 for (int i = 0; i < userIds.Length; i++)
                 {
                     WinUser[] userArr = userList.Where(u => u.Id == userIds[i].UserId).ToArray();
                     if (userArr.Length > 0)
                     {
-                        int index = dgvPublicTarget.Rows.Add(userArr[0].UserName, userIds[i].Roles.Contains(EnumWinProjectPublicRole.UPDATE));
+                        int index = dgvPublicTarget.Rows.Add(userArr[0].UserName, userIds[i].Roles.Contains(EnumWinProjectPublicRole.UpdateCdf));
                         dgvPublicTarget.Rows[index].Tag = userIds[i];
                         // RemoveByKey matches the item Name, which UpdateLvPublicSource sets to
                         // the user name. This keeps a shared user out of the available list.
@@ -190,19 +190,19 @@ namespace TalteDor.Project
                 EnumWinAuditItem[] auditItems = new EnumWinAuditItem[clbAudit.CheckedItems.Count];
                 for (int i = 0; i < clbAudit.CheckedItems.Count; i++)
                 {
-                    if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.PW)))
-                        auditItems[i] = EnumWinAuditItem.PW;
-                    else if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.RW)))
-                        auditItems[i] = EnumWinAuditItem.RW;
-                    else if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.EDIT)))
-                        auditItems[i] = EnumWinAuditItem.EDIT;
-                    else if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.DELETE)))
-                        auditItems[i] = EnumWinAuditItem.DELETE;
-                    else if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.COLUMN)))
-                        auditItems[i] = EnumWinAuditItem.COLUMN;
-                    else if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.CDF)))
-                        auditItems[i] = EnumWinAuditItem.CDF;
-                    else auditItems[i] = EnumWinAuditItem.UNKOWN;
+                    if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.InstruOperate)))
+                        auditItems[i] = EnumWinAuditItem.InstruOperate;
+                    else if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.ICAddDeleteUpdate)))
+                        auditItems[i] = EnumWinAuditItem.ICAddDeleteUpdate;
+                    else if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.ProjectUpdate)))
+                        auditItems[i] = EnumWinAuditItem.ProjectUpdate;
+                    else if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.SSAddDeleteUpdate)))
+                        auditItems[i] = EnumWinAuditItem.SSAddDeleteUpdate;
+                    else if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.MTDAddDeleteUpdate)))
+                        auditItems[i] = EnumWinAuditItem.MTDAddDeleteUpdate;
+                    else if (clbAudit.CheckedItems[i].Equals(CommUtil.ConvertToAuditItemStr(EnumWinAuditItem.CDFAddDeleteUpdate)))
+                        auditItems[i] = EnumWinAuditItem.CDFAddDeleteUpdate;
+                    else auditItems[i] = EnumWinAuditItem.None;
                 }
                 // The comment flag counts only while audit is not fully unchecked, because
                 // cbAudit_CheckStateChanged hides the box otherwise.
@@ -211,14 +211,14 @@ namespace TalteDor.Project
                 {
                     Project = new WinProject();
                     Project.Creator = MainForm.ProjectManage.User;
-                    Project.Status = EnumWinProjectStatus.OPEN;
+                    Project.Status = EnumWinProjectStatus.Start;
                 }
                 else if (ope == WinOpe.Edit)
                 {
                     // A log entry is written only when an edit assigns a creator to a project that
                     // had none.
                     if (Project.Creator == null && user != null)
-                        MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.INFO, Lang.PS("无"), Lang.PS("项目[{0}]编辑创建者为{1}", Project.Name, user.UserName)));
+                        MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("项目[{0}]编辑创建者为{1}", Project.Name, user.UserName)));
                     Project.Creator = user;
                 }
 
@@ -279,7 +279,7 @@ namespace TalteDor.Project
                 publicrole.UserId = (item.Tag as WinUser).Id;
                 // A newly shared user gets both read and update rights, which matches the checked
                 // Update cell added below.
-                publicrole.Roles = new List<EnumWinProjectPublicRole>() { EnumWinProjectPublicRole.READ, EnumWinProjectPublicRole.UPDATE };
+                publicrole.Roles = new List<EnumWinProjectPublicRole>() { EnumWinProjectPublicRole.Public, EnumWinProjectPublicRole.UpdateCdf };
                 publicrole.ProjectId = this.Project != null ? this.Project.Id : null;
                 lvPublicSource.Items.Remove(item);
                 int index = dgvPublicTarget.Rows.Add((item.Tag as WinUser).UserName, true);
@@ -382,9 +382,9 @@ namespace TalteDor.Project
                 // The row Tag is the same role object that btnOk collects, so changing its Roles
                 // here changes what gets saved.
                 if ((Boolean)dgvPublicTarget.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
-                    (dgvPublicTarget.Rows[e.RowIndex].Tag as WinProjectPublicRole).Roles.Add(EnumWinProjectPublicRole.UPDATE);
+                    (dgvPublicTarget.Rows[e.RowIndex].Tag as WinProjectPublicRole).Roles.Add(EnumWinProjectPublicRole.UpdateCdf);
                 else
-                    (dgvPublicTarget.Rows[e.RowIndex].Tag as WinProjectPublicRole).Roles.Remove(EnumWinProjectPublicRole.UPDATE);
+                    (dgvPublicTarget.Rows[e.RowIndex].Tag as WinProjectPublicRole).Roles.Remove(EnumWinProjectPublicRole.UpdateCdf);
 
                 String roles = "";
                 for (int i = 0; i < (dgvPublicTarget.Rows[e.RowIndex].Tag as WinProjectPublicRole).Roles.Count; i++)

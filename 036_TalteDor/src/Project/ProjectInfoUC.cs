@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using log4net;
 using System.Reflection;
-using TalteDor.Win;
 using CyroDor;
 using SzUtil;
 
@@ -178,14 +177,14 @@ namespace TalteDor.Project
 						// Projects with no group are logged with a path that starts with a
 						// backslash.
 						string path = (selProjects[i].Group == null ? "" : selProjects[i].Group.FullPath) + "\\" + selProjects[i].Name;
-						MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Commom, Lang.PS("无"), Lang.PS("删除项目[{0}]", path)));
+						MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("删除项目[{0}]", path)));
 					}
 				}
 				else
 				{
-					// New is only a default. If the dialog returns an operation with no case
-					// below, New is passed on as the status and the log message is empty.
-					EnumWinProjectStatus status = EnumWinProjectStatus.New;
+					// None is only a default. If the dialog returns an operation with no case
+					// below, None is passed on as the status and the log message is empty.
+					EnumWinProjectStatus status = EnumWinProjectStatus.None;
 					string comment = null;
 					switch (dlg.SelectedStatus)
 					{
@@ -228,7 +227,7 @@ namespace TalteDor.Project
 								break;
 
 						}
-						MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Commom, Lang.PS("无"), msgInfo));
+						MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), msgInfo));
 					}
 				}
 				// Reloads the current group, so the new statuses or the deletions show in the
@@ -252,7 +251,7 @@ namespace TalteDor.Project
 				ids[i] = selProjects[i].Id;
                 // One log entry is written per project before the backup runs, so the entries
                 // exist even if BackupProjects throws.
-                MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Commom, Lang.PS("无"),
+                MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"),
 					Lang.PS("备份项目[{0}]到[{1}]", selProjects[i].Name, sfdlgBackups.FileName))); 
 			}
 			MainForm.ProjectManage.BackupProjects(this.sfdlgBackups.FileName, selProjects, MainForm.ProjectManage.User);
@@ -286,7 +285,7 @@ namespace TalteDor.Project
 				if (selProjects.Find(f => f.Creator == null) != null) throw new Exception(Lang.PS("请先在编辑中设置还原项目的创建者等信息"));
 				for (int i = 0; i < selProjects.Count; i++)
 				{
-                    MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Commom, Lang.PS("无"),
+                    MainForm.ProjectManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"),
 						Lang.PS("还原备份文件[{0}]到项目[{1}]", loadFileFullName, selProjects[i].Name))); 
 				}
 

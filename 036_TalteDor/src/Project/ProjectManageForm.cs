@@ -83,7 +83,7 @@ namespace TalteDor.Project
         {
             // The logout message reads User.UserName, so it must be written before User is cleared
             // on the next line. Swapping the two lines would fail on a null user.
-            MainForm.ProjectManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.info, Lang.PS("无"), Lang.PS("用户[{0}]退出", MainForm.ProjectManage.User.UserName)));
+            MainForm.ProjectManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("用户[{0}]退出", MainForm.ProjectManage.User.UserName)));
             MainForm.ProjectManage.User = null;
         }
 

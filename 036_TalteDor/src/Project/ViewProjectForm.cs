@@ -2,7 +2,6 @@ using log4net;
 using CyroDor;
 using CyroDor.Win;
 using SzUtil;
-using TalteDor.Control;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -121,7 +120,7 @@ namespace TalteDor.Project
                 string[]  ids = new string[project.PublicRoles.Count];
                 // Only users holding the view right are listed; the edit column shows whether they
                 // also hold the update right.
-                List<WinProjectPublicRole> roles =project.PublicRoles.Where(u => u.Roles.Contains (EnumWinProjectPublicRole.ViewProject)).ToList();
+                List<WinProjectPublicRole> roles =project.PublicRoles.Where(u => u.Roles.Contains (EnumWinProjectPublicRole.Public)).ToList();
                 for (int i = 0; i < roles.Count ; i++) ids[i] = roles[i].UserId  ;
                 string userId = project != null ? project.Creator.Id : ((IWinManage)MainForm.ProjectManage).User.Id;
                 List<WinUser> users = MainForm.UserManage.GetUserList().Where(u => ids.Contains(u.Id)).ToList();
@@ -132,7 +131,7 @@ namespace TalteDor.Project
                     if (us.Length == 0) continue;
                     dgvPublic.Rows.Add(                         
                             users.Where(u => u.Id == roles[i].UserId).ToArray()[0].UserName,
-                            roles[i].Roles.Contains (EnumWinProjectPublicRole.UpdateProject)
+                            roles[i].Roles.Contains (EnumWinProjectPublicRole.UpdateCdf)
                         ); 
                 } 
             }
