@@ -5,9 +5,7 @@ using SzUtil;
 using SelbeRo;
 using SelbeRo.Ctrl;
 using SelbeRo.Manage;
-using SelbeRo.Instru.Dtcr;
 using SelbeRo.Communicate;
-using SelbeRo.Instru;
 using SzCtrlLC501.Win;
 using CyroDor;
 
@@ -75,7 +73,7 @@ namespace SzCtrlBCT {
                 log.Error(exp.StackTrace);
                 
                 for (int i = 0; i < this.channels.Length; i++) {
-                    if (this.channels[i].InsManage != null) this.channels[i].InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, exp.Message));
+                    if (this.channels[i].InsManage != null) this.channels[i].InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, exp.Message));
                 }
                 
                 // Rethrown after logging so the caller still sees the connect failure.
@@ -105,11 +103,11 @@ namespace SzCtrlBCT {
                 // Zero is the latest reading at the moment of the call; if no sample has arrived
                 // yet, it takes whatever Signal already holds.
                 this.signals[0].ZeroSignal = this.signals[0].Signal;
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, this.Name, Lang.PS("调零")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("调零")));
             } catch (Exception exp) {
                 log.Error(exp.Message);
                 log.Error(exp.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, exp.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, exp.Message));
                 throw exp;
             }
         }

@@ -13,7 +13,6 @@ using SelbeRo.Manage;
 using SelbeRo.Util;
 
 using CyroDor;
-using SzIDataService.Dic;
 using SzIDataService.Data;
 
 using TalmeTec.Win;
@@ -158,7 +157,7 @@ namespace TalmeTec
             {
                 // Automation is switched off only when no sample is in progress, so a running
                 // injection is not cut short when the sequence runs out.
-                if (SmplStatus == Status.Idle)
+                if (SmplStatus == Status.Stop)
                 {
                     com.AddCmd(new Cmd(true, proto.CmdAuto(false), "CmdAuto false"));
                 }
@@ -169,7 +168,7 @@ namespace TalmeTec
             }
             catch (Exception exc)
             {
-                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exception, Name, exc.Message));
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
             }
@@ -223,7 +222,7 @@ namespace TalmeTec
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exception, Name, exc.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -254,7 +253,7 @@ namespace TalmeTec
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exception, Name, exc.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -267,7 +266,7 @@ namespace TalmeTec
             analyTmr.Enabled = false;
             // Only a running sample is stopped and saved; if the run already ended, the elapsed
             // tick does nothing more.
-            if (SmplSStatus == SStatus.Running) AnalyStop(true);
+            if (SmplSStatus == SStatus.Analy) AnalyStop(true);
         }
 
 

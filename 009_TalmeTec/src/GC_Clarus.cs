@@ -9,9 +9,7 @@ using SelbeRo.Ctrl;
 using CyroDor;
 using System.Windows.Forms;
 using SelbeRo.Manage;
-using SelbeRo.PanelCtrls;
 using System.Timers;
-using SzDataService.DbData;
 using SzIDataService;
 using log4net;
 using System.Linq;
@@ -826,7 +824,7 @@ namespace TalmeTec
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -882,7 +880,7 @@ namespace TalmeTec
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -937,7 +935,7 @@ namespace TalmeTec
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1002,7 +1000,7 @@ namespace TalmeTec
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1061,7 +1059,7 @@ namespace TalmeTec
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1103,7 +1101,7 @@ namespace TalmeTec
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1134,13 +1132,13 @@ namespace TalmeTec
                     com.AddCmd(new Cmd(true, bytes[i], "设置ParamsMethod"));
 
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Sucs, Name, Lang.PS("设置{0}成功", Lang.PS("柱箱"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置{0}成功", Lang.PS("柱箱"))));
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1167,13 +1165,13 @@ namespace TalmeTec
                 for (int i = 0; i < bytes.Count; i++)
                     com.AddCmd(new Cmd(true, bytes[i], "设置ParamsMethod"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Sucs, Name, Lang.PS("设置{0}成功", Lang.PS("进样口"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置{0}成功", Lang.PS("进样口"))));
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1198,13 +1196,13 @@ namespace TalmeTec
                     com.AddCmd(new Cmd(true, bytes[i], "设置ParamsMethPpc"));
                 bytes = proto.ParamsSetMethod(method);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Sucs, Name, Lang.PS("设置{0}成功", Lang.PS("载气"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置{0}成功", Lang.PS("载气"))));
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1234,13 +1232,13 @@ namespace TalmeTec
                 for (int i = 0; i < bytes.Count; i++)
                     com.AddCmd(new Cmd(true, bytes[i], "设置Method"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Sucs, Name, Lang.PS("设置{0}成功", Lang.PS("检测器"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置{0}成功", Lang.PS("检测器"))));
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1269,13 +1267,13 @@ namespace TalmeTec
                 for (int i = 0; i < bytes.Count; i++)
                     com.AddCmd(new Cmd(true, bytes[i], "设置Method"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Sucs, Name, Lang.PS("设置{0}成功", Lang.PS("仪器时间事件"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置{0}成功", Lang.PS("仪器时间事件"))));
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1307,13 +1305,13 @@ namespace TalmeTec
                     UpdateFreq(instruManage, tmp);
                 }
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Sucs, Name, Lang.PS("设置{0}成功", Lang.PS("通道"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置{0}成功", Lang.PS("通道"))));
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1375,13 +1373,13 @@ namespace TalmeTec
                     UpdateFreq(instruManage, tmp);
                 }
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Sucs, Name, Lang.PS("设置{0}成功", Lang.PS("气相"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置{0}成功", Lang.PS("气相"))));
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1435,7 +1433,7 @@ namespace TalmeTec
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1463,7 +1461,7 @@ namespace TalmeTec
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -1910,7 +1908,7 @@ namespace TalmeTec
         {
             // Errors are only logged while a manager is attached.
             if (InsManage != null)
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Exec, Name, Lang.PS("错误") + ":" + error));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, Lang.PS("错误") + ":" + error));
         }
 
 

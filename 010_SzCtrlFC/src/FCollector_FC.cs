@@ -9,7 +9,6 @@ using GalraLia;
 using SelbeRo.Common;
 using SelbeRo.Communicate;
 using SelbeRo.Ctrl;
-using SelbeRo.Device;
 using SelbeRo.Manage;
 using SzUtil;
 using CyroDor;
@@ -212,7 +211,7 @@ namespace SzCtrlFC
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -239,7 +238,7 @@ namespace SzCtrlFC
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -258,13 +257,13 @@ namespace SzCtrlFC
                 CheckConnect();
                 com.AddCmd(new Cmd(proto.WriteHome(), "WriteHome"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("移动到HOME")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("移动到HOME")));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -280,13 +279,13 @@ namespace SzCtrlFC
                 CheckConnect();
                 com.AddCmd(new Cmd(proto.WriteMotorMoveSpeed(speed), "WriteMotorMoveSpeed"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("设置移动速度")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置移动速度")));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -304,13 +303,13 @@ namespace SzCtrlFC
                 CheckConnect();
                 com.AddCmd(new Cmd(proto.WriteMotorMove(x, y), "WriteMotorMove(" + x + "," + y + ")"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("移动(" + x + "," + y + ")")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("移动(" + x + "," + y + ")")));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -331,13 +330,13 @@ namespace SzCtrlFC
 
                 // Position 0 is logged as the waste position.
                 string p = posi == 0 ? "Waste" : "P" + posi;
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("校准位置") + p));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("校准位置") + p));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -353,13 +352,13 @@ namespace SzCtrlFC
                 CheckConnect();
                 com.AddCmd(new Cmd(proto.WriteWaste(), "WriteWaste"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("移动到废液")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("移动到废液")));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -379,13 +378,13 @@ namespace SzCtrlFC
                 string r1 = rack1.ToString().PadLeft(2, '0');
                 string r2 = rack2.ToString().PadLeft(2, '0');
                 com.AddCmd(new Cmd(proto.WriteRackId(r1, r2), "WriteRackId" + " rack1=" + rack1 + " rack2=" + rack2));
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("设置收集架ID")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置收集架ID")));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -460,7 +459,7 @@ namespace SzCtrlFC
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -486,13 +485,13 @@ namespace SzCtrlFC
                     ClearFracPeak(currCollectSeq);
                 }
                 MoveToWaste(InsManage as InstruManage);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("结束收集序列")));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("结束收集序列")));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -516,7 +515,7 @@ namespace SzCtrlFC
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -585,7 +584,7 @@ namespace SzCtrlFC
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -618,7 +617,7 @@ namespace SzCtrlFC
             if (condition == 0) txt = "条件=阈值,开始阈值=" + param.StartThreshold + ",结束阈值=" + param.EndThreshold;
             else if (condition == 1) txt = "条件=阈值和斜率,开始阈值=" + param.StartThreshold + ",结束阈值=" + param.EndThreshold + ",斜率=" + slop;
             txt += ",通道=" + ch.Name;
-            InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("设置峰收集数据：{0}", txt)));
+            InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("设置峰收集数据：{0}", txt)));
         }
 
         private void ClearFracPeak(FCollectSeqData seq)
@@ -692,7 +691,7 @@ namespace SzCtrlFC
 
         private void ResolveError(string error)
         {
-            InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, error));
+            InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, error));
         }
         private void ResolveID(ReturnID id)
         {
@@ -973,13 +972,13 @@ namespace SzCtrlFC
                 //测试先赋值
                 if (Test) fcTube = new ReturnTube(false, false, vialC[0], ((char)vialC[2]).ToString(), vialC[1], 0, 0);
 
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, Lang.PS("移动到瓶") + ":" + vial));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("移动到瓶") + ":" + vial));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }

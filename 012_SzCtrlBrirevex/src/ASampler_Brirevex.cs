@@ -154,13 +154,13 @@ namespace SzCtrlBrirevex
             {
                 // When no sequence remains and the run is already ended, the device is told to
                 // stop injecting before the exception goes back up.
-                if (SmplStatus == Status.结束)
+                if (SmplStatus == Status.Stop)
                     com.AddCmd(new Cmd(Encoding.ASCII.GetBytes(proto.SmplInject(0)),"结束进样"));
                 throw e;
             }
             catch (Exception e)
             {
-                ((InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                ((InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
             }
@@ -192,7 +192,7 @@ namespace SzCtrlBrirevex
         public void Pause(bool restart)
         {
             CheckConnect();
-            ((InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.信息, Name, restart ? Lang.PS("恢复进样") : Lang.PS("暂停进样")));
+            ((InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, Name, restart ? Lang.PS("恢复进样") : Lang.PS("暂停进样")));
             // On resume, a sequence whose Status is 2 or 3 is restarted from its current vial;
             // otherwise the device is only told to resume injecting (code 1).
             if (restart)
@@ -274,9 +274,9 @@ namespace SzCtrlBrirevex
             // sample starts unless the operator paused.
             if (statusBean!=null && !statusBean.Status.Equals(Protocol_Brirevex.SmplStatus.Pause) && bean.Status.Equals(Protocol_Brirevex.SmplStatus.Pause))
             {
-                if (SmplStatus == Status.运行)
+                if (SmplStatus == Status.Sample)
                 {
-                    if (SmplSStatus == SStatus.分析)
+                    if (SmplSStatus == SStatus.Analy)
                     {
                         analyTmr_Elapsed(null, null);
                     }
@@ -314,7 +314,7 @@ namespace SzCtrlBrirevex
 
             // Only an injection report for the vial now in progress moves the sequence on to
             // Prepare, Inject and analysis; reports for other vials are just logged.
-            if (SmplStatus == Status.运行 && currSeq.VialNo == bean[0])
+            if (SmplStatus == Status.Sample && currSeq.VialNo == bean[0])
             {
                 Prepare(true);
                 Inject();
@@ -335,9 +335,9 @@ namespace SzCtrlBrirevex
             s = "检测到没有瓶";
             // A missing vial is reported, that sample is stopped and saved, and the sequence goes
             // on with the next call to SeqSampleStart.
-            if (SmplStatus == Status.运行)
+            if (SmplStatus == Status.Sample)
             {
-                ((InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name,Lang.PS("检测到没有{0}号瓶",currSeq.VialNo)));
+                ((InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name,Lang.PS("检测到没有{0}号瓶",currSeq.VialNo)));
                 SeqSampleStop(true);
                 SeqSampleStart(currSeq,true);
             }

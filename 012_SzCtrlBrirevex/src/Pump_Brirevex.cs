@@ -58,8 +58,8 @@ namespace SzCtrlBrirevex
             proto = protocol as Protocol_Brirevex;
             com.AddDataReceivedAndSend(Resolve);
             // Defaults are in MPa to match the device's native unit.
-            DefPumpSetData = new SzIDataService.Data.PumpSetData(true, 0, 20, 1, PressUnit.MPa);
-            unit = PressUnit.MPa;
+            DefPumpSetData = new SzIDataService.Data.PumpSetData(true, 0, 20, 1, PressUnit.Mpa);
+            unit = PressUnit.Mpa;
             sendTmr = new System.Timers.Timer();
             sendTmr.Interval = 1000/*ms*/;
             sendTmr.Elapsed += sendTmr_Elapsed;
@@ -95,7 +95,7 @@ namespace SzCtrlBrirevex
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -132,7 +132,7 @@ namespace SzCtrlBrirevex
             string s = "";
             // Device pressure in MPa is converted to the display unit, and flow is divided by
             // 1000, so 1500 ul/min becomes 1.5 ml/min.
-            press =(float)Util.ConvertPressUnit(bean.Press,PressUnit.MPa,unit);
+            press =(float)Util.ConvertPressUnit(bean.Press,PressUnit.Mpa,unit);
             flow = bean.Flow/1000f;
             statusCode = bean.Status;
             statusName = Protocol_Brirevex.ConvertToPumpStatusStr(bean.Status);
@@ -145,8 +145,8 @@ namespace SzCtrlBrirevex
         string ResolvePumpSetValueReturn(PumpParamBean bean)
         {
             string s = "";
-            minPress = (float)Util.ConvertPressUnit(bean.MinPressLimit,PressUnit.MPa,unit);
-            maxPress = (float)Util.ConvertPressUnit(bean.MaxPressLimit,PressUnit.MPa,unit);
+            minPress = (float)Util.ConvertPressUnit(bean.MinPressLimit,PressUnit.Mpa,unit);
+            maxPress = (float)Util.ConvertPressUnit(bean.MaxPressLimit,PressUnit.Mpa,unit);
             pulseReductModeOn = bean.PulseReductModeOn;
 
             s = bean.ToString();
@@ -180,7 +180,7 @@ namespace SzCtrlBrirevex
         {
             string s = "";
             s = bean;
-            ((InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, Lang.PS("错误:{0}",bean)));
+            ((InstruManage)InsManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, Lang.PS("错误:{0}",bean)));
             return s;
         }
 
@@ -234,7 +234,7 @@ namespace SzCtrlBrirevex
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -245,8 +245,8 @@ namespace SzCtrlBrirevex
             {
                 base.SetPressLimitUnit(min, max, unit);
                 // The limits are checked and sent in MPa whatever unit the operator uses.
-                float minMpa = (float)Util.ConvertPressUnit(min, unit, PressUnit.MPa);
-                float maxMpa = (float)Util.ConvertPressUnit(max, unit, PressUnit.MPa);
+                float minMpa = (float)Util.ConvertPressUnit(min, unit, PressUnit.Mpa);
+                float maxMpa = (float)Util.ConvertPressUnit(max, unit, PressUnit.Mpa);
                 proto.ValidPumpPressLimit(minMpa, maxMpa);
                 // This compares the new values against stored limits that are in the old unit, so
                 // a change of unit alone also forces a resend.
@@ -265,7 +265,7 @@ namespace SzCtrlBrirevex
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -281,7 +281,7 @@ namespace SzCtrlBrirevex
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -308,7 +308,7 @@ namespace SzCtrlBrirevex
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -327,7 +327,7 @@ namespace SzCtrlBrirevex
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -337,7 +337,7 @@ namespace SzCtrlBrirevex
             try
             {
                 // A gradient needs the pump running, so it is started first if it is not.
-                if (PumpStatus != Status.运行)
+                if (PumpStatus != Status.Run)
                     Run(true);
                 base.StartGrad(gradEnd);
                 // Gradient steps are checked every 500 ms.
@@ -348,7 +348,7 @@ namespace SzCtrlBrirevex
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -386,7 +386,7 @@ namespace SzCtrlBrirevex
             {
                 // This does nothing unless a gradient is running, so a repeated call cannot end
                 // one twice.
-                if (PumpSStatus != SStatus.梯度运行)
+                if (PumpSStatus != SStatus.RunGrad)
                     return;
                 gradTmr.Enabled = false;
                 EndGrad();
@@ -395,7 +395,7 @@ namespace SzCtrlBrirevex
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -411,7 +411,7 @@ namespace SzCtrlBrirevex
 
         public override void ValidatePressLimit(float min, float max, PressUnit unit)
         {
-            proto.ValidPumpPressLimit((float)(Util.ConvertPressUnit(min, unit, PressUnit.MPa)), (float)(Util.ConvertPressUnit(max, unit, PressUnit.MPa)));
+            proto.ValidPumpPressLimit((float)(Util.ConvertPressUnit(min, unit, PressUnit.Mpa)), (float)(Util.ConvertPressUnit(max, unit, PressUnit.Mpa)));
         }
 
         #region 个性化方法
@@ -442,13 +442,13 @@ namespace SzCtrlBrirevex
                 this.OnUpdateUC = onUpdateUC;
                 item = UpdateItem.PulseReductMode;
                 com.AddCmd(new Cmd(Encoding.ASCII.GetBytes(proto.PumpSetValueRequest()), "查看参数"));
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.信息, Name, Lang.PS("查看参数")));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, Name, Lang.PS("查看参数")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -459,13 +459,13 @@ namespace SzCtrlBrirevex
             {
                 CheckConnect();
                 com.AddCmd(new Cmd(Encoding.ASCII.GetBytes(proto.PumpPulseReductionModeSet(on)), (on ? "开启" : "关闭") + "脉冲降低模式"));
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.信息, Name, Lang.PS(on ? "开启脉冲降低模式" : "关闭脉冲降低模式")));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, Name, Lang.PS(on ? "开启脉冲降低模式" : "关闭脉冲降低模式")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -478,13 +478,13 @@ namespace SzCtrlBrirevex
                 
                 CheckConnect();
                 com.AddCmd(new Cmd(Encoding.ASCII.GetBytes(proto.PumpReset(pumpResetCode)),Protocol_Brirevex.ConvertToPumpResetCodeStr(pumpResetCode)));
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.信息, Name, Protocol_Brirevex.ConvertToPumpResetCodeStr(pumpResetCode)));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, Name, Protocol_Brirevex.ConvertToPumpResetCodeStr(pumpResetCode)));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -498,13 +498,13 @@ namespace SzCtrlBrirevex
                 this.OnUpdateUC = onUpdateUC;
                 item = UpdateItem.CirculateCounter;
                 com.AddCmd(new Cmd(Encoding.ASCII.GetBytes(proto.PumpCirculatCounterRequest()), "查看循环次数"));
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.信息, Name, Lang.PS("查看循环次数")));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, Name, Lang.PS("查看循环次数")));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.错误, Name, e.Message));
+                InsManage.AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }

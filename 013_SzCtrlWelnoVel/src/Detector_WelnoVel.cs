@@ -8,7 +8,6 @@ using SelbeRo.Ctrl;
 using SelbeRo.CtrlGLPUC;
 using SelbeRo.CtrlUC;
 using SelbeRo.Manage;
-using SelbeRo.SysConfig;
 using SzUtil;
 using log4net;
 using SzCtrlWelnoVel.Win;
@@ -89,7 +88,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
                 foreach (var channel in channels)
-                    channel.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                    channel.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -154,7 +153,7 @@ namespace SzCtrlWelnoVel
             }
             else if (statusCode == 1)
             {
-                if (Detector.Status.CheckZero == this.DtcrStatus)
+                if (Detector.Status.ScanPower == this.DtcrStatus)
                     signals[0].Signal = r / 128;
                 DisplaySignal(signals, 1);
             }
@@ -231,7 +230,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -249,7 +248,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -268,7 +267,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -296,7 +295,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -313,7 +312,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -340,7 +339,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -357,7 +356,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -390,7 +389,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -410,7 +409,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -438,7 +437,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -456,7 +455,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -471,7 +470,7 @@ namespace SzCtrlWelnoVel
 
                 // The manager is stored so that later replies can log to it.
                 this.InsManage = instruManage;
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, this.Name, Lang.PS("查找特征波长")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name, Lang.PS("查找特征波长")));
                 com.AddCmd(new Cmd(proto.QueryDtcrSpecialWave(hwc), "查找特征波长"));
             }
             catch (Exception e)
@@ -479,7 +478,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -496,11 +495,11 @@ namespace SzCtrlWelnoVel
             signals[0].Unit = "mAU";
             signals[0].Wave = this.wave;
 
-            if (this.DtcrStatus == Detector.Status.Init)
+            if (this.DtcrStatus == Detector.Status.Mau)
             {
                 DisplaySignal(signals, 0);
             }
-            else if (this.DtcrStatus == Detector.Status.TimeProg)
+            else if (this.DtcrStatus == Detector.Status.Prog)
             {
                 return;
             }

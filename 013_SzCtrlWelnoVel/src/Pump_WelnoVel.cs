@@ -5,7 +5,7 @@ using SelbeRo.Communicate;
 using SelbeRo.Common;
 using SelbeRo.Ctrl;
 using SelbeRo.CtrlGLPUC;
-using SelbeRo.SysConfig;
+using SelbeRo;
 using SzUtil;
 using log4net;
 using System.Reflection;
@@ -61,7 +61,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -95,7 +95,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -127,7 +127,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -147,7 +147,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -172,7 +172,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
 
@@ -194,7 +194,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
         }
@@ -210,7 +210,7 @@ namespace SzCtrlWelnoVel
 
                 base.StartGrad(gradEnd);
                 // The interval comes from the INI key, with 800 ms as the fallback.
-                gradTmr.Interval = (double)Util.ConvertParseValue(ConfigManage.GetINIConfigValue("welnovel_pump_grad_interval"), 800, typeof(double));
+                gradTmr.Interval = (double)Util.ConvertParseValue(SysConfig.ConfigManage.GetINIConfigValue("welnovel_pump_grad_interval"), 800, typeof(double));
 
                 gradTmr.Enabled = true;
                 log.Debug("梯度定时器开启");
@@ -220,7 +220,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
 
@@ -270,7 +270,7 @@ namespace SzCtrlWelnoVel
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
 
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, e.Message));
                 throw e;
             }
 

@@ -320,7 +320,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(no.Message);
                 log.Error(no.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.信息, Name, no.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, no.Message));
             }
         }
 
@@ -438,7 +438,7 @@ namespace SzCtrlGC9890
                 cycleTmr.Enabled = false;
                 analyTmr.Enabled = false;
                 eventTmr.Enabled = false;
-                Stop(false, StopMode.强制停止);
+                Stop(false, StopMode.Seq);
             }
         }
         private Thread thread;

@@ -146,7 +146,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 // The exception is rethrown after logging so the caller sees the connection
                 // failure.
                 throw e;
@@ -533,7 +533,7 @@ namespace SzCtrlGC9890
                 // the cached values are updated directly, since no reply will arrive.
                 if (gcParams.ProgTempInitTemp == temp) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置柱温:{0}", temp)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置柱温:{0}", temp)));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置柱温"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "G" + temp + "@"), "设置柱温:" + temp));
                 if (Test)
@@ -546,7 +546,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -561,7 +561,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.IsColumnTempOpen == open) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置柱温状态:") + SzUtil.Lang.PS(open ? "开" : "关")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置柱温状态:") + SzUtil.Lang.PS(open ? "开" : "关")));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置柱温状态"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "G" + (open ? "E" : "F") + "@"), "设置柱温状态:" + (open ? "开" : "关")));
                 if (Test)
@@ -571,7 +571,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -587,7 +587,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.OvenMaxTemp == maxTemp) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置最大柱温:{0}", maxTemp)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置最大柱温:{0}", maxTemp)));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置最大柱温"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "Q" + maxTemp + "@"), "设置最大柱温:" + maxTemp));
                 if (Test)
@@ -597,7 +597,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -613,7 +613,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.OvenEquibTime == time) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置柱子平衡时间:{0}", time)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置柱子平衡时间:{0}", time)));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置柱子平衡时间"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "R" + time + "@"), "设置柱子平衡时间:" + time));
                 if (Test)
@@ -623,7 +623,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -634,7 +634,7 @@ namespace SzCtrlGC9890
             CheckConnect();
             if (check)
             {
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置程序升温初始值")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置程序升温初始值")));
                 //程序升温初始温度
                 if (gcParams.ProgTempInitTemp != initTemp)
                 {
@@ -673,7 +673,7 @@ namespace SzCtrlGC9890
             CheckConnect();
             if (check)
             {
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置程序升温阶数")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置程序升温阶数")));
                 for (int i = 0; i < list.Count; i++)
                 {
                     if(gcParams.ProgTemps != null)
@@ -732,7 +732,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.InjSetTempA == temp) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置进样器A温度:{0}", temp)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置进样器A温度:{0}", temp)));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置进样器A温度"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "M" + temp + "@"), "设置进样器A温度:" + temp));
                 if (Test)
@@ -745,7 +745,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -760,7 +760,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.InjSetTempB == temp) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置进样器B温度:{0}", temp)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置进样器B温度:{0}", temp)));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置进样器B温度"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "N" + temp + "@"), "设置进样器B温度:" + temp));
                 if (Test)
@@ -773,7 +773,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -788,7 +788,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.IsInjTempOpenA == open) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置进样器A温度状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置进样器A温度状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置进样器A温度状态"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "M" + (open ? "E" : "F") + "@"), "设置进样器A温度状态:" + (open ? "开" : "关")));
                 if (Test)
@@ -798,7 +798,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -813,7 +813,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.IsInjTempOpenB == open) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置进样器B温度状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置进样器B温度状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置进样器B温度状态"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "N" + (open ? "E" : "F") + "@"), "设置进样器B温度状态:" + (open ? "开" : "关")));
                 if (Test)
@@ -823,7 +823,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -838,7 +838,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.IsInjWashOpenA == open) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置进样器A清洗状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置进样器A清洗状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置进样器A清洗状态"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "MU" + (open ? "E" : "F") + "@"), "设置进样器A清洗状态:" + (open ? "开" : "关")));
                 if (Test)
@@ -848,7 +848,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -863,7 +863,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.IsInjWashOpenB == open) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置进样器B清洗状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置进样器B清洗状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置进样器B清洗状态"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "NU" + (open ? "E" : "F") + "@"), "设置进样器B清洗状态:" + (open ? "开" : "关")));
                 if (Test)
@@ -873,7 +873,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -888,7 +888,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.InjWashOnTimeA == onTime && gcParams.InjWashOffTimeA == offTime) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置进样清洗A开时间:{0},关时间:{1}", onTime, offTime)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置进样清洗A开时间:{0},关时间:{1}", onTime, offTime)));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置进样器A清洗开时间"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "UTAE" + onTime + "@"), "设置进样器A清洗开时间:" + onTime));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置进样器A清洗关时间"));
@@ -903,7 +903,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -918,7 +918,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.InjWashOnTimeB == onTime && gcParams.InjWashOffTimeB == offTime) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置进样清洗B开时间:{0},关时间:{1}", onTime, offTime)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置进样清洗B开时间:{0},关时间:{1}", onTime, offTime)));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置进样器B清洗开时间"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "UTBE" + onTime + "@"), "设置进样器B清洗开时间:" + onTime));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置进样器B清洗关时间"));
@@ -933,7 +933,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -948,7 +948,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.DtcrSetTempA == temp) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置检测器A温度:{0}", temp)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置检测器A温度:{0}", temp)));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置检测器A温度"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, ">AFO" + temp + "@E"), "设置检测器A温度:" + temp));
                 if (Test)
@@ -961,7 +961,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -976,7 +976,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.DtcrSetTempB == temp) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置检测器B温度:{0}", temp)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置检测器B温度:{0}", temp)));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置检测器B温度"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, ">BFP" + temp + "@E"), "设置检测器B温度:" + temp));
                 if (Test)
@@ -989,7 +989,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1004,7 +1004,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.IsDtcrTempOpenA == open) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置检测器A温度状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置检测器A温度状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置检测器A温度状态"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, open ? "OE@" : "OF@"), "设置检测器A温度状态:" + (open ? "开" : "关")));
                 if (Test)
@@ -1014,7 +1014,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1029,7 +1029,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if (gcParams.IsDtcrTempOpenB == open) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置检测器B温度状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置检测器B温度状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置检测器B温度状态"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, open ? "PE@" : "PF@"), "设置检测器B温度状态:" + (open ? "开" : "关")));
                 if (Test)
@@ -1039,7 +1039,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1057,7 +1057,7 @@ namespace SzCtrlGC9890
                 // to confirm.
                 if ((open && dtcrDetStatusA == 2) || (!open && dtcrDetStatusA == 1)) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置检测器A检测状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置检测器A检测状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置检测器A检测状态"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, open ? ">AE@" : ">AF@"), "设置检测器A检测状态:" + (open ? "开" : "关")));
                 dtcrDetStatusA = open ? (byte)2 : (byte)1;
@@ -1066,7 +1066,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1081,7 +1081,7 @@ namespace SzCtrlGC9890
                 CheckConnect();
                 if ((open && dtcrDetStatusB == 2) || (!open && dtcrDetStatusB == 1)) return;
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置检测器B检测状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置检测器B检测状态:{0}", open ? SzUtil.Lang.PS("开") : SzUtil.Lang.PS("关"))));
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求设置检测器B检测状态"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, open ? ">BE@" : ">BF@"), "设置检测器B检测状态:" + (open ? "开" : "关")));
                 dtcrDetStatusB = open ? (byte)2 : (byte)1;
@@ -1090,7 +1090,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1120,7 +1120,7 @@ namespace SzCtrlGC9890
 
                 String sigStr1 = GetSignalStrBySignal(signal1);
                 String sigStr2 = GetSignalStrBySignal(signal2);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置检测器信号:信号1为{0},信号2为{1}", sigStr1, sigStr2)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置检测器信号:信号1为{0},信号2为{1}", sigStr1, sigStr2)));
                 // A byte is always at least 0, so these blocks always run. A value outside the
                 // enum produces an empty code in front of "@V".
                 if (signal1 >= 0)
@@ -1152,7 +1152,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1167,13 +1167,13 @@ namespace SzCtrlGC9890
                 // The unit is stored only on this side and is applied to signals that arrive
                 // afterwards. Nothing is sent to the instrument.
                 this.signalUnit = unit;
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("设置检测器信号单位为{0}:", unit)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("设置检测器信号单位为{0}:", unit)));
             }
             catch (Exception e)
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1195,7 +1195,7 @@ namespace SzCtrlGC9890
                 String sig1Str = SzUtil.Lang.PS("检测器") + (signal1 == (byte)0 ? "A" : "B");
                 String sig2Str = SzUtil.Lang.PS("检测器") + (signal2 == (byte)0 ? "A" : "B");
                 String sigModStr = (signalMode == (byte)0 ? (SzUtil.Lang.PS("录制单柱补偿1")) : (signalMode == (byte)1 ? SzUtil.Lang.PS("录制单柱补偿2") : SzUtil.Lang.PS("同时录制1和2")));
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("开始录制单柱补偿:单柱补偿1={0},单柱补偿2={1},模式={2}", sig1Str, sig2Str, sigModStr)));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("开始录制单柱补偿:单柱补偿1={0},单柱补偿2={1},模式={2}", sig1Str, sig2Str, sigModStr)));
                 // Mode 0 records compensation 1 on sig1, and mode 1 records compensation 2 on
                 // sig2. Any other mode records both and ignores the chosen signals.
                 String cmdStr = signalMode == (byte)0 ? ("??C" + sig1 + "@") : (signalMode == (byte)1 ? ("??D" + sig2 + "@") : "??CA.@");
@@ -1213,7 +1213,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1226,7 +1226,7 @@ namespace SzCtrlGC9890
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("停止录制")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("停止录制")));
                 isStartComp = false;
                 com.AddCmd(new Cmd(true, "RK,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.RQ), "请求停止录制"));
                 com.AddCmd(new Cmd(true, "RK,PR", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.RK, Protocol_GC9890.StageCmd.PR, "=" + ""), "停止录制"));
@@ -1235,7 +1235,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1248,7 +1248,7 @@ namespace SzCtrlGC9890
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("开始信号采集")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("开始信号采集")));
                 com.AddCmd(new Cmd(true, "ST,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.ST, Protocol_GC9890.StageCmd.RQ), "Start GC Cycle"));
                 //请求开始采样
                 com.AddCmd(new Cmd(true, "SD,RQ", proto.ReqestDataTrim(Protocol_GC9890.RequestCmd.SD, Protocol_GC9890.StageCmd.RQ), "请求开始采样"));
@@ -1267,7 +1267,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }
@@ -1280,7 +1280,7 @@ namespace SzCtrlGC9890
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Info, Name, SzUtil.Lang.PS("结束信号采集")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("结束信号采集")));
                 isStartComp = false;
                 // The SD timer is stopped before SD,EN is queued, so no further SD,CO requests are
                 // queued behind the end command.
@@ -1296,7 +1296,7 @@ namespace SzCtrlGC9890
             {
                 log.Error(e.Message);
                 log.Error(e.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, e.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, e.Message));
                 throw e;
             }
         }

@@ -8,7 +8,6 @@ using System.Reflection;
 using log4net;
 using SelbeRo.Common;
 using SzUtil;
-using SzUtil.Log;
 namespace SzCtrlGC9890
 {
     public class Protocol_GC9890:Protocol  

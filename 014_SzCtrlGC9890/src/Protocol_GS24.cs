@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text;
 using SelbeRo.Communicate;
 using SzUtil;
-using SzUtil.Log;
 using log4net;
 using System.Reflection;
 using SelbeRo.Common;

@@ -18,7 +18,6 @@ using Timer = System.Timers.Timer;
 using System.Windows.Forms;
 using SelbeRo.CtrlGLPUC;
 using log4net;
-using SelbeRo.View;
 
 namespace SzCtrlLC10tv2_10 {
     public class Detector_LC10tv2_10 : Detector, IUCDetector_LC10tv2_10,IDtcrScan {
@@ -102,7 +101,7 @@ namespace SzCtrlLC10tv2_10 {
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                foreach (var s in Channels) s.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                foreach (var s in Channels) s.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -161,9 +160,9 @@ namespace SzCtrlLC10tv2_10 {
                 foreach (var manage in managers) manage.AnalyTrigger();
             }
 
-            if (DtcrStatus == Status.扫描空白) {
+            if (DtcrStatus == Status.Mau) {
                 DisplaySignal(signals,0);
-            } else if (DtcrStatus == Status.空白扫描) {
+            } else if (DtcrStatus == Status.ScanBlank) {
                 signalSBCount--;
                 log.Debug(DtcrStatus + " signalSBCount=" + signalSBCount);
                 // The counter is reset to STABLE_SIGNAL for each wavelength and counts down once
@@ -173,7 +172,7 @@ namespace SzCtrlLC10tv2_10 {
                     DisplaySignal(signals,1);
                     scanBlankSendTmr.Enabled = true;
                 }
-            } else if (DtcrStatus == Status.波长扫描) {
+            } else if (DtcrStatus == Status.ScanMau) {
                 signalSBCount--;
                 log.Debug(DtcrStatus + " signalSBCount=" + signalSBCount);
                 // Same settling rule as the blank scan: the next wavelength step is triggered by
@@ -182,9 +181,9 @@ namespace SzCtrlLC10tv2_10 {
                     DisplaySignal(signals, 1);
                     scanWaveSendTmr.Enabled = true;
                 }
-            } else if (DtcrStatus == Status.空白程序) {
+            } else if (DtcrStatus == Status.ProgBlank) {
                 DisplaySignal(signals, 2);
-            } else if (DtcrStatus == Status.波长程序) {
+            } else if (DtcrStatus == Status.Prog) {
                 DisplaySignal(signals,2);
             }
             info += "采集数据:" + signals[0] + (bean.Trigger ? " 触发" : "");
@@ -201,24 +200,24 @@ namespace SzCtrlLC10tv2_10 {
         private string DtcrResolveWaveScan(float[] bean) {
             string info = "[" + DtcrStatus + "]";
             string unit = "";
-            if (DtcrStatus == Status.波长扫描) {
+            if (DtcrStatus == Status.ScanMau) {
                 unit = "mV";
-            } else if (DtcrStatus == Status.扫描空白 ) {
+            } else if (DtcrStatus == Status.Mau ) {
                 unit = "mAU";
-            }else if (DtcrStatus == Status.空白扫描) {
+            }else if (DtcrStatus == Status.ScanBlank) {
                 unit = "mAU";
             }
              DtcrSignal signal = new DtcrSignal(bean[0], bean[1], unit);
             wave = bean[0];
             currWaveNum++;
 
-            info += "扫描数据:(" + bean[0] + "," + bean[1] +unit+")  " + (DtcrStatus == Status.扫描空白 ? "空白扫描" : "");
+            info += "扫描数据:(" + bean[0] + "," + bean[1] +unit+")  " + (DtcrStatus == Status.Mau ? "空白扫描" : "");
 
             
             // Signals below 0 or above 3500 during a wave or blank scan are reported as blocked
             // light or out of range; the message box runs on its own thread so the data handler is
             // not held up.
-            if ((this.DtcrStatus == Status.波长扫描 || this.DtcrStatus == Status.空白扫描)
+            if ((this.DtcrStatus == Status.ScanMau || this.DtcrStatus == Status.ScanBlank)
                 && (signal.Signal < 0 || signal.Signal > 3500))
                 new Thread(() => { MessageBox.Show("波长:" + signal.Wave + " 信号值：" +
                     ((uint)(signal.Signal != null ? signal.Signal : 0)) + " 已挡光或信号超范围，请查看"); }).Start();
@@ -228,7 +227,7 @@ namespace SzCtrlLC10tv2_10 {
                     ((uint)(signal.Signal != null ? signal.Signal : 0)) + ""); }).Start();
             DisplaySignal(new DtcrSignal[] { signal },1);
             // The UI refresh fires once for the signal-wave item, then moves on to the next item.
-            if (OnUpdateUC != null && item == UpdateItem.信号波长) {
+            if (OnUpdateUC != null && item == UpdateItem.ScanBlank) {
                 OnUpdateUC.Invoke();
                 item = nextItem;
             }
@@ -250,7 +249,7 @@ namespace SzCtrlLC10tv2_10 {
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -262,7 +261,7 @@ namespace SzCtrlLC10tv2_10 {
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -275,7 +274,7 @@ namespace SzCtrlLC10tv2_10 {
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -295,7 +294,7 @@ namespace SzCtrlLC10tv2_10 {
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -309,7 +308,7 @@ namespace SzCtrlLC10tv2_10 {
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -329,7 +328,7 @@ namespace SzCtrlLC10tv2_10 {
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -345,7 +344,7 @@ namespace SzCtrlLC10tv2_10 {
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -364,7 +363,7 @@ namespace SzCtrlLC10tv2_10 {
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -382,7 +381,7 @@ namespace SzCtrlLC10tv2_10 {
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -397,7 +396,7 @@ namespace SzCtrlLC10tv2_10 {
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -409,7 +408,7 @@ namespace SzCtrlLC10tv2_10 {
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -426,12 +425,12 @@ namespace SzCtrlLC10tv2_10 {
         public void ViewWave(InstruManage instruManage) {
             try {
                 CheckConnect();
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Description, Name, Lang.PS("查看波长")));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("查看波长")));
                 com.AddCmd(new Cmd(proto.DtcrGetWave(hwc), "查看波长"));
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -452,8 +451,8 @@ namespace SzCtrlLC10tv2_10 {
             if (currWaveNum >= progBlankValues.Count) {
                 log.Debug("结束程序波长定时器");
                 progWaveSendTmr.Enabled = false;
-                if (DtcrStatus == Status.波长程序) ProgWaveStop(InsManage as InstruManage, ProgEnd);
-                else if (DtcrStatus == Status.空白程序) ProgBlankStop(InsManage as InstruManage);
+                if (DtcrStatus == Status.Prog) ProgWaveStop(InsManage as InstruManage, ProgEnd);
+                else if (DtcrStatus == Status.ProgBlank) ProgBlankStop(InsManage as InstruManage);
             } else {
                 log.Debug("程序波长:设置波长[currWaveNum=" + currWaveNum + "]" + progBlankValues[currWaveNum][1]);
                 SendSetWave((float) progBlankValues[currWaveNum][1], "程序波长:设置波长" + progBlankValues[currWaveNum][1]);
@@ -477,7 +476,7 @@ namespace SzCtrlLC10tv2_10 {
             // Past the end wavelength no command is sent and the timer stays off, which is how the
             // blank scan finishes.
             if (setWave > scanData.EndWave) {
-                if (DtcrStatus == Status.空白扫描) {
+                if (DtcrStatus == Status.ScanBlank) {
                     OnUpdateUC.Invoke();
                 }
             } else {

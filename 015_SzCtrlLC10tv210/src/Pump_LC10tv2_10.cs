@@ -3,11 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CyroDor;
-using CyroDor.Chromatogram;
 using SelbeRo;
 using SelbeRo.Ctrl;
-using SelbeRo.Language;
-using SelbeRo.SysConfig;
 using SelbeRo.Communicate;
 using SelbeRo.Common;
 using SzUtil;
@@ -31,7 +28,7 @@ namespace SzCtrlLC10tv2_10
             GLPUC = new PumpGLPUC(this);
             // These are the default pump settings in MPa. The flags and numbers are passed to
             // PumpSetData in its parameter order.
-            DefPumpSetData = new PumpSetData(true, 0f, 40f, 1f, PressUnit.MPa, false);
+            DefPumpSetData = new PumpSetData(true, 0f, 40f, 1f, PressUnit.Mpa, false);
             comNote = Lang.PS("通讯连上后将停止泵") + "\n" + Lang.PS("请将仪器上泵地址设为1,否则将通讯失败");
         }
 
@@ -52,7 +49,7 @@ namespace SzCtrlLC10tv2_10
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 // "throw ex" resets the stack trace, which is why the trace is logged before the
                 // rethrow.
                 throw ex;
@@ -88,7 +85,7 @@ namespace SzCtrlLC10tv2_10
                     log.Error(ex.Message);
                     log.Error(ex.StackTrace);
                 }
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -140,7 +137,7 @@ namespace SzCtrlLC10tv2_10
                     log.Error(ex.Message);
                     log.Error(ex.StackTrace);
                 }
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -160,7 +157,7 @@ namespace SzCtrlLC10tv2_10
                     log.Error(ex.Message);
                     log.Error(ex.StackTrace);
                 }
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -185,7 +182,7 @@ namespace SzCtrlLC10tv2_10
                     log.Error(ex.Message);
                     log.Error(ex.StackTrace);
                 }
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -208,7 +205,7 @@ namespace SzCtrlLC10tv2_10
                     log.Error(ex.Message);
                     log.Error(ex.StackTrace);
                 }
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -219,14 +216,14 @@ namespace SzCtrlLC10tv2_10
             {
                 // The pump is started before the base gradient setup so the run command is queued
                 // ahead of any gradient flow commands.
-                if (PumpStatus != Status.Open)
+                if (PumpStatus != Status.Run)
                     Run(true);
 
                 base.StartGrad(gradEnd);
 
                 // The gradient step interval comes from the INI key, with 800 ms used when the key
                 // is absent or cannot be parsed.
-                gradTmr.Interval = (double)Util.ConvertParseValue(ConfigManage.GetINIConfigValue("lc10tv2.10_pump_grad_interval"), 800, typeof(double));
+                gradTmr.Interval = (double)Util.ConvertParseValue(SysConfig.ConfigManage.GetINIConfigValue("lc10tv2.10_pump_grad_interval"), 800, typeof(double));
                 gradTmr.Enabled = true;
                 log.Debug("梯度定时器开启");
             }
@@ -237,7 +234,7 @@ namespace SzCtrlLC10tv2_10
                     log.Error(ex.Message);
                     log.Error(ex.StackTrace);
                 }
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -261,7 +258,7 @@ namespace SzCtrlLC10tv2_10
                     "设置流速:" + flow + "ml/min"));
                 // The run command is resent after a flow change only while the pump is open, so a
                 // stopped pump is never started here.
-                if (PumpStatus == Status.Open)
+                if (PumpStatus == Status.Run)
                     com.AddCmd(new Cmd(proto.PumpSetRun(hwc, true), "泵运行"));
             }
             else if (GP == 1)
@@ -274,7 +271,7 @@ namespace SzCtrlLC10tv2_10
                 this.flow = (float)Math.Round(ffactFlow, 3);
                 com.AddCmd(new Cmd(proto.PumpSetFlow(hwc, flow),
                     "设置流速:" + flow + "ml/min"));
-                if (PumpStatus == Status.Open)
+                if (PumpStatus == Status.Run)
                     com.AddCmd(new Cmd(proto.PumpSetRun(hwc, true), "泵运行"));
             }
         }
@@ -295,7 +292,7 @@ namespace SzCtrlLC10tv2_10
                     log.Error(ex.Message);
                     log.Error(ex.StackTrace);
                 }
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -349,7 +346,7 @@ namespace SzCtrlLC10tv2_10
         {
             try
             {
-                if (PumpStatus != Status.Open)
+                if (PumpStatus != Status.Run)
                     Run(true);
 
                 base.StartProg(progEnd);
@@ -364,7 +361,7 @@ namespace SzCtrlLC10tv2_10
                     log.Error(ex.Message);
                     log.Error(ex.StackTrace);
                 }
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -385,7 +382,7 @@ namespace SzCtrlLC10tv2_10
                     log.Error(ex.Message);
                     log.Error(ex.StackTrace);
                 }
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, ex.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -413,7 +410,7 @@ namespace SzCtrlLC10tv2_10
             this.flow = (float)Math.Round(flow, 3);
             com.AddCmd(new Cmd(proto.PumpSetFlow(hwc, this.flow),
                 "设置流速:" + this.flow + "ml/min"));
-            if (PumpStatus == Status.Open)
+            if (PumpStatus == Status.Run)
                 com.AddCmd(new Cmd(proto.PumpSetRun(hwc, true), "泵运行"));
         }
     }

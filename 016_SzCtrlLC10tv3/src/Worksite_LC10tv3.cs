@@ -10,7 +10,7 @@ using SelbeRo.Common;
 using SelbeRo.Ctrl;
 using SelbeRo.Communicate;
 using CyroDor;
-using SelbeRo.SysConfig;
+using SelbeRo;
 using SelbeRo.Manage;
 
 namespace SzCtrlLC10tv3
@@ -130,7 +130,7 @@ namespace SzCtrlLC10tv3
             {
                 // The current interval is passed as the fallback for the INI value. The same
                 // interval is the pause between reconnection attempts in NoSigalThread.
-                com.SendInterval = (int)Util.ConvertParseValue(ConfigManage.GetINIConfigValue("lc10tv3_worksite_send_interval"), com.SendInterval, typeof(int));
+                com.SendInterval = (int)Util.ConvertParseValue(SysConfig.ConfigManage.GetINIConfigValue("lc10tv3_worksite_send_interval"), com.SendInterval, typeof(int));
 
                 // 设置为B模式。
                 this.SwitchToModeB();
@@ -311,7 +311,7 @@ namespace SzCtrlLC10tv3
                         if (!addedInsManage.Contains(signal.InsManage))
                         {
                             addedInsManage.Add(signal.InsManage);
-                            (signal.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, Lang.PS("仪器断线")));
+                            (signal.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, Lang.PS("仪器断线")));
                         }
                         // A running baseline test is stopped in preference to sampling. A manager
                         // doing neither is only disconnected.
@@ -408,7 +408,7 @@ namespace SzCtrlLC10tv3
             {
                 for (int i = 0; i < this.channels.Length; i++)
                 {
-                    if (this.channels[i].InsManage != null) (this.channels[i].InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, error));
+                    if (this.channels[i].InsManage != null) (this.channels[i].InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, error));
                 }
                 return "设置采集频率失败:" + error;
             }
@@ -432,7 +432,7 @@ namespace SzCtrlLC10tv3
             {
                 for (int i = 0; i < this.channels.Length; i++)
                 {
-                    if (this.channels[i].InsManage != null) (this.channels[i].InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, Name, error));
+                    if (this.channels[i].InsManage != null) (this.channels[i].InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, error));
                 }
                 return "切换为数据模式失败:" + error;
             }

@@ -132,7 +132,7 @@ namespace SzCtrlLC10tv4
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -150,7 +150,7 @@ namespace SzCtrlLC10tv4
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -183,14 +183,14 @@ namespace SzCtrlLC10tv4
                 // through ResolveSmplTrigger.
                 com.AddCmd(new Cmd(proto.SmplSendCmdTriggerSync(), "Verification"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name,
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                     Lang.PS("修正")));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -205,14 +205,14 @@ namespace SzCtrlLC10tv4
                 com.AddCmd(new Cmd(proto.SmplSendCmdWashCount(washCount), "清洗，次数为" + washCount));
                 com.AddCmd(new Cmd(proto.SmplSendCmdStart(), "开始"));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name,
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                     Lang.PS("清洗,次数为{0}", washCount)));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -235,25 +235,25 @@ namespace SzCtrlLC10tv4
                 com.AddCmd(new Cmd(proto.SmplSendCmdInjectionPumpMaxUl(data.SyringVolume), "设置注射器体积:" + data.SyringVolume));
 
                 if (data.CheckAirSeparation)
-                    instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name,
+                    instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                         Lang.PS("设置空气段:{0}", data.AirSeparation)));
                 if (data.CheckNeedleDown)
-                    instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name,
+                    instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                         Lang.PS("设置针插入深度:{0}", data.NeedleDown)));
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name,
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                     Lang.PS("设置吸样方式:{0}", data.TakeMode == 0 ? Lang.PS("快") : Lang.PS("慢"))));
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name,
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                     Lang.PS("设置同步信号:{0}", data.SynSignal == 0 ? Lang.PS("高效") : Lang.PS("低效"))));
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name,
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                     Lang.PS("设置进样环体积:{0}", data.LoopVolume)));
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name,
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                     Lang.PS("设置注射器体积:{0}", data.SyringVolume)));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -265,14 +265,14 @@ namespace SzCtrlLC10tv4
                 CheckConnect();
                 com.AddCmd(new Cmd(proto.SmplSendCmdChangeGlassNeedlePipe(change), "是否换玻璃针管:" + change.ToString()));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name,
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                     Lang.PS("是否换玻璃针管:{0}", change ? Lang.PS("是") : Lang.PS("否"))));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -297,14 +297,14 @@ namespace SzCtrlLC10tv4
 
                 com.AddCmd(new Cmd(proto.SmplSendCmdSelectVial(no), "选择转换到瓶" + no));
 
-                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name,
+                instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                     Lang.PS("转换到瓶") + vialNo));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
                 throw exc;
             }
         }
@@ -388,7 +388,7 @@ namespace SzCtrlLC10tv4
             string res = "SmplTrigger";
             try
             {//如果是样本运行状态，下一针准备 注射和分析
-                if (SmplStatus == SelbeRo.Ctrl.Sampler.Status.Idle)
+                if (SmplStatus == SelbeRo.Ctrl.Sampler.Status.Sample)
                 {
                     base.Prepare(true);
                     base.Inject();
@@ -399,7 +399,7 @@ namespace SzCtrlLC10tv4
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
             }
             return res;
         }
@@ -436,13 +436,13 @@ namespace SzCtrlLC10tv4
             {
                 // NoSeqException means the list has run out. The operator sees it as a normal
                 // message, not an error.
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, exc.Message));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
             }
             return res;
         }
@@ -487,13 +487,13 @@ namespace SzCtrlLC10tv4
             }
             catch (NoSeqException exc)
             {
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Normal, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, exc.Message));
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Err, Name, exc.Message));
+                InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name, exc.Message));
             }
         }
 

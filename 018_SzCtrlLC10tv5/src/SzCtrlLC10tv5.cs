@@ -76,7 +76,7 @@ namespace SzCtrlLC10tv5
                 // caller.
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, ex.Message));
+                this.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, ex.Message));
                 throw ex;
             }
         }
@@ -127,7 +127,7 @@ namespace SzCtrlLC10tv5
             string remark = "";
             // The reading is divided by 1000 and then treated as kPa. For example, 1500 becomes
             // 1.5 kPa before conversion to the chosen unit.
-            this.press = Util.ConvertPressUnit(value / 1000f, PressUnit.kpa, this.unit);
+            this.press = Util.ConvertPressUnit(value / 1000f, PressUnit.Kpa, this.unit);
             remark += "获得压力:" + value + " kpa(" + this.press + " " + this.unit + ")";
             return remark;
         }

@@ -4,7 +4,6 @@ using System.Data;
 using SzIDataService.Service;
 using SzIDataService.Data;
 using SzUtil;
-using SelbeRo.Data;
 
 namespace SzCtrlALS10.Data
 {

@@ -1,5 +1,4 @@
 using SzIDataService.Service;
-using SelbeRo.Data;
 using SzIDataService.Data;
 using System.Data;
 

@@ -1,7 +1,6 @@
 using SzUtil;
 using SzIDataService.Data;
 using SzIDataService.Service;
-using SelbeRo.Data;
 using System.Data;
 
 namespace SzCtrlALS10.Data

@@ -61,7 +61,7 @@ namespace SzCtrlALS10.Win
 
             // The text names the action the next click performs, so it reads "恢复" while paused.
             tsbtnPause.Text = (Ctrls[0] as IUCASeq_ALS10).IsPause ? Lang.PS("恢复") : Lang.PS("暂停");
-            tsbtnPause.Enabled = (Ctrls[0] as IUCASeq_ALS10).SmplStatus == SelbeRo.Ctrl.Sampler.Status.Busy;
+            tsbtnPause.Enabled = (Ctrls[0] as IUCASeq_ALS10).SmplStatus == SelbeRo.Ctrl.Sampler.Status.Sample;
         }
 
         /// <summary>
@@ -198,9 +198,9 @@ namespace SzCtrlALS10.Win
                     return;
 
                 SeqData seq = dgvSeq.Rows[e.RowIndex].Tag as SeqData;
-                // Only Ready rows are editable. Any other status makes the row read-only and skips
+                // Only waiting rows are editable. Any other status makes the row read-only and skips
                 // the base click handling.
-                if (seq.Status != SelbeRo.Data.SeqStatus.Ready)
+                if (seq.Status != (int)SeqData.StatusList.Wait)
                 {
                     (dgvSeq.Rows[e.RowIndex] as DataGridViewRow).ReadOnly = true; //该行变灰
                     return;

@@ -6,11 +6,9 @@ using SzIDataService.Data;
 using SzIDataService.Service;
 using SzCtrlALS10.Data;
 using SelbeRo.Ctrl;
-using SelbeRo.CtrlPb;
 using SelbeRo.Manage;
 using SelbeRo.CtrlPbUC;
 using System.Diagnostics;
-using SelbeRo.Data;
 using SzUtil;
 
 namespace SzCtrlALS10.Win

@@ -1,5 +1,4 @@
 using SzCtrlALS10.Data;
-using SelbeRo.Data;
 
 namespace SzCtrlALS10.Win
 {

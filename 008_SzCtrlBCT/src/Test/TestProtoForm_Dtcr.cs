@@ -4,12 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using SzUtil;
 using CyroDor;
-using SelbeRo.Test.Device;
 using SelbeRo.Common;
 using SelbeRo.Communicate;
 using SelbeRo.Ctrl;
 using SelbeRo.Manage;
-using SelbeRo.Instru.Dtcr;
 
 namespace SzCtrlBCT.Test
 {

@@ -1,7 +1,6 @@
 using log4net;
 using SelbeRo.Common;
 using SelbeRo.Communicate;
-using SelbeRo.Data;
 using SzUtil;
 using System;
 using System.Collections.Generic;

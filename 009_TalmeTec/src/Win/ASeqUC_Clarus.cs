@@ -7,7 +7,6 @@ using SelbeRo.CtrlUC;
 using SelbeRo.UserCtrls;
 using SzIDataService.Service;
 using TalmeTec.Data;
-using SelbeRo.Inface;
 
 namespace TalmeTec.Win
 {

@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using SelbeRo.CtrlPbUC;
 using SelbeRo.Ctrl;
 using SelbeRo.Manage;
-using SelbeRo.Comm;
 using SelbeRo.UserCtrls;
-using SelbeRo.CtrlImpl.Data;
-using SelbeRo.Data;
 using TalmeTec.Data;
 using TalmeTec.Win;
 

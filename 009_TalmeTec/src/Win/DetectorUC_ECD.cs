@@ -1,5 +1,4 @@
 using log4net;
-using TalmeTec.Base;
 using TalmeTec.Data;
 using SelbeRo.CtrlUC;
 using SzUtil;

@@ -7,21 +7,15 @@ using System.Diagnostics;
 using System.Collections.Generic;
 
 using SzUtil;
-using SzUtil.Inst;
 using SelbeRo.Ctrl;
-using SelbeRo.Query;
 using SelbeRo.CtrlUC;
-using SelbeRo.CtrlTouchUC;
-using SelbeRo.CtrlPanelUC;
 using SelbeRo.CtrlPbUC;
-using SelbeRo.Data;
 using SelbeRo.Manage;
 using SelbeRo;
 
 using TalmeTec.Data;
 
 using SzIDataService;
-using SelbeRo.Win;
 
 namespace TalmeTec.Win
 {

@@ -9,12 +9,8 @@ using TalmeTec.Data;
 using SelbeRo;
 using SelbeRo.Ctrl;
 using SelbeRo.CtrlPbUC;
-using SelbeRo.CtrlPanelUC;
-using SelbeRo.CtrlTouchUC;
 using SelbeRo.CtrlUC;
-using SelbeRo.Data;
 using SelbeRo.Manage;
-using SelbeRo.Query;
 
 using SzIDataService;
 using CyroDor;

@@ -135,7 +135,7 @@ namespace TalmeTec.Win
                 log.Error(ex.StackTrace);
                 // Errors before analysis are logged and posted to the message log instead of
                 // thrown, so the sequence keeps going.
-                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR_MSG, ucName, ex.Message));
+                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
             }
         }
 
@@ -149,7 +149,7 @@ namespace TalmeTec.Win
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR_MSG, ucName, ex.Message));
+                ctrlsForm.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, ucName, ex.Message));
             }
         }
 

@@ -1,5 +1,4 @@
 using SzUtil;
-using SzUtil.Languages;
 using SelbeRo.Manage;
 using TalmeTec.Data;
 

@@ -2,7 +2,6 @@ using log4net;
 using TalmeTec.Data;
 using SzIDataService.Data;
 using SelbeRo.CtrlUC;
-using SelbeRo.Win;
 using SzUtil;
 using System;
 using System.Collections.Generic;

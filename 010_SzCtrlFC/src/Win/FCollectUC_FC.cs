@@ -82,7 +82,7 @@ namespace SzCtrlFC.Win
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 ctrlsForm.InsManage.AddMsgLog(new CyroDor.WinMsgLog(
-                    CyroDor.WinMsgLog.MsgType._WARN, ucName, ex.Message));
+                    CyroDor.WinMsgLog.MsgType.ERROR, ucName, ex.Message));
             }
         }
 

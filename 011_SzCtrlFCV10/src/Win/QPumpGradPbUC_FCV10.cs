@@ -2,7 +2,6 @@ using SelbeRo.CtrlPbUC;
 using SzIDataService.Data;
 using System.Windows.Forms;
 using SelbeRo.CtrlUC;
-using SelbeRo.Log;
 using CyroDor;
 
 namespace SzCtrlFCV10.Win

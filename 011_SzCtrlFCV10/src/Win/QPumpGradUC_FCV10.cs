@@ -7,7 +7,6 @@ using SzIDataService.Service;
 using SelbeRo.UserCtrls;
 using CyroDor;
 using SzIDataService;
-using SelbeRo.Log;
 using SzUtil;
 
 namespace SzCtrlFCV10.Win

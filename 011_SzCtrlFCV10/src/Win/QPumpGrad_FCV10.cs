@@ -6,7 +6,6 @@ using System.Timers;
 using log4net;
 
 using SzUtil;
-using SelbeRo.Log;
 using CyroDor;
 
 namespace SzCtrlFCV10.Win
@@ -70,7 +69,7 @@ namespace SzCtrlFCV10.Win
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                base.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, ex.Message));
+                base.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, ex.Message));
                 throw ex;
             }
         }
@@ -114,7 +113,7 @@ namespace SzCtrlFCV10.Win
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                base.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, ex.Message));
+                base.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, ex.Message));
                 throw ex;
             }
         }
@@ -168,7 +167,7 @@ namespace SzCtrlFCV10.Win
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                base.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, ex.Message));
+                base.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, ex.Message));
                 throw ex;
             }
         }
@@ -188,7 +187,7 @@ namespace SzCtrlFCV10.Win
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                base.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, ex.Message));
+                base.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, ex.Message));
                 throw ex;
             }
         }
@@ -208,7 +207,7 @@ namespace SzCtrlFCV10.Win
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                base.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.Error, this.Name, ex.Message));
+                base.InsManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, this.Name, ex.Message));
                 throw ex;
             }
         }

@@ -8,7 +8,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
-using SelbeRo.Ctrl.Sampler;
+using static SelbeRo.Ctrl.Sampler;
 using log4net;
 using SzDataService.Util;
 using SzIDataService.Data;
@@ -186,7 +186,7 @@ namespace SzCtrlBrirevex.Win
                 SeqData seq = dgvSeq.Rows[e.RowIndex].Tag as SeqData;
                 // Sequences that have already started are locked against editing. A row that has
                 // not started is unlocked and gets the base click handling.
-                if (seq.Status != ESeqStatus.NO_START) {
+                if (seq.Status != (int)SeqData.StatusList.Wait) {
                     dgvSeq.Rows[e.RowIndex].ReadOnly = true;
                 } else {
                     if (dgvSeq.Rows[e.RowIndex].ReadOnly)

@@ -1,5 +1,4 @@
 using log4net;
-using CyroDor.Data;
 
 namespace SzCtrlGC9890.Data
 {

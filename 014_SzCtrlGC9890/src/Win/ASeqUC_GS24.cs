@@ -4,7 +4,7 @@ namespace SzCtrlGC9890.Win
     using CyroDor;
     using CyroDor.Win;
     using SelbeRo.CtrlUC;
-    using SelbeRo.SysConfig;
+    using SelbeRo;
     using SelbeRo.UserCtrls;
     using SelbeRo.Util;
     using SzUtil;
@@ -155,11 +155,11 @@ namespace SzCtrlGC9890.Win
             bool flag = true;
             if (this.btnIcFile.Tag != null)
             {
-                WinProjectMethod projectMethod = ProjectManage.GetProjectMethod(this.ctrlsForm.Project, this.btnIcFile.Tag.ToString());
+                WinProjectMethod projectMethod = SysConfig.ProjectManage.GetProjectMethod(this.ctrlsForm.Project, this.btnIcFile.Tag.ToString());
                 // Asks the user when no IC file is chosen (Tag null) or when the chosen path no
                 // longer resolves to a method in the current project. It returns true without
                 // asking only when the file exists. A "No" answer returns false.
-                flag = !ProjectManage.IsExistProjectMethod(projectMethod);
+                flag = !SysConfig.ProjectManage.IsExistProjectMethod(projectMethod);
             }
             return ((!flag || (MessageBox.Show(Lang.PS("有序列未载入IC文件,是否继续进样?", new object[0]), Lang.PS("提示", new object[0]), MessageBoxButtons.YesNo) == DialogResult.Yes)) ? true : false);
         }
@@ -310,7 +310,7 @@ namespace SzCtrlGC9890.Win
         private void btnIcFile_Click(object sender, EventArgs e)
         {
             this.openIcDlg.SetCurrMethod(
-                ProjectManage.GetProjectMethod(
+                SysConfig.ProjectManage.GetProjectMethod(
                     this.ctrlsForm.Project, string.Concat(this.btnIcFile.Tag)));
             if (this.openIcDlg.ShowDlg(
                 EnumWinProjectMethodType.IC, this.ctrlsForm.Project, 
@@ -329,7 +329,7 @@ namespace SzCtrlGC9890.Win
             // Runs whether the dialog was confirmed or cancelled. A stored path that no longer
             // resolves in the project is cleared from both the Tag and the label, so a stale file
             // is never kept.
-            if (ProjectManage.GetProjectMethod(
+            if (SysConfig.ProjectManage.GetProjectMethod(
                 this.ctrlsForm.Project, string.Concat(this.btnIcFile.Tag)) == null)
             {
                 this.btnIcFile.Tag = null;

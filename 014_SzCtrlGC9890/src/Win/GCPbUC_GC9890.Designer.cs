@@ -2,12 +2,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using SelbeRo;
 using SelbeRo.Ctrl;
-using SelbeRo.Memory;
 using SelbeRo.Manage;
 using SelbeRo.CtrlPbUC;
-using SelbeRo.Comp;
 using System.Reflection;
-using SzUtil.Log;
 using log4net;
 using log4net.Config;
 namespace SzCtrlGC9890.Win

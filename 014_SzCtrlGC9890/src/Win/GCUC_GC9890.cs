@@ -7,7 +7,6 @@ using CyroDor;
 using SelbeRo;
 using SelbeRo.Ctrl;
 using SelbeRo.CtrlUC;
-using SelbeRo.SysConfig;
 using SzIDataService.Service;
 using SelbeRo.UserCtrls;
 using SzCtrlGC9890.Data;
@@ -159,7 +158,7 @@ namespace SzCtrlGC9890.Win
                     tmpData = this.ucData as GCUCData_GC9890;
 
                     // 参数检查
-                    if (ConfigManage.GetINIConfigValue("gc9890_nocheckdata") != "1")
+                    if (SysConfig.ConfigManage.GetINIConfigValue("gc9890_nocheckdata") != "1")
                         (this.Ctrls[0] as IUCGC_GC9890).CheckSampleData(tmpData);
                     
                     // 设定信号输出单位

@@ -1,12 +1,6 @@
 using log4net;
 using SzCtrlGC9890.Data;
-using SzDataService.Data;
-using SelbeRo.Data;
 using SelbeRo.Manage;
-using SelbeRo.Mode;
-using SelbeRo.Win;
-using SelbeRo.Win.UI;
-using SzUtil.Win;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

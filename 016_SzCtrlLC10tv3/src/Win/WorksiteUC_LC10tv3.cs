@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using SzIDataService.Service;
-using SelbeRo.Log_;
 using SelbeRo.Ctrl;
 using SelbeRo.UserCtrls;
 using SelbeRo.CtrlUC;

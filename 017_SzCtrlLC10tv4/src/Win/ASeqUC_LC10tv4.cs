@@ -142,7 +142,7 @@ namespace SzCtrlLC10tv4.Win
 
             SeqData seq = dgvSeq.Rows[e.RowIndex].Tag as SeqData;
             // A run that has left Waiting or has injected at least once is locked read-only.
-            if (seq.Status != SeqStatus_e.Waiting || seq.InjCurrNum > 0)
+            if (seq.Status != (int)SeqData.StatusList.Wait || seq.InjCurrNum > 0)
             {
                 dgvSeq.Rows[e.RowIndex].ReadOnly = true;
             }

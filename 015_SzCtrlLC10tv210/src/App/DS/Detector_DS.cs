@@ -1,7 +1,4 @@
 using log4net;
-using GalraLia.Util;
-using GalraLia.Vars;
-using SzCtrlLC10tv2_10.Properties;
 using SzDataService.Util;
 using CyroDor;
 using SelbeRo;
@@ -70,7 +67,7 @@ namespace SzCtrlLC10tv2_10.App.DS
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 for (int i = 0; i < channels.Length; i++)
-                    channels[i].InsManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.错误, Name, ex.Message));
+                    channels[i].InsManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -82,7 +79,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             try
             {
                 CheckConnect();
-                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.正常, Name, SzUtil.Lang.PS("查看波长")));
+                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.OPE, Name, SzUtil.Lang.PS("查看波长")));
                 com.AddCmd(new Cmd(proto.DtcrGetWave(hwc), "查看波长"));
                 // In test mode the reply is simulated with a fixed 300.
                 if (Test)
@@ -92,7 +89,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.错误, Name, ex.Message));
+                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -102,7 +99,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             proto.ValidateDtcrWave((Int32)wave);
         }
 
-        public override void ScanBlankStart(InstruManage instruManage, Single step, Single begin, Single end, CtrlUC.DelegateUpdateUC onUpdateUC)
+        public override void ScanBlankStart(InstruManage instruManage, Single step, Single begin, Single end, SelbeRo.CtrlUC.DelegateUpdateUC onUpdateUC)
         {
             try
             {
@@ -121,7 +118,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.错误, Name, ex.Message));
+                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -135,7 +132,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             // that was already stopped from being saved or stopped twice.
             if (setWave > scanData.EndWave)
             {
-                if (DtcrStatus == Detector.Status.空白扫描)
+                if (DtcrStatus == Detector.Status.ScanBlank)
                 {
                     if ((InsManage as InstruManage_DS).WvSave) SaveWv(true);
                     ScanBlankStop(InsManage as InstruManage);
@@ -169,7 +166,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.错误, Name, ex.Message));
+                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -190,7 +187,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.错误, Name, ex.Message));
+                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -200,7 +197,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             scanWaveSendTmr.Enabled = false;
             if (setWave > scanData.EndWave)
             {
-                if (DtcrStatus == Detector.Status.波长扫描)
+                if (DtcrStatus == Detector.Status.ScanMau)
                 {
                     if ((InsManage as InstruManage_DS).WvSave) SaveWv(false);
                     ScanWaveStop(InsManage as InstruManage);
@@ -208,7 +205,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             }
             else
             {
-                // currWaveNum is a 1-based index into scanBlankValues for the blank at the same
+                // currWaveNum is a 1-based index into ScanBlankValues for the blank at the same
                 // step.
                 currWaveNum++;
                 log.Debug("波长扫描:设置波长1:" + setWave);
@@ -231,7 +228,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
-                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.错误, Name, ex.Message));
+                instruManage.AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.ERROR, Name, ex.Message));
                 throw ex;
             }
         }
@@ -246,7 +243,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             path = path + "\\" + name;
             if (blank) path = path + "-" + SzUtil.Lang.PS("空白");
             String savePath = ((InsManage as InstruManage).ScanSampleUC as ScanSampleUC_DS).SaveFile(path+".WS");
-            (InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.正常, SzUtil.Lang.PS(Name), SzUtil.Lang.PS("光谱保存成功:{0}", savePath)));
+            (InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(WinMsgLog.MsgType.OPE, SzUtil.Lang.PS(Name), SzUtil.Lang.PS("光谱保存成功:{0}", savePath)));
         }
 
         protected override void DisplaySignal(DtcrSignal[] signals, Int32 id)
@@ -260,7 +257,7 @@ namespace SzCtrlLC10tv2_10.App.DS
                     Single value = signals[0].Signal.Value;
                     // Readings are counted only while the send timer is off, that is, after a
                     // wavelength has been sent.
-                    if ((status == Status.波长扫描 && !scanWaveSendTmr.Enabled))
+                    if ((DtcrStatus == Status.ScanMau && !scanWaveSendTmr.Enabled))
                     {
                         signalSBCount--;
                         // Fires only when the count reaches exactly -1. Later readings drive it
@@ -270,9 +267,9 @@ namespace SzCtrlLC10tv2_10.App.DS
                             Single? sb = 0;
                             // A blank value is subtracted only when the blank at the same index
                             // was taken at the same wavelength. Otherwise 0 is subtracted.
-                            if (scanBlankValues != null && currWaveNum > 0 && scanBlankValues.Count >= currWaveNum && scanBlankValues[currWaveNum - 1] != null && signals[0].Wave == scanBlankValues[currWaveNum - 1][0])
+                            if (ScanBlankValues != null && currWaveNum > 0 && ScanBlankValues.Count >= currWaveNum && ScanBlankValues[currWaveNum - 1] != null && signals[0].Wave == ScanBlankValues[currWaveNum - 1][0])
                             {
-                                sb = scanBlankValues[currWaveNum - 1][1];
+                                sb = ScanBlankValues[currWaveNum - 1][1];
                             }
                             value = signals[0].Signal.Value - (sb == null ? 0 : sb.Value);
                             log.Debug("ScanWave:" + signals[0].Wave + " " + signals[0].Signal + "-" + sb + "=" + value);
@@ -280,7 +277,7 @@ namespace SzCtrlLC10tv2_10.App.DS
                             scanWaveSendTmr.Enabled = true;
                         }
                     }
-                    else if ((status == Status.空白扫描 && !scanBlankSendTmr.Enabled))
+                    else if ((DtcrStatus == Status.ScanBlank && !scanBlankSendTmr.Enabled))
                     {
                         signalSBCount--;
                         if (signalSBCount == -1)
@@ -289,7 +286,7 @@ namespace SzCtrlLC10tv2_10.App.DS
                             // The entry is { wave, signal, null }. Index 0 is matched against the
                             // wavelength in a later wave scan, and index 1 is the value
                             // subtracted.
-                            scanBlankValues.Add(new Single?[3] { signals[0].Wave, signals[0].Signal, null });
+                            ScanBlankValues.Add(new Single?[3] { signals[0].Wave, signals[0].Signal, null });
                             uc.ShowSignals(signals[0].Wave.Value, signals[0].Signal.Value, signals[0].Unit);
                             scanBlankSendTmr.Enabled = true;
                         }
@@ -339,9 +336,9 @@ namespace SzCtrlLC10tv2_10.App.DS
             signals[0].Signal =(Single)bean.Data;
             signals[0].Unit = "mAU";
             signals[0].Wave = wave;
-            if (DtcrStatus == Detector.Status.空白扫描 || DtcrStatus == Detector.Status.波长扫描)
+            if (DtcrStatus == Detector.Status.ScanBlank || DtcrStatus == Detector.Status.ScanMau)
             { 
-                DisplaySignal(signals, (Int32)SelbeRo.Ctrl.Detector.EventReturnState.窗口1);
+                DisplaySignal(signals, 1);
             }            
             str += "采集数据:" + signals[0] + (bean.Trigger ? " 触发" : "");
             return str;

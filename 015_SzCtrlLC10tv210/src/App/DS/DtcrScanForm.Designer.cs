@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using SelbeRo.SampleCtrl.ChromCtrlUCs;
 
 namespace SzCtrlLC10tv2_10.App.DS
 {

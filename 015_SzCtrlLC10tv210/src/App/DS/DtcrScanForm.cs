@@ -10,7 +10,6 @@ using SelbeRo.UserCtrls;
 using SelbeRo.Communicate;
 using SelbeRo.CtrlUC;
 using SelbeRo.Ctrl;
-using SelbeRo.SampleCtrl.ChromCtrlUCs;
 using CyroDor;
 using SzDataService.Base;
 
@@ -107,7 +106,7 @@ namespace SzCtrlLC10tv2_10.App.DS
 				this.dtcrScanUC.Dock = DockStyle.Fill; 
 				this.tpDtcrScan.Controls.Add(this.dtcrScanUC);
 
-				insManage.Init ();
+				insManage.Init (null);
 				(insManage.ScanSampleUC as UserControl).Dock = DockStyle.Fill;
 				(insManage.ScanSampleUC as UserControl).Location = new Point (32, 0);
 				(insManage.ScanSampleUC as UserControl).TabIndex = 11;
@@ -178,8 +177,8 @@ namespace SzCtrlLC10tv2_10.App.DS
 			try {
 				// Only Operate, Error and Declare messages reach the log box; Send and Receive
 				// traffic is dropped here.
-				if (msg.Type != WinMsgLog.MsgType.Operate && msg.Type != WinMsgLog.MsgType.Error 
-					&& msg.Type != WinMsgLog.MsgType.Declare) { return; }
+				if (msg.Type != WinMsgLog.MsgType.OPE && msg.Type != WinMsgLog.MsgType.ERROR 
+					&& msg.Type != WinMsgLog.MsgType.ERROR) { return; }
 
 				// Messages can arrive from the device side, so appending is marshalled onto the
 				// thread that owns the text box.
@@ -192,7 +191,7 @@ namespace SzCtrlLC10tv2_10.App.DS
 					var s = ConvertLog2Str (msg) + Environment.NewLine; var idx = rtbMsg.TextLength; rtbMsg.AppendText (s); msgCount++;
 					// Error and Declare lines are coloured red; Operate lines keep the default
 					// colour.
-					rtbMsg.Select (idx, s.Length); if (msg.Type == WinMsgLog.MsgType.Error || msg.Type == WinMsgLog.MsgType.Declare) rtbMsg.SelectionColor = System.Drawing.Color.Red;
+					rtbMsg.Select (idx, s.Length); if (msg.Type == WinMsgLog.MsgType.ERROR || msg.Type == WinMsgLog.MsgType.ERROR) rtbMsg.SelectionColor = System.Drawing.Color.Red;
 				}));
 			}
 			catch (Exception ex){ log.Error (ex.Message); log.Error (ex.StackTrace); MessageBox.Show (ex.Message); }
@@ -202,8 +201,8 @@ namespace SzCtrlLC10tv2_10.App.DS
 		{
 			// Any type other than Operate, Error, Send or Receive, Declare included, is labelled
 			// with the last text.
-			return msg.Time + " [" + (msg.Type == WinMsgLog.MsgType.Operate ? Lang.PS("操作") : msg.Type == WinMsgLog.MsgType.Error ? Lang.PS("错误") :
-					msg.Type == WinMsgLog.MsgType.Send ? Lang.PS("发送") : msg.Type == WinMsgLog.MsgType.Receive ? Lang.PS("接收") : Lang.PS("报错")) 
+			return msg.Time + " [" + (msg.Type == WinMsgLog.MsgType.OPE ? Lang.PS("操作") : msg.Type == WinMsgLog.MsgType.ERROR ? Lang.PS("错误") :
+					msg.Type == WinMsgLog.MsgType.SEND ? Lang.PS("发送") : msg.Type == WinMsgLog.MsgType.RECEIVE ? Lang.PS("接收") : Lang.PS("报错")) 
 					+ "] <" + msg.Obj + "> " + msg.Message;
 		}
 

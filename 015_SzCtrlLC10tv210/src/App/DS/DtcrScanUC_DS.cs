@@ -103,7 +103,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             IDtcrScan iDtcr = Ctrls[0] as IDtcrScan;
             // This compares the button caption with the translated stop text, so it relies on
             // Lang.PS returning the same string every time.
-            if (iDtcr.DtcrStatus == Detector.Status.Free && (!btnStart.Enabled || btnStart.Text == Lang.PS("停止")))
+            if (iDtcr.DtcrStatus == Detector.Status.Mau && (!btnStart.Enabled || btnStart.Text == Lang.PS("停止")))
             {
                 btnStart.Enabled = true;
                 btnScanBlank.Enabled = rbLight.Checked;
@@ -114,7 +114,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             }
             // The save path and save flag are locked during a blank or wavelength scan, so a
             // running scan keeps the settings it started with.
-            cbxSave.Enabled = btnSetPath.Enabled = iDtcr.DtcrStatus != Detector.Status.WavelengthScanDark && iDtcr.DtcrStatus != Detector.Status.WavelengthScan;
+            cbxSave.Enabled = btnSetPath.Enabled = iDtcr.DtcrStatus != Detector.Status.ScanBlank && iDtcr.DtcrStatus != Detector.Status.ScanMau;
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace SzCtrlLC10tv2_10.App.DS
                 if (!ValidateChildren()) return;
                 DtcrScanBean bean = ConvertToDtcrScanBean();
                 IDtcrScan iDtcr = Ctrls[0] as IDtcrScan;
-                if (iDtcr.DtcrStatus != Detector.Status.WavelengthScanDark)
+                if (iDtcr.DtcrStatus != Detector.Status.ScanBlank)
                 {
                     // The grid is cleared before starting because UpdateDgvScan writes rows by
                     // index and only adds rows when the grid is shorter than the result list.
@@ -188,7 +188,7 @@ namespace SzCtrlLC10tv2_10.App.DS
                 else
                     iDtcr.ScanBlankStop(InsManage);
 
-                if (iDtcr.DtcrStatus == Detector.Status.WavelengthScanDark)
+                if (iDtcr.DtcrStatus == Detector.Status.ScanBlank)
                 {
                     btnScanBlank.Text = Lang.PS("停止");
                     btnStart.Enabled = false;
@@ -228,7 +228,7 @@ namespace SzCtrlLC10tv2_10.App.DS
 
                 IDtcrScan iDtcr = Ctrls[0] as IDtcrScan;
                 DtcrScanBean bean = ConvertToDtcrScanBean();
-                if (iDtcr.DtcrStatus != Detector.Status.WavelengthScan && iDtcr.DtcrStatus != Detector.Status.WavelengthScanSample)
+                if (iDtcr.DtcrStatus != Detector.Status.ScanMau && iDtcr.DtcrStatus != Detector.Status.ScanPower)
                 {
                     (InsManage as InstruManage_DS).WvSave = cbxSave.Checked;
                     iDtcr.ScanWaveStart(InsManage, bean.Mode, bean.Step, bean.StartWave, bean.EndWave, blankValues);
@@ -236,7 +236,7 @@ namespace SzCtrlLC10tv2_10.App.DS
                 else
                     iDtcr.ScanWaveStop(InsManage);
 
-                if (iDtcr.DtcrStatus == Detector.Status.WavelengthScan || iDtcr.DtcrStatus == Detector.Status.WavelengthScanSample)
+                if (iDtcr.DtcrStatus == Detector.Status.ScanMau || iDtcr.DtcrStatus == Detector.Status.ScanPower)
                 {
                     btnStart.Text = Lang.PS("停止");
                     btnScanBlank.Enabled = false;
@@ -265,8 +265,8 @@ namespace SzCtrlLC10tv2_10.App.DS
             float step = float.Parse(cbStep.SelectedItem + "");
             float startWave = float.Parse(tbStart.Text);
             float endWave = float.Parse(tbEnd.Text);
-            // The checked radio button selects Light; otherwise the mode is Transmittance.
-            Detector.ScanMode mode = rbLight.Checked ? Detector.ScanMode.Light : Detector.ScanMode.Transmittance;
+            // The checked radio button selects Mau (absorbance); otherwise the mode is Power.
+            Detector.ScanMode mode = rbLight.Checked ? Detector.ScanMode.Mau : Detector.ScanMode.Power;
             return new DtcrScanBean(startWave, endWave, step, mode);
         }
 
@@ -304,7 +304,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             {
                 IDtcrScan iDtcr = Ctrls[0] as IDtcrScan;
                 // Saving is refused only during a blank scan, while the grid is being filled.
-                if (iDtcr.DtcrStatus == Detector.Status.WavelengthScanDark) throw new Exception("正在波长扫描，不能保存");
+                if (iDtcr.DtcrStatus == Detector.Status.ScanBlank) throw new Exception("正在波长扫描，不能保存");
 
                 if (dgvScan.Rows.Count == 0)
                     throw new Exception("没有数据");
@@ -349,7 +349,7 @@ namespace SzCtrlLC10tv2_10.App.DS
                 IDtcrScan iDtcr = Ctrls[0] as IDtcrScan;
                 // Loading is refused during a blank or wavelength scan, because the grid supplies
                 // the blank values.
-                if (iDtcr.DtcrStatus == Detector.Status.WavelengthScanDark || iDtcr.DtcrStatus == Detector.Status.WavelengthScan) throw new Exception("正在波长扫描，不能载入");
+                if (iDtcr.DtcrStatus == Detector.Status.ScanBlank || iDtcr.DtcrStatus == Detector.Status.ScanMau) throw new Exception("正在波长扫描，不能载入");
 
                 if (!Directory.Exists(Constant.FILE_DIR_EXPORT))
                     Directory.CreateDirectory(Constant.FILE_DIR_EXPORT);

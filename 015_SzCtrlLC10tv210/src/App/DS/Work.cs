@@ -1,4 +1,3 @@
-using SzDataService.DBService;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -118,8 +118,8 @@ namespace SzCtrlLC10tv2_10.App.STI
             {
                 lbMsg.Invoke(new EventHandler((c, e) =>
                 {
-                    string msg_type = (msg.Type == WinMsgLog.MsgType.OP ? Lang.PS("消息") : Lang.PS("错误"));
-                    var str = msg.Time + " [" + (msg.Type == WinMsgLog.MsgType.OP ? Lang.PS("操作") : Lang.PS("错误")) +
+                    string msg_type = (msg.Type == WinMsgLog.MsgType.OPE ? Lang.PS("消息") : Lang.PS("错误"));
+                    var str = msg.Time + " [" + (msg.Type == WinMsgLog.MsgType.OPE ? Lang.PS("操作") : Lang.PS("错误")) +
                         "] <" + msg.Obj + "> " + msg.Message;
                     lbMsg.Items.Insert(0, str);
                 }));

@@ -92,7 +92,7 @@ namespace SzCtrlLC10tv2_10.App.STI
         public virtual void Default()
         {
             this.MinPress = 0; this.MaxPress = 40; this.Flow = 1; 
-            this.Unit = PressUnit.BAR;
+            this.Unit = PressUnit.Bar;
         }
     }
 

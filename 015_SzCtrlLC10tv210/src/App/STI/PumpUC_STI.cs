@@ -5,7 +5,6 @@ using System.Drawing;
 using SelbeRo.Ctrl;
 using SelbeRo.UserCtrls;
 using System.Windows.Forms;
-using SelbeRo.Data;
 using SelbeRo.CtrlUC;
 using SzIDataService.Service;
 
@@ -72,7 +71,7 @@ namespace SzCtrlLC10tv2_10.App.STI
             {
                 foreach (IUCCtrl ctrl in Ctrls)
                 {
-                    if ((ctrl as IUCPump).PumpSStatus == Pump.SStatus.Grading)
+                    if ((ctrl as IUCPump).PumpSStatus == Pump.SStatus.RunGrad)
                         return true;
                 }
                 return false;
@@ -313,7 +312,7 @@ namespace SzCtrlLC10tv2_10.App.STI
                 {
                     if ((Ctrls[i] as IUCPump).Com != null
                       && (Ctrls[i] as IUCPump).Com.IsOpen
-                     && (Ctrls[i] as IUCPump).PumpSStatus == Pump.SStatus.Grading)
+                     && (Ctrls[i] as IUCPump).PumpSStatus == Pump.SStatus.RunGrad)
                         (Ctrls[i] as IUCPump).EndGrad();
                 }
             }
@@ -326,7 +325,7 @@ namespace SzCtrlLC10tv2_10.App.STI
                 {
                     if ((Ctrls[i] as IUCPump).Com != null
                         && (Ctrls[i] as IUCPump).Com.IsOpen
-                         && (Ctrls[i] as IUCPump).PumpSStatus != Pump.SStatus.Grading)
+                         && (Ctrls[i] as IUCPump).PumpSStatus != Pump.SStatus.RunGrad)
                         (Ctrls[i] as IUCPump).StartGrad(0);
                 }
             }

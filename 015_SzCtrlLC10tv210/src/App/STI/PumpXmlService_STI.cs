@@ -2,7 +2,6 @@ using log4net;
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using GalraLia.Util;
 using SzIDataService.Data;
 using SzIDataService.Service;
 using SzUtil;

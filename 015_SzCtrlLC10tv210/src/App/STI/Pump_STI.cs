@@ -29,8 +29,8 @@ namespace SzCtrlLC10tv2_10.App.STI
             try
             {
                 CheckConnect();
-                this.status = start ? Status.RUN : Status.STOP;
-                this.sstatus = SStatus.NONE;
+                this.status = start ? Status.Run : Status.Stop;
+                this.sstatus = SStatus.None;
                 if (start) runStartTime = DateTime.Now;
                 else{
                     if (runStartTime.HasValue)
@@ -39,7 +39,7 @@ namespace SzCtrlLC10tv2_10.App.STI
                 // The command is only queued on this pump's port here. Sending it and any error
                 // from the device happen outside this call.
                 this.com.AddCmd(new Cmd(this.proto.PumpSetRun(this.hwc, start), start ? "开启" : "停止"));
-                (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OP, this.Name,
+                (this.InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, this.Name,
                     start ? Lang.PS("运行") : Lang.PS("停止")));
             }
             catch (Exception e)
@@ -63,12 +63,12 @@ namespace SzCtrlLC10tv2_10.App.STI
             try
             {
                 CheckConnect();
-                if (PumpStatus != Status.RUN) Run(true);
-                sstatus = SStatus.GRADING;
+                if (PumpStatus != Status.Run) Run(true);
+                sstatus = SStatus.RunGrad;
                 gradStartTime = DateTime.Now;
                 gradEndTime = null;
                 // 记录程序结束不恢复到哪个状态0:保持当前 1:初始值 
-                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OP, Name,
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name,
                     Lang.PS("开始梯度程序,结束时:{0}", gradEnd == 0 ? Lang.PS("保持当前") : gradEnd == 1 ? Lang.PS("初始值") : Lang.PS("停止泵")))); // 此处不要改
                 gradOrProgEnd = gradEnd;
                 // Hold state is cleared so pause time from an earlier program is not taken off

@@ -1,7 +1,5 @@
 using log4net;
-using SzCtrlLC10tv2_10.Properties;
 using CyroDor;
-using CyroDor.StyleUI;
 using SelbeRo;
 using SzUtil;
 using System;
