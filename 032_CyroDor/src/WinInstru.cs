@@ -25,4 +25,13 @@ namespace CyroDor
         public int Style { get; set; }
         public string SsFile { get; set; }
     }
+
+    /// <summary>
+    /// The values of WinInstru.Style: liquid or gas chromatograph.
+    /// </summary>
+    public enum EnumWinInstruStyle
+    {
+        LC = 0,
+        GC = 1
+    }
 }

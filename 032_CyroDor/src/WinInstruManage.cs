@@ -51,7 +51,7 @@ namespace CyroDor
         /// <summary>
         /// A null defaultMode leaves the choice of mode to the implementation.
         /// </summary>
-        IWinMethodForm NewSeqForm(WinProjectMethod file, int? defaultMode);
+        IWinMethodForm NewSeqForm(WinProjectMethod file, int? defaultMode = null);
         IWinMethodForm NewCtrlsForm(WinProjectMethod icFile);
         void ClearCurrCtrlsForm();
         /// <summary>
@@ -169,7 +169,7 @@ namespace CyroDor
     public interface IWinDataSampleUC
     {
         void CdfInit();
-        void CdfStart(string[] baseFullFiles);
+        void CdfStart(string[] baseFullFiles = null);
         void CdfOpenOption();
         void CdfSnapshot(string fileFullPath);
         void CdfLoadFile();
@@ -182,7 +182,7 @@ namespace CyroDor
         int ColumnLength { get; set; }
     }
 
-    public interface IWinInfoDC
+    public interface IWinInfoDC : IWinDC
     {
         bool HasSmpler { get; }
         TimeSpan AnalySpan { get; }
@@ -257,6 +257,11 @@ namespace CyroDor
         /// Looks up a file that is no longer valid, which GetProjectMethod does not return.
         /// </summary>
         WinProjectMethod GetInvalidProjectMethod(string filePath);
+        /// <summary>
+        /// Deleted method files still on disk, and their final removal (the clear-up dialog).
+        /// </summary>
+        List<WinProjectMethod> GetDeletedProjectMethods();
+        void ClearUpProjectMethods(List<WinProjectMethod> methods, IWinManage fromManage);
         void UpdateProjectMethod(WinProjectMethod method, IWinManage fromManage);
         void DeleteProjectMethod(WinProjectMethod method, IWinManage fromManage);
         bool IsExistProjectMethod(WinProjectMethod method);
@@ -321,6 +326,13 @@ namespace CyroDor
     public interface IWinSignalCtrl
     {
         WinSignal[] Channels { get; }
+    }
+
+    /// <summary>
+    /// Marks a controller that is a sampler.
+    /// </summary>
+    public interface IWinSamplerCtrl
+    {
     }
 
     public interface IWinUC

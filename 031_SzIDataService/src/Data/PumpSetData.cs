@@ -16,6 +16,13 @@ namespace SzIDataService.Data
         { 
         }
         /// <summary>
+        /// As below, with EndStop false.
+        /// </summary>
+        public PumpSetData(bool check, float min, float max, float flow, PressUnit unit)
+            : this(check, min, max, flow, unit, false)
+        {
+        }
+        /// <summary>
         /// 非默认构造函数
         /// </summary>
         /// <param name="check">是否使用</param>

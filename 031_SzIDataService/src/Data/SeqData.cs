@@ -13,6 +13,11 @@ namespace SzIDataService.Data {
         #region General
 
         /// <summary>
+        /// Status codes kept in Status (see StatusValue): wait, prepare, analysing, analysis done.
+        /// </summary>
+        public enum StatusList { Wait = 0, Ready = 1, Running = 4, Over = 5 }
+
+        /// <summary>
         /// 状态
         /// </summary>
         public int Status { get; set; }
