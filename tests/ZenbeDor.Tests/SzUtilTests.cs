@@ -21,8 +21,7 @@ namespace ZenbeDor.Tests
         [Fact]
         public void PS_TranslatesThroughLanguageFile()
         {
-            // Under the test host StartupPath may be the host's folder: remove what the test adds.
-            string dir = Path.Combine(Application.StartupPath, "Language");
+            string dir = Path.Combine(Constant.DIR_APP, "Language");
             bool newDir = !Directory.Exists(dir);
             Directory.CreateDirectory(dir);
             string file = Path.Combine(dir, "9.txt");
