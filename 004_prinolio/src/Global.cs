@@ -242,8 +242,6 @@ namespace prinolio
             else return false;
         }
 
-        public delegate void ReadB(System.IO.BinaryReader br);
-        public delegate void WriteB(System.IO.BinaryWriter bw);
         // 读取流：回调进行处理，字符排错并报错
         public static bool Load(ReadB onReadB, string file, params string[] title_msg)
         {

@@ -34,12 +34,13 @@ public class myGridView : System.Windows.Forms.DataGridView
 
     /// <summary>
     /// Numbers rows from 1 in display order, but only where the header is still null. Headers set
-    /// elsewhere are kept, and numbers already set are not renumbered.
+    /// elsewhere are kept, and numbers already set are not renumbered. The number is stored as
+    /// text, the only value type Mono's row header cell accepts.
     /// </summary>
     private static void Gv_InitRowIndex(params DataGridView[] gv) {
         for (int j = 0; j < gv.Length; j++) {
             for (int i = 0; i < gv[j].RowCount; i++)
-                if (gv[j].Rows[i].HeaderCell.Value == null) gv[j].Rows[i].HeaderCell.Value = i + 1;
+                if (gv[j].Rows[i].HeaderCell.Value == null) gv[j].Rows[i].HeaderCell.Value = (i + 1).ToString();
         }
     }
 

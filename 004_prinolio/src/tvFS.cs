@@ -61,7 +61,7 @@ namespace prinolio
 			{
 				// Only fixed drives get a root; removable, network and optical drives are left
 				// out.
-				if (PlatformInvokeKernel32.GetDriveType(drivers[i])==PlatformInvokeKernel32.DRIVE_FIXED)
+				if (new DriveInfo(drivers[i]).DriveType==DriveType.Fixed)
 				{
 					TreeNode tn=new TreeNode(drivers[i]);
 					tn.SelectedImageIndex=tn.ImageIndex=idxImgDriver;
@@ -200,13 +200,6 @@ namespace prinolio
 		}
 	}
 
-	class PlatformInvokeKernel32
-	{ 
-		public const int DRIVE_FIXED = 3;
-	    [DllImport("KERNEL32", CharSet=CharSet.Auto)]
-	    public static extern int GetDriveType(string lpRootPathName);
-	}
-	
 	//数据类
 	public class FileItem
 	{

@@ -198,7 +198,7 @@ namespace SzDataService
             try
             {
                 //找出所有的日志文件
-                string dir = SzUtil.Constant.DIR_APP + "\\log\\";
+                string dir = TableXmlService.FullPath(SzUtil.Constant.DIR_APP + "\\log\\");
                 if (!Directory.Exists(dir))
                 {
                     throw new Exception("文件夹不存在"+dir);
@@ -361,7 +361,7 @@ namespace SzDataService
             try
             {
                 //找出所有的日志文件
-                string dir =SzUtil.Constant.DIR_APP+ "\\log\\";
+                string dir =TableXmlService.FullPath(SzUtil.Constant.DIR_APP+ "\\log\\");
                 if (!Directory.Exists(dir))
                 {
                     throw new Exception("文件夹不存在"+dir);

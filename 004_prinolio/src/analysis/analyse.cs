@@ -1484,7 +1484,7 @@ namespace prinolio.analysis
             for (int i = 0; i < related.Length; i++)
             {
                 peak pk = related[i];
-                pk.bsStyle = forw ? BsStyle.horzForward : BsStyle.horzBackward;
+                pk.bsStyle = forw ? BsStyle.ForwHorz : BsStyle.BackHorz;
                 if (!pk.Process(false)) throw new Exception(myTxt.Prinolio.HorzFail + "pkN:" + pk.pkN);
             }
             MaybeMains(related);

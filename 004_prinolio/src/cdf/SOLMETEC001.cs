@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using myTxt;
+using static prinolio.myTxt;
 using prinolio.print;
 using prinolio.display;
 

@@ -1,5 +1,5 @@
 using System;
-using myTxt;
+using static prinolio.myTxt;
 
 namespace prinolio.cdf
 {
@@ -56,7 +56,7 @@ namespace prinolio.cdf
 			_2_byte_string = 2; _32_byte_string = 32; point_number = peak_number = 0;
 			// The template revision is the base class version followed by ".0", so version 3 gives
 			// "3.0".
-			dataset_completeness = "C1+C2"; aia_template_revision = prinolio.aia.version.ToString() + ".0";
+			dataset_completeness = "C1+C2"; aia_template_revision = prinolio.cdf.aia.version.ToString() + ".0";
 			netcdf_revision		= "2.0";
 			languages			= "English";
 			dataset_origin		= "zalsanor";
@@ -248,8 +248,8 @@ namespace prinolio.cdf
 		{
 			DimsCheckAppend("_2_byte_string", this._2_byte_string);
 			DimsCheckAppend("_32_byte_string", this._32_byte_string);
-			// The counts are written as stored in the fields; they are not worked out from the
-			// array lengths.
+			// The counts follow the data, so the dimensions match the variables written.
+			point_number = (uint)ordinate_values.Count; peak_number = (uint)peak_retention_time.Length;
 			DimsCheckAppend("point_number", this.point_number);
 			DimsCheckAppend("peak_number", this.peak_number);
 		}

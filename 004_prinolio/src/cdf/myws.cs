@@ -64,9 +64,9 @@ namespace prinolio.cdf
 			bool rt = base.Load(file, silence);
 			// Restores the start and last wavelength that Save wrote, e.g. "wave_scan:200,400",
 			// then rebuilds the analysis and the smoothed copy.
-			if (rt && surwit_method.StartsWith("wave_scan:"))
+			if (rt && zalsanor_method.StartsWith("wave_scan:"))
 			{
-				string[] vs = surwit_method.Split(':')[1].Split(',');
+				string[] vs = zalsanor_method.Split(':')[1].Split(',');
 				scSmooth.xOffset = float.Parse(vs[0]);
 				scSmooth.xResvr = float.Parse(vs[1]);
 				Analysis(true, true, true);
@@ -79,9 +79,9 @@ namespace prinolio.cdf
 		{
 			// An empty scan is not saved and returns false.
 			if (ordinate_values.Count == 0) return false;
-			surwit_method = "wave_scan:";
-			surwit_method += scSmooth.xOffset.ToString() + ",";
-			surwit_method += scSmooth.xResvr.ToString();			
+			zalsanor_method = "wave_scan:";
+			zalsanor_method += scSmooth.xOffset.ToString() + ",";
+			zalsanor_method += scSmooth.xResvr.ToString();			
 			this.fext = ".WS";
 			return base.Save(ref file);
 		}

@@ -239,9 +239,9 @@ namespace prinolio.display
 			#region 峰检测方式
 
 			mycdf cdf = CurItem as mycdf;
-			// Only wavelength scans (surwit_method starting "wave_scan:") that have a detection
+			// Only wavelength scans (zalsanor_method starting "wave_scan:") that have a detection
 			// method name get this title line.
-			if (cdf == null || !cdf.surwit_method.StartsWith("wave_scan:")
+			if (cdf == null || !cdf.zalsanor_method.StartsWith("wave_scan:")
 				|| string.IsNullOrEmpty(cdf.detection_method_name)) return;
 
 			// A sample string is measured only to get a line height. The name is centred half a

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using prinolio.calcu;
-using prinolio.editer;
-using prinolio.expr;
 
 namespace prinolio.display
 {
@@ -68,9 +66,9 @@ namespace prinolio.display
             System.Array.Resize(ref validCurves, 0);
             System.Array.Resize(ref invalidRanges, 0);
 
-            // With an Interval fit and a single factor, nothing is sampled. The whole span from 0
+            // With a Free fit of a single (constant) factor, nothing is sampled. The whole span from 0
             // to disLg.xTo becomes one red range.
-            if(func.curveFit == curveFit.Interval && func.cusFactors.Length == 1)
+            if(func.curveFit == CurveFit.Free && func.cusFactors.Length == 1)
             {
                 Range range = new Range();
                 range.xFrom = 0;

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using prinolio.cdf;
 using System.Drawing;
-using myTxt;
+using static prinolio.myTxt;
 
 namespace prinolio.display
 {

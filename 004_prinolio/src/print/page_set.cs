@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using System.Drawing.Printing;
-using myTxt;
+using static prinolio.myTxt;
 
 namespace prinolio.print
 {
@@ -85,9 +85,9 @@ namespace prinolio.print
             this.cbSysInfo = new System.Windows.Forms.CheckBox();
             this.cbUserSign = new System.Windows.Forms.CheckBox();
             this.gbFont = new System.Windows.Forms.GroupBox();
-            this.fbTitle = new prinolio.print.fontButton();
-            this.fbValue = new prinolio.print.fontButton();
-            this.fbItem = new prinolio.print.fontButton();
+            this.fbTitle = new prinolio.fontButton();
+            this.fbValue = new prinolio.fontButton();
+            this.fbItem = new prinolio.fontButton();
             this.lbPattern = new System.Windows.Forms.Label();
             this.lbHeader = new System.Windows.Forms.Label();
             this.tbHeader = new System.Windows.Forms.TextBox();
