@@ -5,7 +5,6 @@ using WeifenLuo.WinFormsUI.Docking;
 using System.Windows.Forms;
 using DAD.Data;
 using DAD.Display;
-using prinolio.mth;
 using General;
 
 /*  四维图窗
@@ -260,9 +259,9 @@ namespace DAD {
         #region 自定义函数
         private void myRefresh()
         {
-            // The window is expected to sit two levels below a form, either the DadForm itself or
-            // a form owned by one; any other host leaves nothing redrawn.
-            Form form = Parent.Parent as Form;
+            // The form holding the window's pane is either the DadForm itself (docked) or a float
+            // window owned by one; any other host leaves nothing redrawn.
+            Form form = Parent.FindForm();
             if (form is DadForm) ((DadForm)form).WinRefresh();
             else if ((form.Owner is DadForm) == true) ((DadForm)form.Owner).WinRefresh();
         }

@@ -219,7 +219,7 @@ namespace General
 		public MyCDF AddNewCdf(string ic, string name, float freq, ChromMethod method, bool visible)
 		{
 			MyCDF cdf = new MyCDF();
-			cdf.surwit_ic_info = ic;
+			cdf.zalsanor_ic_info = ic;
 			cdf.name = cdf.fullname = name;
 			cdf.analyse.argu.freq = freq;
 			cdf.analyse.argu.filter = 1;
@@ -258,7 +258,7 @@ namespace General
 		public void ChangePressUnit(string newunit, float f)
 		{
 			for(int i = 0; i < auxs.Length; ++i)
-				if(auxs[i].style == AuxStyle.pressure)
+				if(auxs[i].style == AuxStyle.Pressure)
 				{
 					auxs[i].unit = newunit;
 					auxs[i].factor = f;

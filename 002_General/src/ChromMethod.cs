@@ -12,6 +12,10 @@ namespace General {
 	/// inside a binary stream as one string.
 	/// </summary>
 	public class ChromMethod {
+		/// <summary>
+		/// Which peaks the results show (rsShowPeak, radio order).
+		/// </summary>
+		public enum ShowPeak { Dtc = 0, Identify = 1, OnlyCalib = 2 }
 
 		public ChromFile CF;
 		public string calibName = "";
@@ -72,24 +76,24 @@ namespace General {
 		public void Refresh(bool read, ref string method) {
 			string text = null;
 			if( read) {
-				if( g.ReadLine(ref method, ref text)==false)
+				if( g.ReadLine(ref method, out text)==false)
 					return;
 				// Any other header leaves every field untouched.
 				if( text == "general:0") {
 					integral.Refresh0(read, ref method);
-					if( g.ReadLine(ref method, ref text) == false)
+					if( g.ReadLine(ref method, out text) == false)
 						return;
 					calibName = text;
-					if( g.ReadLine(ref method, ref text) == false)
+					if( g.ReadLine(ref method, out text) == false)
 						return;
 					calibPath = text;
-					if( g.ReadLine(ref method, ref text) == false)
+					if( g.ReadLine(ref method, out text) == false)
 						return;
 					calibFile0 = text;
-					if( g.ReadLine(ref method, ref text) == false)
+					if( g.ReadLine(ref method, out text) == false)
 						return;
 					manuAmounts = text;
-					if( g.ReadLine(ref method, ref text) == false)
+					if( g.ReadLine(ref method, out text) == false)
 						return;
 					string[] ss;
 					ss = text.Split(',');
@@ -122,10 +126,10 @@ namespace General {
 					if( float.TryParse(ss[6], out f))
 						sfScaleF = f;
 
-					if( g.ReadLine(ref method, ref text) == false)
+					if( g.ReadLine(ref method, out text) == false)
 						return;
 					sfUnit = text;
-					if( g.ReadLine(ref method, ref text) == false)
+					if( g.ReadLine(ref method, out text) == false)
 						return;
 					ss = text.Split(',');
 					if( ss.Length < 3)

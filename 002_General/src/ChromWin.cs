@@ -5,7 +5,6 @@ using prinolio;
 using prinolio.cdf;
 using prinolio.display;
 using prinolio.language;
-using Measure;
 
 namespace General
 {
@@ -286,9 +285,9 @@ namespace General
 			private System.Windows.Forms.Button btnDeleteR;
 
 			/// <summary>
-			/// Starts as null. Any use of it has to check for null until it has been assigned.
+			/// Window settings; LoadUI reads them from Config/&lt;user&gt;.ui1.
 			/// </summary>
-			private win_info wInfo = null;
+			private win_info wInfo = new win_info();
 			private System.Windows.Forms.DataGridViewTextBoxColumn ctppTimeA;
 			private System.Windows.Forms.DataGridViewTextBoxColumn ctppTimeB;
 			private System.Windows.Forms.DataGridViewTextBoxColumn ctppWidth;
@@ -334,11 +333,11 @@ namespace General
 			/// <summary>
 			/// 当前波谱显示窗口实例。
 			/// </summary>
-			private prinolio.display.cdfDis wd;
+			private prinolio.display.cdfDis wd = new prinolio.display.cdfDis(null);
 			/// <summary>
 			/// 峰宽计算对话框。
 			/// </summary>
-			private PeakCalcuDlg dlgWidthCalcu;
+			private PeakCalcuDlg dlgWidthCalcu = new PeakCalcuDlg();
 
 			private System.Windows.Forms.DataGridViewTextBoxColumn crltCmpdName;
 			private System.Windows.Forms.DataGridViewTextBoxColumn crltPeakStyle;
@@ -358,12 +357,12 @@ namespace General
 			private System.Windows.Forms.DataGridViewTextBoxColumn crltCustom3;
 
 			private System.Windows.Forms.ToolStripButton lstManualChecked;
-			private System.Windows.Forms.SaveFileDialog sfdMtd;
-			private System.Windows.Forms.OpenFileDialog ofdMtd;
-			private System.Windows.Forms.OpenFileDialog ofdChrom;
-			private System.Windows.Forms.SaveFileDialog sfdChrom;
-			private System.Windows.Forms.OpenFileDialog ofdCal;
-			private System.Windows.Forms.OpenFileDialog ofdSpec;
+			private System.Windows.Forms.SaveFileDialog sfdMtd = new System.Windows.Forms.SaveFileDialog();
+			private System.Windows.Forms.OpenFileDialog ofdMtd = new System.Windows.Forms.OpenFileDialog();
+			private System.Windows.Forms.OpenFileDialog ofdChrom = new System.Windows.Forms.OpenFileDialog();
+			private System.Windows.Forms.SaveFileDialog sfdChrom = new System.Windows.Forms.SaveFileDialog();
+			private System.Windows.Forms.OpenFileDialog ofdCal = new System.Windows.Forms.OpenFileDialog();
+			private System.Windows.Forms.OpenFileDialog ofdSpec = new System.Windows.Forms.OpenFileDialog();
 			private System.Windows.Forms.ToolStripSeparator toolStripSeparator26;
 			private System.Windows.Forms.ToolStripMenuItem miExpResultPath;
 			private System.Windows.Forms.ToolStripMenuItem miExpToResultTxt;
@@ -371,7 +370,7 @@ namespace General
 			private System.Windows.Forms.SaveFileDialog sfdResultTxt;
 			private System.Windows.Forms.ToolStripMenuItem miN2kDAT;
 			private prinolio.optionDlg dlgOption;
-			private prinolio.GvClmDlg dlgGvColumn;
+			private prinolio.GvClmDlg dlgGvColumn = new prinolio.GvClmDlg();
 
 
 			/// <summary>
@@ -385,7 +384,7 @@ namespace General
 			/// A second cdfDis reference, separate from wd. Changing one does not change the other,
 			/// so code that shows a spectrum has to say which of the two it uses.
 			/// </summary>
-			private prinolio.display.cdfDis cd;
+			private prinolio.display.cdfDis cd = new prinolio.display.cdfDis(null);
 
 			/// <summary>
 			/// *.cdf物件实例（s）。
@@ -444,14 +443,14 @@ namespace General
 			/// System-suitability compound list that gvSstCmpds shows. The new, open, save and
 			/// save-as menu items work on this object.
 			/// </summary>
-			private SstCmpds sstCmpds;
+			private SstCmpds sstCmpds = new SstCmpds();
 			/// <summary>
 			/// Default column set for the system-suitability results. The column-set item in
 			/// cmsSstCmpd restores the view from this array.
 			/// </summary>
 			private prinolio.gvColumnItem[] dftSstResults;
-			private System.Windows.Forms.OpenFileDialog ofdSST;
-			private System.Windows.Forms.SaveFileDialog sfdSST;
+			private System.Windows.Forms.OpenFileDialog ofdSST = new System.Windows.Forms.OpenFileDialog();
+			private System.Windows.Forms.SaveFileDialog sfdSST = new System.Windows.Forms.SaveFileDialog();
 			/// <summary>
 			/// The single system-suitability compound selected from sstCmpds and shown in
 			/// gvSstCmpd.
@@ -462,14 +461,14 @@ namespace General
 			/// </summary>
 			private bool winfreshing;
 
-			private prinolio.myGridView gvsst;
+			private prinolio.myGridView gvsst = new prinolio.myGridView();
 
 			/// <summary>
 			/// Public and static, so one signature image is shared by all windows and can be
 			/// replaced from outside this class. Any code that draws it has to allow for null.
 			/// </summary>
 			public static System.Drawing.Image user_sign_file;
-			private System.Windows.Forms.NumericUpDown nudSpecSensor;
+			private System.Windows.Forms.NumericUpDown nudSpecSensor = new System.Windows.Forms.NumericUpDown();
 
 			/// <summary>
 			/// One bitmap per state of btnWS, so the button image can be swapped without reloading
@@ -486,17 +485,17 @@ namespace General
 			/// The working processing method. The method tab applies, imports and exports this
 			/// object, and it is not written to disk until it is saved.
 			/// </summary>
-			private ChromMethod method;
+			private ChromMethod method = new ChromMethod();
 
-			private string cus_name;
+			private string cus_name = "crltCustom";
 
 			/// <summary>
 			/// Folder used for exporting results, chosen with fbdResultPath. It is empty until the
 			/// user picks a folder.
 			/// </summary>
-			private string ResultPath;
+			private string ResultPath = "";
 
-			private string sys_file;
+			private string sys_file = Application.StartupPath + "/Config/ChromWin.sys";
 		}
 	}
 }

@@ -6,7 +6,6 @@ using P = prinolio.option;
 using dis = prinolio.display;
 using analyse = prinolio.analysis.analyse;
 using peak = prinolio.analysis.peak;
-using pkv = prinolio.analysis.peakview;
 using MyCDF = prinolio.cdf.mycdf;
 #endregion 
 

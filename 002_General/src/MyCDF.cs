@@ -874,7 +874,7 @@ namespace General
 				rpt.title( title );
 
 				if( Array.IndexOf<string>( chmItems, "chmIC" ) >= 0 && IcParser != null )
-					IcParser.InitIC( wInfo.option, surwit_ic_info, true );
+					IcParser.InitIC( wInfo.option, zalsanor_ic_info, true );
 
 				if( !rpt.str( new string[] { ChromStr + ReportName } ) )
 					goto print_overflow;
@@ -1018,14 +1018,14 @@ namespace General
 
 									case 1:
 										{
-											if( !rpt.wiHeader_jump0( false, wInfo.cisItgGlobal, ref lfBegin,
-												ref prt_cis ) )
+											if( !rpt.wiHeader_jump0( false, wInfo.cisItgGlobal, out lfBegin,
+												out prt_cis ) )
 												goto print_overflow;
 
 											if( prt_cis.Length == 0 )
 												break;
 
-											rpt.conv( prt_cis, ref widths, ref aligns );
+											rpt.conv( prt_cis, out widths, out aligns );
 
 											string[] texs = new string[ prt_cis.Length ];
 											for( int ii = 0; ii < texs.Length; ii++ )
@@ -1114,11 +1114,11 @@ namespace General
 											// meaning a page break has just happened.
 											if( i2 == 0 || rpt.curY <= e.MarginBounds.Top + 2 + 3 )
 											{
-												if( !rpt.wiHeader_jump0( true, wInfo.cisItgTimePP, ref lfBegin,
-													ref prt_cis ) )
+												if( !rpt.wiHeader_jump0( true, wInfo.cisItgTimePP, out lfBegin,
+													out prt_cis ) )
 													goto print_overflow;
 
-												rpt.conv( prt_cis, ref widths, ref aligns );
+												rpt.conv( prt_cis, out widths, out aligns );
 											}
 
 											string[] texs = new string[ prt_cis.Length ];
@@ -1224,11 +1224,11 @@ namespace General
 										{
 											if( i2 == 0 || rpt.curY <= e.MarginBounds.Top + 2 + 3 )
 											{
-												if( !rpt.wiHeader_jump0( true, wInfo.cisItgManuals, ref lfBegin,
-													ref prt_cis ) )
+												if( !rpt.wiHeader_jump0( true, wInfo.cisItgManuals, out lfBegin,
+													out prt_cis ) )
 													goto print_overflow;
 
-												rpt.conv( prt_cis, ref widths, ref aligns );
+												rpt.conv( prt_cis, out widths, out aligns );
 											}
 
 											string[] texs = new string[ prt_cis.Length ];
@@ -1255,11 +1255,11 @@ namespace General
 																texs[ ii ] = prinolio.myTxt.Chrom.MuAddPosi;
 																break;
 
-															case prinolio.analysis.ManualStyle.AddNegt:
+															case prinolio.analysis.ManualStyle.AddNeg:
 																texs[ ii ] = prinolio.myTxt.Chrom.MuAddNeg;
 																break;
 
-															case prinolio.analysis.ManualStyle.Delete:
+															case prinolio.analysis.ManualStyle.Del:
 																texs[ ii ] = prinolio.myTxt.Chrom.MuDel;
 																break;
 
@@ -1271,11 +1271,11 @@ namespace General
 																texs[ ii ] = prinolio.myTxt.Chrom.MuMoveV;
 																break;
 
-															case prinolio.analysis.ManualStyle.Valley:
+															case prinolio.analysis.ManualStyle.SinglePeak:
 																texs[ ii ] = prinolio.myTxt.Chrom.MuSinglePeak;
 																break;
 
-															case prinolio.analysis.ManualStyle.HB:
+															case prinolio.analysis.ManualStyle.HoldBase:
 																texs[ ii ] = prinolio.myTxt.Chrom.MuHoldBase;
 																break;
 
@@ -1492,11 +1492,11 @@ namespace General
 										{
 											if( i2 == 0 || rpt.curY <= e.MarginBounds.Top + 2 + 3 )
 											{
-												if( !rpt.wiHeader_jump0( true, wInfo.cisResult, ref lfBegin,
-													ref prt_cis, cns ) )
+												if( !rpt.wiHeader_jump0( true, wInfo.cisResult, out lfBegin,
+													out prt_cis, cns ) )
 													goto print_overflow;
 
-												rpt.conv( prt_cis, ref widths, ref aligns );
+												rpt.conv( prt_cis, out widths, out aligns );
 
 												if( total == null )
 													total = new float[ prt_cis.Length ];
@@ -1630,11 +1630,11 @@ namespace General
 											if( ( i3 == 0 && peaks.Length == 0 )
 												|| rpt.curY <= e.MarginBounds.Top + 2 + 3 )
 											{
-												if( !rpt.wiHeader_jump0( true, wInfo.cisResult, ref lfBegin,
-													ref prt_cis, cns ) )
+												if( !rpt.wiHeader_jump0( true, wInfo.cisResult, out lfBegin,
+													out prt_cis, cns ) )
 													goto print_overflow;
 
-												rpt.conv( prt_cis, ref widths, ref aligns );
+												rpt.conv( prt_cis, out widths, out aligns );
 
 												if( total == null )
 													total = new float[ prt_cis.Length ];
@@ -1759,11 +1759,11 @@ namespace General
 										{
 											if( i2 == 0 || rpt.curY <= e.MarginBounds.Top + 2 + 3 )
 											{
-												if( !rpt.wiHeader_jump0( true, wInfo.cisPerform, ref lfBegin,
-													ref prt_cis ) )
+												if( !rpt.wiHeader_jump0( true, wInfo.cisPerform, out lfBegin,
+													out prt_cis ) )
 													goto print_overflow;
 
-												rpt.conv( prt_cis, ref widths, ref aligns );
+												rpt.conv( prt_cis, out widths, out aligns );
 											}
 
 											string[] texs = new string[ prt_cis.Length ];
@@ -1863,27 +1863,27 @@ namespace General
 		#endregion
 
 		/// <summary>
-		/// After the base load, the manual commands are moved from the surwit list into the method.
+		/// After the base load, the manual commands are moved from zalsanor_method into the method.
 		/// </summary>
 		public override bool Load( string file, bool silence )
 		{
 			if( !base.Load( file, silence ) )
 				return false;
 
-			// 手动命令 从surwit链表转收method
-			method.Refresh( true, ref surwit_method );
+			// 手动命令 从zalsanor_method转收method
+			method.Refresh( true, ref zalsanor_method );
 
 			return true;
 		}
 
 		/// <summary>
-		/// The method's manual commands are written back to the surwit list before the base save so
+		/// The method's manual commands are written back to zalsanor_method before the base save so
 		/// they are stored in the file.
 		/// </summary>
 		public override bool Save( ref string file )
 		{
-			// 手动命令 转入surwit链表
-			method.Refresh( false, ref surwit_method );
+			// 手动命令 转入zalsanor_method
+			method.Refresh( false, ref zalsanor_method );
 
 			return base.Save( ref file );
 		}

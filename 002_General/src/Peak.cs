@@ -141,7 +141,7 @@ namespace General
 			this.CalcuWidth();
 
 			PointF a = new PointF(), b = new PointF();
-			this.halfw = this.general_width( 0.5f, ref a, ref b );
+			this.halfw = this.general_width( 0.5f, out a, out b );
 
 			#region 信噪比计算
 			// Example: ConfirmH5 of 10 gives noise 2, and a height of 100 gives S/N 100.
@@ -158,7 +158,7 @@ namespace General
 			#endregion 柱容量因子计算
 
 			#region 对称因子计算
-			float w_5 = this.general_width( 0.05f, ref a, ref b );
+			float w_5 = this.general_width( 0.05f, out a, out b );
 
 			// pkRT is pkv.X times 60 and must share units with extra_pf, which is a point position
 			// divided by argu.freq.

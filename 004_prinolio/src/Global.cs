@@ -291,10 +291,10 @@ namespace prinolio
         {
             line = null;// 伴随0 线路结尾
             if (string.IsNullOrEmpty(str)) return false;
-            // Removing idx + 2 characters assumes a two-character NewLine. Example: "a\r\nb" gives
+            // Lines end in "\r\n", as every writer writes them. Example: "a\r\nb" gives
             // line "a", leaves "b" and returns true. The next call gives line "b", leaves "" and
             // returns false.
-            int idx = str.IndexOf(Environment.NewLine);
+            int idx = str.IndexOf("\r\n");
             if (idx < 0) { line = str; str = ""; }
             else { line = str.Substring(0, idx); str = str.Remove(0, idx + 2); }
             return idx >= 0;

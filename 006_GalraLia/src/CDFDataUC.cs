@@ -9,9 +9,8 @@ using prinolio.display;
 using prinolio.cdf;
 using General;
 using General.ChromProc;
-using prinolio.ctl;
 using prinolio;
-using FenroLio;
+using SzUtil;
 
 namespace GalraLia{
     public class CDFDataUC : UserControl
@@ -169,7 +168,7 @@ namespace GalraLia{
                     CdfChromFile cf = GetSaveCdfFilePath(saveFilePath, overlap);
                     log.Debug("保存cdf谱图 共采集点数为=" + cdfs[i].ordinate_values.Count + " 逻辑路径：" + cf.LFullPath + " 实际路径：" + cf.RFullPath+" 打印："+print.ToString()+"打印样式："+printStyleFile);
                     string rFullPathBeforeExt = cf.RFullPath.Replace(Path.GetExtension(cf.RFullPath),"");
-                    cdfs[i].surwit_ic_info = surwit_ic_info;
+                    cdfs[i].zalsanor_ic_info = surwit_ic_info;
                    
                     cdfs[i].CF = CDFUtil.ConvertToChromFile(cf);
 
@@ -660,10 +659,10 @@ namespace GalraLia{
                         float freq = chnlCdfs[i].Freq > 0?chnlCdfs[i].Freq:1;
                         MyCDF mycdf = cp.AddNewCdf(chnlCdfs[i].Ic, chnlCdfs[i].Name,freq , method, chnlCdfs[i].Visible);
                         mycdf.ID = chnlCdfs[i].Id;
-                        if (mycdf.surwit_ic_info != null)
+                        if (mycdf.zalsanor_ic_info != null)
                         {
                             mycdf.InitIcParser();
-                            mycdf.IcImage = chromWin.CreateIC(mycdf.IcParser, mycdf.surwit_ic_info, true);
+                            mycdf.IcImage = chromWin.CreateIC(mycdf.IcParser, mycdf.zalsanor_ic_info, true);
                             mycdf.icTables = mycdf.IcParser.icTables;
                         }
                     }
@@ -685,13 +684,13 @@ namespace GalraLia{
             string s = "" + style;
             switch (style)
             {
-                case AuxStyle.F: s = "<" + Lang.PS("流速") + ">"; break;
-                case AuxStyle.Fd: s = "IC<" + Lang.PS("流速") + ">"; break;
-                case AuxStyle.Gd: s = "IC<" + Lang.PS("梯度") + ">"; break;
-                case AuxStyle.Tpd: s = "IC<" + Lang.PS("程温") + ">"; break;
-                case AuxStyle.Wld: s = "IC<" + Lang.PS("程波") + ">"; break;
+                case AuxStyle.FlowRate: s = "<" + Lang.PS("流速") + ">"; break;
+                case AuxStyle.icFlowRate: s = "IC<" + Lang.PS("流速") + ">"; break;
+                case AuxStyle.icGradient: s = "IC<" + Lang.PS("梯度") + ">"; break;
+                case AuxStyle.icProgTemp: s = "IC<" + Lang.PS("程温") + ">"; break;
+                case AuxStyle.icProgWave: s = "IC<" + Lang.PS("程波") + ">"; break;
                 case AuxStyle.None: s = "<  >"; break;
-                case AuxStyle.Press: s = "<" + Lang.PS("压力") + ">"; break;
+                case AuxStyle.Pressure: s = "<" + Lang.PS("压力") + ">"; break;
                 case AuxStyle.Temperature: s = "<" + Lang.PS("温度") + ">"; break;
             }
             return s;

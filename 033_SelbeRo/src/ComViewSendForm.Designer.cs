@@ -1,6 +1,6 @@
 namespace SelbeRo
 {
-    partial class ComViewSendForm
+    partial class ComListenerForm
     {
         private System.ComponentModel.IContainer components = null;
 
@@ -16,7 +16,7 @@ namespace SelbeRo
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ComViewSendForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ComListenerForm));
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.clearToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStrip1 = new System.Windows.Forms.ToolStrip();
@@ -92,14 +92,14 @@ namespace SelbeRo
             this.rtb.Text = "";
             this.rtb.WordWrap = false;
             // 
-            // ComViewSendForm
+            // ComListenerForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(712, 337);
             this.Controls.Add(this.rtb);
             this.Controls.Add(this.toolStrip1);
-            this.Name = "ComViewSendForm";
+            this.Name = "ComListenerForm";
             this.Text = "Form1";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ComSendTestForm_FormClosing);
             this.contextMenuStrip1.ResumeLayout(false);

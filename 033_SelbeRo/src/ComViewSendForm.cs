@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using SelbeRo.Communicate;
 
 namespace SelbeRo
 {
-    public partial class ComViewSendForm : Form
+    public partial class ComListenerForm : Form
     {
         /// <summary>
         /// Newline-separated keywords; blank lines are skipped, so an empty filter matches nothing.
@@ -26,7 +27,7 @@ namespace SelbeRo
 
         private static log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
-        public ComViewSendForm()
+        public ComListenerForm()
         {
             InitializeComponent();
         }
@@ -43,6 +44,22 @@ namespace SelbeRo
             
             list.Add(text);
             AddItemByFilter(text);
+        }
+
+        /// <summary>
+        /// Com's send message handler: the text of a sent command.
+        /// </summary>
+        public void AddSendCmdMsg(Cmd cmd, string msg)
+        {
+            AddItem("> " + msg);
+        }
+
+        /// <summary>
+        /// Com's receive message handler: the bytes of a received command.
+        /// </summary>
+        public void AddReceiveCmdMsg(Cmd cmd, string msg)
+        {
+            AddItem("< " + SzUtil.Util.GetBytesToX2Str(cmd.Data, true));
         }
 
         private void clearToolStripMenuItem_Click(object sender, EventArgs e)

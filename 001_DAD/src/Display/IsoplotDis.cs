@@ -5,8 +5,6 @@ using Microsoft.DirectX.Direct3D;
 using Vector3 = Microsoft.DirectX.Vector3;
 using Vector4 = Microsoft.DirectX.Vector4;
 using Matrix = Microsoft.DirectX.Matrix;
-using mymrg = prinolio.mgd.Manager;
-using prinolio.mth;
 using prinolio;
 using prinolio.cdf;
 using DAD.Data;

@@ -9,7 +9,7 @@ namespace DAD.Display
     {
         public ChromDis(Control control) : base(control) {check_dc = false;}
 
-        protected virtual prinolio.cdf.csLine[] csls {
+        protected virtual csLine[] csls {
             get { return IsoplotDis.chroms;}
         }
         //prepare before draw current chromatogram(drawCur)
@@ -108,7 +108,7 @@ namespace DAD.Display
             // drawEvrmPrep clamps it.
             for (int i = index; i < csls.Length - 1; i++)
                 csls[i] = csls[i + 1];
-            Array.Resize<prinolio.cdf.csLine>(ref IsoplotDis.chroms, csls.Length - 1);
+            Array.Resize<csLine>(ref IsoplotDis.chroms, csls.Length - 1);
             myRefresh();
             return index;
         }
@@ -116,7 +116,7 @@ namespace DAD.Display
         {
             // Finds the owning DadForm whether this window is docked in it or floating in a form
             // it owns.
-            Form frm = this.ctrl.Parent.Parent as Form;
+            Form frm = this.ctrl.Parent.FindForm();
             if (frm is DadForm) (frm as DadForm).WinRefresh();
             else if (frm.Owner is DadForm)
                 (frm.Owner as DadForm).WinRefresh();
@@ -124,7 +124,7 @@ namespace DAD.Display
     }
     class SpecDis : ChromDis
     {
-        protected override prinolio.cdf.csLine[] csls {
+        protected override csLine[] csls {
             get { return IsoplotDis.specs;}
         }
         public SpecDis(Control control) : base(control) 
@@ -175,7 +175,7 @@ namespace DAD.Display
         {
             for (int i = index; i < csls.Length - 1; i++)
                 csls[i] = csls[i + 1];
-            Array.Resize<prinolio.cdf.csLine>(ref IsoplotDis.specs, csls.Length - 1);
+            Array.Resize<csLine>(ref IsoplotDis.specs, csls.Length - 1);
             myRefresh();
             return index;
         }

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 
 using prinolio;
 using prinolio.display;
+using prinolio.language;
 
 namespace General.Calibrate
 {
@@ -92,11 +93,11 @@ namespace General.Calibrate
                      // happened. If the grid has no printable columns, the row loop stops.
                      if (i1 == 0 || prinolio.g.Rpt.curY <= e.MarginBounds.Top + 2 + 3)
                      {
-                        if (!prinolio.g.Rpt.gvHeader_jump0(true, gvCmpds, ref lfBegin, ref prt_cis)) { e.HasMorePages = true; return; }
+                        if (!prinolio.g.Rpt.gvHeader_jump0(true, gvCmpds, out lfBegin, out prt_cis)) { e.HasMorePages = true; return; }
                         if (prt_cis.Length == 0) break;
                         // Column widths and alignments are recomputed after each header, because
                         // the header call can replace prt_cis.
-                        prinolio.g.Rpt.conv(prt_cis, ref widths, ref aligns);
+                        prinolio.g.Rpt.conv(prt_cis, out widths, out aligns);
                      }
                      compound = calib.cmpds[i1];
                      string[] ss = new string[prt_cis.Length];
@@ -184,9 +185,9 @@ namespace General.Calibrate
                               {
                                  if (i2 == 0 || prinolio.g.Rpt.curY <= e.MarginBounds.Top + 2 + 3)
                                  {
-                                    if (!prinolio.g.Rpt.gvHeader_jump0(true, gvCaliLevels, ref lfBegin, ref prt_cis)) { e.HasMorePages = true; return; }
+                                    if (!prinolio.g.Rpt.gvHeader_jump0(true, gvCaliLevels, out lfBegin, out prt_cis)) { e.HasMorePages = true; return; }
                                     if (prt_cis.Length == 0) break;
-                                    prinolio.g.Rpt.conv(prt_cis, ref widths, ref aligns);
+                                    prinolio.g.Rpt.conv(prt_cis, out widths, out aligns);
                                  }
                                  Level level = compound.levels[i2] as Level;
                                  string[] ss = new string[prt_cis.Length];
@@ -490,9 +491,9 @@ namespace General.Calibrate
 
          // Twenty fixed rows, one for each selectable level.
          gvCaliLevels.RowCount = 20;
-         miLgChinese.Tag = (byte)win_info.language_cs.chinese;
-         miLgEnglish.Tag = (byte)win_info.language_cs.english;
-         miLgJapan.Tag = (byte)win_info.language_cs.japan;
+         miLgChinese.Tag = (byte)Languages.Chinese;
+         miLgEnglish.Tag = (byte)Languages.English;
+         miLgJapan.Tag = (byte)Languages.Japan;
          sfdCalib.Filter =
          ofdCalib.Filter = @"(*.CAL)|*.CAL";
          ofdStand.Filter = @"(*.CDF)|*.CDF|(*.DAT)|*.DAT";
@@ -594,13 +595,13 @@ namespace General.Calibrate
       {
          switch (lang)
          {
-            case (byte)win_info.language_cs.chinese:
+            case (byte)Languages.Chinese:
                miView_Click(miLgChinese, null);
                break;
-            case (byte)win_info.language_cs.english:
+            case (byte)Languages.English:
                miView_Click(miLgEnglish, null);
                break;
-            case (byte)win_info.language_cs.japan:
+            case (byte)Languages.Japan:
                miView_Click(miLgJapan, null);
                break;
          }
@@ -667,7 +668,7 @@ namespace General.Calibrate
          switch (curve)
          {
             case prinolio.calcu.CurveFit.Free: return myTxt.Prinolio.Free;
-            case prinolio.calcu.CurveFit.PointToPoint: return myTxt.Prinolio.PtToPt;
+            case prinolio.calcu.CurveFit.PtToPt: return myTxt.Prinolio.PtToPt;
             case prinolio.calcu.CurveFit.Linear: return myTxt.Prinolio.Linear;
             case prinolio.calcu.CurveFit.Quadratic: return myTxt.Prinolio.Quadratic;
             case prinolio.calcu.CurveFit.Cubic: return myTxt.Prinolio.Cubic;
@@ -678,9 +679,9 @@ namespace General.Calibrate
       {
          switch (original)
          {
-            case prinolio.calcu.Original.ignore: return myTxt.Prinolio.Ignore;
-            case prinolio.calcu.Original.pass: return myTxt.Prinolio.Pass;
-            case prinolio.calcu.Original.with: return myTxt.Prinolio.With;
+            case prinolio.calcu.Original.Ignore: return myTxt.Prinolio.Ignore;
+            case prinolio.calcu.Original.Pass: return myTxt.Prinolio.Pass;
+            case prinolio.calcu.Original.With: return myTxt.Prinolio.With;
          }
          return "?";
       }
@@ -1389,7 +1390,7 @@ namespace General.Calibrate
          }
 
          ToolStripMenuItem mi
-            = wInfo.language == (byte)win_info.language_cs.chinese ? miLgChinese : wInfo.language == (byte)win_info.language_cs.english ? miLgEnglish : miLgJapan;
+            = wInfo.language == (byte)Languages.Chinese ? miLgChinese : wInfo.language == (byte)Languages.English ? miLgEnglish : miLgJapan;
          miView_Click(mi, null);
 
          // The window state is set to Normal first, so the saved position and size apply to the

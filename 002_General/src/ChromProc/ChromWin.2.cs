@@ -3,10 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using prinolio.gadget;
-
 using prinolio.cdf;
-using prinolio.chrom;
 using prinolio.display;
 using prinolio.analysis;
 
@@ -226,9 +223,6 @@ namespace General.ChromProc
     }
     #endregion
 
-    string[ ] smyCmpds;
-    prinolio.gvColumnItem[] cisSmyResults ;
-    prinolio.gvColumnItem[] dftSmyResults ;
     private void SummaryInit( )
     {
       prinolio.myGridView smygv = gvSummary;
@@ -489,11 +483,6 @@ namespace General.ChromProc
     }
 
     #region SomePages
-    /// <summary>
-    /// Row index carried across PrintPage calls so a new page goes on from the row where the last
-    /// page stopped.
-    /// </summary>
-    private int i1 = 0;
     private void combBeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
     {
       cd.opt = wInfo.option;
@@ -539,8 +528,8 @@ namespace General.ChromProc
             // is at the top of a new page.
             if (i1 == 0 || prinolio.g.Rpt.curY <= e.MarginBounds.Top + 2 + 3)
             {
-                if (!prinolio.g.Rpt.gvHeader_jump0(true, gvResult, ref lfBegin, ref prt_cis)) { e.HasMorePages = true; return; }
-                prinolio.g.Rpt.conv(prt_cis, ref widths, ref aligns);
+                if (!prinolio.g.Rpt.gvHeader_jump0(true, gvResult, out lfBegin, out prt_cis)) { e.HasMorePages = true; return; }
+                prinolio.g.Rpt.conv(prt_cis, out widths, out aligns);
             }
             DataGridViewRow dgvr = gvResult.Rows[i1];
             DataGridViewCellCollection cells = dgvr.Cells;

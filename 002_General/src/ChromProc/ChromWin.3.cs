@@ -67,10 +67,10 @@ namespace General.ChromProc
                 // page's top margin (within 5 units), so each continued page starts with column
                 // titles.
                 if (i1 == 0 || Rpt.curY <= e.MarginBounds.Top + 2 + 3) {
-                    if (!Rpt.gvHeader_smy(gvSummary, ref lfBegin, ref prt_cis))
+                    if (!Rpt.gvHeader_smy(gvSummary, out lfBegin, out prt_cis))
                         goto footer;
                     
-                    Rpt.conv(prt_cis, ref widths, ref aligns);
+                    Rpt.conv(prt_cis, out widths, out aligns);
                 }
 
                 DataGridViewRow myDgvr = gvSummary.Rows[i1];
@@ -138,8 +138,8 @@ namespace General.ChromProc
                 if (n < 0)
                     continue;
 
-                // Attributes containing "surwit_" are kept out of the grid.
-                if (para.Contains("surwit_"))
+                // Attributes containing "zalsanor_" are kept out of the grid.
+                if (para.Contains("zalsanor_"))
                     continue;
 
                 para = para.Remove(0, n + 1);			
@@ -284,13 +284,13 @@ namespace General.ChromProc
         {
             switch(lang)
             {
-                case (byte)Langauage.Chinese:
+                case (byte)Languages.Chinese:
                     miView_Click(miLgChinese, null);
                     break;
-                case (byte)Langauage.English:
+                case (byte)Languages.English:
                     miView_Click(miLgEnglish, null);
                     break;
-                case (byte)Langauage.Japan:
+                case (byte)Languages.Japan:
                     miView_Click(miLgJapan, null);
                     break;
             }
@@ -605,12 +605,12 @@ namespace General.ChromProc
                 // made yet.
                 if (cdfD.IcParser != null && cdfD.IcImage == null)
                 {
-                    cdfD.IcImage = CreateIC(cdfD.IcParser, cdfD.surwit_ic_info, true);
+                    cdfD.IcImage = CreateIC(cdfD.IcParser, cdfD.zalsanor_ic_info, true);
                     cdfD.icTables = cdfD.IcParser.icTables;
                 }
 
-                if (d != null)
-                    d(file, openfrom_.CHROM);
+                if (changeFile != null)
+                    changeFile(file, 1);
             }
             else
                 return null;

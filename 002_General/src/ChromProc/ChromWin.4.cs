@@ -239,16 +239,16 @@ namespace General.ChromProc {
         }
 
         public event ShowOpenDialog OnShowOpenDialog {
-            add { b += value; }
-            remove { b -= value; }
+            add { showOpenDialog += value; }
+            remove { showOpenDialog -= value; }
         }
         public event ShowSaveDialog OnShowSaveDialog {
-            add { c += value; }
-            remove { c -= value; }
+            add { showSaveDialog += value; }
+            remove { showSaveDialog -= value; }
         }
         public event ChangeFile OnChangeFile {
-            add { d += value; }
-            remove { d -= value; }
+            add { changeFile += value; }
+            remove { changeFile -= value; }
         }
         public void TEST(string file) {
             open(file, new ApplyMethodFinishHandler(cpChroms.AppendCDF));
@@ -389,7 +389,7 @@ namespace General.ChromProc {
                 DataGridViewRow row = gvSstCmpd.Rows[6 + i];
                 DataGridViewCell cell = row.Cells[cstChromName.Name];
                 row.ReadOnly = true;
-                row.HeaderCell.Value = i + 1;
+                row.HeaderCell.Value = (i + 1).ToString();
                 cell.Value = cdf.CF != null ? prinolio.g.ExtractName(cdf.CF.lFullPath) : cdf.name;
                 cell.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
             }

@@ -48,7 +48,7 @@ namespace General.ChromProc {
                     ProgPara pp = ig.pps[ic];
                     int ir = gvItgTimePP.Rows.Add();
                     DataGridViewCellCollection pc = gvItgTimePP.Rows[ir].Cells;
-                    gvItgTimePP.Rows[ir].HeaderCell.Value = ir + 1;
+                    gvItgTimePP.Rows[ir].HeaderCell.Value = (ir + 1).ToString();
                     pc[ctppTimeA.Name].Value = pp.TimeA;
                     pc[ctppTimeB.Name].Value = pp.TimeB;
                     pc[ctppWidth.Name].Value = pp.WidthT;
@@ -271,7 +271,7 @@ namespace General.ChromProc {
                 dgr = gvsst.Rows[6 + ix];
                 dgc = dgr.Cells[cstChromName.Name];
                 dgr.ReadOnly = true;
-                dgr.HeaderCell.Value = ix + 1;
+                dgr.HeaderCell.Value = (ix + 1).ToString();
                 dgc.Value = cdf.name;
                 dgc.Style.Alignment = DataGridViewContentAlignment.MiddleLeft;
             }
@@ -331,11 +331,11 @@ namespace General.ChromProc {
                                 // whenever a row lands at the top of a new page.
                                 if (i3 == 0 || Rpt.curY <= e.MarginBounds.Top + 2 + 3)
                                 {//页面上边界  或 每一页的第一行
-                                    if (false == Rpt.gvHeader_smy(gvSstCmpd, ref lfBegin, ref prt_cis)) { e.HasMorePages = true; return; }
+                                    if (false == Rpt.gvHeader_smy(gvSstCmpd, out lfBegin, out prt_cis)) { e.HasMorePages = true; return; }
                                     // prt_cis, widths and aligns are derived from gvSstCmpd.
                                     // Because gvsst has cloned columns with the same indexes,
                                     // dgx.Index addresses the matching cell in gvsst.
-                                    Rpt.conv(prt_cis, ref widths, ref aligns);//要求指向 gvSstCmpd 以提高速度
+                                    Rpt.conv(prt_cis, out widths, out aligns);//要求指向 gvSstCmpd 以提高速度
                                 }
                                 DataGridViewRow dgr = gvsst.Rows[i3];
                                 DataGridViewCellCollection dgc = dgr.Cells;

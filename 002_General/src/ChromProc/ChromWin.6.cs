@@ -9,6 +9,7 @@ using prinolio;
 using prinolio.analysis;
 using prinolio.cdf;
 using prinolio.display;
+using prinolio.language;
 
 using myTxt = prinolio.myTxt;
 
@@ -146,9 +147,9 @@ namespace General.ChromProc
 
             // Tags carry the language as a byte and the version as a uint; handlers that read them
             // must unbox to these exact types.
-            miLgChinese.Tag = (byte)Languages.langChs;
-            miLgEnglish.Tag = (byte)Languages.langEng;
-            miLgJapan.Tag = (byte)Languages.langJpn;
+            miLgChinese.Tag = (byte)Languages.Chinese;
+            miLgEnglish.Tag = (byte)Languages.English;
+            miLgJapan.Tag = (byte)Languages.Japan;
             miVerGeneral.Tag = 100u;
             miVerTVOC.Tag = 101u;
 
@@ -199,25 +200,25 @@ namespace General.ChromProc
                 ctppMinArea.ValueType = cmulTime1.ValueType = cmulTime2.ValueType = typeof(float);
             cimAmount.ValueType = typeof(float);
 
-            btnMuAddPosi.Tag = ManualStyle.PositiveView;
-            btnMuAddNeg.Tag = ManualStyle.NegativeView;
-            btnMuDel.Tag = ManualStyle.Delete;
+            btnMuAddPosi.Tag = ManualStyle.AddPosi;
+            btnMuAddNeg.Tag = ManualStyle.AddNeg;
+            btnMuDel.Tag = ManualStyle.Del;
 
-            btnMuSinglePeak.Tag = ManualStyle.ViewSinglePeak;
+            btnMuSinglePeak.Tag = ManualStyle.SinglePeak;
 
             btnMuHoldBase.Tag = ManualStyle.HoldBase;
-            btnMuTgntHead.Tag = ManualStyle.TangentHead;
-            btnMuTgntTail.Tag = ManualStyle.TangentTail;
+            btnMuTgntHead.Tag = ManualStyle.TgntHead;
+            btnMuTgntTail.Tag = ManualStyle.TgntTail;
 
-            btnMuMoveV.Tag = ManualStyle.MoveVertical;
+            btnMuMoveV.Tag = ManualStyle.MoveV;
             btnMuSplit.Tag = ManualStyle.Split;
-            btnMuForwH.Tag = ManualStyle.ForwardH;
+            btnMuForwH.Tag = ManualStyle.ForwH;
             btnMuBackH.Tag = ManualStyle.BackH;
 
-            btnMuGroup.Tag = ManualStyle.GroupIntegration;
+            btnMuGroup.Tag = ManualStyle.Group;
 
-            btnMuNoise.Tag = ManualStyle.NoiseMeasure;
-            btnMuDrift.Tag = ManualStyle.DriftMeasure;
+            btnMuNoise.Tag = ManualStyle.Noise;
+            btnMuDrift.Tag = ManualStyle.Drift;
 
             ofdChrom.Filter = "(*.CDF)|*.CDF|(*.DAT)|*.DAT";
             ofdChrom.Multiselect = true;

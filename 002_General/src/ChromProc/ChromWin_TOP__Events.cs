@@ -52,7 +52,7 @@ namespace General.ChromProc
                 }
                 else
                 {
-                    ChromFile[] cfx = b(Loginer.name, 0, null);
+                    ChromFile[] cfx = showOpenDialog(Loginer.name, 0, null);
                     if (cfx.Length == 0) { return; }
                     if (!miFiOverlay.Checked) { cpChroms.ClearItems(); }
                     for (i = 0; i < cfx.Length; i++)
@@ -104,7 +104,7 @@ namespace General.ChromProc
                 }
                 else
                 {
-                    ChromFile[] cfs = b(Loginer.name, 3, null);
+                    ChromFile[] cfs = showOpenDialog(Loginer.name, 3, null);
                     for (i = 0; i < cfs.Length; i++)
                     {
                         myws ws = new myws();
@@ -114,7 +114,7 @@ namespace General.ChromProc
                         // d is an optional callback, so it is invoked only when set. The second
                         // argument tags the kind of action: 1 for open, 2 for save, 3 for save-as
                         // and 4 for export.
-                        if (d != null) { d(cfs[i].rFullPath, 1); }
+                        if (changeFile != null) { changeFile(cfs[i].rFullPath, 1); }
                     }
                     if (tcMain.SelectedTab != tpSpectrum) { tcMain.SelectedTab = tpSpectrum; }
                     else { this.WinRefresh(); }
@@ -140,7 +140,7 @@ namespace General.ChromProc
                     }
                     else
                     {
-                        ChromFile LF = c(false, 0, mycdf.CF);
+                        ChromFile LF = showSaveDialog(false, 0, mycdf.CF);
                         // The file is saved to the location chosen by c(). Only on success are the
                         // path and the ChromFile record moved to that location.
                         if (LF != null && mycdf.Save(ref LF.rFullPath))
@@ -148,7 +148,7 @@ namespace General.ChromProc
                             mycdf.fullname = LF.rFullPath;
                             mycdf.CF = LF;
                             LF.HintSaveFinish();
-                            if (d != null) { d(LF.rFullPath, 2); }
+                            if (changeFile != null) { changeFile(LF.rFullPath, 2); }
                         }
                     }
                 }
@@ -171,7 +171,7 @@ namespace General.ChromProc
                 }
                 else
                 {
-                    LF = c(true, 0, mycdf.CF);
+                    LF = showSaveDialog(true, 0, mycdf.CF);
                     if (LF == null) return;
                     filepath = LF.rFullPath;
                 }
@@ -187,7 +187,7 @@ namespace General.ChromProc
                     mycdf.ToStringArr();
                     // LF is set only when TEST_MAIN is false.
                     this.Text = myTxt.Chrom.Chromm + LF.Proj + LF.lFullPath;
-                    if (d != null) { d(filepath, 3); }
+                    if (changeFile != null) { changeFile(filepath, 3); }
                     this.WinRefresh();
                 }
             }
@@ -263,7 +263,7 @@ namespace General.ChromProc
                     // The path shown to the user holds the folder and the file name on separate
                     // lines. It is used only for the message box, not for writing.
                     string finalfile = Path.GetDirectoryName(dirpath) + "\n" + name + ".TXT";
-                    if (d != null) { d(filepath, 4); }
+                    if (changeFile != null) { changeFile(filepath, 4); }
                     MessageBox.Show(finalfile, myTxt.Chrom.FiExport, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 catch (Exception ex)
@@ -313,7 +313,7 @@ namespace General.ChromProc
                         sw.WriteLine(txt);
                     }
                     string finalfile = Path.GetDirectoryName(dirpath) + "\n" + name + ".TXT";
-                    if (d != null) { d(filepath, 4); }
+                    if (changeFile != null) { changeFile(filepath, 4); }
                     MessageBox.Show(finalfile, myTxt.Chrom.FiExport, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 catch (Exception ex)
@@ -350,7 +350,7 @@ namespace General.ChromProc
                     Image img = new Bitmap(filepath);
                     Clipboard.SetImage(img);
                     string finalpath = Path.GetDirectoryName(dirpath) + "\n" + "Graph.wmf";
-                    if (d != null) { d(filepath, 4); }
+                    if (changeFile != null) { changeFile(filepath, 4); }
                     DialogResult DR = MessageBox.Show(finalpath, myTxt.Chrom.FiExport, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 catch (Exception ex)
@@ -386,48 +386,48 @@ namespace General.ChromProc
                     // When combined results are not checked, every open chromatogram is output
                     // with the current display range. Otherwise the result tab is selected and the
                     // combined report is previewed.
-                    if (!cbCombRlt.Checked) this.chromOutput(Loginer.name, user_sign_file, wInfo, true, cpChroms.dis.disLg, cpChroms.AllCDFs);
+                    if (!cbCombRlt.Checked) chromOutput(Loginer.name, user_sign_file, wInfo, true, cpChroms.dis.disLg, cpChroms.AllCDFs);
                     else
                     {
                         tcChrom.SelectedTab = tpResult;
-                        g.Rpt.Preview(this.user_sign_file, wInfo.printset.prt_ps, combBeginPrint, combEndPrint, new PrintPageEventHandler(combPrintPage));
+                        g.Rpt.Preview(user_sign_file, wInfo.printset.prt_ps, combBeginPrint, combEndPrint, new PrintPageEventHandler(combPrintPage));
                     }
                 }
                 if (tcMain.SelectedTab == tpSummary)
                 {
-                    g.Rpt.Preview(this.user_sign_file, wInfo.printset.prt_ps, smyBeginPrint, smyEndPrint, new PrintPageEventHandler(smyPrintPage));
+                    g.Rpt.Preview(user_sign_file, wInfo.printset.prt_ps, smyBeginPrint, smyEndPrint, new PrintPageEventHandler(smyPrintPage));
                 }
                 if (tcMain.SelectedTab == tpSST)
                 {
-                    g.Rpt.Preview(this.user_sign_file, wInfo.printset.prt_ps, sstBeginPrint, sstEndPrint, new PrintPageEventHandler(sstPrintPage));
+                    g.Rpt.Preview(user_sign_file, wInfo.printset.prt_ps, sstBeginPrint, sstEndPrint, new PrintPageEventHandler(sstPrintPage));
                 }
                 if (tcMain.SelectedTab == tpSpectrum)
                 {
-                    g.Rpt.Preview(this.user_sign_file, wInfo.printset.prt_ps, specBeginPrint, specEndPrint, new PrintPageEventHandler(specPrintPage));
+                    g.Rpt.Preview(user_sign_file, wInfo.printset.prt_ps, specBeginPrint, specEndPrint, new PrintPageEventHandler(specPrintPage));
                 }
             }
             if (btnClicked == btnPrint)
             {
                 if (tcMain.SelectedTab == tpChroms)
                 {
-                    if (!cbCombRlt.Checked) this.chromOutput(Loginer.name, user_sign_file, wInfo, false, this.cpChroms.dis.disLg, cpChroms.AllCDFs);
+                    if (!cbCombRlt.Checked) chromOutput(Loginer.name, user_sign_file, wInfo, false, this.cpChroms.dis.disLg, cpChroms.AllCDFs);
                     else
                     {
                         tcChrom.SelectedTab = tpResult;
-                        g.Rpt.Print(this.user_sign_file, wInfo.printset.prt_ps, combBeginPrint, combEndPrint, new PrintPageEventHandler(combPrintPage));
+                        g.Rpt.Print(user_sign_file, wInfo.printset.prt_ps, combBeginPrint, combEndPrint, new PrintPageEventHandler(combPrintPage));
                     }
                 }
                 if (tcMain.SelectedTab == tpSummary)
                 {
-                    g.Rpt.Print(this.user_sign_file, wInfo.printset.prt_ps, smyBeginPrint, smyEndPrint, new PrintPageEventHandler(smyPrintPage));
+                    g.Rpt.Print(user_sign_file, wInfo.printset.prt_ps, smyBeginPrint, smyEndPrint, new PrintPageEventHandler(smyPrintPage));
                 }
                 if (tcMain.SelectedTab == tpSST)
                 {
-                    g.Rpt.Print(this.user_sign_file, wInfo.printset.prt_ps, sstBeginPrint, sstEndPrint, new PrintPageEventHandler(sstPrintPage));
+                    g.Rpt.Print(user_sign_file, wInfo.printset.prt_ps, sstBeginPrint, sstEndPrint, new PrintPageEventHandler(sstPrintPage));
                 }
                 if (tcMain.SelectedTab == tpSpectrum)
                 {
-                    g.Rpt.Print(this.user_sign_file, wInfo.printset.prt_ps, specBeginPrint, specEndPrint, new PrintPageEventHandler(specPrintPage));
+                    g.Rpt.Print(user_sign_file, wInfo.printset.prt_ps, specBeginPrint, specEndPrint, new PrintPageEventHandler(specPrintPage));
                 }
             }
         }

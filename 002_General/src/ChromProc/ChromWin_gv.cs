@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using prinolio;
 using prinolio.cdf;
-using prinolio.chromatogram;
 using prinolio.display;
 using prinolio.analysis;
 using System.IO;
@@ -110,7 +109,7 @@ namespace General.ChromProc {
                 tbCalibFile.Text = Path.GetFileNameWithoutExtension(cal_file);
                 lbCalibFile2.Text = ofdCal.InitialDirectory;
             } else {
-                ChromFile[] files = openfiler.Invoke(Loginer.name, 4, lbCalibFile2.Text);
+                ChromFile[] files = showOpenDialog.Invoke(Loginer.name, 4, lbCalibFile2.Text);
                 if (files.Length == 0) return;
                 tbCalibFile.Tag = files[0].rFullPath;
                 tbCalibFile.Text = g.ExtractName(files[0].lFullPath);
@@ -197,7 +196,7 @@ namespace General.ChromProc {
                     ofdMtd.InitialDirectory = Path.GetDirectoryName(ofdMtd.FileName);
                     if (!g.Load(new ReadB(method.Read), ofdMtd.FileName, ofdMtd.Title)) return;
                 } else {
-                    ChromFile[] files = openfiler.Invoke(Loginer.name, 1, null);
+                    ChromFile[] files = showOpenDialog.Invoke(Loginer.name, 1, null);
                     if (files.Length == 0) return;
                     if (!g.Load(new ReadB(method.Read), files[0].rFullPath)) return;
                     method.CF = files[0];
@@ -211,12 +210,12 @@ namespace General.ChromProc {
                 // Export and apply go ahead only when Ref_Method(false, …) accepts the current
                 // controls into the method.
                 if (Ref_Method(false, method)) {
-                    ChromFile file = savefiler.Invoke(true, 1, method.CF);
+                    ChromFile file = showSaveDialog.Invoke(true, 1, method.CF);
                     if (file == null) return;
                     if (g.Save(new WriteB(method.Write), file.rFullPath)) {
                         method.CF = file;
                         file.HintSaveFinish();
-                        if (SaveNewed != null) SaveNewed(file.rFullPath, 4);
+                        if (changeFile != null) changeFile(file.rFullPath, 4);
                     }
                 }
             }
@@ -240,7 +239,7 @@ namespace General.ChromProc {
                     using (MyCDF cdf = cpChroms.RetCDF(i)) {
                         if (cdf.OpenRight == 0) {
                             cdf.method.From(method);
-                            cdf.surwit_manual_names = cdf_cur.surwit_manual_names;
+                            cdf.zalsanor_manual_names = cdf_cur.zalsanor_manual_names;
                             cdf.ApplyChromMethod(OnApplyMethodFinish2);
                         }
                     }
@@ -354,12 +353,12 @@ namespace General.ChromProc {
                     if (!g.Load(new ReadB(sstCmpds.Read), ofdSST.FileName, ofdSST.Title)) return;
                     sstCmpds.file = ofdSST.FileName;
                 } else {
-                    ChromFile[] files = openfiler.Invoke(Loginer.name, 2, null);
+                    ChromFile[] files = showOpenDialog.Invoke(Loginer.name, 2, null);
                     if (files.Length == 0) return;
                     if (!g.Load(new ReadB(sstCmpds.Read), files[0].rFullPath)) return;
                     sstCmpds.CF = files[0];
                     sstCmpds.file = files[0].lFullPath;
-                    if (SaveNewed != null) SaveNewed(sstCmpds.file, 1);
+                    if (changeFile != null) changeFile(sstCmpds.file, 1);
                 }
                 this.Text = myTxt.Chrom.SstFile + sstCmpds.file;
             }
@@ -372,24 +371,24 @@ namespace General.ChromProc {
                     if (g.TEST_MAIN) {
                         g.Save(new WriteB(sstCmpds.Write), sstCmpds.file);
                     } else {
-                        ChromFile file = savefiler.Invoke(false, 2, sstCmpds.CF);
+                        ChromFile file = showSaveDialog.Invoke(false, 2, sstCmpds.CF);
                         if (file == null) return;
                         if (g.Save(new WriteB(sstCmpds.Write), file.rFullPath)) {
                             sstCmpds.CF = file;
                             file.HintSaveFinish();
-                            if (SaveNewed != null) SaveNewed(file.rFullPath, 2);
+                            if (changeFile != null) changeFile(file.rFullPath, 2);
                         }
                     }
                 }
             } else if (sender == mistSaveAs) {
                 if (!gvSstCmpds.EndEdit() || !gvSstCmpd.EndEdit()) return;
-                ChromFile file = savefiler.Invoke(true, 2, sstCmpds.CF);
+                ChromFile file = showSaveDialog.Invoke(true, 2, sstCmpds.CF);
                 if (file == null) return;
                 if (g.Save(new WriteB(sstCmpds.Write), file.rFullPath)) {
                     sstCmpds.CF = file;
                     sstCmpds.file = file.lFullPath;
                     file.HintSaveFinish();
-                    if (SaveNewed != null) SaveNewed(file.rFullPath, 3);
+                    if (changeFile != null) changeFile(file.rFullPath, 3);
                 }
                 this.Text = myTxt.Chrom.SstFile + sstCmpds.file;
             } else {

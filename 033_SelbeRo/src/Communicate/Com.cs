@@ -209,7 +209,7 @@ namespace SelbeRo.Communicate
         /// <summary>
         /// 增加收发数据处理
         /// </summary>
-        public void AddDataReceivedAndSend(OnComHandle rece,OnComHandle send)
+        public void AddDataReceivedAndSend(OnComHandle rece,OnComHandle send = null)
         {
             if (rece != null && !dataReceiveds.Contains(rece))
                 dataReceiveds.Add(rece);

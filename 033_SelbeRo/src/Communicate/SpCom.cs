@@ -21,7 +21,7 @@ namespace SelbeRo.Communicate
         /// <summary>
         /// 初始化对象
         /// </summary>
-        public SpCom(string name, string port, int baud, Parity parity, Handshake handshake, StopBits stopBits)
+        public SpCom(string name, string port, int baud = 9600, Parity parity = Parity.None, Handshake handshake = Handshake.None, StopBits stopBits = StopBits.One)
             :base(name,0)
         {
             this.Port = port;
@@ -37,7 +37,7 @@ namespace SelbeRo.Communicate
         /// <summary>
         /// 初始化对象
         /// </summary>
-        public SpCom(string name,int sendInterval, string port, int baud, Parity parity,Handshake handshake , StopBits stopBits)
+        public SpCom(string name,int sendInterval, string port, int baud = 9600, Parity parity = Parity.None,Handshake handshake = Handshake.None, StopBits stopBits = StopBits.One)
             : base(name,sendInterval)
         {
             this.Port = port;

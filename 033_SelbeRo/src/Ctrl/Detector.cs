@@ -306,6 +306,16 @@ namespace SelbeRo.Ctrl
             }
         }
 
+        public float Wave
+        {
+            get { return wave; }
+        }
+
+        /// <summary>
+        /// Whether the detector can scan energy; deuterium-lamp models clear it.
+        /// </summary>
+        public bool CanScanPower { get; set; } = true;
+
         public bool LampDOn
         {
             get

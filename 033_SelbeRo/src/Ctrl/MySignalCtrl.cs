@@ -242,6 +242,13 @@ namespace SelbeRo.Ctrl
                 }
             }
         }
+        /// <summary>
+        /// Display with id 0, for controllers that show one kind of signal.
+        /// </summary>
+        protected void DisplaySignal(DtcrSignal[] signals)
+        {
+            DisplaySignal(signals, 0);
+        }
         //拿到信息便开启不响应定时器
         protected void NoSignalTmrStart()
         {

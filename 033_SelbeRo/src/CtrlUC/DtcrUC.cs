@@ -249,6 +249,7 @@ namespace SelbeRo.CtrlUC
         //数据显示到用户页面
         protected override void ConvertToPage()
         {
+            base.ConvertToPage();
             si.Data.DtcrUCData myData = this.ucData as si.Data.DtcrUCData;
             tbWave.Text = myData.Wave.ToString();
             cbRistTime.Items.Clear();

@@ -2,7 +2,7 @@ namespace SelbeRo.CtrlUC
 {
     partial class MyBaseUC
     {
-        private System.ComponentModel.IContainer components = null;
+        protected System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
         {

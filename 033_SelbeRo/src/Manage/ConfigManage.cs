@@ -430,7 +430,7 @@ namespace SelbeRo.Manage
             else if (infor.Com is UsbCom)
             {
                 comType = 1;
-                com = (infor.Com as UsbCom).Name;
+                com = (infor.Com as UsbCom).CurrProduct;
             }
             else if (infor.Com is UdpCom)
             {

@@ -398,7 +398,7 @@ namespace SelbeRo.Manage
         /// </summary>
         /// <param name="ssFile"></param>
         /// <returns></returns>
-        public IWinMethodForm NewSeqForm(WinProjectMethod ssFile, Nullable<int> defaultMode)
+        public IWinMethodForm NewSeqForm(WinProjectMethod ssFile, Nullable<int> defaultMode = null)
         {
             if (this.sampler == null) throw new Exception(Lang.PS("没有进样器"));
             WinSeqForm seqForm = new WinSeqForm(this);

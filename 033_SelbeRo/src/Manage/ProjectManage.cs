@@ -493,7 +493,7 @@ namespace SelbeRo.Manage
                 files.Add(ConvertToProjectAuditInfor(infor));
             return files;
         }
-        public void NewProjectAudit(WinProject project, EnumWinAuditItem item, string content, string comment, WinUser creator, string objName, string objId)
+        public void NewProjectAudit(WinProject project, EnumWinAuditItem item, string content, string comment, WinUser creator, string objName, string objId = null)
         {
             if (project == null || item == EnumWinAuditItem.None)
                 return;
@@ -744,10 +744,9 @@ namespace SelbeRo.Manage
             {
                 string id = mgds[i].Id;
                 string lpath = mgds[i].GroupPath;
-                // Maps a child path from the old prefix onto the new one. For old "A\", child
-                // "A\B\" and new "C\", the text after "A\" plus one more character is appended, so
-                // the result depends on how GroupPath is terminated.
-                string path = newPath + lpath.Substring(lpath.IndexOf(group.GroupPath) + group.GroupPath.Length + 1);
+                // Maps a child path from the old prefix onto the new one: old "A\", child "A\B\"
+                // and new "C\" give "C\B\" (group paths end in "\").
+                string path = newPath + lpath.Substring(lpath.IndexOf(group.GroupPath) + group.GroupPath.Length);
                 log.Debug(lpath + " => " + path);
 
                 // Each child is moved by a recursive call, which also writes its own audit and log
@@ -945,6 +944,47 @@ namespace SelbeRo.Manage
 
             //审计追踪
             NewProjectAudit(project, method.Type, Lang.PS("删除文件[{0}]", method.FileName + "." + method.Type), "", fromManage.User, method.FileFullName, method.FilePath);
+        }
+
+        /// <summary>
+        /// Deleted methods whose files are still on disk (kept so audits can reopen them).
+        /// </summary>
+        public List<WinProjectMethod> GetDeletedProjectMethods()
+        {
+            List<WinProjectMethod> methods = new List<WinProjectMethod>();
+            foreach (EnumWinProjectMethodType type in Enum.GetValues(typeof(EnumWinProjectMethodType)))
+            {
+                string fileDir = GetFileDirByType(type);
+                if (!Directory.Exists(fileDir))
+                    continue;
+                foreach (string file in Directory.GetFiles(fileDir, "*." + type))
+                {
+                    string filePath = Path.GetFileNameWithoutExtension(file);
+                    if (projectService.QueryProjectMethodData(filePath, true) != null)
+                        continue;
+                    ProjectMethodData md = projectService.QueryProjectMethodData(filePath, false);
+                    if (md != null)
+                        methods.Add(ConvertToProjectMethod(md));
+                }
+            }
+            return methods;
+        }
+
+        /// <summary>
+        /// Removes the files of deleted methods for good.
+        /// </summary>
+        public void ClearUpProjectMethods(List<WinProjectMethod> methods, IWinManage fromManage)
+        {
+            foreach (WinProjectMethod method in methods)
+            {
+                string fileDir = GetFileDirByType(method.Type);
+                projectService.DeleteProjectMethodDatas(true, fileDir, new List<ProjectMethodData>() { ConvertToProjectMethodData(method) });
+                File.Delete(fileDir + method.FilePath + "." + method.Type);
+            }
+
+            //日志记录
+            WinMsgLog log = new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("方法清理") + "[" + methods.Count + "]");
+            SysConfig.LoggerManage.NewMsgLog(log, fromManage.ManageName, fromManage.User.UserName);
         }
 
         /// <summary>

@@ -681,7 +681,7 @@ namespace SelbeRo.UserCtrls
         /// 谱图开始
         /// </summary>
         /// <param name="baseFullFiles">基线首次测试文件信息</param>
-        public void CdfStart(string[] baseFullFiles)
+        public void CdfStart(string[] baseFullFiles = null)
         {
             string strbaseFullFiles = "";
             if (baseFullFiles != null)

@@ -341,7 +341,7 @@ namespace SelbeRo.UserCtrls
             // Saving over an existing method is refused when the method belongs to another project
             // or to no project while one is open; save-as is exempt, since it always creates a new
             // entry.
-            if (fileMethod != null && !saveAs && fileMethod.ProjectId != (project != null ? project.Id : (int?)null)) //非该项目所属
+            if (fileMethod != null && !saveAs && fileMethod.ProjectId != (project != null ? project.Id : null)) //非该项目所属
                 throw new Exception("非当前项目,保存失败,请另存为");
             // A method whose database record has been deleted is treated as new, so the branch
             // below asks for a name through the save dialog instead of writing to a vanished

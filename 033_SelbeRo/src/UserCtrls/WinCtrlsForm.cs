@@ -25,13 +25,13 @@ namespace SelbeRo.UserCtrls
             InitializeComponent();
         }
 
-        public WinCtrlsForm(InstruManage instruManage) : base(instruManage)
+        public WinCtrlsForm(InstruManage instruManage) : base(instruManage, EnumWinProjectMethodType.IC)
         {
             InitializeComponent();
         }
 
         public WinCtrlsForm(WinProject project, WinUser user, CyroDor.DelegateUpdateMethodFile onUpdateMethodFile)
-            : base(project, user, onUpdateMethodFile)
+            : base(project, user, onUpdateMethodFile, EnumWinProjectMethodType.IC)
         {
             InitializeComponent();
         }

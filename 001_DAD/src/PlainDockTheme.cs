@@ -1,0 +1,92 @@
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
+
+namespace DAD
+{
+    /// <summary>
+    /// The plainest theme DockPanelSuite 3.1.1 accepts (no theme package is served): the library's
+    /// built-in parts (dock windows, splitters, indicators) plus a tab strip that shows a pane's
+    /// windows as tabs (right-click opens the window's TabPageContextMenuStrip). Self-contained, so
+    /// other parts that use a DockPanel can compile this file too.
+    /// </summary>
+    public class PlainDockTheme : ThemeBase
+    {
+        public PlainDockTheme()
+        {
+            // A new DockPanel holds the built-in default theme: it has every part but draws no tabs
+            // and refuses to show content, so its parts are taken and a tab strip is added.
+            using (DockPanel p = new DockPanel())
+            {
+                DockPanelExtender d = p.Theme.Extender;
+                Extender.AutoHideStripFactory = d.AutoHideStripFactory;
+                Extender.AutoHideWindowFactory = d.AutoHideWindowFactory;
+                Extender.WindowSplitterControlFactory = d.WindowSplitterControlFactory;
+                Extender.DockWindowFactory = d.DockWindowFactory;
+                Extender.DockPaneSplitterControlFactory = d.DockPaneSplitterControlFactory;
+                Extender.DockPaneCaptionFactory = d.DockPaneCaptionFactory;
+                Extender.DockIndicatorFactory = d.DockIndicatorFactory;
+                Extender.DockOutlineFactory = d.DockOutlineFactory;
+                Extender.PaneIndicatorFactory = d.PaneIndicatorFactory;
+                Extender.PanelIndicatorFactory = d.PanelIndicatorFactory;
+            }
+            Extender.DockPaneStripFactory = new StripFactory();
+        }
+
+        class StripFactory : DockPanelExtender.IDockPaneStripFactory
+        {
+            public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new TabStrip(pane); }
+        }
+
+        class TabStrip : DockPaneStripBase
+        {
+            public TabStrip(DockPane pane) : base(pane)
+            {
+                SetStyle(ControlStyles.ResizeRedraw | ControlStyles.UserPaint | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
+            }
+            Rectangle TabRect(int index)
+            {
+                int x = 0;
+                for (int i = 0; ; i++)
+                {
+                    int w = TextRenderer.MeasureText(Tabs[i].Content.DockHandler.TabText, Font).Width + 12;
+                    if (i == index) return new Rectangle(x, 2, w, Height - 2);
+                    x += w;
+                }
+            }
+            protected override int MeasureHeight() { return Font.Height + 8; }
+            protected override void EnsureTabVisible(IDockContent content) { }
+            protected override Rectangle GetTabBounds(Tab tab) { return TabRect(Tabs.IndexOf(tab)); }
+            protected override int HitTest(Point point)
+            {
+                for (int i = 0; i < Tabs.Count; i++) if (TabRect(i).Contains(point)) return i;
+                return -1;
+            }
+            public override GraphicsPath GetOutline(int index)
+            {
+                GraphicsPath path = new GraphicsPath();
+                path.AddRectangle(DockPane.RectangleToClient(RectangleToScreen(TabRect(index))));
+                return path;
+            }
+            protected override void OnRefreshChanges() { Invalidate(); }
+            protected override void OnMouseUp(MouseEventArgs e)
+            {
+                base.OnMouseUp(e);
+                if (e.Button == MouseButtons.Right && HitTest(e.Location) >= 0) ShowTabPageContextMenu(e.Location);
+            }
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                e.Graphics.Clear(SystemColors.Control);
+                for (int i = 0; i < Tabs.Count; i++)
+                {
+                    IDockContent c = Tabs[i].Content;
+                    Rectangle r = TabRect(i);
+                    e.Graphics.FillRectangle(c == DockPane.ActiveContent ? SystemBrushes.Window : SystemBrushes.Control, r);
+                    e.Graphics.DrawRectangle(SystemPens.ControlDark, r.X, r.Y, r.Width - 1, r.Height);
+                    TextRenderer.DrawText(e.Graphics, c.DockHandler.TabText, Font, r, SystemColors.ControlText);
+                }
+            }
+        }
+    }
+}

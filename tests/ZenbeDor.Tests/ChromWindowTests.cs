@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using General;
+using General.Calibrate;
+using General.ChromProc;
+using prinolio.cdf;
+using Xunit;
+
+namespace ZenbeDor.Tests
+{
+    /// <summary>
+    /// Opens the chromatogram processing and calibration windows (needs an X display: xvfb-run) with
+    /// a chromatogram written by mycdf, lets the message loop run, then closes them.
+    /// </summary>
+    public class ChromWindowTests : IDisposable
+    {
+        const string User = "wintest";
+        readonly string dir = Path.Combine(Path.GetTempPath(), "zbw" + Guid.NewGuid().ToString("N"));
+        readonly string file;
+        readonly string oldImgDir = prinolio.images.dir;
+        readonly SynchronizationContext oldCtx = SynchronizationContext.Current;
+        readonly List<Exception> errors = new List<Exception>();
+
+        public ChromWindowTests()
+        {
+            Directory.CreateDirectory(dir);
+            var cdf = new mycdf();
+            cdf.analyse.argu.freq = 10;
+            for (int i = 0; i < 600; i++) cdf.ordinate_values.Add((float)(100 * Math.Exp(-Math.Pow((i - 300) / 20.0, 2))));
+            file = Path.Combine(dir, "std1");
+            Assert.True(cdf.Save(ref file));
+            // The icons are read from StartupPath (the test host's folder): point it at bin/prinolioImages.
+            string rel = Uri.UnescapeDataString(new Uri(Application.StartupPath.TrimEnd('/') + "/")
+                .MakeRelativeUri(new Uri(SzUtil.Constant.DIR_APP + "/")).ToString());
+            prinolio.images.dir = "/" + rel + "prinolioImages/";
+            // Run the windows' background-worker completions on this thread's message loop.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Application.ThreadException += OnThreadException;
+        }
+
+        public void Dispose()
+        {
+            Application.ThreadException -= OnThreadException;
+            SynchronizationContext.SetSynchronizationContext(oldCtx);
+            prinolio.images.dir = oldImgDir;
+            Directory.Delete(dir, true);
+            foreach (string ext in new[] { ".ui1", ".ui2" })
+                File.Delete(Path.Combine(Application.StartupPath, "Config", User + ext));
+        }
+
+        void OnThreadException(object sender, ThreadExceptionEventArgs e) { errors.Add(e.Exception); }
+
+        static IEnumerable<Control> All(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (Control d in All(c)) yield return d;
+            }
+        }
+
+        static void Pump(Func<bool> done, int ms = 15000)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!done() && sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(10); }
+            for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(10); }
+        }
+
+        [Fact]
+        public void ChromWin_OpensChromatogramAndBrowsesItsFolder()
+        {
+            Assert.NotNull(prinolio.images.ChmBrowser.FolderOpen);
+            using (var win = new ChromWin())
+            {
+                win.Show(User, "admin", null);
+                win.LinkOpen(new ChromFile { lFullPath = file, rFullPath = file });
+                CdfPanel cp = All(win).OfType<CdfPanel>().First(c => c.Name == "cpChroms");
+                Pump(() => cp.ListCount > 0);
+                Assert.Equal(1, cp.ListCount);
+                Assert.EndsWith(file, win.Text);
+
+                // The browser lists the folder's chromatograms through the window's file reader.
+                var fb = All(win).OfType<prinolio.fileBrowser>().Single();
+                fb.Restore(dir);
+                Assert.Equal(dir, fb.lbPath.Text);
+                var fi = (prinolio.FileItem)Assert.Single(fb.lvFiles.Items.Cast<ListViewItem>()).Tag;
+                Assert.Equal(file, fi.fullname);
+                Pump(() => false, 500);
+            }
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void CalibWin_OpensStandardChromatogram()
+        {
+            bool testMain = prinolio.g.TEST_MAIN;
+            // Hosted mode: the standard comes from the host's open-file hook, not a file dialog.
+            prinolio.g.TEST_MAIN = false;
+            try
+            {
+                using (var win = new CalibWin())
+                {
+                    win.OnShowOpenDialog += (user, type, d) => new[] { new ChromFile { lFullPath = file, rFullPath = file } };
+                    win.Show(User, "admin", null);
+                    ToolStripItem open = All(win).OfType<ToolStrip>().SelectMany(t => t.Items.Cast<ToolStripItem>())
+                        .First(i => i.Name == "btnOpenStand");
+                    open.PerformClick();
+                    CdfPanel cp = All(win).OfType<CdfPanel>().First(c => c.Name == "cpChroms");
+                    Pump(() => cp.ListCount > 0);
+                    Assert.Equal(1, cp.ListCount);
+                }
+            }
+            finally
+            {
+                prinolio.g.TEST_MAIN = testMain;
+            }
+            Assert.Empty(errors);
+        }
+    }
+}
