@@ -29,6 +29,8 @@ namespace ZenbeDor
 
         public Work(string[] args)
         {
+            // Daily log files in log\ (log4net.config beside the program).
+            log4net.Config.XmlConfigurator.ConfigureAndWatch(new FileInfo(Path.Combine(Application.StartupPath, "log4net.config")));
 
             // With no arguments fileNames stays null and MainForm receives null.
             if (args.Length != 0)
