@@ -63,17 +63,21 @@ namespace ZenbeDor.Tests
                 for (int t = 0; t < 500 && cp.ListCount == 0; t++) { Application.DoEvents(); Thread.Sleep(20); }
                 Assert.Equal(1, cp.ListCount);
 
-                // Save As: plain Save goes on to write a result text into ResultPath, unset here.
                 // The timer answers the window's "save finished" message box.
                 using (var ok = new System.Windows.Forms.Timer { Interval = 200 })
                 {
                     ok.Tick += (o, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) f.Close(); };
                     ok.Start();
-                    ((ToolStripMenuItem)Field(form, "miFiSaveAs")).PerformClick();
+                    ((ToolStripMenuItem)Field(form, "miFiSave")).PerformClick();
                 }
 
-                Assert.Equal(new object[] { true, 0, "id1", "Proj", "grp\\src", src }, Assert.Single(asked));
-                Assert.Contains("3:" + target, changes);
+                Assert.Equal(new object[] { false, 0, "id1", "Proj", "grp\\src", src }, Assert.Single(asked));
+                Assert.Contains("2:" + target, changes);
+                // Save also writes the result text into a date folder under the (empty) result path.
+                string stamp = cdf.injection_date_time_stamp;
+                string resultDir = stamp.Substring(0, 4) + "-" + stamp.Substring(4, 2) + "-" + stamp.Substring(6, 2);
+                Assert.True(File.Exists(Path.Combine(resultDir, "saved.TXT")));
+                Directory.Delete(resultDir, true);
                 var back = new mycdf();
                 Assert.True(back.Load(target, true));
                 Assert.Equal(cdf.ordinate_values.ToArray(), back.ordinate_values.ToArray());
