@@ -46,6 +46,7 @@ namespace TalmeTec
             proto.OnGCResolveConfig = ResolveConfig;
             proto.OnGCResolveControl = ResolveControl;
             proto.OnGCResolveAutoSamp = ResolveAutoSamp;
+            proto.OnGCResolveStatus = ResolveStatus;
 
             com.AddDataReceivedAndSend(Resolve, null);
 
@@ -325,6 +326,11 @@ namespace TalmeTec
         private void ResolveAutoSamp(ReturnAutoSamp value)
         {
             autoSamp = value;
+        }
+
+        private void ResolveStatus(ReturnStatus value)
+        {
+            status = value;
         }
 
         /// <summary>

@@ -1453,9 +1453,10 @@ namespace TalmeTec
                 // command is sent.
                 if (!sendRunByTrigger)
                 {
-                    sendRunByTrigger = false;
                     com.AddCmd(new Cmd(true, proto.CmdRun(), "CmdRun"));
                 }
+                // The trigger covers this one run only.
+                sendRunByTrigger = false;
             }
             catch (Exception ex)
             {

@@ -966,9 +966,7 @@ namespace TalmeTec
             con.OvenMax = float.Parse(results[1]);
             con.OvenCry = results[2];
             con.Injectors = new string[] { results[3], results[4] };
-            // Only four valve fields are read here, while ToParams writes Valve[0..4]. The write
-            // works only if Valve was replaced with five or more entries before ToParams is
-            // called.
+            // Four valve fields; ToParams writes back as many as Valve holds.
             con.Valve = new string[] { results[5], results[6], results[7], results[8] };
             con.Detector = new string[] { results[9], results[10] };
             con.NpMode = new string[] { results[11], results[12] };

@@ -1,5 +1,12 @@
 namespace TalmeTec.Data {
     public class ChannelData {
+        /// <summary>
+        /// Values of DataRateMode: 0 = by peak width, Normal = in Hz.
+        /// </summary>
+        public static class DataRateModes {
+            public const int Normal = 1;
+        }
+
         public int DataRateMode { get; set; }
 
         public float DataRate { get; set; }
