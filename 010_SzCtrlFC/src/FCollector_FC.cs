@@ -123,6 +123,7 @@ namespace SzCtrlFC
                     // position cannot satisfy IsConnect or the vial check.
                     ClearCurrInfo();
                     com.AddCmd(new Cmd(proto.ReadModel(), "获取型号"));
+                    com.AddCmd(new Cmd(proto.ReadRackId(), "获取收集架ID"));
 
                     // In test mode the device replies are simulated: two racks of 12 rows by 5
                     // columns, needle at vial 1A01, valve closed, model "0256".
@@ -830,8 +831,8 @@ namespace SzCtrlFC
                         // form as setVial; fcTube must already be reported.
                         string collVial = fcTube.RackNo + fcTube.Col + fcTube.Row.ToString("00");
                         // Nothing starts until the device reports the needle at the target vial,
-                        // collection is not stopped, and a vial remains.
-                        if (setVial == null || collVial != setVial || status == Status.Stop)
+                        // no collection is running, and a vial remains.
+                        if (setVial == null || collVial != setVial || status == Status.Collect)
                         {
                             return;
                         }

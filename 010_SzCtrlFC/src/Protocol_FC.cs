@@ -133,7 +133,7 @@ namespace SzCtrlFC
 		/// </summary>		
 		public byte[] ReadDate()
 		{
-			return DataTrim("FCDataRD", null);
+			return DataTrim("FCDateRD", null);
 		}
 		
 		/// <summary>
@@ -887,6 +887,11 @@ namespace SzCtrlFC
 			else if (value == "001") valStr = "压力A低压报警";
 			else if (value == "002") valStr = "压力B高压报警";
 			else if (value == "003") valStr = "压力B低压报警";
+			
+			if (OnFCResolveError != null)
+			{
+				OnFCResolveError(valStr);
+			}
 			
 			return "错误提示:" + valStr;
 		}

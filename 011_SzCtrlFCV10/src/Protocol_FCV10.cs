@@ -120,10 +120,10 @@ namespace SzCtrlFCV10
             byte[] values = new byte[] { (byte)no };
             // Reverse() turns BitConverter's little-endian output (on x86) into the big-endian
             // order the device expects.
-            byte[] times = BitConverter.GetBytes((short)System.Math.Round(time * 10)).Reverse().ToArray();//时间
-            byte[] bv = BitConverter.GetBytes((short)System.Math.Round(b * 10)).Reverse().ToArray();//B
-            byte[] cv = BitConverter.GetBytes((short)System.Math.Round(c * 10)).Reverse().ToArray();//C
-            byte[] dv = BitConverter.GetBytes((short)System.Math.Round(d * 10)).Reverse().ToArray();//D
+            byte[] times = Enumerable.Reverse(BitConverter.GetBytes((short)System.Math.Round(time * 10))).ToArray();//时间
+            byte[] bv = Enumerable.Reverse(BitConverter.GetBytes((short)System.Math.Round(b * 10))).ToArray();//B
+            byte[] cv = Enumerable.Reverse(BitConverter.GetBytes((short)System.Math.Round(c * 10))).ToArray();//C
+            byte[] dv = Enumerable.Reverse(BitConverter.GetBytes((short)System.Math.Round(d * 10))).ToArray();//D
 
             values = SzUtil.Util.Append(values, times);
             values = SzUtil.Util.Append(values, bv);

@@ -33,10 +33,11 @@ namespace SzCtrlALS10.Data
         public override void Default()
         {
             base.Default();
-            // A fresh SysParam leaves every speed at 0, so the three speeds are then set to 200
-            // together.
+            // A fresh SysParam leaves every speed at 0, so the three speeds are then set here.
             sysParam = new SysParam();
-            sysParam.SpeedStart = sysParam.SpeedKeep = sysParam.SpeedStop=200;
+            sysParam.SpeedStart = 50;
+            sysParam.SpeedKeep = 150;
+            sysParam.SpeedStop = 800;
         }
 
         /// <summary>

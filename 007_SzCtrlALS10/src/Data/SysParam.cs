@@ -11,7 +11,7 @@ namespace SzCtrlALS10.Data
     public class SysParam
     {
         /// <summary>
-        /// All speeds start at 0; ASmplUCData_ALS10.Default is what sets them to 200.
+        /// All speeds start at 0; ASmplUCData_ALS10.Default is what sets them to 50/150/800.
         /// </summary>
         public SysParam()
         {
