@@ -14,6 +14,9 @@ namespace SelbeRo.Common
         /// </summary>
         public bool isLogProtocol;//是否记录协议
 
+        /// <summary>End of a text command/reply frame</summary>
+        public const string Enter = "\r\n";
+
         public Protocol()
         {
             isLogProtocol = false;
