@@ -197,6 +197,12 @@ namespace SzCtrlWelnoVel
             list.InsertRange(0, headList);
             //加入填充字符
             if (list.Count < 16) { for (int i = list.Count; i < 16; i++) { list.Add((byte)(0xFF)); } }
+            //求和 (over the unescaped bytes, as the receiver checks it)
+            int sum = 0;
+            for (int i = 0; i < list.Count; i++) sum += (byte)list[i];
+            //求反
+            sum ^= 0xFF;
+            list[3] = (byte)sum;
             //加入转义字符
             for (int i = 0; i < list.Count; i++)
             {
@@ -214,18 +220,8 @@ namespace SzCtrlWelnoVel
             bytes[1] = STX;
             bytes[list.Count + 2] = DLE;
             bytes[list.Count + 3] = ETX;
-            //求和
-            int sum = 0;
-            // The sum runs over the escaped list with 0x00 still in byte 3. Any doubled DLE adds
-            // 0x10 extra, so the receiver's unescaped sum differs.
-            for (int i = 0; i < list.Count; i++) sum += (byte)list[i];
-            //求反
-            sum ^= 0xFF;
-            //复制数组 并替换校验码
+            //复制数组
             for (int i = 0; i < list.Count; i++) { bytes[i + 2] = (byte)list[i]; }
-            // Slot 5 is payload byte 3 once the two leading framing bytes are counted. The
-            // checksum byte is written unescaped.
-            bytes[5] = (byte)sum;
             return bytes;
         }
 

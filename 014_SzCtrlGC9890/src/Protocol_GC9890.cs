@@ -209,7 +209,7 @@ namespace SzCtrlGC9890
         /// <param name="stageCmds"></param>
         /// <param name="data"></param>
         /// <returns></returns>
-        public byte[] ReqestDataTrim(RequestCmd requestCmds, StageCmd? stageCmds, string data)
+        public byte[] ReqestDataTrim(RequestCmd requestCmds, StageCmd? stageCmds, string data = null)
         {
             // Frame layout: ESC (0x1b), 'C', two-letter request code, optional two-letter stage
             // code, optional ASCII data, then LF (0x0a). For example, RequestCmd.RI with no stage

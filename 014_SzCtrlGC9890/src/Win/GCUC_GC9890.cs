@@ -45,7 +45,7 @@ namespace SzCtrlGC9890.Win
             // This line therefore has to stay after InitializeComponent.
             ucName = Lang.PS("气相");
             // 初始化控件数据类
-            ucData = new GCUCData_GC9890(this.ctrlService, this.Name);
+            ucData = new GCUCData_GC9890(ctrlService, this.Name);
 
             this.tpColumn.Text = Lang.PS("柱室");
             this.tpDetector.Text = Lang.PS("检测器");
