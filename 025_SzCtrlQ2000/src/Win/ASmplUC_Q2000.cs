@@ -151,13 +151,14 @@ namespace SzCtrlQ2000.Win
             dgvCmd.Rows[index].Tag = new PTreatPms[] { new PTreatPms(SzUtil.Lang.PS("位置"), "1") };
         }
 
-        public override void Prepare()
+        public override void Prepare(bool start)
         {
             // The data object is fetched before base.Prepare. Run receives the command list held
             // by that object, so the sequence that runs is whatever PTreatCmds holds after the
-            // base step.
+            // base step. Only the start of a preparation runs the list.
             ASmplUCData_Q2000 data = this.ucData as ASmplUCData_Q2000;
-            base.Prepare();
+            base.Prepare(start);
+            if (!start) return;
             // The first control is taken to be the sampler. The settings dialogs and the parameter
             // dialog make the same assumption.
             IUCASampler_Q2000 sampler = this.Ctrls[0] as IUCASampler_Q2000;

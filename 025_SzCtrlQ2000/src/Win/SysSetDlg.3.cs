@@ -11,33 +11,6 @@ namespace SzCtrlQ2000.Win
 {
     public partial class SysSetDlg : Form
     {
-        #region 枚举转换
-
-        /// <summary>
-        /// Grid rows 0-5 hold the six X positions and rows 6-11 the six Y positions of the rack
-        /// page, so this method depends on that row order. Any cell that is empty or not an integer
-        /// makes int.Parse throw, and the caller's handler catches it.
-        /// </summary>
-        private Data.PTreatParamRackData ConvertToPTreatParamRackData()
-        {
-            Data.PTreatParamRackData ret = new Data.PTreatParamRackData();
-            ret.CollectPosX = int.Parse(dgvParSet.Rows[0].Cells[clmParSetValue.Index].Value + "");
-            ret.WashPosX = int.Parse(dgvParSet.Rows[1].Cells[clmParSetValue.Index].Value + "");
-            ret.WastePosX = int.Parse(dgvParSet.Rows[2].Cells[clmParSetValue.Index].Value + "");
-            ret.DirectOutPosX = int.Parse(dgvParSet.Rows[3].Cells[clmParSetValue.Index].Value + "");
-            ret.RecImPosX = int.Parse(dgvParSet.Rows[4].Cells[clmParSetValue.Index].Value + "");
-            ret.WasteToWashPosX = int.Parse(dgvParSet.Rows[5].Cells[clmParSetValue.Index].Value + "");
-            ret.CollectPosY = int.Parse(dgvParSet.Rows[6].Cells[clmParSetValue.Index].Value + "");
-            ret.WashPosY = int.Parse(dgvParSet.Rows[7].Cells[clmParSetValue.Index].Value + "");
-            ret.WastePosY = int.Parse(dgvParSet.Rows[8].Cells[clmParSetValue.Index].Value + "");
-            ret.DirectOutPosY = int.Parse(dgvParSet.Rows[9].Cells[clmParSetValue.Index].Value + "");
-            ret.RecImPosY = int.Parse(dgvParSet.Rows[10].Cells[clmParSetValue.Index].Value + "");
-            ret.WasteToWashPosY = int.Parse(dgvParSet.Rows[11].Cells[clmParSetValue.Index].Value + "");
-            return ret;
-        }
-
-        #endregion
-
         #region 调整页函数
 
         /// <summary>
