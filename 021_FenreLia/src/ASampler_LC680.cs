@@ -327,11 +327,11 @@ namespace FenreLia
                 {
                     data2.InjMode = seq.InjMode;
                     // This is the same mapping as in SeqSampleStart, including the tenths-of-µl
-                    // volume and the truncated whole minutes. When no sequence is current, an
-                    // empty list is sent so the device still gets a reply.
+                    // volume. When no sequence is current, an empty list is sent so the device
+                    // still gets a reply.
                     data2.InjVolume = (int)Math.Round(seq.InjVolume * 10);
                     data2.InjNum = seq.InjNum;
-                    data2.AnalyTimeSec = (int)seq.AnalyTime * 60;
+                    data2.AnalyTimeSec = (int)(seq.AnalyTime * 60);
                     data2.PrePumpSec = seq.PrePumpSec;
                     data2.PreWashVolume = seq.PreWashVolume;
                     data2.AftPumpSec = seq.AftPumpSec;
@@ -1541,10 +1541,8 @@ namespace FenreLia
             // Volume is sent in tenths of a µl, rounded. For example, 2.5 → 25.
             data2.InjVolume = (int)Math.Round(seq.InjVolume * 10);
             data2.InjNum = (int)seq.InjNum;
-            // The cast applies to AnalyTime before multiplying, so minutes are truncated. For
-            // example, 2.9 min → 2 × 60 = 120 s. The timer in AnalyStart uses GetAnalyTimeMin
-            // instead and may run longer than this.
-            data2.AnalyTimeSec = (int)seq.AnalyTime * 60;
+            // Analysis time in seconds, for example 2.5 min → 150 s.
+            data2.AnalyTimeSec = (int)(seq.AnalyTime * 60);
             data2.PrePumpSec = seq.PrePumpSec;
             data2.PreWashVolume = seq.PreWashVolume;
             data2.AftPumpSec = seq.AftPumpSec;

@@ -860,7 +860,7 @@ namespace FenreLia
                     // The prefix is big-endian (see DataTrim), so it is reversed before
                     // BitConverter reads it. For example, 00 00 00 5A gives len = 90, the byte
                     // count of the JSON body starting at '{'.
-                    len = BitConverter.ToInt32(lenData.Reverse().ToArray(),0);
+                    len = BitConverter.ToInt32(Enumerable.Reverse(lenData).ToArray(),0);
 
                     tmpData.Clear();
                     // This seeds the body with the text from the marker up to, but not including,
@@ -1752,7 +1752,7 @@ namespace FenreLia
             // reversed to put the most significant byte first. For example, a 300-byte body gives
             // 0x12C, sent as 00 00 01 2C. Resolve reverses these same four bytes to read the
             // length back.
-            return Util.Append(BitConverter.GetBytes(dbytes.Length).Reverse().ToArray(), dbytes);
+            return Util.Append(Enumerable.Reverse(BitConverter.GetBytes(dbytes.Length)).ToArray(), dbytes);
         }
 
         private string ConvertJsonToString(JObject dict)

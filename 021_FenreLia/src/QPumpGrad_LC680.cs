@@ -187,7 +187,8 @@ namespace FenreLia
                     cmdErrCount++;
                     log.Debug("resend noRes cmd(" + cmdErrCount + ")");
 
-                    com.AddResendCmd(cmd);
+                    // A copy: the link clears the flag of the unanswered command once this returns.
+                    com.AddResendCmd(new Cmd(cmd));
                 }
                 else
                 {

@@ -34,6 +34,8 @@ namespace SzCtrlSpark
         private static ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
         private Protocol_Spark proto;
+        /// <summary>Flag of the SA (read actual) queries; the protocol reads SA replies only under it.</summary>
+        private const string SA = "1001";
 
         private Timer sendTmr;
         private Timer analyTmr;
@@ -53,6 +55,7 @@ namespace SzCtrlSpark
             : base(id, name, product, hwc, com, protocol, ctrlUcId)
         {
             proto = protocol as Protocol_Spark;
+            com.AddDataReceivedAndSend(Resolve);
             proto.OnASmplResolveConfiguration = ASmplResolveConfiguration;
             proto.OnASmplResolveUsePrepMode = ASmplResolveUsePrepMode;
             proto.OnASmplResolveLoopVolume = ASmplResolveLoopVolume;
@@ -69,6 +72,7 @@ namespace SzCtrlSpark
             proto.OnASmplResolveASNumberOfInjections = ASmplResolveASNumberOfInjections;
             proto.OnASmplResolveASStatus = ASmplResolveASStatus;
             proto.OnASmplResolveASTrayTemperature = ASmplResolveASTrayTemperature;
+            proto.OnASmplResolveASActualSampleNumber = ASmplResolveASActualSampleNumber;
 
             sysInfo = new SysInfo();
             sysParam = new SysParam();
@@ -170,7 +174,11 @@ namespace SzCtrlSpark
         {
             byte[] receData = cmd.Data;
             resItem = UpdateItem.None;
-            proto.ASmplResolve(null, receData);
+            // SA replies are told from SP replies by the flag of the SA query ("1001").
+            proto.ASmplResolve(cmd.Flag, receData);
+            // Release the flagged query once the frame's ETX has arrived.
+            if (receData.Length > 0 && receData[receData.Length - 1] == 0x03)
+                com.RecResponse(cmd.Flag);
             if (OnUpdateUC != null && resItem == item)
                 OnUpdateUC();
         }
@@ -302,7 +310,7 @@ namespace SzCtrlSpark
         private string ASmplResolveASAnalysisTime(int h, int m, int s)
         {
             string text = "ASAnalysisTime = " + h + ":" + m + ":" + s;
-            actualStatus.AnalyTimeM = (float)Math.Round((h * 60 + m + s / 60f) / 60.0f, 1);
+            actualStatus.AnalyTimeM = (float)Math.Round(h * 60 + m + s / 60f, 1);
             return text;
         }
         private string ASmplResolveASNumberOfInjections(int num)
@@ -327,6 +335,12 @@ namespace SzCtrlSpark
         {
             string text = "ASTrayTemperature = " + temp;
             actualStatus.TrayTemperature = temp;
+            return text;
+        }
+        private string ASmplResolveASActualSampleNumber(int plateNo, int col, int row, int vialNo)
+        {
+            string text = "ASActualSampleNumber = " + vialNo;
+            actualStatus.VialNo = vialNo;
             return text;
         }
         #endregion
@@ -431,7 +445,10 @@ namespace SzCtrlSpark
         public override void Stop(bool save, StopMode mode)
         {
             try
-            {                
+            {
+                base.Stop(save, mode);
+                // One last status poll, then the poll timer stops.
+                stopSendTmr = 1;
             }
             catch (Exception e)
             {
@@ -533,7 +550,7 @@ namespace SzCtrlSpark
         private void SendViewSysInfo()
         {
             log.Debug("查看系统信息");
-            com.AddCmd(new Cmd(true, proto.ASmplSendSA("0158"), "SA_Configuration"));
+            com.AddCmd(new Cmd(true, SA, proto.ASmplSendSA("0158"), "SA_Configuration"));
             com.AddCmd(new Cmd(true, proto.ASmplSendSP("0198"), "SP_UsePrepMode"));
             com.AddCmd(new Cmd(true, proto.ASmplSendSP("0200"), "SP_TraySegmentSettings"));
 
@@ -615,12 +632,12 @@ namespace SzCtrlSpark
         /// </summary>
         private void SendViewStatus(bool showlog)
         {
-            com.AddCmd(new Cmd(true, proto.ASmplSendSA("0112"), "SA_NumberOfInjections"));
-            com.AddCmd(new Cmd(true, proto.ASmplSendSA("0100"), "SA_AnalysisTime"));
-            com.AddCmd(new Cmd(true, proto.ASmplSendSA("0150"), "SA_ActualSampleNumber"));
-            com.AddCmd(new Cmd(true, proto.ASmplSendSA("0151"), "SA_TrayTemperature"));
-            com.AddCmd(new Cmd(true, proto.ASmplSendSA("0152"), "SA_Status"));
-            com.AddCmd(new Cmd(true, proto.ASmplSendSA("0155"), "SA_ErrorCode"));
+            com.AddCmd(new Cmd(true, SA, proto.ASmplSendSA("0112"), "SA_NumberOfInjections"));
+            com.AddCmd(new Cmd(true, SA, proto.ASmplSendSA("0100"), "SA_AnalysisTime"));
+            com.AddCmd(new Cmd(true, SA, proto.ASmplSendSA("0150"), "SA_ActualSampleNumber"));
+            com.AddCmd(new Cmd(true, SA, proto.ASmplSendSA("0151"), "SA_TrayTemperature"));
+            com.AddCmd(new Cmd(true, SA, proto.ASmplSendSA("0152"), "SA_Status"));
+            com.AddCmd(new Cmd(true, SA, proto.ASmplSendSA("0155"), "SA_ErrorCode"));
         }
         #endregion
     }

@@ -30,6 +30,17 @@ namespace SzCtrlSpark
     /// </summary>
     public delegate String DelegateASmplResolveTraySegmentSettings(Char trayTypeSetLeft, Char trayTypeSetRight, Char leftTrayType, Char rightTrayType);
     public delegate String DelegateASmplResolveUsePrepMode(Boolean use);
+
+    /// <summary>
+    /// Injection mode codes of PFC 0124 (0=None, 1=Partial, 2=Full, 3=µL pick-up).
+    /// </summary>
+    public enum InjectionModeEnum
+    {
+        Undef = 0,
+        Part = 1,
+        Full = 2,
+        NoLoss = 3
+    }
 }
 
 namespace SzCtrlSpark.Win

@@ -105,9 +105,8 @@ namespace SzCtrlSpark.Win
 			// The items are boxed ints, so this unboxing cast needs an int item and a selection;
 			// with no selection SelectedItem is null and the cast throws.
 			param.SyringeVolume = (int)cbSyringeVolume.SelectedItem;
-			// The method copy keeps the raw list index (0 = low), and ConvertToPage reads it back
-			// the same way.
-			param.SyringeSpeed = cbSyringeSpeed.SelectedIndex;
+			// Stored 1-based like the device value (1 = low), as the info text reads it.
+			param.SyringeSpeed = cbSyringeSpeed.SelectedIndex + 1;
 			// Undef is stored only when no radio button is checked, which can happen after loading
 			// an unknown mode.
 			param.InjectionMode = rbInjModeFull.Checked ? (int)InjectionModeEnum.Full :
@@ -126,7 +125,7 @@ namespace SzCtrlSpark.Win
 			// The needle height control allows 2 to 6 in steps of 0.5 with one decimal place, for
 			// example 2.0, 2.5 … 6.0; a stored value outside 2..6 throws.
 			nudSampleNeedleHeight.Value = Convert.ToDecimal( data.sysParam.SampleNeedleHeight );
-			cbSyringeSpeed.SelectedIndex = data.sysParam.SyringeSpeed;
+			cbSyringeSpeed.SelectedIndex = data.sysParam.SyringeSpeed - 1;
 			cbSyringeVolume.SelectedItem = data.sysParam.SyringeVolume;
 			// The three radio buttons share one group, so at most one ends up checked; an Undef or
 			// unknown mode leaves all three cleared.

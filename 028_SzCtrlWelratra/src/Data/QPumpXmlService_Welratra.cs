@@ -38,9 +38,10 @@ namespace SzCtrlWelratra.Data
                 for (int i = 1; i < pumpData.Percents.Length; i++)
                     percent += "," + pumpData.Percents[i];
                 
-                // The row goes into the base table of the same name; the locally built table is
-                // not returned, so the base output must contain it or First throws.
-                dts.First(u => u.TableName.Equals(ucdata.Name+" Pump-Params")).Rows.Add(new object[] { percent });
+                // Stored in a "percents" column of the base table's single row, where loading reads it.
+                DataTable paramsTable = dts.First(u => u.TableName.Equals(ucdata.Name+" Pump-Params"));
+                paramsTable.Columns.Add("percents", typeof(string));
+                paramsTable.Rows[0]["percents"] = percent;
             }
 
             return dts;
