@@ -45,7 +45,7 @@ namespace DAD
             this.dockPanel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.dockPanel.DocumentStyle = WeifenLuo.WinFormsUI.Docking.DocumentStyle.DockingWindow;
             this.dockPanel.Name = "dockPanel";
-            this.dockPanel.Theme = new PlainDockTheme();
+            this.dockPanel.Theme = new DockPanelTheme.PlainDockTheme();
             // 
             // tsDad
             // 

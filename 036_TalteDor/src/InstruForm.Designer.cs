@@ -1026,7 +1026,7 @@ namespace TalteDor
             dockPaneStripToolWindowGradient1.InactiveTabGradient = tabGradient7;
             dockPaneStripSkin1.ToolWindowGradient = dockPaneStripToolWindowGradient1;
             dockPanelSkin1.DockPaneStripSkin = dockPaneStripSkin1;
-            this.dockPanel.Skin = dockPanelSkin1;
+            this.dockPanel.Theme = new DockPanelTheme.PlainDockTheme(dockPanelSkin1);
             this.dockPanel.TabIndex = 0;
             // 
             // splitter1

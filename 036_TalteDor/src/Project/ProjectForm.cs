@@ -102,6 +102,9 @@ namespace TalteDor.Project
                 for (int i = 0; i < CommUtil.AuditItemList.Count; i++)
                     clbAudit.Items.Add(CommUtil.ConvertToAuditItemStr(CommUtil.AuditItemList[i]), Project.AuditItems != null && Project.AuditItems.Contains(CommUtil.AuditItemList[i]));
 
+                // Marked as coming from the items, so setting the master box keeps the project's
+                // items instead of copying its state to all of them.
+                invockFrom = clbAudit;
                 cbAudit.Checked = cbAuditComment.Visible = Project.IsAudit;
                 cbAuditComment.Checked = Project.IsAuditComment;
 
@@ -109,6 +112,7 @@ namespace TalteDor.Project
                 // Unchecked, and anything else gives Indeterminate.
                 cbAudit.CheckState = (clbAudit.CheckedIndices.Count == clbAudit.Items.Count) ? CheckState.Checked :
                     ((clbAudit.CheckedIndices.Count == 0) ? CheckState.Unchecked : CheckState.Indeterminate);
+                invockFrom = null;
 
                 cbPublic.Checked = this.Project.IsPublic;
             }

@@ -3,13 +3,13 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
-namespace DAD
+namespace DockPanelTheme
 {
     /// <summary>
     /// The plainest theme DockPanelSuite 3.1.1 accepts (no theme package is served): the library's
     /// built-in parts (dock windows, splitters, indicators) plus a tab strip that shows a pane's
-    /// windows as tabs (right-click opens the window's TabPageContextMenuStrip). Self-contained, so
-    /// other parts that use a DockPanel can compile this file too.
+    /// windows as tabs (right-click opens the window's TabPageContextMenuStrip). Shared by the parts
+    /// that use a DockPanel.
     /// </summary>
     public class PlainDockTheme : ThemeBase
     {
@@ -32,6 +32,15 @@ namespace DAD
                 Extender.PanelIndicatorFactory = d.PanelIndicatorFactory;
             }
             Extender.DockPaneStripFactory = new StripFactory();
+        }
+
+        /// <summary>
+        /// Carries a designer's skin (DockPanel.Skin is read-only in 3.x); the parts above draw
+        /// without it.
+        /// </summary>
+        public PlainDockTheme(DockPanelSkin skin) : this()
+        {
+            Skin = skin;
         }
 
         class StripFactory : DockPanelExtender.IDockPaneStripFactory

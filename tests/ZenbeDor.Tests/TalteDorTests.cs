@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using CyroDor;
+using SelbeRo;
+using SzDataService.Base;
+using TalteDor;
+using TalteDor.DC;
+using TalteDor.Dlg;
+using TalteDor.Project;
+using WeifenLuo.WinFormsUI.Docking;
+using Xunit;
+
+namespace ZenbeDor.Tests
+{
+    /// <summary>
+    /// TalteDor's windows over SelbeRo's managers as the host hands them to MainForm (XML services in
+    /// the program folder); the table files are put back after each test.
+    /// </summary>
+    public class TalteDorTests : IDisposable
+    {
+        static readonly string TableDir = TableXmlService.DIR_TABLE.Replace('\\', Path.DirectorySeparatorChar);
+        readonly Dictionary<string, byte[]> saved = Directory.GetFiles(TableDir).ToDictionary(f => f, File.ReadAllBytes);
+
+        public TalteDorTests()
+        {
+            SysConfig sys = new SysConfig();
+            SysConfig.ConfigManage = (SelbeRo.Manage.ConfigManage)sys.WinConfigManage;
+            SysConfig.UserManage = (SelbeRo.Manage.UserManage)sys.WinUserManage;
+            SysConfig.ProjectManage = (SelbeRo.Manage.ProjectManage)sys.WinProjectManage;
+            SysConfig.LoggerManage = (SelbeRo.Manage.LoggerManage)sys.WinLoggerManage;
+            SysConfig.Version = "test";
+            MainForm.ConfigManage = sys.WinConfigManage;
+            MainForm.UserManage = sys.WinUserManage;
+            MainForm.ProjectManage = sys.WinProjectManage;
+            MainForm.ProjectManage.User = MainForm.UserManage.Login("admin", "admin");
+        }
+
+        public void Dispose()
+        {
+            foreach (string f in Directory.GetFiles(TableDir))
+                if (!saved.ContainsKey(f)) File.Delete(f);
+            foreach (var kv in saved) File.WriteAllBytes(kv.Key, kv.Value);
+        }
+
+        static T Find<T>(Form form, string name) where T : Control { return (T)form.Controls.Find(name, true).Single(); }
+
+        static void Ok(Form form) { Find<Button>(form, "btnOk").PerformClick(); }
+
+        [Fact]
+        public void ProjectForm_AuditItemsRoundTripThroughTheirTexts()
+        {
+            EnumWinAuditItem[] items = { EnumWinAuditItem.ICAddDeleteUpdate, EnumWinAuditItem.CDFAddDeleteUpdate, EnumWinAuditItem.ProjectUpdate };
+            WinProject p = new WinProject { Name = "P" + Guid.NewGuid().ToString("N"), Creator = MainForm.ProjectManage.User,
+                PublicRoles = new List<WinProjectPublicRole>(), AuditItems = items, IsAudit = true };
+            using (ProjectForm form = new ProjectForm { Project = p })
+            {
+                form.Init(WinOpe.Edit);
+                form.Show();
+                Ok(form);
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+                Assert.Equal(items, form.Project.AuditItems);
+            }
+        }
+
+        [Fact]
+        public void AuditFilterDlg_GivesTheTickedItems()
+        {
+            using (AuditFilterDlg dlg = new AuditFilterDlg(new[] { EnumWinAuditItem.SSAddDeleteUpdate }))
+            {
+                dlg.Show();
+                CheckedListBox clb = Find<CheckedListBox>(dlg, "clbItem");
+                Assert.Equal(new[] { 2 }, clb.CheckedIndices.Cast<int>());
+                clb.SetItemChecked(0, true);
+                Ok(dlg);
+                Assert.Equal(new[] { EnumWinAuditItem.InstruOperate, EnumWinAuditItem.SSAddDeleteUpdate }, dlg.SelectedItems);
+            }
+        }
+
+        static LoginDlg Login(string user, string password, bool remember)
+        {
+            LoginDlg dlg = new LoginDlg();
+            dlg.Show();
+            Find<ComboBox>(dlg, "cbUserName").Text = user;
+            if (password != null) Find<TextBox>(dlg, "tbPassword").Text = password;
+            Find<CheckBox>(dlg, "cbRemember").Checked = remember;
+            Ok(dlg);
+            return dlg;
+        }
+
+        [Fact]
+        public void LoginDlg_RefusesWrongPasswordAndAcceptsAdmin()
+        {
+            using (LoginDlg dlg = Login("admin", "wrong", false))
+            {
+                Assert.NotEqual(DialogResult.OK, dlg.DialogResult);
+                Assert.Null(dlg.User);
+            }
+            using (LoginDlg dlg = Login("admin", "admin", false))
+            {
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+                Assert.Equal("admin", dlg.User.UserName);
+            }
+        }
+
+        [Fact]
+        public void LoginDlg_RememberedPasswordLogsInAgain()
+        {
+            Login("admin", "admin", true).Dispose();
+            // The next dialog fills in the last user with the remembered (encoded) password.
+            using (LoginDlg dlg = new LoginDlg())
+            {
+                dlg.Show();
+                Assert.Equal("admin", Find<ComboBox>(dlg, "cbUserName").Text);
+                Ok(dlg);
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+                Assert.Equal("admin", dlg.User.UserName);
+            }
+        }
+
+        [Fact]
+        public void DataGridviewSaveToExcel_WritesHeadersAndCells()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xls");
+            try
+            {
+                using (Form form = new Form())
+                {
+                    DataGridView dgv = new DataGridView { AllowUserToAddRows = false };
+                    form.Controls.Add(dgv);
+                    dgv.Columns.Add("a", "Seq");
+                    dgv.Columns.Add("b", "Content");
+                    dgv.Rows.Add(1, "x<&y");
+                    dgv.Rows.Add(2, "z");
+                    CommUtil.DataGridviewSaveToExcel(false, file, new[] { dgv });
+                }
+                XNamespace ss = "urn:schemas-microsoft-com:office:spreadsheet";
+                var rows = XDocument.Load(file).Descendants(ss + "Row").Select(r => r.Descendants(ss + "Data").Select(d => d.Value).ToArray()).ToArray();
+                Assert.Equal(new[] { new[] { "Seq", "Content" }, new[] { "1", "x<&y" }, new[] { "2", "z" } }, rows);
+                Assert.Equal("Number", XDocument.Load(file).Descendants(ss + "Data").ElementAt(2).Attribute(ss + "Type").Value);
+            }
+            finally { File.Delete(file); }
+        }
+
+        class MsgDCService : IWinMsgDC
+        {
+            public DelegateMsgAdd OnMsgAdd { get; set; }
+            public List<WinCtrl> Ctrls { get { return new List<WinCtrl>(); } }
+            public WinProject Project { get { return null; } }
+            public WinUser User { get; set; }
+        }
+
+        [Fact]
+        public void MsgDC_DockedWithTheThemeShowsMessagesFromAnotherThread()
+        {
+            MsgDCService service = new MsgDCService();
+            using (Form form = new Form { IsMdiContainer = true })
+            {
+                DockPanel dockPanel = new DockPanel { Dock = DockStyle.Fill, Theme = new DockPanelTheme.PlainDockTheme(new DockPanelSkin()) };
+                form.Controls.Add(dockPanel);
+                form.Show();
+                MsgDC msgDC = new MsgDC(service, null);
+                msgDC.Show(dockPanel, DockState.DockBottom);
+                Assert.Equal(DockState.DockBottom, msgDC.DockState);
+
+                Thread t = new Thread(() => service.OnMsgAdd(new WinMsgLog(WinMsgLog.MsgType.ERROR, "Pump", "no answer")));
+                t.Start();
+                t.Join();
+                Application.DoEvents();
+                DataGridView dgv = msgDC.Controls.OfType<DataGridView>().Single();
+                Assert.Equal("no answer", dgv.Rows.Cast<DataGridViewRow>().Single().Cells[2].Value);
+            }
+        }
+    }
+}
