@@ -11,7 +11,6 @@ using SelbeRo.Common;
 using SelbeRo.Ctrl;
 using SelbeRo.CtrlUC;
 using SelbeRo.Manage;
-using SelbeRo.Product;
 using SelbeRo.UserCtrls;
 using SzUtil;
 using Timer = System.Timers.Timer;
@@ -51,9 +50,10 @@ namespace SzCtrlLC10tv2_10 {
             com.AddDataReceivedAndSend(DtcrResolve);
             progWaveSendTmr = new Timer();
             progWaveSendTmr.Elapsed += new System.Timers.ElapsedEventHandler(progWaveSendTmr_Elapsed);
-            scanBlankSendTmr = new Timer();
+            // One-shot: a repeating 1 ms timer could send the next wave twice before it disables itself.
+            scanBlankSendTmr = new Timer() { AutoReset = false };
             scanBlankSendTmr.Elapsed += new System.Timers.ElapsedEventHandler(scanBlankSendTmr_Elapsed);
-            scanWaveSendTmr = new Timer();
+            scanWaveSendTmr = new Timer() { AutoReset = false };
             scanWaveSendTmr.Elapsed += new System.Timers.ElapsedEventHandler(scanWaveSendTmr_Elapsed);
             freq = 20;
             lampDOn = true;

@@ -18,8 +18,10 @@ namespace SzCtrlLC10tv2_10 {
             try {
                 // Only one copy may run; a second start shows a notice and exits.
                 Process run = RunningInstance();
-                if (run == null)
-                    new Work();
+                if (run == null) {
+                    // "sti" starts the pump tool; by default the detector-scan tool runs.
+                    if (args.Length > 0 && args[0].ToLower() == "sti") new App.STI.Work(); else new Work();
+                }
                 else {
                     MessageBox.Show(Lang.PS("系统已经运行") + "!");
                     System.Environment.Exit(0);

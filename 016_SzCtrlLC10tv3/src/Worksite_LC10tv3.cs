@@ -182,13 +182,13 @@ namespace SzCtrlLC10tv3
             if (this.freq != freq)
             {
                 //设置选择频率
-                com.AddCmd(new Cmd(true, this.proto.WSiteWriteFreq(this.addr.Value, (byte)freq), "设置频率:" + freq));
+                com.AddCmd(new Cmd(true, Protocol_LC10tv3.Flag_WFreq, this.proto.WSiteWriteFreq(this.addr.Value, (byte)freq), "设置频率:" + freq));
 
                 // 查看频率
                 this.ViewFreq();
 
                 // 切换为数据模式
-                com.AddCmd(new Cmd(true, this.proto.WSiteExecSwitchMode(this.addr.Value), "切换为数据模式"));
+                com.AddCmd(new Cmd(true, Protocol_LC10tv3.Flag_SwitchToModeA, this.proto.WSiteExecSwitchMode(this.addr.Value), "切换为数据模式"));
             }
         }
 
@@ -374,7 +374,7 @@ namespace SzCtrlLC10tv3
             {
                 // 通信测试中不对仪器进行通信。
                 if (!this.isHandleNoSignal) this.ViewFreq();
-                com.AddCmd(new Cmd(true, this.proto.WSiteExecSwitchMode(this.addr.Value), "切换为数据模式"));
+                com.AddCmd(new Cmd(true, Protocol_LC10tv3.Flag_SwitchToModeA, this.proto.WSiteExecSwitchMode(this.addr.Value), "切换为数据模式"));
             }
             return "认证结果:" + pass;
         }

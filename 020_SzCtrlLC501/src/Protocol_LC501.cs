@@ -42,7 +42,7 @@ namespace SzCtrlLC501
         {
             // A zero value gives four zero bytes, which is the same as the big-endian form of
             // zero.
-            byte[] vals = value == 0 ? new byte[4] : BitConverter.GetBytes(value).Reverse().ToArray();
+            byte[] vals = value == 0 ? new byte[4] : Enumerable.Reverse(BitConverter.GetBytes(value)).ToArray();
 
             byte[] datas = new byte[] { 0x28 };
             datas = Util.Append(datas, new byte[] { cmd, wr });

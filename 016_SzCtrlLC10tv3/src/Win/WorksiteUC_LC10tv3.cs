@@ -22,7 +22,7 @@ namespace SzCtrlLC10tv3.Win
 
             // Replaces the panel data set up by the base constructor, so this panel gets the
             // LC10tv3 frequency list and default.
-            this.ucData = new WorksiteUCData_LC10tv3(ctrlService, Name);
+            this.ucData = new WorksiteUCData_LC10tv3(ctrlService, id);
         }
     }
 }

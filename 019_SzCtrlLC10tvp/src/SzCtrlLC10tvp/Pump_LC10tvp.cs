@@ -281,8 +281,8 @@ namespace SzCtrlLC10tvp
         /// <param name="unit"></param>
         public override void ValidatePressLimit(float min, float max, SzUtil.PressUnit unit)
         {
-            float minpress = (float)SzUtil.Util.ConvertPressUnit(min, SzUtil.PressUnit.Bar, SzUtil.PressUnit.Psi);
-            float maxpress = (float)SzUtil.Util.ConvertPressUnit(min, SzUtil.PressUnit.Bar, SzUtil.PressUnit.Psi);
+            float minpress = (float)SzUtil.Util.ConvertPressUnit(min, unit, SzUtil.PressUnit.Psi);
+            float maxpress = (float)SzUtil.Util.ConvertPressUnit(max, unit, SzUtil.PressUnit.Psi);
 
             ushort minPress = Convert.ToUInt16(minpress);
             ushort maxPress = Convert.ToUInt16(maxpress);

@@ -39,6 +39,26 @@ namespace SzCtrlLC10tv2_10.App.DS
         private Int32 setWave;
         private int signalSBCount;
 
+        public Detector_DS(string id, string name, string product, byte hwc, Com com, SelbeRo.Common.Protocol protocol, string ctrlUcId)
+            : base(id, name, product, hwc, com, protocol, ctrlUcId)
+        {
+            proto = protocol as Protocol_LC10tv2_10;
+            com.AddDataReceivedAndSend(DtcrResolve);
+            // One-shot send timers: each step is re-armed by DisplaySignal.
+            scanBlankSendTmr = new System.Timers.Timer() { AutoReset = false };
+            scanBlankSendTmr.Elapsed += new System.Timers.ElapsedEventHandler(scanBlankSendTmr_Elapsed);
+            scanWaveSendTmr = new System.Timers.Timer() { AutoReset = false };
+            scanWaveSendTmr.Elapsed += new System.Timers.ElapsedEventHandler(scanWaveSendTmr_Elapsed);
+            freq = 20;
+            lampDOn = true;
+            for (var i = 0; i < Channels.Length; i++)
+            {
+                Channels[i].Freq = freq;
+            }
+            proto.OnDtcrResolveSmplData = DtcrResolveSmplData;
+            proto.OnDtcrResolveWave = DtcrResolveWave;
+        }
+
         #region IDtcrScan 成员
 
         SelbeRo.Ctrl.DtcrScanBean IDtcrScan.ScanBean { get { return base.ScanBean; } }

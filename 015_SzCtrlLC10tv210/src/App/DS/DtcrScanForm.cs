@@ -42,7 +42,7 @@ namespace SzCtrlLC10tv2_10.App.DS
 			InitializeComponent();
 
 			this.configManage = new ConfigManage(new ConfigXmlService());
-            this.insManage = new InstruManage_DS(new WinInstru("0", XType.Instru), this.configManage);
+            this.insManage = new InstruManage_DS(new WinInstru("0", "DS"), this.configManage);
 			SelbeRo.SysConfig.ConfigManage = this.configManage;
 
 			this.com = new SpCom(Lang.PS ("LC10tv2.10检测器"), 500, "COM1", 9600, Parity.None, Handshake.None, StopBits.One);

@@ -50,6 +50,7 @@ namespace SzCtrlLC10tv2_10.App.STI
             // handler.
             configManage = new ConfigManage(new SzDataService.Base.ConfigXmlService());
             insManage = new InstruManage_STI(new WinInstru("0", "LC"), configManage);
+            SelbeRo.SysConfig.ConfigManage = configManage;
             com1 = new SpCom(Lang.PS("泵") + "A", 100, "COM1", 9600, Parity.None, Handshake.None, StopBits.One);
             com2 = new SpCom(Lang.PS("泵") + "B", 100, "COM2", 9600, Parity.None, Handshake.None, StopBits.One);
             // Both pumps use hardware address 1 on separate ports. This matches the connect

@@ -175,9 +175,8 @@ namespace SelbeRo.Product.LC10tvp
         /// <returns>返回结果</returns>
         public byte[] PumpSetFlow(byte hwc, ushort flow)
         {
-            // Flow here is the scaled integer (ml/min times 1000), so any value from 10 upward
-            // fails this check against the 9.999 limit.
-            ValidatePumpFlow(flow);
+            // Flow here is the scaled integer (ml/min times 1000).
+            ValidatePumpFlow(flow / 1000f);
             return DataTrim(hwc, 48, flow);
         }
         /// <summary>

@@ -1,0 +1,146 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using CyroDor;
+using SelbeRo;
+using SelbeRo.Communicate;
+using SelbeRo.Ctrl;
+using SelbeRo.CtrlUC;
+using SelbeRo.Manage;
+using SelbeRo.UserCtrls;
+using SzCtrlTest;
+using SzCtrlTest.Data;
+using SzCtrlTest.Win;
+using SzDataService.Base;
+using SzIDataService.Data;
+using Xunit;
+
+namespace ZenbeDor.Tests
+{
+    /// <summary>
+    /// The demo instruments (no device): their links run in test mode, as their icons set them, and
+    /// the GC and detector replay Table/demo.txt while the instrument samples.
+    /// </summary>
+    public class PluginDemoTests : IDisposable
+    {
+        static readonly string TableDir = TableXmlService.DIR_TABLE.Replace('\\', Path.DirectorySeparatorChar);
+        readonly Dictionary<string, byte[]> saved = Directory.GetFiles(TableDir).ToDictionary(f => f, File.ReadAllBytes);
+        readonly string images = prinolio.images.dir;
+
+        /// <summary>The host's part: the manual sampler gets its sequence pages (as 005 does).</summary>
+        class HostConfig : ConfigManage
+        {
+            public HostConfig() : base(new ConfigXmlService()) { }
+            public override List<MyBaseUC> NewSeqUC(WinSeqForm seqForm, string ctrlsUcId, IUCCtrl sampler)
+            {
+                var ucs = new List<MyBaseUC> { new HSeqUC(ctrlsUcId, seqForm, new HSeqXmlService()), new SeqOneUC(ctrlsUcId, seqForm, new HSeqXmlService()) };
+                ucs.ForEach(u => u.Ctrls.Add(sampler));
+                return ucs;
+            }
+        }
+
+        public PluginDemoTests()
+        {
+            SysConfig sys = new SysConfig();
+            SysConfig.ConfigManage = new HostConfig();
+            SysConfig.UserManage = (UserManage)sys.WinUserManage;
+            SysConfig.ProjectManage = (ProjectManage)sys.WinProjectManage;
+            SysConfig.LoggerManage = (LoggerManage)sys.WinLoggerManage;
+            SysConfig.ProjectManage.User = SysConfig.UserManage.Login("admin", "admin");
+            // The chart's icons are read from StartupPath (the test host's folder): point it at bin/prinolioImages.
+            prinolio.images.dir = "/" + Uri.UnescapeDataString(new Uri(System.Windows.Forms.Application.StartupPath.TrimEnd('/') + "/")
+                .MakeRelativeUri(new Uri(SzUtil.Constant.DIR_APP + "/")).ToString()) + "prinolioImages/";
+        }
+
+        public void Dispose()
+        {
+            prinolio.images.dir = images;
+            foreach (string f in Directory.GetFiles(TableDir))
+                if (!saved.ContainsKey(f)) File.Delete(f);
+            foreach (var kv in saved) File.WriteAllBytes(kv.Key, kv.Value);
+        }
+
+        static void WaitFor(Func<bool> done, int ms = 5000)
+        {
+            for (int t = 0; t < ms / 20 && !done(); t++) Thread.Sleep(20);
+            Assert.True(done());
+        }
+
+        /// <summary>Connects as the demo icons do: the link in test mode, then the controller's init.</summary>
+        static void Connect(MyCtrl ctrl, bool connect)
+        {
+            ctrl.Com.Test = true;
+            if (connect) ctrl.Com.Open(); else ctrl.Com.Close();
+            ctrl.InitComConn(connect);
+        }
+
+        [Fact]
+        public void DemoInstrument_PumpRunsAndGCAndDetectorReplayDemoFileWhileSampling()
+        {
+            float[] demo = File.ReadAllLines(Path.Combine(SzUtil.Constant.DIR_APP, "Table", "demo.txt")).Take(50).Select(float.Parse).ToArray();
+            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = SysConfig.ProjectManage.User };
+            var hs = new HSampler("hs", "HSampler", "H", 0, null, null, "uc_hs") { InsManage = ins };
+            var gc = new GC_Test("gc", "GC", "Demo", 0, new SpCom("gc", "COM1", 19200), null, "uc_gc");
+            var dtcr = new Detector_Test("dtcr", "Detector", "Demo", 1, new SpCom("dtcr", 800, "COM3"), new SzCtrlLC10tv2_10.Protocol_LC10tv2_10(), "uc_dtcr");
+            var pump = new Pump_Test("p1", "Pump", "Demo", 1, new SpCom("p1", 500, "COM1"), new SzCtrlLC10tv2_10.Protocol_LC10tv2_10(), "uc_p") { InsManage = ins };
+            gc.Channels[0].InsManage = dtcr.Channels[0].InsManage = ins;
+            ins.Ctrls = new List<WinCtrl> { hs, gc, dtcr, pump };
+            ins.Init(null);
+            Connect(gc, true);
+            Connect(dtcr, true);
+            Connect(pump, true);
+            try
+            {
+                pump.SetFlow(1.5f, false);
+                pump.Run(true);
+                Assert.Equal(Pump.Status.Run, pump.PumpStatus);
+                Assert.Equal("1.5 ml/min", pump.Info.First(u => (string)u.Key == "流速").Value);
+                WaitFor(() => dtcr.Channels[0].Signal == 0 && gc.Channels[0].Signal == 0); // base value until sampling
+                var seq = new SeqData();
+                seq.Default();
+                seq.FileFullName = "demo.cdf"; seq.InjVolume = 10; seq.AnalyTime = 5; seq.InjNum = 1; seq.Use = true;
+                hs.SeqList = new List<SeqData> { seq };
+                hs.Start(seq);
+                Assert.Equal(WinInstruStatus.Sample, ins.Status);
+                WaitFor(() => demo.Contains(dtcr.Channels[0].Signal) && demo.Contains(gc.Channels[0].Signal));
+                hs.Stop(false, Sampler.StopMode.Seq);
+            }
+            finally
+            {
+                Connect(gc, false);
+                Connect(dtcr, false);
+                Connect(pump, false);
+            }
+        }
+
+        [Fact]
+        public void GCPanel_KeepsSavedModulesThroughPageAndMethodFile()
+        {
+            var service = new GCXmlService_Test();
+            using (var uc = new GCUC_Test("uc_gc", null, service))
+            {
+                var data = (GCUCData_Test)uc.UcData;
+                data.Default();
+                data.OvenData.Temps.Add(new[] { "50", "0", "10", "200", "5" });
+                data.RunData.Events.Add(new[] { "1", "0.5", "V1", "1", "on" });
+                data.DetectorData.H2Set = "30";
+                data.SignalData.AllPart1 = 1;
+                data.GCItemData.Makeup0 = 0;
+                uc.InitData();
+                data.Default();
+                uc.ConvertToData();
+                var ds = new DataSet();
+                ds.Tables.AddRange(service.ConvertUCDataToDataTable(data));
+                var loaded = (GCUCData_Test)service.ConvertDataTableToUCData(ds.Tables, "uc_gc");
+                Assert.Equal(new[] { "50", "0", "10", "200", "5" }, loaded.OvenData.Temps.Single());
+                Assert.Equal(new[] { "1", "0.5", "V1", "1", "on" }, loaded.RunData.Events.Single());
+                Assert.Equal("30", loaded.DetectorData.H2Set);
+                Assert.Equal(1, loaded.SignalData.AllPart1);
+                Assert.Equal(0, loaded.GCItemData.Makeup0);
+            }
+        }
+    }
+}
