@@ -63,6 +63,7 @@ namespace TalteDor
             this.instruSwitchUserToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.instruLockUserToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.instruConnectCtrlsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.instruClearUpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmiView = new System.Windows.Forms.ToolStripMenuItem();
             this.viewDefaultToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.viewSampleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -413,7 +414,8 @@ namespace TalteDor
             this.instruExitToolStripMenuItem,
             this.instruSwitchUserToolStripMenuItem,
             this.instruLockUserToolStripMenuItem,
-            this.instruConnectCtrlsToolStripMenuItem});
+            this.instruConnectCtrlsToolStripMenuItem,
+            this.instruClearUpToolStripMenuItem});
             this.instruToolStripMenuItem.Name = "instruToolStripMenuItem";
             this.instruToolStripMenuItem.Size = new System.Drawing.Size(62, 24);
             this.instruToolStripMenuItem.Text = "Instru";
@@ -445,6 +447,20 @@ namespace TalteDor
             this.instruConnectCtrlsToolStripMenuItem.Size = new System.Drawing.Size(178, 26);
             this.instruConnectCtrlsToolStripMenuItem.Text = "ConnectCtrls";
             this.instruConnectCtrlsToolStripMenuItem.Click += new System.EventHandler(this.instruConnectCtrlsToolStripMenuItem_Click);
+            // 
+            // instruClearUpToolStripMenuItem
+            // 
+            this.instruClearUpToolStripMenuItem.Name = "instruClearUpToolStripMenuItem";
+            this.instruClearUpToolStripMenuItem.Size = new System.Drawing.Size(178, 26);
+            this.instruClearUpToolStripMenuItem.Text = "ClearUp";
+            this.instruClearUpToolStripMenuItem.Click += new System.EventHandler(this.instruClearUpToolStripMenuItem_Click);
+            // 
+            // gLPToolStripMenuItem
+            // 
+            this.gLPToolStripMenuItem.Name = "gLPToolStripMenuItem";
+            this.gLPToolStripMenuItem.Size = new System.Drawing.Size(50, 24);
+            this.gLPToolStripMenuItem.Text = "GLP";
+            this.gLPToolStripMenuItem.Click += new System.EventHandler(this.gLPToolStripMenuItem_Click);
             // 
             // tsmiView
             // 
@@ -1281,5 +1297,6 @@ namespace TalteDor
         private System.Windows.Forms.ToolStripButton tsbtnNewSsOne;
         private System.Windows.Forms.ToolStripMenuItem fileNewSSOneToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem gLPToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem instruClearUpToolStripMenuItem;
     }
 }

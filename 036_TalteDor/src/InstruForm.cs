@@ -118,6 +118,7 @@ namespace TalteDor
             instruSwitchUserToolStripMenuItem.Text = Lang.PS("切换用户");
             instruLockUserToolStripMenuItem.Text = Lang.PS("锁定用户");
             instruConnectCtrlsToolStripMenuItem.Text = Lang.PS("设备连接");
+            instruClearUpToolStripMenuItem.Text = Lang.PS("方法清理");
 
             tsmiView.Text = Lang.PS("视图");
             viewDefaultToolStripMenuItem.Text = Lang.PS("默认视图");
@@ -1229,6 +1230,32 @@ namespace TalteDor
             try
             {
                 winInstruManage.ShowConnectCtrlsDlg();
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex.Message);
+                log.Error(ex.StackTrace);
+                MessageBox.Show(ex.Message);
+            }
+        }
+
+        private void instruClearUpToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new ClearUpDlg(winInstruManage).ShowDialog();
+        }
+
+        /// <summary>
+        /// The GLP records of the devices in a dialog.
+        /// </summary>
+        private void gLPToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                TalteDor.UC.GLPUC uc = new TalteDor.UC.GLPUC { Dock = DockStyle.Fill };
+                uc.Init();
+                Form form = new Form { Text = "GLP", Icon = Icon, Size = new Size(800, 500), StartPosition = FormStartPosition.CenterParent };
+                form.Controls.Add(uc);
+                form.ShowDialog(this);
             }
             catch (Exception ex)
             {

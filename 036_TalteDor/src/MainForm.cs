@@ -66,18 +66,20 @@ namespace TalteDor
             tsbtnExit.Text = Lang.PS("退出");
 
             // The devices first; the saved configuration puts them on the instruments, or, when
-            // there is none yet, the default one is used.
+            // there is none yet or it does not fit the devices (none without an edition), the
+            // default one is used.
             ConfigManage.InitCtrls();
             try
             {
                 ConfigManage.InitByConfig();
+                ConfigManage.UpdateInstruManagesCtrls();
             }
             catch (Exception ex)
             {
                 log.Error(ex.Message);
                 ConfigManage.InitByDefault();
+                ConfigManage.UpdateInstruManagesCtrls();
             }
-            ConfigManage.UpdateInstruManagesCtrls();
             UpdateInstruIcons();
             timer1.Enabled = true;
         }
@@ -124,6 +126,8 @@ namespace TalteDor
             {
                 if (user.Role == null || !user.Role.HasAuth(WinUserRoleAuth.ConfigManage))
                     throw new Exception(Lang.PS("没有权限"));
+                // A program without devices (no edition) has nothing to configure.
+                if (ConfigManage.Ctrls == null) throw new Exception(Lang.PS("没有仪器"));
                 ConfigManage.User = user;
                 ConfigManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("用户[{0}]登录", user.UserName)));
                 ConfigManageForm form = new ConfigManageForm();
