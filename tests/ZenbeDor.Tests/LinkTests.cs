@@ -60,7 +60,6 @@ namespace ZenbeDor.Tests
                 com.Open();
                 using (var peer = server.AcceptTcpClient())
                 {
-                    Thread.Sleep(200); // the send thread empties the queue when it starts
                     com.AddCmd(new Cmd(true, "F1", Frame, "frame", 5000));
                     var s = peer.GetStream();
                     Assert.Equal(Frame, Read(s, Frame.Length));
@@ -95,7 +94,6 @@ namespace ZenbeDor.Tests
                     com.StopListen();
                     com.ConnIp = com.Clients[0];
                     com.Open();
-                    Thread.Sleep(200);
                     com.AddCmd(new Cmd(Frame));
                     var s = client.GetStream();
                     Assert.Equal(Frame, Read(s, Frame.Length));
@@ -118,7 +116,6 @@ namespace ZenbeDor.Tests
                 try
                 {
                     com.Open();
-                    Thread.Sleep(200);
                     com.AddCmd(new Cmd(Frame));
                     peer.Client.ReceiveTimeout = 3000;
                     var from = new IPEndPoint(IPAddress.Any, 0);

@@ -167,7 +167,7 @@ namespace ZenbeDor.Tests
                 Assert.Throws<Exception>(() => sampler.Start(NewSeq(1, 1)));
                 // the device is told to stop what it runs; nothing is injected
                 WaitFor(() => link.Has("AS,G1,0\r\n"));
-                Assert.False(link.Sent.Any(x => x.StartsWith("AS,G0")));
+                lock (link.Sent) Assert.False(link.Sent.Any(x => x.StartsWith("AS,G0")));
             }
             finally { link.Close(); }
         }

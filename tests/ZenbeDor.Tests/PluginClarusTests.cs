@@ -75,10 +75,13 @@ namespace ZenbeDor.Tests
         {
             var gc = new GC_Clarus("gc", "GC", "Clarus", 0, link, proto, "uc");
             gc.InsManage = new InstruManage(new WinInstru("i1", "I1"), null);
+            // the connect's reads are all answered once the method, the last of them, is
+            bool read = false;
+            DelegateGCResolveMethod method = proto.OnGCResolveMethod;
+            proto.OnGCResolveMethod = m => { method(m); read = true; };
             link.Open();
-            Thread.Sleep(100); // the send thread clears the queue when it starts
             gc.InitComConn(true);
-            WaitFor(() => Passes(gc.CheckConnect) && gc.Channels[0].Freq == 10);
+            WaitFor(() => read && Passes(gc.CheckConnect) && gc.Channels[0].Freq == 10);
             return gc;
         }
 
@@ -182,16 +185,21 @@ namespace ZenbeDor.Tests
         public void Autosampler_ViewReadsControl_SetSendsSyringeAndControl_StatusFromGc()
         {
             var link = new DeviceLink();
-            var asmpl = new ASampler_Clarus("as", "AS", "Clarus", 0, link, new Protocol_Clarus(), "uc");
+            var proto = new Protocol_Clarus();
+            var asmpl = new ASampler_Clarus("as", "AS", "Clarus", 0, link, proto, "uc");
             var im = new InstruManage(new WinInstru("i1", "I1"), null);
             asmpl.InsManage = im;
+            // the connect's reads are all answered once the control, the last of them, is
+            bool read = false;
+            DelegateGCResolveControl control = proto.OnGCResolveControl;
+            proto.OnGCResolveControl = c => { control(c); read = true; };
             link.Open();
-            Thread.Sleep(100);
             try
             {
                 asmpl.InitComConn(true);
                 Assert.Equal(new[] { "RELEASE\r\n", "SEIZE\r\n", "ADDCHAN TYPE=1,ID=S\r\n", "ADDCHAN TYPE=1,ID=C\r\n",
                     "GN ASINSTALLED\r\n", "GN CONFIG\r\n", "GN AUTOSAMP[0]\r\n", "GN CONTROL\r\n" }, link.SentAfter(0, 8));
+                WaitFor(() => read);
 
                 SysInfo info = null;
                 asmpl.View(im, s => info = s);

@@ -209,6 +209,8 @@ namespace ZenbeDor.Tests
         public void EventBoard_FillsAndInjectsTheChannelThenRunsTheEventValves()
         {
             ASampler_GS24 board = NewBoard();
+            bool analysing = false; // the sample thread's last step logs the analysis start
+            ins.OnMsgAdd += m => analysing |= m.Message == SzUtil.Lang.PS("开始进样");
             link.Open();
             board.InitComConn(true);
             WaitFor(() => board.Info.Any(e => (e.Value + "").StartsWith("GS24-BOARD(")));
@@ -220,8 +222,9 @@ namespace ZenbeDor.Tests
             {
                 // channel 3 with valves shut, channel off, sample valve open, then the start signal;
                 // the event valves follow: sample + A open, then the sample valve shuts after its 1 s
-                WaitFor(() => link.Has("\x1b" + "CGS020000010000\x0f"));
-                List<string> sent = link.Sent.Select(x => x.Substring(4, x.Length - 5)).ToList();
+                WaitFor(() => link.Has("\x1b" + "CGS020000010000\x0f") && link.Has("\x1b" + "CGS04000010\x0f") && analysing);
+                List<string> sent;
+                lock (link.Sent) sent = link.Sent.Select(x => x.Substring(4, x.Length - 5)).ToList();
                 Assert.Equal(new[] { "020000000003", "020000000000", "020000100000" }, sent.Where(x => x.StartsWith("02")).Take(3));
                 Assert.Contains("04000010", sent);
                 Assert.True(sent.IndexOf("020000110000") > 3 && sent.IndexOf("020000110000") < sent.IndexOf("020000010000"));

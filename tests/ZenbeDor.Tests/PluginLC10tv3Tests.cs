@@ -118,7 +118,6 @@ namespace ZenbeDor.Tests
         void Connect()
         {
             com.Open();
-            Thread.Sleep(100); // the link's threads drop what is queued before they start
             ws.InitComConn(true);
         }
 

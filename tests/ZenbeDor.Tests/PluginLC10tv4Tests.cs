@@ -114,12 +114,12 @@ namespace ZenbeDor.Tests
 
             Assert.Throws<Exception>(() => sampler.Start(seq));
             link.Push(Reg(0x22, 16)); // initialisation done
-            Thread.Sleep(200);
+            WaitFor(() => sampler.Info.Any(e => SzUtil.Lang.PS("初始化结束").Equals(e.Value)));
             sampler.Start(seq);
 
             WaitFor(() => seq.InjCurrNum == 1);
             Assert.Contains(link.Sent, s => s.StartsWith("01-16-00-64-00-09-00-18-00-06-00-01"));
-            WaitFor(() => sampler.SmplSStatus != Sampler.SStatus.Analy);
+            WaitFor(() => sampler.SmplSStatus == Sampler.SStatus.Idle);
             link.Push(Reg(0x22, 8)); // sequence end
             WaitFor(() => sampler.SmplStatus == Sampler.Status.Stop);
             Assert.Equal(2, seq.Status);

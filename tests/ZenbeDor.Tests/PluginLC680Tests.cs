@@ -144,7 +144,6 @@ namespace ZenbeDor.Tests
             if (ctrl.InsManage == null) ctrl.InsManage = ins;
             com.Open();
             open.Add(new Closer(() => { ctrl.InitComConn(false); com.Close(); }));
-            Thread.Sleep(100); // the send thread clears the queue when it starts
             ctrl.InitComConn(true);
             return ctrl;
         }

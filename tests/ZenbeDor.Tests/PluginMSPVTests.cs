@@ -38,14 +38,14 @@ namespace ZenbeDor.Tests
             try
             {
                 valve.SetValveOpe(3, 1);
-                Thread.Sleep(1000);
+                for (int t = 0; t < 250 && link.Sent.Count < 4; t++) Thread.Sleep(20);
                 // 28 01 valve R=0 open=41 00 00 00 BCC 29; the failing valve gets the open again three times
                 byte[] open = { 0x28, 0x01, 0x03, 0x00, 0x41, 0x00, 0x00, 0x00, 0x6B, 0x29 };
                 Assert.Equal(new List<byte[]> { open, open, open, open }, link.Sent);
 
                 link.Reply = 0x42;
                 valve.SetValveOpe(3, 2);
-                Thread.Sleep(300);
+                for (int t = 0; t < 250 && link.Sent.Count < 5; t++) Thread.Sleep(20);
                 Assert.Equal(5, link.Sent.Count);
                 Assert.Equal(0x42, link.Sent[4][4]);
             }

@@ -87,7 +87,7 @@ namespace ZenbeDor.Tests
             proto.Resolve(B("!97001    97"));
 
             c.StartSeq(seqs, 3, 4, 10, 1, false, true);
-            Thread.Sleep(1500);
+            for (int t = 0; t < 250 && com.Sent().Count < 4; t++) Thread.Sleep(20);
             Assert.Equal(new[] { F("!97010     3"), F("!97015      "), F("!97011      "), F("!97016      ") }, com.Sent());
             proto.Resolve(B("!97004100004"));
             Assert.Equal(4, c.CurrVialNo);

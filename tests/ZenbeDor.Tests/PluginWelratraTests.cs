@@ -107,9 +107,9 @@ namespace ZenbeDor.Tests
         [Fact]
         public void PumpParamsDlg_ShowsDeviceCorrectionsAndWritesEdited()
         {
-            var pump = NewPump();
-            link.Registers["00E0"] = "000F";
+            link.Registers["00E0"] = "000F"; // set before the link opens: its send thread reads them
             link.Registers["00E2"] = "FFF6";
+            var pump = NewPump();
             using (var dlg = new PumpParamsDlg(pump))
             {
                 dlg.Show();

@@ -14,11 +14,17 @@ namespace SzDataService.Base
     {
         protected TableXmlService service = new TableXmlService();
 
+        // Messages come from several threads (timers, link threads, the window): one read-add-write at a time.
+        static readonly object tableLock = new object();
+
         public void InsertMsgLogData(MsgLogData data)
         {
-            DataTable table = service.GetTBLogger(true);
-            table.Rows.Add(Guid.NewGuid().ToString(), data.Time, data.Type, data.From, data.Obj, data.Message, data.Oper, data.Version);
-            service.WriteTB(table, service.DefaultDir);
+            lock (tableLock)
+            {
+                DataTable table = service.GetTBLogger(true);
+                table.Rows.Add(Guid.NewGuid().ToString(), data.Time, data.Type, data.From, data.Obj, data.Message, data.Oper, data.Version);
+                service.WriteTB(table, service.DefaultDir);
+            }
         }
 
         /// <summary>

@@ -381,6 +381,11 @@ namespace SelbeRo.Communicate
             {
                 if(run)
                 {
+                    // Anything queued before Open is dropped here, before the threads start, so
+                    // what is queued once Open returns is kept.
+                    sendQueue.Clear();
+                    resendQueue.Clear();
+                    receQueue.Clear();
                     sendThread = new System.Threading.Thread(new System.Threading.ThreadStart(SendCom));
                     log.Debug("新建发送队列线程=" + sendThread.ManagedThreadId);
                     sendThread.Start();
@@ -433,9 +438,6 @@ namespace SelbeRo.Communicate
         {
             try
             {
-                // Anything queued before the thread starts is dropped.
-                sendQueue.Clear();
-                resendQueue.Clear();
                 while (isOpen)
                 {
                     //线程执行任务
@@ -531,7 +533,6 @@ namespace SelbeRo.Communicate
         /// </summary>
         private void ReceCom()
         {
-            receQueue.Clear();
             // The receive thread exits at once if no receive handler is registered when it starts,
             // and it also stops if the handlers become empty.
             while (isOpen&&HasDataReceived)

@@ -149,13 +149,12 @@ namespace SelbeRo.Communicate
                 }
                 log.Debug("串口开始通信");
 
+                // isOpen must be true before the read thread and the queue threads start, because
+                // their loops exit as soon as isOpen is false.
+                isOpen = true;
                 readThread = new System.Threading.Thread(new System.Threading.ThreadStart(ReadCom));
                 log.Debug("新建串口接收线程=" + readThread.ManagedThreadId);
                 readThread.Start();
-                // isOpen must be true before threadRun starts the queue threads, because their
-                // loops exit as soon as isOpen is false. The read thread started just above relies
-                // on the same flag.
-                isOpen = true;
 
                 threadRun(true);
                 return true;
@@ -295,6 +294,8 @@ namespace SelbeRo.Communicate
                             Array.Resize(ref data, len);
                             AddReceCmd(data);
                         }
+                        else
+                            System.Threading.Thread.Sleep(5); // test mode: no port to read
                     }
                     catch (TimeoutException tex)
                     {
