@@ -975,12 +975,9 @@ namespace SelbeRo.Manage
         /// </summary>
         public void ClearUpProjectMethods(List<WinProjectMethod> methods, IWinManage fromManage)
         {
+            // Their records are already invalid: only the files go.
             foreach (WinProjectMethod method in methods)
-            {
-                string fileDir = GetFileDirByType(method.Type);
-                projectService.DeleteProjectMethodDatas(true, fileDir, new List<ProjectMethodData>() { ConvertToProjectMethodData(method) });
-                File.Delete(fileDir + method.FilePath + "." + method.Type);
-            }
+                File.Delete(GetFileDirByType(method.Type) + method.FilePath + "." + method.Type);
 
             //日志记录
             WinMsgLog log = new WinMsgLog(WinMsgLog.MsgType.OPE, Lang.PS("无"), Lang.PS("方法清理") + "[" + methods.Count + "]");
