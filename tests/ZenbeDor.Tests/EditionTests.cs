@@ -23,9 +23,8 @@ namespace ZenbeDor.Tests
     /// </summary>
     public class EditionTests : IDisposable
     {
-        static readonly string TableDir = TableXmlService.DIR_TABLE.Replace('\\', Path.DirectorySeparatorChar);
         static readonly string Ini = ConfigXmlService.FILE_INI.Replace('\\', Path.DirectorySeparatorChar);
-        readonly Dictionary<string, byte[]> saved = Directory.GetFiles(TableDir).Append(Ini).ToDictionary(f => f, File.ReadAllBytes);
+        readonly TableFilesSnapshot tables = new TableFilesSnapshot(Ini);
         readonly string images = prinolio.images.dir;
 
         public EditionTests()
@@ -38,9 +37,7 @@ namespace ZenbeDor.Tests
         public void Dispose()
         {
             prinolio.images.dir = images;
-            foreach (string f in Directory.GetFiles(TableDir))
-                if (!saved.ContainsKey(f)) File.Delete(f);
-            foreach (var kv in saved) File.WriteAllBytes(kv.Key, kv.Value);
+            tables.Restore();
         }
 
         /// <summary>As Work.Prepare and MainForm do: the edition's managers, the devices, the default instruments.</summary>

@@ -26,10 +26,8 @@ namespace ZenbeDor.Tests
     /// </summary>
     public class MainWindowTests : IDisposable
     {
-        static readonly string TableDir = TableXmlService.DIR_TABLE.Replace('\\', Path.DirectorySeparatorChar);
         static readonly string Ini = Path.Combine(Constant.DIR_APP, "Config", "System.ini");
-        readonly Dictionary<string, byte[]> saved = Directory.GetFiles(TableDir).ToDictionary(f => f, File.ReadAllBytes);
-        readonly byte[] ini = File.ReadAllBytes(Ini);
+        readonly TableFilesSnapshot tables = new TableFilesSnapshot(Ini);
         readonly ConfigManage cm;
         readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
         /// <summary>Texts of the windows the timer closed (the message of a message box).</summary>
@@ -80,10 +78,7 @@ namespace ZenbeDor.Tests
         {
             timer.Dispose();
             MainForm.Restart = false;
-            File.WriteAllBytes(Ini, ini);
-            foreach (string f in Directory.GetFiles(TableDir))
-                if (!saved.ContainsKey(f)) File.Delete(f);
-            foreach (var kv in saved) File.WriteAllBytes(kv.Key, kv.Value);
+            tables.Restore();
         }
 
         void Answer(object sender, EventArgs e)

@@ -26,8 +26,7 @@ namespace ZenbeDor.Tests
     /// </summary>
     public class PluginDemoTests : IDisposable
     {
-        static readonly string TableDir = TableXmlService.DIR_TABLE.Replace('\\', Path.DirectorySeparatorChar);
-        readonly Dictionary<string, byte[]> saved = Directory.GetFiles(TableDir).ToDictionary(f => f, File.ReadAllBytes);
+        readonly TableFilesSnapshot tables = new TableFilesSnapshot();
         readonly string images = prinolio.images.dir;
 
         /// <summary>The host's part: the manual sampler gets its sequence pages (as 005 does).</summary>
@@ -58,9 +57,7 @@ namespace ZenbeDor.Tests
         public void Dispose()
         {
             prinolio.images.dir = images;
-            foreach (string f in Directory.GetFiles(TableDir))
-                if (!saved.ContainsKey(f)) File.Delete(f);
-            foreach (var kv in saved) File.WriteAllBytes(kv.Key, kv.Value);
+            tables.Restore();
         }
 
         static void WaitFor(Func<bool> done, int ms = 5000)

@@ -24,8 +24,7 @@ namespace ZenbeDor.Tests
     /// </summary>
     public class PluginLC10tv210Tests : IDisposable
     {
-        static readonly string TableDir = TableXmlService.DIR_TABLE.Replace('\\', Path.DirectorySeparatorChar);
-        readonly Dictionary<string, byte[]> saved = Directory.GetFiles(TableDir).ToDictionary(f => f, File.ReadAllBytes);
+        readonly TableFilesSnapshot tables = new TableFilesSnapshot();
         readonly string imgDir = prinolio.images.dir;
 
         /// <summary>A link whose far end is the test: it keeps the frames sent and feeds back the device's replies.</summary>
@@ -60,9 +59,7 @@ namespace ZenbeDor.Tests
         public void Dispose()
         {
             prinolio.images.dir = imgDir;
-            foreach (string f in Directory.GetFiles(TableDir))
-                if (!saved.ContainsKey(f)) File.Delete(f);
-            foreach (var kv in saved) File.WriteAllBytes(kv.Key, kv.Value);
+            tables.Restore();
         }
 
         static void WaitFor(Func<bool> done, int ms = 5000)

@@ -26,8 +26,7 @@ namespace ZenbeDor.Tests
     /// </summary>
     public class PluginLC10tv4Tests : IDisposable
     {
-        static readonly string TableDir = TableXmlService.DIR_TABLE.Replace('\\', Path.DirectorySeparatorChar);
-        readonly Dictionary<string, byte[]> saved = Directory.GetFiles(TableDir).ToDictionary(f => f, File.ReadAllBytes);
+        readonly TableFilesSnapshot tables = new TableFilesSnapshot();
 
         /// <summary>The host's part: the sampler gets the folder's sequence page (as 005 does).</summary>
         class HostConfig : ConfigManage
@@ -85,9 +84,7 @@ namespace ZenbeDor.Tests
             link.Close();
             sampler.InitComConn(false);
             prinolio.images.dir = imgDir;
-            foreach (string f in Directory.GetFiles(TableDir))
-                if (!saved.ContainsKey(f)) File.Delete(f);
-            foreach (var kv in saved) File.WriteAllBytes(kv.Key, kv.Value);
+            tables.Restore();
         }
 
         static void WaitFor(Func<bool> done, int ms = 5000)

@@ -27,8 +27,7 @@ namespace ZenbeDor.Tests
     /// </summary>
     public class PluginSparkTests : IDisposable
     {
-        static readonly string TableDir = TableXmlService.DIR_TABLE.Replace('\\', Path.DirectorySeparatorChar);
-        readonly Dictionary<string, byte[]> saved = Directory.GetFiles(TableDir).ToDictionary(f => f, File.ReadAllBytes);
+        readonly TableFilesSnapshot tables = new TableFilesSnapshot();
 
         class HostConfig : ConfigManage
         {
@@ -82,9 +81,7 @@ namespace ZenbeDor.Tests
         {
             link.Close();
             prinolio.images.dir = images;
-            foreach (string f in Directory.GetFiles(TableDir))
-                if (!saved.ContainsKey(f)) File.Delete(f);
-            foreach (var kv in saved) File.WriteAllBytes(kv.Key, kv.Value);
+            tables.Restore();
         }
 
         static void WaitFor(Func<bool> done, int ms = 5000)

@@ -20,8 +20,7 @@ namespace ZenbeDor.Tests
     /// </summary>
     public class SelbeRoTests : IDisposable
     {
-        static readonly string TableDir = TableXmlService.DIR_TABLE.Replace('\\', Path.DirectorySeparatorChar);
-        readonly Dictionary<string, byte[]> saved = Directory.GetFiles(TableDir).ToDictionary(f => f, File.ReadAllBytes);
+        readonly TableFilesSnapshot tables = new TableFilesSnapshot();
         readonly ProjectManage pm;
 
         public SelbeRoTests()
@@ -37,9 +36,7 @@ namespace ZenbeDor.Tests
 
         public void Dispose()
         {
-            foreach (string f in Directory.GetFiles(TableDir))
-                if (!saved.ContainsKey(f)) File.Delete(f);
-            foreach (var kv in saved) File.WriteAllBytes(kv.Key, kv.Value);
+            tables.Restore();
         }
 
         static List<WinCtrl> NewCtrls(string port)
@@ -80,7 +77,7 @@ namespace ZenbeDor.Tests
         [Fact]
         public void ConfigManage_WithoutSavedConfig_InitByDefaultGivesNoInstrument()
         {
-            File.Delete(Path.Combine(TableDir, "INSTRU.tb"));
+            File.Delete(Path.Combine(TableFilesSnapshot.TableDir, "INSTRU.tb"));
             ConfigManage cm = SysConfig.ConfigManage;
             Assert.Throws<Exception>(() => cm.InitByConfig());
             cm.InitByDefault();

@@ -23,8 +23,7 @@ namespace ZenbeDor.Tests
     /// </summary>
     public class TalteDorTests : IDisposable
     {
-        static readonly string TableDir = TableXmlService.DIR_TABLE.Replace('\\', Path.DirectorySeparatorChar);
-        readonly Dictionary<string, byte[]> saved = Directory.GetFiles(TableDir).ToDictionary(f => f, File.ReadAllBytes);
+        readonly TableFilesSnapshot tables = new TableFilesSnapshot();
 
         public TalteDorTests()
         {
@@ -42,9 +41,7 @@ namespace ZenbeDor.Tests
 
         public void Dispose()
         {
-            foreach (string f in Directory.GetFiles(TableDir))
-                if (!saved.ContainsKey(f)) File.Delete(f);
-            foreach (var kv in saved) File.WriteAllBytes(kv.Key, kv.Value);
+            tables.Restore();
         }
 
         static T Find<T>(Form form, string name) where T : Control { return (T)form.Controls.Find(name, true).Single(); }
