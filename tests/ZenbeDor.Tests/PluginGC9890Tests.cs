@@ -48,7 +48,7 @@ namespace ZenbeDor.Tests
             public readonly List<string> Sent = new List<string>();
             public Func<string, string> Device = s => null;
             public DeviceLink() : base("dev", 0) { }
-            public override bool Open() { isOpen = true; threadRun(true); Thread.Sleep(100); return true; }
+            public override bool Open() { isOpen = true; threadRun(true); return true; }
             public override bool Close() { isOpen = false; return true; }
             public override void Send(Cmd cmd)
             {

@@ -33,7 +33,7 @@ namespace ZenbeDor.Tests
             readonly List<byte[]> sent = new List<byte[]>();
             public Func<byte[], byte[][]> Device = b => null;
             public DeviceLink() : base("dev", 0) { }
-            public override bool Open() { isOpen = true; threadRun(true); Thread.Sleep(100); return true; }
+            public override bool Open() { isOpen = true; threadRun(true); return true; }
             public override bool Close() { isOpen = false; return true; }
             public override void Send(Cmd cmd)
             {

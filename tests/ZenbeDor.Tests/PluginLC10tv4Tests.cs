@@ -44,7 +44,7 @@ namespace ZenbeDor.Tests
             readonly List<string> sent = new List<string>();
             public Func<string, byte[]> Device = s => null;
             public DeviceLink() : base("dev", 0) { }
-            public override bool Open() { isOpen = true; threadRun(true); Thread.Sleep(100); return true; }
+            public override bool Open() { isOpen = true; threadRun(true); return true; }
             public override bool Close() { isOpen = false; return true; }
             public override void Send(Cmd cmd)
             {

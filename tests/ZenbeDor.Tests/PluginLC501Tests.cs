@@ -24,7 +24,7 @@ namespace ZenbeDor.Tests
         {
             readonly List<string> sent = new List<string>();
             public DeviceLink() : base("dev", 0) { }
-            public override bool Open() { isOpen = true; threadRun(true); Thread.Sleep(100); return true; }
+            public override bool Open() { isOpen = true; threadRun(true); return true; }
             public override bool Close() { isOpen = false; return true; }
             public override void Send(Cmd cmd) { lock (sent) sent.Add(BitConverter.ToString(cmd.Data)); }
             public void Push(byte[] data) { AddReceCmd(data); }

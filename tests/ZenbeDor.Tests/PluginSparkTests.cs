@@ -44,7 +44,7 @@ namespace ZenbeDor.Tests
             public readonly List<string> Sent = new List<string>();
             public readonly Dictionary<string, string> Values = new Dictionary<string, string>();
             public DeviceLink() : base("spark", 0) { }
-            public override bool Open() { isOpen = true; threadRun(true); Thread.Sleep(100); return true; }
+            public override bool Open() { isOpen = true; threadRun(true); return true; }
             public override bool Close() { isOpen = false; return true; }
             public override void Send(Cmd cmd)
             {

@@ -30,7 +30,7 @@ namespace ZenbeDor.Tests
             /// <summary>Register (4 hex digits) → data (hex); other registers read 0.</summary>
             public readonly Dictionary<string, string> Registers = new Dictionary<string, string>();
             public DeviceLink() : base("welratra", 0) { }
-            public override bool Open() { isOpen = true; threadRun(true); Thread.Sleep(100); return true; }
+            public override bool Open() { isOpen = true; threadRun(true); return true; }
             public override bool Close() { isOpen = false; return true; }
             public override void Send(Cmd cmd)
             {
