@@ -21,6 +21,7 @@ namespace FenreLia
         [STAThread]
         static void Main(string[] args)
         {
+            log4net.Config.XmlConfigurator.ConfigureAndWatch(new System.IO.FileInfo(System.IO.Path.Combine(Application.StartupPath, "log4net.config")));
             try
             {
                 // The four numbers are passed to the dialog constructor as shown; their meaning is

@@ -153,6 +153,20 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void ViewProject_ShowsTheProjectsOperationList()
+        {
+            ProjectManage pm = SysConfig.ProjectManage;
+            pm.User = SysConfig.UserManage.Login("admin", "admin");
+            string name = "P" + Guid.NewGuid().ToString("N");
+            pm.NewProject(new WinProject { Name = name, Status = EnumWinProjectStatus.Start, IsPublic = true, Creator = pm.User });
+            using (TalteDor.Project.ViewProjectForm form = new TalteDor.Project.ViewProjectForm(pm.GetProject(null, name)))
+            {
+                DataGridView operate = (DataGridView)form.Controls.Find("dgvOperate", true)[0];
+                Assert.Equal(new[] { "开始" }, operate.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[1].Value));
+            }
+        }
+
+        [Fact]
         public void CommandLineFiles_OpenByExtensionAfterLogin()
         {
             Chrcal chrom = new Chrcal(), calib = new Chrcal();

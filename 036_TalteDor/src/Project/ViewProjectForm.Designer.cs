@@ -287,6 +287,7 @@ namespace TalteDor.Project
             // 
             // dgvOperate
             // 
+            this.dgvOperate.AllowUserToAddRows = false;
             this.dgvOperate.AllowUserToResizeRows = false;
             this.dgvOperate.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
