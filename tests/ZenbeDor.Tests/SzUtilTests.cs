@@ -19,26 +19,20 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
-        public void PS_TranslatesThroughLanguageFile()
+        public void PS_TranslatesThroughTheShippedLanguageFiles()
         {
-            string dir = Path.Combine(Constant.DIR_APP, "Language");
-            bool newDir = !Directory.Exists(dir);
-            Directory.CreateDirectory(dir);
-            string file = Path.Combine(dir, "9.txt");
-            File.WriteAllLines(file, new[] { "泵{0}=Pump {0}" });
             try
             {
-                Lang.LangID = 9;
-                Assert.Equal("Pump 2", Lang.PS("泵{0}", 2));
-                Assert.Equal("检测器", Lang.PS("检测器"));
+                Lang.LangID = 1;
+                Assert.Equal("New project [P1]", Lang.PS("新建项目[{0}]", "P1"));
+                Lang.LangID = 2;
+                Assert.Equal("開始", Lang.PS("开始"));
             }
             finally
             {
                 Lang.LangID = 0;
-                File.Delete(file);
-                if (newDir) Directory.Delete(dir);
             }
-            Assert.Equal("泵2", Lang.PS("泵{0}", 2));
+            Assert.Equal("开始", Lang.PS("开始"));
         }
 
         [Fact]
