@@ -97,7 +97,7 @@ namespace DAD.Data
             #region analyse original
             //smooth
             if (smooth_spec.analyse.argu.freq == 0)
-            smooth_spec.analyse.argu.freq = ((float)SpecPtsNum / (end - start)) / 60f;
+            smooth_spec.analyse.argu.freq = ((float)(SpecPtsNum - 1) / (end - start)) / 60f;
             smooth_spec.analyse.argu.filter = 1;
             smooth_spec.ordinate_values.Clear();
             for (int i = 0; i < spec.Length; i++)
@@ -156,10 +156,10 @@ namespace DAD.Data
         /// <returns></returns>
         public int yIndex(float wave)
         {
-            // Linear map from wavelength to index; e.g. start 220, end 360, 141 points: 290 nm
-            // gives 0.5*141 = 70.5, which Convert rounds to even, 70.
+            // Linear map from wavelength to index; n points span n-1 steps. E.g. start 220, end 360,
+            // 141 points: 290 nm gives 0.5*140 = 70, and 360 nm the last index, 140.
             float percent = (wave - start) / (end - start);
-            return Convert.ToInt32(percent * SpecPtsNum);
+            return Convert.ToInt32(percent * (SpecPtsNum - 1));
         }
 
         public MyCDF NewCDF()

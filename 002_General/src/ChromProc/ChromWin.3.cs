@@ -559,8 +559,8 @@ namespace General.ChromProc
         private FileItem tvFileSys_OnRefFileItem(FileInfo fi) {
             FileItem rltTmp = new FileItem(fi.Name);
             MyCDF cdfD = new MyCDF();
-            // Only the manual names are needed for the listing, which keeps browsing many files
-            // quick.
+            // The listing needs only the attributes and the run length, which keeps browsing many
+            // files quick.
             cdfD.only_manual_names = true;
             if (!cdfD.Load(fi.FullName, true)) {
                 rltTmp.name += " ?";

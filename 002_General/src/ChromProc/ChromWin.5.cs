@@ -72,7 +72,7 @@ namespace General.ChromProc {
                 tbCalibFile.Tag = method.calibFile0;
                 tbCalibFile.Text = method.calibName;
                 lbCalibFile2.Text = method.calibPath;
-                cbCalcu.SelectedItem = method.caliStyle;
+                cbCalcu.SelectedIndex = (int)method.caliStyle;
                 // Called directly with null arguments so the controls that depend on the
                 // calibration style refresh for the loaded value.
                 cbCalcu_SelectedIndexChanged(null, null);
@@ -98,7 +98,7 @@ namespace General.ChromProc {
                 rbrsDtecPeak.Checked = method.rsShowPeak == 0;
                 rbrsIdentPeak.Checked = method.rsShowPeak == 1;
                 rbrsCalibPeak.Checked = method.rsShowPeak == 2;
-                cbupRespStyle.SelectedItem = method.upRespStyle;
+                cbupRespStyle.SelectedIndex = (int)method.upRespStyle;
                 tbupFactor.Text = method.upFactor.ToString();
                 // This is an assignment, not a comparison. The checkbox takes useScaleF, and the
                 // scale fields are filled only when it is set.

@@ -333,7 +333,8 @@ namespace General.ChromProc
                     // to the display rectangle so that the metafile frame matches the graph.
                     Bitmap bmp = new Bitmap(Convert.ToInt32(this.cpChroms.dis.dskRC.Width), Convert.ToInt32(this.cpChroms.dis.dskRC.Height));
                     Graphics g0 = Graphics.FromImage(bmp);
-                    System.Drawing.Imaging.Metafile meta = new System.Drawing.Imaging.Metafile(filepath, g0.GetHdc(), this.cpChroms.dis.dskRC, System.Drawing.Imaging.MetafileFrameUnit.Pixel);
+                    IntPtr hdc = g0.GetHdc();
+                    System.Drawing.Imaging.Metafile meta = new System.Drawing.Imaging.Metafile(filepath, hdc, this.cpChroms.dis.dskRC, System.Drawing.Imaging.MetafileFrameUnit.Pixel);
                     Graphics g = Graphics.FromImage(meta);
                     this.cpChroms.dis.Draw(g);
                     // The state returned here is not used. Disposing g and then meta flushes the
@@ -342,7 +343,8 @@ namespace General.ChromProc
                     g.Dispose();
                     meta.Dispose();
                     // g0 is disposed only after the metafile, because the metafile was created
-                    // against g0's HDC.
+                    // against g0's HDC, which is released first.
+                    g0.ReleaseHdc(hdc);
                     g0.Dispose();
                     Clipboard.Clear();
                     // The file written above is loaded back as a bitmap so that the clipboard

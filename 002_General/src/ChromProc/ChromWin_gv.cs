@@ -31,6 +31,9 @@ namespace General.ChromProc {
             c[ctppDrift.Name].Value = c0 == null ? 0 : c0[cgblDrift.Name].Value;
             c[ctppShoulder.Name].Value = c0 == null ? false : c0[cgblShoulder.Name].Value;
             c[ctppNegtive.Name].Value = c0 == null ? false : c0[cgblNegtive.Name].Value;
+            // Mono opens the editor (EditOnEnter) before this handler runs, still empty: it is closed
+            // uncommitted, and opens again on the values set here (or loaded after) when entered.
+            gvItgTimePP.CancelEdit();
         }
 
         private void gvItgGlobal_OnEnterEndEdit() {

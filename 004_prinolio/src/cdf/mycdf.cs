@@ -514,7 +514,12 @@ namespace prinolio.cdf
         {
             IsMy = false;
             base.ReadAttributes();
-            if (only_manual_names) return false;
+            if (only_manual_names)
+            {
+                // The file browser's light load also lists the run length, which is a variable.
+                foreach (VarArr.Var v in gVarArr.vars) if (v.Name == "actual_run_time_length") ReadVariable(v);
+                return false;
+            }
             return true;
         }
         protected override bool  ReadAttribute(AttrArr.Attr attr)

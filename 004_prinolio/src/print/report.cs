@@ -46,11 +46,15 @@ namespace prinolio.print
             frm.Size = new Size(600, 710);
             dlgPreview.PrintPreviewControl.Zoom = 1.0;
             frm.Text = myTxt.Prinolio.Preview;
+            // .NET's preview dialog has this tool strip; Mono's has another layout, kept as it is.
             ToolStrip tools = frm.Controls[1] as ToolStrip;
-            ToolStripButton btnClose = tools.Items[9] as ToolStripButton;
-            btnClose.Text = myTxt.Prinolio.Close;
-            ToolStripLabel lblPages = tools.Items[11] as ToolStripLabel;
-            lblPages.Text = myTxt.Prinolio.Pagem;
+            if (tools != null)
+            {
+                ToolStripButton btnClose = tools.Items[9] as ToolStripButton;
+                btnClose.Text = myTxt.Prinolio.Close;
+                ToolStripLabel lblPages = tools.Items[11] as ToolStripLabel;
+                lblPages.Text = myTxt.Prinolio.Pagem;
+            }
 
             this.printPages = printPages;
             this.imgReporter = imgReporter;
