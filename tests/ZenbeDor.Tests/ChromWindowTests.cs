@@ -90,6 +90,26 @@ namespace ZenbeDor.Tests
                 Assert.Equal(dir, fb.lbPath.Text);
                 var fi = (prinolio.FileItem)Assert.Single(fb.lvFiles.Items.Cast<ListViewItem>()).Tag;
                 Assert.Equal(file, fi.fullname);
+                Assert.Equal("60 [seconds]", fi.timeLen);
+                Pump(() => false, 500);
+            }
+            Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void ChromWin_OpensMethodFile_KeepsIstdAndResponseStyle()
+        {
+            var m = new ChromMethod { caliStyle = CaliStyle.ISTD, upRespStyle = RespStyle.Height };
+            string mtd = Path.Combine(dir, "istd.mtd");
+            Assert.True(prinolio.g.Save(new prinolio.WriteB(m.Write), mtd));
+            using (var win = new ChromWin())
+            {
+                win.Show(User, "admin", null);
+                // A method file is loaded into the method page and applied from it (what Save reads).
+                win.LinkOpen(new ChromFile { lFullPath = mtd, rFullPath = mtd });
+                var cb = All(win).OfType<ComboBox>().ToDictionary(c => c.Name);
+                Assert.Equal((int)CaliStyle.ISTD, cb["cbCalcu"].SelectedIndex);
+                Assert.Equal((int)RespStyle.Height, cb["cbupRespStyle"].SelectedIndex);
                 Pump(() => false, 500);
             }
             Assert.Empty(errors);

@@ -59,6 +59,24 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void DadForm_SpectrumAndChromatogramReachEndWavelength()
+        {
+            string file = WriteExport();
+            try
+            {
+                using (var form = new DadForm())
+                {
+                    Assert.True(form.Import(file));
+                    // 5 points over 200..220 nm span 4 steps: the spectrum's last point is drawn at 220 nm.
+                    General.MyCDF spec = IsoplotDis.specs.Single().data;
+                    Assert.Equal(220f, spec.scSmooth.xOffset + (spec.analyse.smooth.Count - 1) / spec.analyse.Freq60, 3);
+                    Assert.Equal(new[] { 0.4f, 1.4f, 2.4f, 3.4f }, Values(DadForm.mydad.RetChrom(220).smooth));
+                }
+            }
+            finally { File.Delete(file); }
+        }
+
+        [Fact]
         public void MyDad_NewColourTable_RecoloursIsoplotImage()
         {
             string file = WriteExport();

@@ -186,8 +186,8 @@ namespace DAD.Display
 			if(this.dad==null||this.dad.ImgIsoplot==null) return;
 			float fm=disLg.xFrom*dad.Freq60,to=disLg.xTo*dad.Freq60;
 			// Image rows run top-down while wavelength rises upwards, so the source rows are
-			// counted from SpecPtsNum.
-			float fm2=dad.SpecPtsNum-dad.yIndex(disLg.yTo),to2=dad.SpecPtsNum-dad.yIndex(disLg.yFrom);
+			// counted from SpecPtsNum; the top wavelength's index is on row SpecPtsNum-1-index.
+			float fm2=dad.SpecPtsNum-1-dad.yIndex(disLg.yTo),to2=dad.SpecPtsNum-dad.yIndex(disLg.yFrom);
 			g.DrawImage(dad.ImgIsoplot,frmRC,fm,fm2,to-fm,to2-fm2, GraphicsUnit.Pixel);
 
 			for(int i=0;i<IsoplotDis.chroms.Length;i++)
