@@ -368,7 +368,7 @@ namespace TalmeTec
             if (Test)
             {
                 // In test mode the simulation timer is kept off after a connect or disconnect. It
-                // is started only by BaseTestCdf or StartStopGC.
+                // is started only by SampleCdf, BaseTestCdf or StartStopGC.
                 signalTmr.Enabled = false;
             }
         }
@@ -436,6 +436,13 @@ namespace TalmeTec
                     (instruManage.DataSampleUC as DataSampleUC).CdfStart();
                 else
                     (instruManage.DataSampleUC as DataSampleUC).CdfStop();
+            }
+
+            //测试模式时启动定时器
+            if (Test)
+            {
+                signalTmr.Interval = 10000 / freq;
+                signalTmr.Enabled = sampleStart;
             }
         }
 

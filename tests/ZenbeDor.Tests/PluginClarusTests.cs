@@ -224,5 +224,30 @@ namespace ZenbeDor.Tests
             }
             finally { link.Close(); }
         }
+
+        [Fact]
+        public void Method_WithEmptySlotsSavesAndReopensWithItsValues()
+        {
+            var service = new GCXmlService_Clarus();
+            var gc = new GCUCData_Clarus(service, "GC");
+            gc.Default(); // inlets, carrier sets and detectors start empty
+            gc.InletData.InletB = new InletCAPData { Temp = 250 };
+            gc.DetectorData.DetectorA = new DetectorFIDData { Temp = 300 };
+            ((OvenData_Clarus)gc.OvenData).MaxTemp = 320;
+            string file = System.IO.Path.GetTempFileName();
+            try
+            {
+                new ConfigXmlService().SaveIcSsFile(file, new[] { "gc" }, new SzIDataService.Data.BaseUCData[] { gc });
+
+                var back = new GCUCData_Clarus(service, "GC");
+                back.LoadUCData(new ConfigXmlService().QueryDataFile(file).DsData);
+                Assert.Null(back.InletData.InletA);
+                Assert.Null(back.CarrierData.CarrierA);
+                Assert.Null(back.DetectorData.DetectorB);
+                Assert.Equal(new[] { 250f, 300f, 320f }, new[] { ((InletCAPData)back.InletData.InletB).Temp,
+                    ((DetectorFIDData)back.DetectorData.DetectorA).Temp, ((OvenData_Clarus)back.OvenData).MaxTemp });
+            }
+            finally { System.IO.File.Delete(file); }
+        }
     }
 }

@@ -251,5 +251,28 @@ namespace ZenbeDor.Tests
             var seq = (SeqData_GS24)back.SeqList.Single();
             Assert.Equal(new[] { 25f, 1f, 2f, 3f }, new[] { seq.FillTime, seq.EventEndA, seq.SampleCycleTime, back.CycleNum });
         }
+
+        [Fact]
+        public void EventBoard_ANewSequenceSavesReopensAndRuns()
+        {
+            ASampler_GS24 board = NewBoard();
+            var data = new SeqUCData_GS24(new SeqXmlService_GS24(), "uc_gs24");
+            data.Default(); // as the sequence editor makes it
+            data.SeqList[0].AnalyTime = 1; // within its 60 min cycle
+            var ds = new System.Data.DataSet();
+            ds.Tables.AddRange(data.SaveToDataTables());
+            var back = new SeqUCData_GS24(new SeqXmlService_GS24(), data.Name);
+            back.LoadUCData(ds);
+            Assert.Equal(data.SeqList[0].ToString(), back.SeqList.Single().ToString());
+
+            link.Open();
+            board.InitComConn(true);
+            WaitFor(() => board.Info.Any(e => (e.Value + "").StartsWith("GS24-BOARD(")));
+            board.SeqList = data.SeqList;
+            board.SetCycleNum(1);
+            board.Start(data.SeqList[0]);
+            try { WaitFor(() => link.Has("\x1b" + "CGS020000000001\x0f")); } // channel 1, valves shut
+            finally { board.Stop(false, Sampler.StopMode.Seq); }
+        }
     }
 }

@@ -192,5 +192,23 @@ namespace ZenbeDor.Tests
             const BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
             form.GetType().GetMethod(button + "_Click", f).Invoke(form, new[] { form.GetType().GetField(button, f).GetValue(form), EventArgs.Empty });
         }
+
+        [Fact]
+        public void ScanTool_BlankScanRecordsNoReadingFromBeforeItsFirstStep()
+        {
+            var link = new DeviceLink();
+            var proto = new Protocol_LC10tv2_10();
+            var dtcr = new Detector_DS("d", "Detector", "10tv2.10", 0, link, proto, null) { STABLE_SIGNAL = 0 };
+            InstruManage_DS ins = NewScanHost(dtcr);
+            link.Device = b => b[0] == 0xF4 ? new[] { Smpl(Wave(b) / 1000f) } : null;
+            // a reading at the old wave comes in while the scan starts (as its start is logged)
+            bool first = true;
+            ins.OnMsgAdd = m => { if (first) proto.DtcrResolve(Smpl(15.4f)); first = false; };
+            link.Open();
+
+            dtcr.ScanBlankStart(ins, 1, 200, 203, () => { });
+            WaitFor(() => dtcr.DtcrStatus == Detector.Status.Mau);
+            Assert.Equal(new float?[] { 200, 201, 202, 203 }, dtcr.ScanBlankValues.Select(v => v[0]));
+        }
     }
 }

@@ -171,5 +171,27 @@ namespace ZenbeDor.Tests
                 Assert.Equal(3, loaded.sysParam.SyringeSpeed);
             }
         }
+
+        [Fact]
+        public void ANewSequenceSavesReopensAndRuns()
+        {
+            var data = new SeqUCData_Spark(new SeqXmlService_Spark(), "uc_seq");
+            data.Default(); // as the sequence editor makes it
+            var ds = new System.Data.DataSet();
+            ds.Tables.AddRange(data.SaveToDataTables());
+            var back = new SeqUCData_Spark(new SeqXmlService_Spark(), data.Name);
+            back.LoadUCData(ds);
+            Assert.Equal(data.SeqList[0].ToString(), back.SeqList.Single().ToString());
+
+            var ws = new Worksite("ws", "Worksite", "W", 1, null, null, "uc_ws");
+            ws.Channels[0].InsManage = ins;
+            ins.Ctrls = new List<WinCtrl> { smpl, ws };
+            ins.Init(null);
+            smpl.SeqList = data.SeqList;
+            link.Open();
+            smpl.Start(data.SeqList[0]);
+            try { WaitFor(() => link.Count("1001") > 0); } // the run's status queries
+            finally { smpl.Stop(false, Sampler.StopMode.Seq); }
+        }
     }
 }

@@ -604,7 +604,7 @@ namespace SzCtrlGC9890.Data
         {
             // Entries must stay in the same order and count as UpdateTitleList, because each value
             // is matched to its column title by position.
-            valueList.Clear();
+            valueList = new System.Collections.Generic.List<object>();
             valueList.Add(Use ? SzUtil.Lang.PS("是") : SzUtil.Lang.PS("否"));
             valueList.Add(Print ? SzUtil.Lang.PS("是") : SzUtil.Lang.PS("否"));
             // Only the bare file name is shown: the directory and extension are stripped from each
@@ -641,7 +641,7 @@ namespace SzCtrlGC9890.Data
         public override void UpdateTitleList()
         {
             // There are 21 titles, one for each value in UpdateValueList, in the same order.
-            titleList.Clear();
+            titleList = new System.Collections.Generic.List<string>();
             titleList.Add(SzUtil.Lang.PS("选择"));
             titleList.Add(SzUtil.Lang.PS("打印"));
             titleList.Add(SzUtil.Lang.PS("打印样式"));

@@ -41,7 +41,7 @@ namespace SzCtrlSpark.Data
         public override void UpdateValueList()
         {
             // Values must stay in the same order as titles in UpdateTitleList, one for one.
-            valueList.Clear();
+            valueList = new System.Collections.Generic.List<object>();
             valueList.Add(Use ? Lang.PS("是") : Lang.PS("否"));
             valueList.Add(Print ? Lang.PS("是") : Lang.PS("否"));
             valueList.Add(Path.GetFileNameWithoutExtension(FileFullName));
@@ -61,7 +61,7 @@ namespace SzCtrlSpark.Data
         {
             // Thirteen titles; adding a column requires adding a matching value at the same
             // position.
-            titleList.Clear();
+            titleList = new System.Collections.Generic.List<string>();
             titleList.Add(Lang.PS("使用"));
             titleList.Add(Lang.PS("打印"));
             titleList.Add(Lang.PS("文件名"));

@@ -260,6 +260,8 @@ namespace SzCtrlWelratra.Win
                     // CheckConnect requires before any manual operation.
                     SendCmd(Protocol_Welratra.Func.ReadHold, Protocol_Welratra.ASmplAddr.WELRATRA_u16_DeviceID, "000A", "[WELRATRA]设备编号");
                     log.Debug("连接初始化获得仪器信息结束================================");
+                    if (Test)
+                        this.version = proto.ASmplVersionS5300;
 
                     // One second after connecting, the init timer sends a stop, so a program left
                     // running on the device is halted, as comNote tells the user.

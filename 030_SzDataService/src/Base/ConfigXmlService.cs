@@ -176,7 +176,7 @@ namespace SzDataService.Base
                 DataTable[] tables = ucData.SaveToDataTables();
                 if (tables == null) continue;
                 foreach (DataTable table in tables)
-                    ds.Tables.Add(table.DataSet == null ? table : table.Copy());
+                    if (table != null) ds.Tables.Add(table.DataSet == null ? table : table.Copy());
             }
             ds.Tables.Add(ucIdsTable);
             new SetXmlService().WriteSet(ds, filePath, true);

@@ -124,6 +124,9 @@ namespace SzCtrlLC10tv2_10.App.DS
             try
             {
                 log.Debug("ScanBlankStart");
+                // A reading that comes in once the status is ScanBlank, before the first wavelength
+                // is sent, only counts down below -1, so none from the old wavelength is recorded.
+                signalSBCount = -1;
                 base.ScanBlankStart(instruManage, step, begin, end, onUpdateUC);
                 this.preWave = (Int32)wave;
                 this.setWave = (Int32)begin;
