@@ -155,5 +155,18 @@ namespace ZenbeDor.Tests
             var loaded = (QPumpUCData_Welratra)service.ConvertDataTableToUCData(ds.Tables, "p");
             Assert.Equal(data.Percents, loaded.Percents);
         }
+
+        [Fact]
+        public void ANewSequenceSavesAndReopens()
+        {
+            var service = new SeqXmlService_Welratra();
+            var data = new SeqUCData_Welratra(service, "s");
+            data.Default(); // as the sequence editor makes it
+            var ds = new DataSet();
+            ds.Tables.AddRange(data.SaveToDataTables());
+            var back = new SeqUCData_Welratra(service, "s");
+            back.LoadUCData(ds);
+            Assert.Equal(data.SeqList[0].ToString(), back.SeqList.Single().ToString());
+        }
     }
 }

@@ -105,7 +105,7 @@ namespace SzCtrlWelratra.Data
         /// </summary>
         public override void UpdateValueList()
         {
-            valueList.Clear();
+            valueList = new System.Collections.Generic.List<object>();
             valueList.Add(Use ? SzUtil.Lang.PS("是") : SzUtil.Lang.PS("否"));
             valueList.Add(Print ? SzUtil.Lang.PS("是") : SzUtil.Lang.PS("否"));
             valueList.Add(System.IO.Path.GetFileNameWithoutExtension(FileFullName));
@@ -131,7 +131,7 @@ namespace SzCtrlWelratra.Data
         /// </summary>
         public override void UpdateTitleList()
         {
-            titleList.Clear();
+            titleList = new System.Collections.Generic.List<string>();
             titleList.Add(SzUtil.Lang.PS("使用"));
             titleList.Add(SzUtil.Lang.PS("打印"));
             titleList.Add(SzUtil.Lang.PS("文件名"));
