@@ -114,6 +114,46 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void DemoInstrument_SequenceRowWithoutIcFileSavesItsRunAndGoesOnToTheNextInjection()
+        {
+            ProjectManage pm = SysConfig.ProjectManage;
+            string name = "P" + Guid.NewGuid().ToString("N");
+            pm.NewProject(new WinProject { Name = name, Status = EnumWinProjectStatus.Start, IsPublic = true, Creator = pm.User, AuditItems = new EnumWinAuditItem[0] });
+            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = pm.User };
+            ins.SetProject(pm.GetProject(null, name));
+            var hs = new HSampler("hs", "HSampler", "H", 0, null, null, "uc_hs") { InsManage = ins };
+            var dtcr = new Detector_Test("dtcr", "Detector", "Demo", 1, new SpCom("dtcr", 800, "COM3"), new SzCtrlLC10tv2_10.Protocol_LC10tv2_10(), "uc_dtcr");
+            dtcr.Channels[0].InsManage = ins;
+            ins.Ctrls = new List<WinCtrl> { hs, dtcr };
+            ins.Init(null);
+            ins.DataSampleUC.CdfInit(); // as the instrument window's data panel does
+            hs.Auto = true;
+            Connect(dtcr, true);
+            var seq = new SeqData();
+            seq.Default();
+            seq.FileFullName = "run.cdf"; seq.AnalyTime = 0.03f; seq.InjNum = 2; seq.Use = true; // no IC file: no method name
+            hs.SeqList = new List<SeqData> { seq };
+            string file = null;
+            try
+            {
+                hs.Start(seq);
+                // The analysis timer ends the first injection: its run is saved, then the second starts.
+                WaitFor(() => seq.InjCurrNum == 2, 10000);
+                hs.Stop(false, Sampler.StopMode.Seq);
+                WinProjectMethod saved = Assert.Single(pm.GetValidProjectMethods(ins.Project, EnumWinProjectMethodType.CDF));
+                file = pm.GetFileDirByType(EnumWinProjectMethodType.CDF) + saved.FilePath + ".CDF";
+                var cdf = new prinolio.cdf.mycdf();
+                Assert.True(cdf.Load(file, true));
+                Assert.NotEmpty(cdf.ordinate_values);
+            }
+            finally
+            {
+                Connect(dtcr, false);
+                if (file != null) File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void GCPanel_KeepsSavedModulesThroughPageAndMethodFile()
         {
             var service = new GCXmlService_Test();

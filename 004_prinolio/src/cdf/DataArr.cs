@@ -95,9 +95,9 @@ namespace prinolio.cdf
 
         public void SetValue(string name, object value)
         {
-            // Only string, float, float[] and byte[] are accepted. Anything else throws with the
-            // name and value in the message, and a null value throws when it is formatted.
-            if (value is string) SetValue(value as string);
+            // Only string (or null, stored as an empty text), float, float[] and byte[] are
+            // accepted. Anything else throws with the name and value in the message.
+            if (value is string || value == null) SetValue(value as string);
             else if (value is float) SetValue((float)value);
             else if (value is float[]) SetValue((float[])value);
             else if (value is byte[]) SetValue((byte[])value);
