@@ -24,6 +24,7 @@ namespace ZenbeDor.Tests
         class DataUC : CDFDataUC
         {
             public string Dir;
+            public General.MyCDF[] Cdfs { get { return cdfs; } }
             protected override CdfChromFile GetSaveCdfFilePath(string fileFullPath, bool overLap)
             {
                 string path = Path.Combine(Dir, Path.GetFileName(fileFullPath) + ".CDF");
@@ -121,6 +122,34 @@ namespace ZenbeDor.Tests
             finally
             {
                 Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void CDFDataUC_LiveDisplaySamplesOnABackgroundThread()
+        {
+            string origImages = images.dir;
+            images.dir = "/" + FromStartup(Constant.DIR_APP + "/prinolioImages/");
+            try
+            {
+                using (var uc = new DataUC())
+                {
+                    uc.Init();
+                    // The live display between runs: nothing ends its sampling loop, so the loop must
+                    // not keep the program running once its windows have closed.
+                    uc.Start(new[] { new ChnlCdf { Id = "0", Name = "UV", Freq = 5, Visible = true } }, new AuxCdf[0], false, null, null, 250, null);
+                    General.MyCDF cdf = uc.Cdfs.Single();
+                    const BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;
+                    object sample = typeof(mycdf).GetField("sample", f).GetValue(cdf);
+                    var thread = (System.Threading.Thread)sample.GetType().GetField("thread", f).GetValue(sample);
+                    Assert.True(thread.IsAlive);
+                    Assert.True(thread.IsBackground);
+                    cdf.state = 0;
+                }
+            }
+            finally
+            {
+                images.dir = origImages;
             }
         }
 

@@ -31,6 +31,9 @@ namespace prinolio.cdf
 
 			thread = new Thread(new ParameterizedThreadStart(SampleProcess));
 			thread.Priority = ThreadPriority.Highest;
+			// The loop ends only when cdf.state is 0, which the live display never sets: a background
+			// thread does not keep the program running after its windows have closed.
+			thread.IsBackground = true;
 
 			double freq = cdf.analyse.argu.freq;
 			// Interval in 100 ns ticks: freq 10 gives 1,000,000 ticks (0.1 s). A zero, infinite or
