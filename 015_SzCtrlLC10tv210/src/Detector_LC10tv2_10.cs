@@ -146,7 +146,7 @@ namespace SzCtrlLC10tv2_10 {
             DtcrResolveSmplData(smpl); //注意此行代码影响 氘灯检测器Test参数
         }
 
-        private string DtcrResolveSmplData(SmplData bean) {
+        protected string DtcrResolveSmplData(SmplData bean) {
             string info = "[" + DtcrStatus + "]";
             signals[0].Signal = bean.Data;
             signals[0].Unit = "mAU";

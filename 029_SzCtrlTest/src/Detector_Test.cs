@@ -86,7 +86,9 @@ namespace SzCtrlTest
                     demoSignalsCount = 0;
                 insStatus = Channels[i].InsManage.Status;
             }
-            this.DisplaySignal(signals, 0);
+            // Through the base's sample handler, as a device sample: it shows the signal, and during a
+            // scan it steps to the next wavelength.
+            DtcrResolveSmplData(new SzCtrlLC10tv2_10.SmplData(false, (float)signals[0].Signal));
         }
         /// <summary>
         /// 获取模拟采集点

@@ -154,6 +154,30 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void DemoDetector_WaveScanStepsThroughEveryWavelength()
+        {
+            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = SysConfig.ProjectManage.User };
+            var dtcr = new Detector_Test("dtcr", "Detector", "Demo", 1, new SpCom("dtcr", 800, "COM3"), new SzCtrlLC10tv2_10.Protocol_LC10tv2_10(), "uc_dtcr");
+            dtcr.Channels[0].InsManage = ins;
+            ins.Ctrls = new List<WinCtrl> { dtcr };
+            ins.Init(null);
+            var sent = new List<string>();
+            dtcr.Com.AddComSendSuccess((cmd, msg) => { lock (sent) sent.Add(cmd.Info); });
+            Connect(dtcr, true);
+            try
+            {
+                dtcr.ScanWaveStart(ins, Detector.ScanMode.Mau, 1, 200, 210, new List<float?[]>());
+                string[] waves = Enumerable.Range(200, 11).Select(w => SzUtil.Lang.PS("波长扫描:设置波长1:{0}", w)).ToArray();
+                WaitFor(() => { lock (sent) return sent.Contains(waves[10]); }, 10000);
+                lock (sent) Assert.Equal(waves, sent.Where(waves.Contains));
+            }
+            finally
+            {
+                Connect(dtcr, false);
+            }
+        }
+
+        [Fact]
         public void GCPanel_KeepsSavedModulesThroughPageAndMethodFile()
         {
             var service = new GCXmlService_Test();
