@@ -115,6 +115,8 @@ namespace TalteDor
                     // Cleared only after every dialog has passed, so a cancelled unlock keeps the
                     // session locked.
                     insForm.UserLocked = false;
+                    // Shown first: ShowInit fills the trees through Invoke, which needs the window's handle.
+                    insForm.Show();
                     insForm.ShowInit();
                     insForm.InstruManage.FormOpen(true);
 

@@ -20,7 +20,6 @@ namespace DockPanelTheme
             using (DockPanel p = new DockPanel())
             {
                 DockPanelExtender d = p.Theme.Extender;
-                Extender.AutoHideStripFactory = d.AutoHideStripFactory;
                 Extender.AutoHideWindowFactory = d.AutoHideWindowFactory;
                 Extender.WindowSplitterControlFactory = d.WindowSplitterControlFactory;
                 Extender.DockWindowFactory = d.DockWindowFactory;
@@ -32,6 +31,7 @@ namespace DockPanelTheme
                 Extender.PanelIndicatorFactory = d.PanelIndicatorFactory;
             }
             Extender.DockPaneStripFactory = new StripFactory();
+            Extender.AutoHideStripFactory = new AutoHideStripFactory();
         }
 
         /// <summary>
@@ -46,6 +46,23 @@ namespace DockPanelTheme
         class StripFactory : DockPanelExtender.IDockPaneStripFactory
         {
             public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new TabStrip(pane); }
+        }
+
+        class AutoHideStripFactory : DockPanelExtender.IAutoHideStripFactory
+        {
+            public AutoHideStripBase CreateAutoHideStrip(DockPanel panel) { return new AutoHideStrip(panel); }
+        }
+
+        /// <summary>
+        /// The library's strip fills the whole DockPanel and keeps to its edges with a Region, which
+        /// Mono does not honour, so it covered the dock windows: this one shows no tabs and stays hidden.
+        /// </summary>
+        class AutoHideStrip : AutoHideStripBase
+        {
+            public AutoHideStrip(DockPanel panel) : base(panel) { Visible = false; }
+            protected override int MeasureHeight() { return 0; }
+            protected override IDockContent HitTest(Point point) { return null; }
+            protected override Rectangle GetTabBounds(Tab tab) { return Rectangle.Empty; }
         }
 
         class TabStrip : DockPaneStripBase

@@ -2,11 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using CyroDor;
 using SelbeRo;
+using SelbeRo.Communicate;
+using SelbeRo.Ctrl;
 using SzDataService.Base;
 using TalteDor;
 using TalteDor.DC;
@@ -141,6 +144,47 @@ namespace ZenbeDor.Tests
                 Assert.Equal("Number", XDocument.Load(file).Descendants(ss + "Data").ElementAt(2).Attribute(ss + "Type").Value);
             }
             finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void InstruUC_OpenedWindowListsTheProjectsMethodFiles()
+        {
+            SelbeRo.Manage.ConfigManage cm = SysConfig.ConfigManage;
+            cm.Ctrls = new List<WinCtrl> { new Column("t_col", "Column", "C", 1, new SpCom("t_com", "COM7"), null, "uc") };
+            cm.InitByDefault();
+            IWinInstruManage ins = cm.AddInstruManage("I1");
+            cm.Ctrls[0].InsManage = ins;
+            cm.UpdateInstruManagesCtrls();
+            // The icon and the data panel's chart read their pictures under StartupPath (the test host's
+            // folder): point them at bin/.
+            string bin = "/" + Uri.UnescapeDataString(new Uri(Application.StartupPath.TrimEnd('/') + "/")
+                .MakeRelativeUri(new Uri(SzUtil.Constant.DIR_APP + "/")).ToString());
+            ins.Instru.Img = bin + "Resources/Ins/default.png";
+            string images = prinolio.images.dir;
+            prinolio.images.dir = bin + "prinolioImages/";
+            WinProject p = new WinProject { Name = "P" + Guid.NewGuid().ToString("N"), Status = EnumWinProjectStatus.Start, IsPublic = true,
+                Creator = MainForm.ProjectManage.User, AuditItems = new EnumWinAuditItem[0] };
+            MainForm.ProjectManage.NewProject(p);
+            p = MainForm.ProjectManage.GetProject(null, p.Name);
+            MainForm.ProjectManage.NewProjectMethodFiles(p, EnumWinProjectMethodType.IC, null, new[] { "m1" }, "", MainForm.ProjectManage);
+            ins.User = MainForm.ProjectManage.User;
+            ins.SetProject(p);
+
+            // The instrument icon's click, with user and project already chosen, opens the window.
+            InstruUC uc = new InstruUC(new InstruForm(ins));
+            try
+            {
+                typeof(InstruUC).GetMethod("pbInstru_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(uc, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                TreeView tvIC = (TreeView)typeof(InstruForm).GetField("tvIC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc.InsForm);
+                Assert.True(uc.InsForm.Visible);
+                Assert.Equal(new[] { "m1" }, tvIC.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+            finally
+            {
+                uc.InsForm.Dispose();
+                prinolio.images.dir = images;
+            }
         }
 
         class MsgDCService : IWinMsgDC

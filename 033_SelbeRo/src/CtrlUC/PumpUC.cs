@@ -410,6 +410,8 @@ namespace SelbeRo.CtrlUC
             {
                 // The grid's blank new-entry row is never turned into a program step.
                 if (dgvGrad.Rows[i].IsNewRow) continue;
+                // Mono raises no RowValidating, so the auto solvent is worked out here as well.
+                AutoGridRow(dgvGrad.Rows[i]);
                 data.PumpGrads.Add(ConvertToGrad(dgvGrad.Rows[i]));
             }
             //比例
@@ -1154,7 +1156,8 @@ namespace SelbeRo.CtrlUC
         {
             if (dgvGrad.Rows[e.RowIndex].IsNewRow) return;
             if (dgvGrad.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly) return;
-            var val = float.Parse($"{dgvGrad.Rows[e.RowIndex].Cells[e.ColumnIndex].Value}");
+            // The edited text: Mono raises CellValidated before it stores the new value.
+            var val = float.Parse($"{dgvGrad.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue}");
             switch (e.ColumnIndex)
             {
                 // Column 7 is flow and keeps 3 decimals. Time and percentages keep 1.
@@ -1589,6 +1592,9 @@ namespace SelbeRo.CtrlUC
                         break;
                     }
                 }
+                // Under Mono a column shown or hidden keeps its Fill width until the next layout, so the
+                // cells would move under the mouse when the first row is added.
+                dgvGrad.PerformLayout();
                 // A table with no visible solvent columns is disabled.
                 dgvGrad.Enabled = !motBoh;
                 dgvProg.Enabled = !mopBoh;
