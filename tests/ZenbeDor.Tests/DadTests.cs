@@ -53,24 +53,11 @@ namespace ZenbeDor.Tests
                     Assert.Equal("210 nm", IsoplotDis.chroms.Single().data.name);
                     Assert.Equal(new[] { 0.2f, 1.2f, 2.2f, 3.2f }, Values(IsoplotDis.chroms[0].data.analyse.smooth));
                     Assert.Equal(new[] { 2.0f, 2.1f, 2.2f, 2.3f, 2.4f }, Values(IsoplotDis.specs.Single().data.analyse.smooth));
-                }
-            }
-            finally { File.Delete(file); }
-        }
 
-        [Fact]
-        public void DadForm_SpectrumAndChromatogramReachEndWavelength()
-        {
-            string file = WriteExport();
-            try
-            {
-                using (var form = new DadForm())
-                {
-                    Assert.True(form.Import(file));
                     // 5 points over 200..220 nm span 4 steps: the spectrum's last point is drawn at 220 nm.
                     General.MyCDF spec = IsoplotDis.specs.Single().data;
                     Assert.Equal(220f, spec.scSmooth.xOffset + (spec.analyse.smooth.Count - 1) / spec.analyse.Freq60, 3);
-                    Assert.Equal(new[] { 0.4f, 1.4f, 2.4f, 3.4f }, Values(DadForm.mydad.RetChrom(220).smooth));
+                    Assert.Equal(new[] { 0.4f, 1.4f, 2.4f, 3.4f }, Values(dad.RetChrom(220).smooth));
                 }
             }
             finally { File.Delete(file); }
