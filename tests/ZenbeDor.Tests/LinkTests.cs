@@ -129,17 +129,7 @@ namespace ZenbeDor.Tests
         }
 
         // Mono's SerialPort sets DTR/RTS on open, which a pseudo-terminal refuses (ENOTTY), so SpCom runs
-        // in a child process whose ioctl reports no modem lines for it.
-        const string Shim = @"#define _GNU_SOURCE
-#include <dlfcn.h>
-#include <errno.h>
-#include <asm/ioctls.h>
-int ioctl(int fd, unsigned long req, void *arg) {
-    int (*real)(int, unsigned long, void *) = dlsym(RTLD_NEXT, ""ioctl"");
-    int r = real(fd, req, arg);
-    if (r == -1 && errno == ENOTTY && (req == TIOCMGET || req == TIOCMSET)) { if (req == TIOCMGET) *(int *)arg = 0; return 0; }
-    return r;
-}";
+        // in a child process whose ioctl reports no modem lines for it (ptyshim.c, preloaded).
         // Sends a frame, then sends back whatever it receives.
         const string Echo = @"using SelbeRo.Communicate;
 class P { static void Main(string[] a) {
@@ -173,9 +163,8 @@ class P { static void Main(string[] a) {
         {
             string dir = Path.Combine(Path.GetTempPath(), "spcom-test");
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "shim.c"), Shim);
             File.WriteAllText(Path.Combine(dir, "echo.cs"), Echo);
-            Run("gcc", "-shared -fPIC -o " + dir + "/shim.so " + dir + "/shim.c -ldl");
+            Run("gcc", "-shared -fPIC -o " + dir + "/shim.so " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ptyshim.c") + " -ldl");
             Run("mcs", "-out:" + dir + "/echo.exe -lib:" + SzUtil.Constant.DIR_APP + " -r:SelbeRo.dll " + dir + "/echo.cs");
             var socat = Start("socat", "-d -d pty,raw,echo=0 pty,raw,echo=0");
             Process echo = null;
