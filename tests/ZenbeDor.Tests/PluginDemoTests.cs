@@ -178,6 +178,37 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void DemoPumpPanel_TimeProgramChosenForASolventShowsItsColumnAndIsSaved()
+        {
+            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = SysConfig.ProjectManage.User };
+            var pumps = new[] { "p1", "p2" }.Select(id => new Pump_Test(id, "Pump", "Demo", 1, new SpCom(id, 500, "COM1"),
+                new SzCtrlLC10tv2_10.Protocol_LC10tv2_10(), "uc_p") { InsManage = ins }).ToList();
+            // The demo pumps' panel, set up as the method window does.
+            using (var form = new System.Windows.Forms.Form())
+            using (var uc = new SzCtrlLC10tv2_10.Win.PumpUC_LC10tv2_10("uc_p", null, new PumpXmlService()))
+            {
+                uc.Ctrls.AddRange(pumps);
+                uc.DefaultUCData();
+                uc.UpdateDataByCtrls();
+                uc.InitData();
+                form.Controls.Add(uc);
+                form.Show();
+                var sv = (System.Windows.Forms.DataGridView)uc.Controls.Find("dgvSv", true).Single();
+                var prog = (System.Windows.Forms.DataGridView)uc.Controls.Find("dgvProg", true).Single();
+                // The second solvent's program cell: the time program is picked from its list, then 确定.
+                sv.CurrentCell = sv.Rows[1].Cells["clmSvOpe"];
+                sv.BeginEdit(false);
+                ((System.Windows.Forms.ComboBox)sv.EditingControl).SelectedIndex = 1;
+                sv.EndEdit();
+                typeof(PumpUC).GetMethod("btnSvOk_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(uc, new object[] { null, EventArgs.Empty });
+                uc.ConvertToData();
+                Assert.Equal(new[] { 0, 1 }, ((PumpUCData)uc.UcData).PumpSvs.Select(u => u.Ope));
+                Assert.True(prog.Columns[2].Visible);
+            }
+        }
+
+        [Fact]
         public void GCPanel_KeepsSavedModulesThroughPageAndMethodFile()
         {
             var service = new GCXmlService_Test();

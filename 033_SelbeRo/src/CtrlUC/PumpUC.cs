@@ -57,12 +57,8 @@ namespace SelbeRo.CtrlUC
             clmSetUnit.DataSource = ms;
             clmSetUnit.DisplayMember = "Key";
             clmSetUnit.ValueMember = "Value";
-            var list = new List<KeyValuePair<string, object>>();
-            list.Add(new KeyValuePair<string, object>(Lang.PS("梯度程序"), 0));
-            list.Add(new KeyValuePair<string, object>(Lang.PS("时间程序"), 1));
-            clmSvOpe.DataSource = list;
-            clmSvOpe.DisplayMember = "Key";
-            clmSvOpe.ValueMember = "Value";
+            // Plain text items whose index is Ope: Mono's combo cell maps no ValueMember.
+            clmSvOpe.Items.AddRange(Lang.PS("梯度程序"), Lang.PS("时间程序"));
             cbGPEnd.Items.Clear();
             cbGPEnd.Items.Add(Lang.PS("保持当前"));
             cbGPEnd.Items.Add(Lang.PS("初始值"));
@@ -546,7 +542,7 @@ namespace SelbeRo.CtrlUC
             row.Cells[clmSvPercent.Index].Value = data.Percent;
             // A solvent with no adjustable ratio has its percent cell locked.
             row.Cells[clmSvPercent.Index].ReadOnly = !data.HasPercent;
-            row.Cells[clmSvOpe.Index].Value = data.Ope;
+            row.Cells[clmSvOpe.Index].Value = clmSvOpe.Items[data.Ope];
             row.Tag = data;
         }
 
@@ -600,7 +596,7 @@ namespace SelbeRo.CtrlUC
             (row.Tag as PumpSvData).Use = (bool)SzUtil.Util.ConvertCellValue(row.Cells[clmSvUse.Index], typeof(bool));
             (row.Tag as PumpSvData).Comment = (string)SzUtil.Util.ConvertCellValue(row.Cells[clmSvComment.Index], typeof(string));
             (row.Tag as PumpSvData).Percent = (float)SzUtil.Util.ConvertCellValue(row.Cells[clmSvPercent.Index], typeof(float));
-            (row.Tag as PumpSvData).Ope = (int)SzUtil.Util.ConvertCellValue(row.Cells[clmSvOpe.Index], typeof(int));
+            (row.Tag as PumpSvData).Ope = clmSvOpe.Items.IndexOf(row.Cells[clmSvOpe.Index].Value);
             // The ratio object in the Tag is updated in place. Name and HasPercent are not read
             // back from the grid.
             return row.Tag as PumpSvData;
@@ -708,7 +704,7 @@ namespace SelbeRo.CtrlUC
                 // gradient program (Ope 0).
                 if (setColumnVisible)
                     dgvGrad.Columns[i + 1].Visible = (bool)dgvSv.Rows[i].Cells[clmSvUse.Index].Value == true
-                        && (int)dgvSv.Rows[i].Cells[clmSvOpe.Index].Value == 0;
+                        && clmSvOpe.Items.IndexOf(dgvSv.Rows[i].Cells[clmSvOpe.Index].Value) == 0;
                 if (dgvGrad.Columns[i + 1].Visible && firstid < 0) firstid = i;
                 if (dgvGrad.Columns[i + 1].Visible) lastid = i;
             }
@@ -1262,7 +1258,7 @@ namespace SelbeRo.CtrlUC
         private void dgvProg_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
             if (dgvProg.Rows[e.RowIndex].IsNewRow) return;
-            var val = float.Parse($"{dgvProg.Rows[e.RowIndex].Cells[e.ColumnIndex].Value}");
+            var val = float.Parse($"{dgvProg.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue}");
             switch (e.ColumnIndex)
             {
                 // Column 0 is time and keeps 1 decimal. Flows keep 3.
@@ -1570,7 +1566,7 @@ namespace SelbeRo.CtrlUC
                 {
                     // A time-program column is shown only for a used solvent that is set to the
                     // time program (Ope 1).
-                    var visible = (int)dgvSv.Rows[i].Cells[clmSvOpe.Index].Value == 1 &&
+                    var visible = clmSvOpe.Items.IndexOf(dgvSv.Rows[i].Cells[clmSvOpe.Index].Value) == 1 &&
                                   (bool)dgvSv.Rows[i].Cells[clmSvUse.Index].Value;
                     dgvProg.Columns[i + 1].Visible = visible;
                 }
@@ -1595,6 +1591,7 @@ namespace SelbeRo.CtrlUC
                 // Under Mono a column shown or hidden keeps its Fill width until the next layout, so the
                 // cells would move under the mouse when the first row is added.
                 dgvGrad.PerformLayout();
+                dgvProg.PerformLayout();
                 // A table with no visible solvent columns is disabled.
                 dgvGrad.Enabled = !motBoh;
                 dgvProg.Enabled = !mopBoh;
