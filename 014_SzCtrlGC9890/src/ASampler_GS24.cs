@@ -402,6 +402,7 @@ namespace SzCtrlGC9890
                 // Opening the sample valve starts the injection. The event timer measures all
                 // valve times from this moment.
                 com.AddCmd(new Cmd(true, proto.RequestSendData("1000", 0), "设置通道，开默认阀关通道开始进样"));
+                Inject();
                 //开启进样定时器
                 sampleValveTime = DateTime.Now;
                 devStatus = Lang.PS("进样中");

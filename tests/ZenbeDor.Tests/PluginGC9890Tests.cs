@@ -230,6 +230,26 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void EventBoard_TwoRowSequenceMovesOnToRowTwoAfterRowOnesInjection()
+        {
+            ASampler_GS24 board = NewBoard();
+            link.Open();
+            board.InitComConn(true);
+            SeqData_GS24 row1 = NewSeq(), row2 = NewSeq();
+            row1.AnalyTime = row2.AnalyTime = 0.02f; row1.SampleCycleTime = row2.SampleCycleTime = 0.05f; // 1.2 s runs every 3 s
+            row2.VialNo = 5;
+            board.SeqList = new List<SzIDataService.Data.SeqData> { row1, row2 };
+            board.SetCycleNum(1);
+            board.Start(row1);
+            try
+            {
+                WaitFor(() => link.Has("\x1b" + "CGS020000000005\x0f")); // row 2's channel 5, valves shut
+                Assert.Equal(new[] { 1, 2 }, new[] { row1.InjCurrNum, row1.Status });
+            }
+            finally { board.Stop(false, Sampler.StopMode.Seq); }
+        }
+
+        [Fact]
         public void EventBoardPage_SequenceTimesAndCyclesGoIntoTheSavedSequenceAndBack()
         {
             NewBoard();
