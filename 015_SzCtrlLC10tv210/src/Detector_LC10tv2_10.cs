@@ -283,6 +283,9 @@ namespace SzCtrlLC10tv2_10 {
                                             DelegateUpdateUC onUpdateUC) {
             try {
                 log.Debug("ScanBlankStart");
+                // A reading that comes in before the first wavelength is sent only counts down
+                // below -1, so none from the old wavelength is recorded.
+                signalSBCount = -1;
                 base.ScanBlankStart(instruManage, step, begin, end, onUpdateUC);
                 // The current wavelength is saved so the scan stop can return the detector to it.
                 preWave = (int) wave;
@@ -304,7 +307,7 @@ namespace SzCtrlLC10tv2_10 {
                 log.Debug("ScanBlankStop");
                 base.ScanBlankStop(instruManage);
                 SetWave(instruManage, preWave);
-                OnUpdateUC.Invoke();
+                if (OnUpdateUC != null) OnUpdateUC.Invoke();
             } catch (Exception ex) {
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
@@ -318,6 +321,7 @@ namespace SzCtrlLC10tv2_10 {
             try
             {
                 log.Debug("ScanWaveStart");
+                signalSBCount = -1;
                 base.ScanWaveStart(instruManage, mode,step, begin, end,list);
                 preWave = (int)wave;
                 setWave = (int)begin;

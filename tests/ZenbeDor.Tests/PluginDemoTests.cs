@@ -154,15 +154,23 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
-        public void DemoDetector_WaveScanStepsThroughEveryWavelength()
+        public void DemoDetector_WaveScanWithNoBlankStepsThroughEveryWavelengthAndSavesItsSpectrum()
         {
-            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = SysConfig.ProjectManage.User };
-            var dtcr = new Detector_Test("dtcr", "Detector", "Demo", 1, new SpCom("dtcr", 800, "COM3"), new SzCtrlLC10tv2_10.Protocol_LC10tv2_10(), "uc_dtcr");
+            ProjectManage pm = SysConfig.ProjectManage;
+            string name = "P" + Guid.NewGuid().ToString("N");
+            pm.NewProject(new WinProject { Name = name, Status = EnumWinProjectStatus.Start, IsPublic = true, Creator = pm.User, AuditItems = new EnumWinAuditItem[0] });
+            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = pm.User };
+            ins.SetProject(pm.GetProject(null, name));
+            var proto = new SzCtrlLC10tv2_10.Protocol_LC10tv2_10();
+            var dtcr = new Detector_Test("dtcr", "Detector", "Demo", 1, new SpCom("dtcr", 800, "COM3"), proto, "uc_dtcr");
             dtcr.Channels[0].InsManage = ins;
             ins.Ctrls = new List<WinCtrl> { dtcr };
             ins.Init(null);
             var sent = new List<string>();
             dtcr.Com.AddComSendSuccess((cmd, msg) => { lock (sent) sent.Add(cmd.Info); });
+            // a 15.4 mAU sample comes in while the scan starts (as its start is logged)
+            bool first = true;
+            ins.OnMsgAdd = m => { if (first && dtcr.DtcrStatus == Detector.Status.ScanMau) { first = false; proto.DtcrResolve(new byte[] { 0xC0, 0, 0x3C, 0x28 }); } };
             Connect(dtcr, true);
             try
             {
@@ -170,6 +178,12 @@ namespace ZenbeDor.Tests
                 string[] waves = Enumerable.Range(200, 11).Select(w => SzUtil.Lang.PS("波长扫描:设置波长1:{0}", w)).ToArray();
                 WaitFor(() => { lock (sent) return sent.Contains(waves[10]); }, 10000);
                 lock (sent) Assert.Equal(waves, sent.Where(waves.Contains));
+                WinProjectMethod saved = Assert.Single(pm.GetValidProjectMethods(ins.Project, EnumWinProjectMethodType.WS));
+                string file = pm.GetFileDirByType(EnumWinProjectMethodType.WS) + saved.FilePath + ".WS";
+                var ws = new prinolio.cdf.myws();
+                Assert.True(ws.Load(file, true));
+                File.Delete(file);
+                Assert.Equal(11, ws.ordinate_values.Count); // one point a wavelength
             }
             finally
             {

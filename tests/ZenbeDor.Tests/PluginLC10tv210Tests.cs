@@ -110,10 +110,14 @@ namespace ZenbeDor.Tests
         public void Detector_BlankScanRecordsTheReadingAfterTheStableCountAtEachWave()
         {
             var link = new DeviceLink();
-            var dtcr = new Detector_LC10tv2_10("d", "Detector", "LC10tv2.10", 1, link, new Protocol_LC10tv2_10(), "uc") { STABLE_SIGNAL = 1 };
+            var proto = new Protocol_LC10tv2_10();
+            var dtcr = new Detector_LC10tv2_10("d", "Detector", "LC10tv2.10", 1, link, proto, "uc") { STABLE_SIGNAL = 1 };
             InstruManage_DS ins = NewScanHost(dtcr);
             // device: after a wave change one unsettled reading, then the settled one (wave/1000 mAU); silent from 202 nm
             link.Device = b => b[0] == 0xF4 && Wave(b) < 202 ? new[] { Smpl(9f), Smpl(Wave(b) / 1000f) } : null;
+            // and a reading at the old wave while the scan starts (as its start is logged)
+            bool first = true;
+            ins.OnMsgAdd = m => { if (first) proto.DtcrResolve(Smpl(15.4f)); first = false; };
             link.Open();
 
             dtcr.ScanBlankStart(ins, 1, 200, 210, () => { });
@@ -209,6 +213,33 @@ namespace ZenbeDor.Tests
             dtcr.ScanBlankStart(ins, 1, 200, 203, () => { });
             WaitFor(() => dtcr.DtcrStatus == Detector.Status.Mau);
             Assert.Equal(new float?[] { 200, 201, 202, 203 }, dtcr.ScanBlankValues.Select(v => v[0]));
+        }
+
+        [Fact]
+        public void ScanTool_WaveScanSavesNoReadingFromBeforeItsFirstStep()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "ds" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            var link = new DeviceLink();
+            var proto = new Protocol_LC10tv2_10();
+            var dtcr = new Detector_DS("d", "Detector", "10tv2.10", 0, link, proto, null) { STABLE_SIGNAL = 0 };
+            InstruManage_DS ins = NewScanHost(dtcr);
+            ins.WvSave = true;
+            ins.WvSavePath = Path.Combine(dir, "s.WS");
+            link.Device = b => b[0] == 0xF4 ? new[] { Smpl(Wave(b) / 1000f) } : null;
+            // a reading at the old wave comes in while the scan starts (as its start is logged)
+            bool first = true;
+            ins.OnMsgAdd = m => { if (first) proto.DtcrResolve(Smpl(15.4f)); first = false; };
+            link.Open();
+            try
+            {
+                dtcr.ScanWaveStart(ins, Detector.ScanMode.Mau, 1, 200, 203, new List<float?[]>());
+                WaitFor(() => dtcr.DtcrStatus == Detector.Status.Mau);
+                var ws = new prinolio.cdf.myws();
+                Assert.True(ws.Load(Path.Combine(dir, "s.WS"), true));
+                Assert.Equal(new[] { 0.2f, 0.201f, 0.202f, 0.203f }, ws.ordinate_values.Cast<float>());
+            }
+            finally { Directory.Delete(dir, true); }
         }
     }
 }

@@ -199,6 +199,8 @@ namespace SzCtrlLC10tv2_10.App.DS
             try
             {
                 log.Debug("ScanWaveStart");
+                // As in ScanBlankStart, no reading from before the first wavelength is recorded.
+                signalSBCount = -1;
                 base.ScanWaveStart(instruManage, mode, step, begin, end, list);
                 this.preWave = (Int32)wave;
                 this.setWave = (Int32)begin;
