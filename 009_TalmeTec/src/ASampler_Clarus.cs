@@ -153,6 +153,7 @@ namespace TalmeTec
                 for (int i = 0; i < cmds.Count; i++) com.AddCmd(new Cmd(true, cmds[i], "ParamsSetControlExt true"));
 
                 com.AddCmd(new Cmd(true, proto.CmdAuto(true), "CmdAuto true"));
+                Prepare(true);
             }
             catch (NoSeqException nse)
             {

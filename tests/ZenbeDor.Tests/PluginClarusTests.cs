@@ -226,6 +226,68 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void Autosampler_RunOnAnInstrumentWhoseTriggerIsStart_GcInjectionTriggerStartsTheAnalysisAndItsRunIsSaved()
+        {
+            var tables = new TableFilesSnapshot();
+            string images = prinolio.images.dir; // the chart's icons, from bin/prinolioImages (as PluginDemoTests)
+            prinolio.images.dir = "/" + Uri.UnescapeDataString(new Uri(System.Windows.Forms.Application.StartupPath.TrimEnd('/') + "/")
+                .MakeRelativeUri(new Uri(SzUtil.Constant.DIR_APP + "/")).ToString()) + "prinolioImages/";
+            SysConfig sys = new SysConfig();
+            SysConfig.ConfigManage = new ZenbeDorAll.ConfigManage_All(new ConfigXmlService()); // gives the sampler its sequence page
+            SysConfig.UserManage = (UserManage)sys.WinUserManage;
+            SysConfig.ProjectManage = (ProjectManage)sys.WinProjectManage;
+            SysConfig.LoggerManage = (LoggerManage)sys.WinLoggerManage;
+            ProjectManage pm = SysConfig.ProjectManage;
+            pm.User = SysConfig.UserManage.Login("admin", "admin");
+            string name = "P" + Guid.NewGuid().ToString("N");
+            pm.NewProject(new WinProject { Name = name, Status = EnumWinProjectStatus.Start, IsPublic = true, Creator = pm.User, AuditItems = new EnumWinAuditItem[0] });
+            SysConfig.ConfigManage.UpdateInstruSet("i1", "trigger", "1"); // "start only", as the trigger setting saves it
+            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = pm.User };
+            ins.SetProject(pm.GetProject(null, name));
+            // the sampler and the GC share one link, as the program builds them
+            var link = new DeviceLink();
+            var asProto = new Protocol_Clarus();
+            var asmpl = new ASampler_Clarus("as", "AS", "Clarus", 0, link, asProto, "uc_as") { InsManage = ins };
+            bool read = false;
+            DelegateGCResolveControl control = asProto.OnGCResolveControl;
+            asProto.OnGCResolveControl = c => { control(c); read = true; };
+            var gc = new GC_Clarus("gc", "GC", "Clarus", 0, link, new Protocol_Clarus(), "uc_gc") { InsManage = ins };
+            foreach (var ch in gc.Channels) ch.InsManage = ins;
+            ins.Ctrls = new List<WinCtrl> { asmpl, gc };
+            ins.Init(null);
+            ins.DataSampleUC.CdfInit();
+            var seq = new SeqData_Clarus();
+            seq.Default();
+            seq.FileFullName = "run.cdf"; seq.AnalyTime = 0.02f; seq.InjNum = 1; seq.InjVolume = 1; seq.Use = true;
+            asmpl.SeqList = new List<SzIDataService.Data.SeqData> { seq };
+            var files = new List<string>();
+            link.Open();
+            try
+            {
+                asmpl.InitComConn(true);
+                gc.InitComConn(true);
+                WaitFor(() => read && Passes(gc.CheckConnect) && gc.Channels[0].Freq == 10);
+                asmpl.Start(seq);
+                link.Push("DDATA=100,1,1000,1,2000,\n\r");
+                link.Push("DDATA=0,1,1000,1,2000,\n\r"); // the count falls to 0: the GC started its run on injection
+                // the analysis runs its 1.2 s after the 1 s wait before analysis, then its run is saved
+                Func<List<string>> saved = () => pm.GetValidProjectMethods(ins.Project, EnumWinProjectMethodType.CDF)
+                    .Select(m => pm.GetFileDirByType(EnumWinProjectMethodType.CDF) + m.FilePath + ".CDF").Where(System.IO.File.Exists).ToList();
+                for (int i = 1; i < 500 && saved().Count < 2; i++) { link.Push("DDATA=" + i + ",1,1000,1,2000,\n\r"); Thread.Sleep(10); }
+                files = saved();
+                Assert.Equal(2, files.Count); // one for each of the GC's channels
+            }
+            finally
+            {
+                asmpl.Stop(false, SelbeRo.Ctrl.Sampler.StopMode.Seq);
+                link.Close();
+                files.ForEach(System.IO.File.Delete);
+                tables.Restore();
+                prinolio.images.dir = images;
+            }
+        }
+
+        [Fact]
         public void Method_WithEmptySlotsSavesAndReopensWithItsValues()
         {
             var service = new GCXmlService_Clarus();
