@@ -29,7 +29,6 @@ namespace prinolio.print
         public report()
         {
             dlgPrint.Document = prtDoc;
-            prtDoc.PrintController = new StandardPrintController();
             prtDoc.BeginPrint += new PrintEventHandler(prtDoc_BeginPrint);
             prtDoc.PrintPage += new PrintPageEventHandler(prtDoc_PrintPage);
             prtDoc.EndPrint += new PrintEventHandler(prtDoc_EndPrint);
@@ -39,6 +38,7 @@ namespace prinolio.print
         {
             if (printPages.Length == 0)
                 return;
+            prtDoc.PrintController = new StandardPrintController();
             dlgPreview = new PrintPreviewDialog();
             dlgPreview.Document = prtDoc;
             Form frm = dlgPreview.FindForm();
@@ -78,6 +78,7 @@ namespace prinolio.print
         {
             if (printPages.Length == 0)
                 return;
+            prtDoc.PrintController = new StandardPrintController();
             this.printPages = printPages;
             this.imgReporter = imgReporter;
             ps = pgset;
