@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -112,6 +114,39 @@ namespace ZenbeDor.Tests
                 Assert.Equal((int)RespStyle.Height, cb["cbupRespStyle"].SelectedIndex);
                 Pump(() => false, 500);
             }
+            Assert.Empty(errors);
+        }
+
+        /// <summary>Mono's preview stops at a "No printers" message box without a printer (README: the PDF printer).</summary>
+        public sealed class PrinterFactAttribute : FactAttribute
+        {
+            public PrinterFactAttribute() { if (PrinterSettings.InstalledPrinters.Count == 0) Skip = "no printer installed"; }
+        }
+
+        [PrinterFact]
+        public void Report_PreviewsAgainAndPrintsAfterPreview()
+        {
+            var rpt = new prinolio.print.report();
+            int pages = 0;
+            bool toPreview = false;
+            PrintPageEventHandler page = (s, e) => { pages++; toPreview = rpt.prtDoc.PrintController.IsPreview; };
+            for (int n = 1; n <= 2; n++)
+            {
+                rpt.Preview(null, new prinolio.print.pageset(), null, null, page);
+                Pump(() => pages == n);
+                // Every preview shows its white page, not the grey of an empty preview.
+                PrintPreviewControl ppc = rpt.dlgPreview.PrintPreviewControl;
+                using (var bmp = new Bitmap(ppc.Width, ppc.Height))
+                {
+                    ppc.DrawToBitmap(bmp, new Rectangle(Point.Empty, ppc.Size));
+                    Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(20, 20).ToArgb());
+                }
+                rpt.dlgPreview.Close();
+            }
+            // Printing after a preview goes to the printer, not to a preview.
+            toPreview = false;
+            rpt.Print(null, new prinolio.print.pageset(), null, null, page);
+            Assert.False(toPreview);
             Assert.Empty(errors);
         }
 
