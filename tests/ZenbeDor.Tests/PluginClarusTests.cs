@@ -271,10 +271,11 @@ namespace ZenbeDor.Tests
                 link.Push("DDATA=100,1,1000,1,2000,\n\r");
                 link.Push("DDATA=0,1,1000,1,2000,\n\r"); // the count falls to 0: the GC started its run on injection
                 // the analysis runs its 1.2 s after the 1 s wait before analysis, then its run is saved
-                Func<List<string>> saved = () => pm.GetValidProjectMethods(ins.Project, EnumWinProjectMethodType.CDF)
-                    .Select(m => pm.GetFileDirByType(EnumWinProjectMethodType.CDF) + m.FilePath + ".CDF").Where(System.IO.File.Exists).ToList();
-                for (int i = 1; i < 500 && saved().Count < 2; i++) { link.Push("DDATA=" + i + ",1,1000,1,2000,\n\r"); Thread.Sleep(10); }
-                files = saved();
+                // the table may be read while the run writes it: such a read counts as nothing saved yet
+                Func<List<string>> saved = () => { try { return pm.GetValidProjectMethods(ins.Project, EnumWinProjectMethodType.CDF)
+                    .Select(m => pm.GetFileDirByType(EnumWinProjectMethodType.CDF) + m.FilePath + ".CDF").Where(System.IO.File.Exists).ToList(); }
+                    catch (Exception) { return new List<string>(); } };
+                for (int i = 1; i < 500 && (files = saved()).Count < 2; i++) { link.Push("DDATA=" + i + ",1,1000,1,2000,\n\r"); Thread.Sleep(10); }
                 Assert.Equal(2, files.Count); // one for each of the GC's channels
             }
             finally
