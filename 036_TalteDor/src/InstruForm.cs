@@ -416,8 +416,10 @@ namespace TalteDor
         private void InitTvMethodGroup(EnumWinProjectMethodType type, WinProjectMethodGroup group)
         {
             var tv = GetTreeViewByProjectMethodType(type);
-            // The callback may come from a non-UI thread, so the tree is changed through Invoke.
-            tv.Invoke(new EventHandler(delegate
+            // The callback may come from a non-UI thread, so the tree is changed through the
+            // window's Invoke: a tree on a tab not yet shown has no handle of its own, and Mono
+            // would run the delegate on the calling thread and create the handle there.
+            Invoke(new EventHandler(delegate
             {
                 TreeNode[] nodes = group != null ? tv.Nodes.Find(group.Id, true) : tv.Nodes.Find("", false);
                 foreach (var node in nodes)

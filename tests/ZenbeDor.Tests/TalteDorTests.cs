@@ -146,8 +146,11 @@ namespace ZenbeDor.Tests
             finally { File.Delete(file); }
         }
 
-        [Fact]
-        public void InstruUC_OpenedWindowListsTheProjectsMethodFiles()
+        /// <summary>
+        /// An instrument with one column, its user and a new project with the IC file m1, opened by
+        /// the instrument icon's click; images gives back prinolio's picture folder to restore.
+        /// </summary>
+        static InstruUC OpenInstruWindow(out string images)
         {
             SelbeRo.Manage.ConfigManage cm = SysConfig.ConfigManage;
             cm.Ctrls = new List<WinCtrl> { new Column("t_col", "Column", "C", 1, new SpCom("t_com", "COM7"), null, "uc") };
@@ -160,7 +163,7 @@ namespace ZenbeDor.Tests
             string bin = "/" + Uri.UnescapeDataString(new Uri(Application.StartupPath.TrimEnd('/') + "/")
                 .MakeRelativeUri(new Uri(SzUtil.Constant.DIR_APP + "/")).ToString());
             ins.Instru.Img = bin + "Resources/Ins/default.png";
-            string images = prinolio.images.dir;
+            images = prinolio.images.dir;
             prinolio.images.dir = bin + "prinolioImages/";
             WinProject p = new WinProject { Name = "P" + Guid.NewGuid().ToString("N"), Status = EnumWinProjectStatus.Start, IsPublic = true,
                 Creator = MainForm.ProjectManage.User, AuditItems = new EnumWinAuditItem[0] };
@@ -172,13 +175,49 @@ namespace ZenbeDor.Tests
 
             // The instrument icon's click, with user and project already chosen, opens the window.
             InstruUC uc = new InstruUC(new InstruForm(ins));
+            typeof(InstruUC).GetMethod("pbInstru_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(uc, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+            return uc;
+        }
+
+        [Fact]
+        public void InstruUC_OpenedWindowListsTheProjectsMethodFiles()
+        {
+            string images;
+            InstruUC uc = OpenInstruWindow(out images);
             try
             {
-                typeof(InstruUC).GetMethod("pbInstru_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(uc, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
                 TreeView tvIC = (TreeView)typeof(InstruForm).GetField("tvIC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc.InsForm);
                 Assert.True(uc.InsForm.Visible);
                 Assert.Equal(new[] { "m1" }, tvIC.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+            finally
+            {
+                uc.InsForm.Dispose();
+                prinolio.images.dir = images;
+            }
+        }
+
+        [Fact]
+        public void InstruForm_ChromatogramsSavedFromTwoRunTimersBothReachTheHiddenCdfTree()
+        {
+            string images;
+            InstruUC uc = OpenInstruWindow(out images);
+            try
+            {
+                IWinInstruManage ins = uc.InsForm.InstruManage;
+                TreeView tvCDF = (TreeView)typeof(InstruForm).GetField("tvCDF", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(uc.InsForm);
+                // Each run's end saves its chromatogram and reports the CDF folder from the run's own
+                // timer thread, as DataSampleUC.CdfSave does, while the window's thread pumps messages.
+                foreach (string cdf in new[] { "c1", "c2" })
+                {
+                    MainForm.ProjectManage.NewProjectMethodFiles(ins.Project, EnumWinProjectMethodType.CDF, null, new[] { cdf }, "", MainForm.ProjectManage);
+                    Thread t = new Thread(() => ((SelbeRo.Manage.InstruManage)ins).OnUpdateMethodFile(EnumWinProjectMethodType.CDF, null)) { IsBackground = true };
+                    t.Start();
+                    for (int i = 0; i < 500 && t.IsAlive; i++) { Application.DoEvents(); Thread.Sleep(10); }
+                    Assert.False(t.IsAlive, cdf + ": the save's report to the file tree never returned");
+                }
+                Assert.Equal(new[] { "c1", "c2" }, tvCDF.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
             }
             finally
             {
