@@ -66,6 +66,16 @@ namespace ZenbeDor.Tests
             Assert.True(done());
         }
 
+        /// <summary>Instrument "i1" of pm's user, on a new project of its own.</summary>
+        static InstruManage NewInstruOnNewProject(ProjectManage pm)
+        {
+            string name = "P" + Guid.NewGuid().ToString("N");
+            pm.NewProject(new WinProject { Name = name, Status = EnumWinProjectStatus.Start, IsPublic = true, Creator = pm.User, AuditItems = new EnumWinAuditItem[0] });
+            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = pm.User };
+            ins.SetProject(pm.GetProject(null, name));
+            return ins;
+        }
+
         /// <summary>Connects as the demo icons do: the link in test mode, then the controller's init.</summary>
         static void Connect(MyCtrl ctrl, bool connect)
         {
@@ -117,10 +127,7 @@ namespace ZenbeDor.Tests
         public void DemoInstrument_SequenceRowWithoutIcFileSavesItsRunAndGoesOnToTheNextInjection()
         {
             ProjectManage pm = SysConfig.ProjectManage;
-            string name = "P" + Guid.NewGuid().ToString("N");
-            pm.NewProject(new WinProject { Name = name, Status = EnumWinProjectStatus.Start, IsPublic = true, Creator = pm.User, AuditItems = new EnumWinAuditItem[0] });
-            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = pm.User };
-            ins.SetProject(pm.GetProject(null, name));
+            InstruManage ins = NewInstruOnNewProject(pm);
             var hs = new HSampler("hs", "HSampler", "H", 0, null, null, "uc_hs") { InsManage = ins };
             var dtcr = new Detector_Test("dtcr", "Detector", "Demo", 1, new SpCom("dtcr", 800, "COM3"), new SzCtrlLC10tv2_10.Protocol_LC10tv2_10(), "uc_dtcr");
             dtcr.Channels[0].InsManage = ins;
@@ -157,10 +164,7 @@ namespace ZenbeDor.Tests
         public void DemoDetector_WaveScanWithNoBlankStepsThroughEveryWavelengthAndSavesItsSpectrum()
         {
             ProjectManage pm = SysConfig.ProjectManage;
-            string name = "P" + Guid.NewGuid().ToString("N");
-            pm.NewProject(new WinProject { Name = name, Status = EnumWinProjectStatus.Start, IsPublic = true, Creator = pm.User, AuditItems = new EnumWinAuditItem[0] });
-            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = pm.User };
-            ins.SetProject(pm.GetProject(null, name));
+            InstruManage ins = NewInstruOnNewProject(pm);
             var proto = new SzCtrlLC10tv2_10.Protocol_LC10tv2_10();
             var dtcr = new Detector_Test("dtcr", "Detector", "Demo", 1, new SpCom("dtcr", 800, "COM3"), proto, "uc_dtcr");
             dtcr.Channels[0].InsManage = ins;
