@@ -195,22 +195,29 @@ namespace ZenbeDor.Tests
             }
         }
 
-        [Fact]
-        public void DemoPumpPanel_TimeProgramChosenForASolventShowsItsColumnAndIsSaved()
+        /// <summary>The demo pumps' panel on a shown form, set up as the method window does; set changes its data first.</summary>
+        static SzCtrlLC10tv2_10.Win.PumpUC_LC10tv2_10 ShowDemoPumpPanel(System.Windows.Forms.Form form, Action<PumpUCData> set)
         {
             var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = SysConfig.ProjectManage.User };
             var pumps = new[] { "p1", "p2" }.Select(id => new Pump_Test(id, "Pump", "Demo", 1, new SpCom(id, 500, "COM1"),
                 new SzCtrlLC10tv2_10.Protocol_LC10tv2_10(), "uc_p") { InsManage = ins }).ToList();
-            // The demo pumps' panel, set up as the method window does.
+            var uc = new SzCtrlLC10tv2_10.Win.PumpUC_LC10tv2_10("uc_p", null, new PumpXmlService());
+            uc.Ctrls.AddRange(pumps);
+            uc.DefaultUCData();
+            uc.UpdateDataByCtrls();
+            set((PumpUCData)uc.UcData);
+            uc.InitData();
+            form.Controls.Add(uc);
+            form.Show();
+            return uc;
+        }
+
+        [Fact]
+        public void DemoPumpPanel_TimeProgramChosenForASolventShowsItsColumnAndIsSaved()
+        {
             using (var form = new System.Windows.Forms.Form())
-            using (var uc = new SzCtrlLC10tv2_10.Win.PumpUC_LC10tv2_10("uc_p", null, new PumpXmlService()))
             {
-                uc.Ctrls.AddRange(pumps);
-                uc.DefaultUCData();
-                uc.UpdateDataByCtrls();
-                uc.InitData();
-                form.Controls.Add(uc);
-                form.Show();
+                var uc = ShowDemoPumpPanel(form, d => { });
                 var sv = (System.Windows.Forms.DataGridView)uc.Controls.Find("dgvSv", true).Single();
                 var prog = (System.Windows.Forms.DataGridView)uc.Controls.Find("dgvProg", true).Single();
                 // The second solvent's program cell: the time program is picked from its list, then 确定.
@@ -223,6 +230,31 @@ namespace ZenbeDor.Tests
                 uc.ConvertToData();
                 Assert.Equal(new[] { 0, 1 }, ((PumpUCData)uc.UcData).PumpSvs.Select(u => u.Ope));
                 Assert.True(prog.Columns[2].Visible);
+            }
+        }
+
+        [Fact]
+        public void DemoPumpPanel_UnitListOpensOnThePumpsUnit_ClosedUnchosenKeepsItsLimits_PsiChosenConverts()
+        {
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var uc = ShowDemoPumpPanel(form, d => { d.PumpSets[1].Unit = SzUtil.PressUnit.Mpa; d.PumpSets[1].MaxPress = 40; });
+                var set = (System.Windows.Forms.DataGridView)uc.Controls.Find("dgvSet", true).Single();
+                // pump 2's unit list is opened and closed with no choice
+                set.CurrentCell = set.Rows[1].Cells["clmSetUnit"];
+                set.BeginEdit(false);
+                Assert.Equal("Mpa", ((System.Windows.Forms.ComboBox)set.EditingControl).Text);
+                set.EndEdit();
+                uc.ConvertToData();
+                Assert.Equal(SzUtil.PressUnit.Mpa, ((PumpUCData)uc.UcData).PumpSets[1].Unit);
+                Assert.Equal(40f, ((PumpUCData)uc.UcData).PumpSets[1].MaxPress);
+                // then Psi is chosen: the limit is converted and saved with its unit
+                set.BeginEdit(false);
+                ((System.Windows.Forms.ComboBox)set.EditingControl).SelectedItem = "Psi";
+                set.EndEdit();
+                uc.ConvertToData();
+                Assert.Equal(SzUtil.PressUnit.Psi, ((PumpUCData)uc.UcData).PumpSets[1].Unit);
+                Assert.Equal(5801.5f, ((PumpUCData)uc.UcData).PumpSets[1].MaxPress, 1);
             }
         }
 

@@ -31,14 +31,7 @@ namespace FenreLia.Win
             // Sample, ConvertToPage and ConvertToData depend on this assignment.
             this.ucData = new PumpUCData_LC680(ctrlService, id);
 
-            List<KeyValuePair<string, object>> lst = new List<KeyValuePair<string, object>>();
-            lst.Add(new KeyValuePair<string, object>("Bar", SzUtil.PressUnit.Bar));
-            lst.Add(new KeyValuePair<string, object>("Psi", SzUtil.PressUnit.Psi));
-            lst.Add(new KeyValuePair<string, object>("Mpa", SzUtil.PressUnit.Mpa));
-            lst.Add(new KeyValuePair<string, object>("Kgf", SzUtil.PressUnit.Kgf));
-            clmSetUnit.DataSource = lst;
-            clmSetUnit.DisplayMember = "Key";
-            clmSetUnit.ValueMember = "Value";
+            // The unit list is PumpUC's own (plain text items).
 
             btnFlowComp.Text = SzUtil.Lang.PS("流量补偿");
             btnLeak.Text = SzUtil.Lang.PS("开");

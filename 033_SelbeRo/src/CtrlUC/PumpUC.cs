@@ -49,14 +49,8 @@ namespace SelbeRo.CtrlUC
             InitializeComponent();
             ucName = Lang.PS("泵");
             ucData = new PumpUCData(ctrlService, id);
-            var ms = new List<KeyValuePair<string, object>>();
-            ms.Add(new KeyValuePair<string, object>("Bar", SzUtil.PressUnit.Bar));
-            ms.Add(new KeyValuePair<string, object>("Psi", SzUtil.PressUnit.Psi));
-            ms.Add(new KeyValuePair<string, object>("Mpa", SzUtil.PressUnit.Mpa));
-            ms.Add(new KeyValuePair<string, object>("Kgf", SzUtil.PressUnit.Kgf));
-            clmSetUnit.DataSource = ms;
-            clmSetUnit.DisplayMember = "Key";
-            clmSetUnit.ValueMember = "Value";
+            // Plain text items named as the units: Mono's combo cell selects only a plain item.
+            clmSetUnit.Items.AddRange("Bar", "Psi", "Mpa", "Kgf");
             // Plain text items whose index is Ope: Mono's combo cell maps no ValueMember.
             clmSvOpe.Items.AddRange(Lang.PS("梯度程序"), Lang.PS("时间程序"));
             cbGPEnd.Items.Clear();
@@ -461,7 +455,7 @@ namespace SelbeRo.CtrlUC
                 dgvSet.Rows[i].Cells[clmSetFlow.Index].Value = data.PumpSets[i].Flow;
                 // At this point the unit cell's Tag is still null. The CellValueChanged handler
                 // therefore does not convert the pressures that were just loaded.
-                dgvSet.Rows[i].Cells[clmSetUnit.Index].Value = data.PumpSets[i].Unit;
+                dgvSet.Rows[i].Cells[clmSetUnit.Index].Value = data.PumpSets[i].Unit.ToString();
                 // From now on the Tag holds the unit the min/max values are expressed in. Each
                 // unit change converts from this unit and then replaces it.
                 dgvSet.Rows[i].Cells[clmSetUnit.Index].Tag = data.PumpSets[i].Unit; //临时存储转换前单位,便于转换
@@ -557,7 +551,7 @@ namespace SelbeRo.CtrlUC
             (row.Tag as PumpSetData).MinPress = (float)SzUtil.Util.ConvertCellValue(row.Cells[clmSetMin.Index], typeof(float));
             (row.Tag as PumpSetData).MaxPress = (float)SzUtil.Util.ConvertCellValue(row.Cells[clmSetMax.Index], typeof(float));
             (row.Tag as PumpSetData).Flow = (float)SzUtil.Util.ConvertCellValue(row.Cells[clmSetFlow.Index], typeof(float));
-            (row.Tag as PumpSetData).Unit = (PressUnit)row.Cells[clmSetUnit.Index].Value;
+            (row.Tag as PumpSetData).Unit = (PressUnit)Enum.Parse(typeof(PressUnit), (string)row.Cells[clmSetUnit.Index].Value);
             (row.Tag as PumpSetData).EndStop = (bool)SzUtil.Util.ConvertCellValue(row.Cells[clmSetEndStop.Index], typeof(bool));
             // The setting object in the Tag is changed in place and returned. The data list and
             // the row share the same instance.
@@ -1017,7 +1011,7 @@ namespace SelbeRo.CtrlUC
             {
                 // The displayed min/max are converted from the previous unit (the Tag) to the new
                 // one, so the numbers keep the same pressure.
-                var newUnit = (PressUnit)dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Value;
+                var newUnit = (PressUnit)Enum.Parse(typeof(PressUnit), (string)dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Value);
                 //转换单位显示
                 var pumpMin = (float)SzUtil.Util.ConvertCellValue(dgvSet.Rows[e.RowIndex].Cells[clmSetMin.Index], typeof(float));
                 var pumpMax = (float)SzUtil.Util.ConvertCellValue(dgvSet.Rows[e.RowIndex].Cells[clmSetMax.Index], typeof(float));
