@@ -268,7 +268,24 @@ namespace TalmeTec
             analyTmr.Enabled = false;
             // Only a running sample is stopped and saved; if the run already ended, the elapsed
             // tick does nothing more.
-            if (SmplSStatus == SStatus.Analy) AnalyStop(true);
+            if (SmplSStatus != SStatus.Analy) return;
+            try
+            {
+                AnalyStop(true);
+                Prepare(false);
+                // The device makes InjNum injections of a vial itself, each one a GC trigger; after
+                // the last of them the next row's settings are sent, which prepares again.
+                if (currSeq.InjCurrNum >= currSeq.InjNum)
+                {
+                    SeqSampleStop(false);
+                    SeqSampleStart(currSeq, true);
+                }
+                else Prepare(true);
+            }
+            catch (NoSeqException nse)
+            {
+                (InsManage as InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, nse.Message));
+            }
         }
 
 
