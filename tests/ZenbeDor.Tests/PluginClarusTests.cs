@@ -226,7 +226,7 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
-        public void Autosampler_RunOnAnInstrumentWhoseTriggerIsStart_GcInjectionTriggerStartsTheAnalysisAndItsRunIsSaved()
+        public void Autosampler_TwoRowRunOnAnInstrumentWhoseTriggerIsStart_EachGcInjectionTriggerAnalysesAndSavesItsRow()
         {
             var tables = new TableFilesSnapshot();
             string images = prinolio.images.dir; // the chart's icons, from bin/prinolioImages (as PluginDemoTests)
@@ -259,7 +259,10 @@ namespace ZenbeDor.Tests
             var seq = new SeqData_Clarus();
             seq.Default();
             seq.FileFullName = "run.cdf"; seq.AnalyTime = 0.02f; seq.InjNum = 1; seq.InjVolume = 1; seq.Use = true;
-            asmpl.SeqList = new List<SzIDataService.Data.SeqData> { seq };
+            var seq2 = new SeqData_Clarus();
+            seq2.Default();
+            seq2.FileFullName = "run2.cdf"; seq2.AnalyTime = 0.02f; seq2.InjNum = 1; seq2.InjVolume = 1; seq2.Use = true; seq2.VialNo = 7;
+            asmpl.SeqList = new List<SzIDataService.Data.SeqData> { seq, seq2 };
             var files = new List<string>();
             link.Open();
             try
@@ -270,13 +273,20 @@ namespace ZenbeDor.Tests
                 asmpl.Start(seq);
                 link.Push("DDATA=100,1,1000,1,2000,\n\r");
                 link.Push("DDATA=0,1,1000,1,2000,\n\r"); // the count falls to 0: the GC started its run on injection
-                // the analysis runs its 1.2 s after the 1 s wait before analysis, then its run is saved
-                // the table may be read while the run writes it: such a read counts as nothing saved yet
-                Func<List<string>> saved = () => { try { return pm.GetValidProjectMethods(ins.Project, EnumWinProjectMethodType.CDF)
-                    .Select(m => pm.GetFileDirByType(EnumWinProjectMethodType.CDF) + m.FilePath + ".CDF").Where(System.IO.File.Exists).ToList(); }
-                    catch (Exception) { return new List<string>(); } };
-                for (int i = 1; i < 500 && (files = saved()).Count < 2; i++) { link.Push("DDATA=" + i + ",1,1000,1,2000,\n\r"); Thread.Sleep(10); }
-                Assert.Equal(2, files.Count); // one for each of the GC's channels
+                // the analysis runs its 1.2 s after the 1 s wait before analysis, its run is saved, then row 2's vial is
+                // sent and the sampler waits in Prepare for the GC's next trigger. The tables are read only once a
+                // run has saved: under Mono a write meeting a reader empties the file and fails.
+                Func<List<string>> saved = () => pm.GetValidProjectMethods(ins.Project, EnumWinProjectMethodType.CDF)
+                    .Select(m => pm.GetFileDirByType(EnumWinProjectMethodType.CDF) + m.FilePath + ".CDF").Where(System.IO.File.Exists).ToList();
+                Func<bool> row2Prepared = () => asmpl.SmplSStatus == SelbeRo.Ctrl.Sampler.SStatus.Prepare && link.SentAfter(0, 0).Any(c => c.Contains("=5,7,7,"));
+                for (int i = 1; i < 500 && !row2Prepared(); i++) { link.Push("DDATA=" + i + ",1,1000,1,2000,\n\r"); Thread.Sleep(10); }
+                Assert.True(row2Prepared());
+                Assert.Equal(2, (files = saved()).Count); // one for each of the GC's channels
+                link.Push("DDATA=0,1,1000,1,2000,\n\r");
+                for (int i = 1; i < 500 && asmpl.SmplStatus != SelbeRo.Ctrl.Sampler.Status.Stop; i++) { link.Push("DDATA=" + i + ",1,1000,1,2000,\n\r"); Thread.Sleep(10); }
+                files = saved();
+                Assert.Equal(SelbeRo.Ctrl.Sampler.Status.Stop, asmpl.SmplStatus); // no row is left: the run ends
+                Assert.Equal(4, files.Count);
             }
             finally
             {
