@@ -191,6 +191,41 @@ namespace ZenbeDor.Tests
             Assert.Equal(Pump.SStatus.None, p2.PumpSStatus);
         }
 
+        [Fact]
+        public void PumpTool_ReopenedUnitListOpensOnThePumpsUnit_ClosedUnchosenKeepsItsLimits_MpaChosenConverts()
+        {
+            string file = Path.GetTempFileName();
+            using (var tool = new PumpForm())
+            try
+            {
+                tool.Show();
+                var uc = (PumpUC_STI)typeof(PumpForm).GetField("pumpUC", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(tool);
+                var data = (PumpUCData_STI)uc.UcData;
+                data.PumpSets[1].Unit = SzUtil.PressUnit.Psi;
+                data.PumpSets[1].MaxPress = 580.15f;
+                // saved to an .IC file and opened again, as the tool's 保存 and 打开 do
+                SysConfig.ConfigManage.SaveIcSsFile(file, new List<MyBaseUC> { uc });
+                uc.UcData.LoadUCData(SysConfig.ConfigManage.GetDataFile(file).DsData);
+                uc.UpdateDataByCtrls();
+                uc.InitData();
+                var set = (System.Windows.Forms.DataGridView)uc.Controls.Find("dgvSet", true).Single();
+                set.CurrentCell = set.Rows[1].Cells["clmSetUnit"];
+                set.BeginEdit(false);
+                Assert.Equal("Psi", ((System.Windows.Forms.ComboBox)set.EditingControl).Text);
+                set.EndEdit();
+                uc.ConvertToData();
+                Assert.Equal(new[] { SzUtil.PressUnit.Bar, SzUtil.PressUnit.Psi }, data.PumpSets.Select(p => p.Unit).ToArray());
+                Assert.Equal(580.15f, data.PumpSets[1].MaxPress);
+                set.BeginEdit(false);
+                ((System.Windows.Forms.ComboBox)set.EditingControl).SelectedItem = "Mpa";
+                set.EndEdit();
+                uc.ConvertToData();
+                Assert.Equal(SzUtil.PressUnit.Mpa, data.PumpSets[1].Unit);
+                Assert.Equal(4f, data.PumpSets[1].MaxPress, 1);
+            }
+            finally { File.Delete(file); }
+        }
+
         static void Click(object form, string button)
         {
             const BindingFlags f = BindingFlags.NonPublic | BindingFlags.Instance;

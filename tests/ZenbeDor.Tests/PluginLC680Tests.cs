@@ -89,7 +89,7 @@ namespace ZenbeDor.Tests
         /// <summary>The method window that holds the panel.</summary>
         class HostForm : MyCtrlsForm
         {
-            public HostForm(InstruManage m) { instruManage = m; }
+            public HostForm(InstruManage m) { instruManage = m; user = m.User; }
         }
 
         readonly List<IDisposable> open = new List<IDisposable>();
@@ -278,6 +278,49 @@ namespace ZenbeDor.Tests
             Assert.Equal(new[] { 2, 25, 1, 750 }, row["content"].ToObject<int[]>());
             Assert.Equal("L-A2", (string)row["pos"]);
             smpl.Stop(false, Sampler.StopMode.Seq);
+        }
+
+        [Fact]
+        public void Sequence_RowsMadeBeforeTheTrayTypesGetThePositions_EachListOpensOnItsRowsPosition()
+        {
+            SysConfig.UserManage = (UserManage)new SysConfig().WinUserManage;
+            var host = new InstruManage(new WinInstru("i1", "I1"), null) { User = SysConfig.UserManage.Login("admin", "admin") };
+            ASampler_LC680 smpl = NewSampler(JsonPeer(cmd => null));
+            using (var form = new HostForm(host))
+            {
+                var page = new ASeqUC_LC680("uc", form, new SeqXmlService_LC680());
+                page.Ctrls.Add(smpl);
+                page.DefaultUCData();
+                var data = (SeqUCData)page.UcData;
+                data.SeqList.Clear();
+                foreach (string pos in new[] { "L-A2", "L-B2" })
+                {
+                    var seq = new SeqData_LC680();
+                    seq.Default();
+                    seq.Pos = pos;
+                    data.SeqList.Add(seq);
+                }
+                // the rows are made before a timer tick brings the sampler's tray types (3 and 4) to the page
+                page.InitData();
+                page.TimerUpdate();
+                form.Controls.Add(page);
+                form.Show();
+                var grid = (DataGridView)page.Controls.Find("dgvSeq", true).Single();
+                int posi = ((DataGridViewColumn)typeof(ASeqUC_LC680).GetField("clmSeqPosi", System.Reflection.BindingFlags.NonPublic
+                    | System.Reflection.BindingFlags.Instance).GetValue(page)).Index;
+                Assert.Equal(9 * 6 + 12 * 8, ((DataGridViewComboBoxCell)grid.Rows[0].Cells[posi]).Items.Count);
+                // row 1 gets R-B1 from its list; row 2's list then opens on its own L-B2 and is closed unchosen
+                grid.CurrentCell = grid.Rows[0].Cells[posi];
+                grid.BeginEdit(false);
+                ((ComboBox)grid.EditingControl).SelectedItem = "R-B1";
+                grid.EndEdit();
+                grid.CurrentCell = grid.Rows[1].Cells[posi];
+                grid.BeginEdit(false);
+                Assert.Equal("L-B2", ((ComboBox)grid.EditingControl).Text);
+                grid.EndEdit();
+                page.ConvertToData();
+                Assert.Equal(new[] { "R-B1", "L-B2" }, data.SeqList.Select(s => ((SeqData_LC680)s).Pos));
+            }
         }
 
         ASmplUC_LC680 Panel(ASampler_LC680 smpl)

@@ -48,7 +48,8 @@ namespace FenreLia.Win
             // The tray types are still null here, so this list starts empty. The real positions
             // arrive on the first TimerUpdate that reads a tray type from the device.
             positions.AddRange(ConvertTrayTypeToStr(false, rTrayType));
-            clmSeqPosi.DataSource = positions.ToArray();
+            // Plain text items: Mono's combo cell selects the cell's own value only among plain items.
+            clmSeqPosi.Items.AddRange(positions.ToArray());
 
             clmVialNo.Visible = false;
             tsbtnStopInj.Visible = false;
@@ -74,26 +75,33 @@ namespace FenreLia.Win
                 string[] newPos = positions.ToArray();
                 if (newPos.Length != 0)
                 {
-                    clmSeqPosi.DataSource = newPos;
+                    clmSeqPosi.Items.Clear();
+                    clmSeqPosi.Items.AddRange(newPos);
                     //修改 下拉框位置中的值，重新连接数据到列表控制中
                     for (int i = 0; i < dgvSeq.Rows.Count; i++)
                     {
                         SeqData_LC680 seq = dgvSeq.Rows[i].Tag as SeqData_LC680;
+                        // Each existing row's cell gets the list too: Mono's column passes its items
+                        // only to rows added later.
+                        DataGridViewComboBoxCell cell = dgvSeq.Rows[i].Cells[clmSeqPosi.Index] as DataGridViewComboBoxCell;
+                        cell.Items.Clear();
+                        cell.Items.AddRange(newPos);
                         // A row whose stored position no longer exists on the new trays is blanked
                         // rather than kept. The combo cell would reject a value that is not in its
-                        // DataSource.
+                        // items.
                         dgvSeq.Rows[i].Cells[clmSeqPosi.Index].Value = positions.Contains(seq.Pos) ? seq.Pos : null;
                     }
                 }
                 else
                 {
-                    // Values are cleared before the DataSource is removed. This way no cell still
+                    // Values are cleared before the items are removed. This way no cell still
                     // holds an item that no longer exists in the list.
                     for (int i = 0; i < dgvSeq.Rows.Count; i++)
                     {
                         dgvSeq.Rows[i].Cells[clmSeqPosi.Index].Value = null;
+                        (dgvSeq.Rows[i].Cells[clmSeqPosi.Index] as DataGridViewComboBoxCell).Items.Clear();
                     }
-                    clmSeqPosi.DataSource = null;
+                    clmSeqPosi.Items.Clear();
                 }
             }
             // Any change to the loop size, including to or from null, reapplies the InjVolume lock
@@ -120,7 +128,7 @@ namespace FenreLia.Win
             row.Cells[clmSeqParams.Index].Value = (seq as SeqData_LC680).ParamsName;
             // Position is set here because the base class only fills its own columns. It does not
             // know that the value must match an item in this dropdown.
-            if (clmSeqPosi.DataSource != null && positions.Contains((seq as SeqData_LC680).Pos))
+            if (positions.Contains((seq as SeqData_LC680).Pos))
             {
                 row.Cells[clmSeqPosi.Index].Value = (seq as SeqData_LC680).Pos;
             }

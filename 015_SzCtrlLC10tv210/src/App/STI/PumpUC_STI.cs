@@ -47,18 +47,8 @@ namespace SzCtrlLC10tv2_10.App.STI
             deleteToolStripMenuItem.Text = Lang.PS("删除");
             insertToolStripMenuItem.Text = Lang.PS("插入");
 
-            List<KeyValuePair<string, object>> usList =
-                new List<KeyValuePair<string, object>>();
-            // The key is the text shown in the combo box and the value is the PressUnit stored in
-            // the cell, which ConvertToSet casts back to PressUnit.
-            usList.Add(new KeyValuePair<string, object>("Bar", PressUnit.Bar));
-            usList.Add(new KeyValuePair<string, object>("Psi", PressUnit.Psi));
-            usList.Add(new KeyValuePair<string, object>("Mpa", PressUnit.Mpa));
-            usList.Add(new KeyValuePair<string, object>("Kgf", PressUnit.Kgf));
-            usList.Add(new KeyValuePair<string, object>("Kpa", PressUnit.Kpa));
-            clmSetUnit.DataSource = usList;
-            clmSetUnit.DisplayMember = "Key";
-            clmSetUnit.ValueMember = "Value";
+            // Plain text items named as the units: Mono's combo cell selects only a plain item.
+            clmSetUnit.Items.AddRange("Bar", "Psi", "Mpa", "Kgf", "Kpa");
         }
 
         /// <summary>
@@ -96,7 +86,7 @@ namespace SzCtrlLC10tv2_10.App.STI
                 dgvSet.Rows[i].Cells[clmSetMin.Index].Value = ucData.PumpSets[i].MinPress;
                 dgvSet.Rows[i].Cells[clmSetMax.Index].Value = ucData.PumpSets[i].MaxPress;
                 dgvSet.Rows[i].Cells[clmSetFlow.Index].Value = ucData.PumpSets[i].Flow;
-                dgvSet.Rows[i].Cells[clmSetUnit.Index].Value = ucData.PumpSets[i].Unit;
+                dgvSet.Rows[i].Cells[clmSetUnit.Index].Value = ucData.PumpSets[i].Unit.ToString();
                 // Records the unit the stored pressures are in. dgvSet_CellValueChanged uses this
                 // to convert when the user picks another unit.
                 dgvSet.Rows[i].Cells[clmSetUnit.Index].Tag = ucData.PumpSets[i].Unit;
@@ -211,7 +201,7 @@ namespace SzCtrlLC10tv2_10.App.STI
             (row.Tag as PumpSetData_STI).MinPress = (float)Util.ConvertCellValue(row.Cells[clmSetMin.Index], typeof(float));
             (row.Tag as PumpSetData_STI).MaxPress = (float)Util.ConvertCellValue(row.Cells[clmSetMax.Index], typeof(float));
             (row.Tag as PumpSetData_STI).Flow = (float)Util.ConvertCellValue(row.Cells[clmSetFlow.Index], typeof(float));
-            (row.Tag as PumpSetData_STI).Unit = (PressUnit)row.Cells[clmSetUnit.Index].Value;
+            (row.Tag as PumpSetData_STI).Unit = (PressUnit)Enum.Parse(typeof(PressUnit), (string)row.Cells[clmSetUnit.Index].Value);
             return row.Tag as PumpSetData_STI;
         }
 
@@ -430,7 +420,7 @@ namespace SzCtrlLC10tv2_10.App.STI
                 && !dgvSet.Rows[e.RowIndex].IsNewRow
                 && dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Tag != null)
             {
-                PressUnit us = (PressUnit)dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Value;
+                PressUnit us = (PressUnit)Enum.Parse(typeof(PressUnit), (string)dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Value);
                 float min = (float)Util.ConvertCellValue(dgvSet.Rows[e.RowIndex].Cells[clmSetMin.Index], typeof(float));
                 float max = (float)Util.ConvertCellValue(dgvSet.Rows[e.RowIndex].Cells[clmSetMax.Index], typeof(float));
                 float cmin = Util.ConvertPressUnit(min, (PressUnit)dgvSet.Rows[e.RowIndex].Cells[clmSetUnit.Index].Tag, us);
