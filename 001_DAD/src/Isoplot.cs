@@ -263,7 +263,7 @@ namespace DAD {
             // window owned by one; any other host leaves nothing redrawn.
             Form form = Parent.FindForm();
             if (form is DadForm) ((DadForm)form).WinRefresh();
-            else if ((form.Owner is DadForm) == true) ((DadForm)form.Owner).WinRefresh();
+            else if (form != null && (form.Owner is DadForm) == true) ((DadForm)form.Owner).WinRefresh();
         }
         #endregion
     }
