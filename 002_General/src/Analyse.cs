@@ -20,7 +20,7 @@ namespace General
 		{
 			for( int i = 0; i < this.mpeaks.Count; i++ )
 			{
-				using( Peak p = this.mpeaks[i] as Peak )
+				Peak p = this.mpeaks[i] as Peak;
 				{
 					if( p.cmpd == compound ) return p;
 				}
