@@ -118,12 +118,12 @@ namespace General
 			#region 计算相对响应
 			for( int i = 0; i < cmpds.Length; i++ )
 			{
-				using( Compound istd = cmpds[i].info.istd )
+				Compound istd = cmpds[i].info.istd;
 				{
 					if( istd == null ) continue;
 					for( int j = 0; j < cmpds[i].levels.Count; j++ )
 					{
-						using( General.Level lvl = cmpds[i].levels[j] as General.Level )
+						General.Level lvl = cmpds[i].levels[j] as General.Level;
 						{
 							// 标准物质不存在，或标准物质浓度未知，响应值设为0
 							if( j < istd.levels.Count && ( istd.levels[j] as General.Level ).eFuncPt.IsValid )
