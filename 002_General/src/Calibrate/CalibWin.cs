@@ -1060,8 +1060,8 @@ namespace General.Calibrate
          }
       }
       /// <summary>
-      /// Maps the combo box text back to a style value. Only these exact literal texts are
-      /// recognised; any other text leaves the style as it was.
+      /// Maps the combo box text back to a style value. The text is matched against the column's
+      /// drop-down items or these literal texts; any other text leaves the style as it was.
       /// </summary>
       private void gvCmpds_OnDropDownClosed(object sender, EventArgs e)
       {
@@ -1074,6 +1074,9 @@ namespace General.Calibrate
          {
             if (clmIndex == clmRespStyle.Index)
             {
+               int ri = clmRespStyle.Items.IndexOf(value);
+               RespStyle[] rs = { RespStyle.Area, RespStyle.LnArea, RespStyle.SqrtArea, RespStyle.Height };
+               if (ri >= 0 && ri < rs.Length) cinfo.respStyle = rs[ri];
                switch ((string)value)
                {
                   case "面积": cinfo.respStyle = RespStyle.Area; break;
@@ -1084,6 +1087,9 @@ namespace General.Calibrate
             }
             else if (clmIndex == clmAmtStyle.Index)
             {
+               int ai = clmAmtStyle.Items.IndexOf(value);
+               AmountStyle[] ams = { AmountStyle.Origin, AmountStyle.LnAmount };
+               if (ai >= 0 && ai < ams.Length) cinfo.amountStyle = ams[ai];
                switch ((string)value)
                {
                   case "(原值)": cinfo.amountStyle = AmountStyle.Origin; break;
