@@ -192,7 +192,7 @@ namespace General.Calibrate
 				else
 				{
 					cmpd.info.istd = this.gvCmpds.Rows[rIndex].Tag as Compound;
-					cmpd.info.istd_no = rIndex;
+					cmpd.info.istd_no = rIndex <= current ? rIndex - 1 : rIndex;
 				}
 			}
 
