@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.IO;
+using System.Globalization;
 using prinolio;
 using prinolio.analysis;
 using prinolio.cdf;
@@ -116,14 +117,14 @@ namespace General {
 					upRespStyle = (RespStyle)index;
 
 					float f;
-					// Parsing uses the current culture, as does writing; a decimal-comma culture
-					// would split these values across extra fields.
-					if( float.TryParse(ss[4], out f))
+					// Parsing uses the invariant culture, as does writing, so values never
+					// split across extra fields.
+					if( float.TryParse(ss[4], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out f))
 						upFactor = f;
 
 					if( bool.TryParse(ss[5], out flag))
 						useScaleF = flag;
-					if( float.TryParse(ss[6], out f))
+					if( float.TryParse(ss[6], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out f))
 						sfScaleF = f;
 
 					if( g.ReadLine(ref method, out text) == false)
@@ -134,7 +135,7 @@ namespace General {
 					ss = text.Split(',');
 					if( ss.Length < 3)
 						return;
-					if( float.TryParse(ss[0], out f))
+					if( float.TryParse(ss[0], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out f))
 						pfmClmUT = f;
 					if( Int32.TryParse(ss[1], out t))
 						pfmClmLength = t;
@@ -155,12 +156,12 @@ namespace General {
 					+ rsHideInternal + "," 
 					+ rsShowPeak + "," 
 					+ upRespStyle + ","
-					+ upFactor + ","
+					+ upFactor.ToString(CultureInfo.InvariantCulture) + ","
 					+ useScaleF + ","
-					+ sfScaleF;
+					+ sfScaleF.ToString(CultureInfo.InvariantCulture);
 				method += text + "\r\n";
 				method += sfUnit+"\r\n";
-				text = pfmClmUT + ","
+				text = pfmClmUT.ToString(CultureInfo.InvariantCulture) + ","
 					+ pfmClmLength + ","
 					+ pfmClmCalcu;
 				method += text + "\r\n";
