@@ -103,34 +103,18 @@ namespace General.ChromProc
         for ( int k = 0; k < rlts.Length; k++ )
         {
           Peak rlt = rlts[k];
-          try
-          {
-            pkheight += System.Math.Abs(rlt.height);
-            pkarea += System.Math.Abs(rlt.area);
-            pkamount += System.Math.Abs(rlt.amount);
-          }
-          finally
-          {
-            if (rlt != null)
-              ((System.IDisposable)rlt).Dispose();
-          }
+          pkheight += System.Math.Abs(rlt.height);
+          pkarea += System.Math.Abs(rlt.area);
+          pkamount += System.Math.Abs(rlt.amount);
         }
         for ( int k = 0; k < rlts.Length; k++ )
         {
           Peak rlt = rlts[k];
-          try
-          {
-            // Height and area shares use absolute values, so negative peaks still add positive
-            // shares.
-            rlt.cHeightPer = System.Math.Abs(rlt.height) * 100f / pkheight;
-            rlt.cAreaPer = System.Math.Abs(rlt.area) * 100f / pkarea;
-            rlt.cAmountPer = rlt.amount * 100f / pkamount;
-          }
-          finally
-          {
-            if (rlt != null)
-              ((System.IDisposable)rlt).Dispose();
-          }
+          // Height and area shares use absolute values, so negative peaks still add positive
+          // shares.
+          rlt.cHeightPer = System.Math.Abs(rlt.height) * 100f / pkheight;
+          rlt.cAreaPer = System.Math.Abs(rlt.area) * 100f / pkarea;
+          rlt.cAmountPer = rlt.amount * 100f / pkamount;
         }
         // Groups are recalculated against the combined peak list so their sums cover all
         // chromatograms.
@@ -281,21 +265,13 @@ namespace General.ChromProc
         for ( int no = 0; no < cdf.RltPeaks.Length; no++ )
         {
           Peak rlt = cdf.RltPeaks[ no ];
-          try
-          {
-            if ( string.IsNullOrEmpty( rlt.name ) ) continue;
-            bool find = false;
-            // Only the first peak seen with a name is kept, so its retention time decides the
-            // compound's place after sorting.
-            for (int j = 0; j < cmpds.Length; j++ ) if ( cmpds[ j ].name == rlt.name ) { find = true; break; }
-            if ( find ) continue;
-            prinolio.g.Append( ref cmpds, new CmpdName( rlt.name, rlt.pkRT ) );
-          }
-          finally
-          {
-            if (rlt != null)
-              ((System.IDisposable)rlt).Dispose();
-          }
+          if ( string.IsNullOrEmpty( rlt.name ) ) continue;
+          bool find = false;
+          // Only the first peak seen with a name is kept, so its retention time decides the
+          // compound's place after sorting.
+          for (int j = 0; j < cmpds.Length; j++ ) if ( cmpds[ j ].name == rlt.name ) { find = true; break; }
+          if ( find ) continue;
+          prinolio.g.Append( ref cmpds, new CmpdName( rlt.name, rlt.pkRT ) );
         }
       }
       // CmpdName instances are ordered by their own comparison, presumably using the retention
