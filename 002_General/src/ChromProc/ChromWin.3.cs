@@ -258,10 +258,9 @@ namespace General.ChromProc
         /// </summary>
         public void RefreshVersion() {
             for (int i = 0; i < gvResult.ColumnCount; i++) {
-                using (DataGridViewColumn clm = gvResult.Columns[i]) {
-                    clm.DisplayIndex = i;
-                    clm.Visible = false;
-                }
+                DataGridViewColumn clm = gvResult.Columns[i];
+                clm.DisplayIndex = i;
+                clm.Visible = false;
             }
 
             crltCmpdName.Visible = crltRetainT.Visible = crltWidth.Visible = crltArea.Visible = 
@@ -540,11 +539,10 @@ namespace General.ChromProc
         /// </summary>
         private void ApplyPeakCalcu() {
             for (int h = 0; h < cpChroms.ListCount; h++) {
-                using (MyCDF itemCdf = cpChroms.RetCDF(h) as MyCDF) {
-                    for (int p = 0; p < itemCdf.analyse.mpeaks.Count; p++) {
-                        Peak item = itemCdf.analyse.mpeaks[p] as Peak;
-                        item.WidthAndPerform();
-                    }
+                MyCDF itemCdf = cpChroms.RetCDF(h) as MyCDF;
+                for (int p = 0; p < itemCdf.analyse.mpeaks.Count; p++) {
+                    Peak item = itemCdf.analyse.mpeaks[p] as Peak;
+                    item.WidthAndPerform();
                 }
             }
             WinRefresh();
