@@ -186,7 +186,7 @@ namespace General.ChromProc
                     mycdf.WriteAttributes();
                     mycdf.ToStringArr();
                     // LF is set only when TEST_MAIN is false.
-                    this.Text = myTxt.Chrom.Chromm + LF.Proj + LF.lFullPath;
+                    this.Text = myTxt.Chrom.Chromm + ((LF != null) ? LF.Proj + LF.lFullPath : filepath);
                     if (changeFile != null) { changeFile(filepath, 3); }
                     this.WinRefresh();
                 }
@@ -348,8 +348,10 @@ namespace General.ChromProc
                     g0.Dispose();
                     Clipboard.Clear();
                     // The file written above is loaded back as a bitmap so that the clipboard
-                    // holds a picture and not the metafile object.
-                    Image img = new Bitmap(filepath);
+                    // holds a picture and not the metafile object; the clipboard gets a copy, so
+                    // the file is released for the next export.
+                    Image img;
+                    using (Image fimg = new Bitmap(filepath)) img = new Bitmap(fimg);
                     Clipboard.SetImage(img);
                     string finalpath = Path.GetDirectoryName(dirpath) + "\n" + "Graph.wmf";
                     if (changeFile != null) { changeFile(filepath, 4); }
