@@ -112,7 +112,7 @@ namespace General.ChromProc
 			bool lo = float.IsNaN(lowerL) || mean >= lowerL;
 			UpLow = up && lo;
 			// rsdper
-			RsdPer = float.IsNaN(rsdperL) || values.Length == 1 || rsdper <= rsdperL;
+			RsdPer = float.IsNaN(rsdperL) || num == 1 || rsdper <= rsdperL;
 			result = UpLow && RsdPer ? 1 : -1;
 		}
 		
