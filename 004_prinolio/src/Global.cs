@@ -249,7 +249,7 @@ namespace prinolio
             if (!System.IO.File.Exists(file)) return false;// 文件是否存在
             System.IO.FileInfo fi = new System.IO.FileInfo(file);
             System.IO.FileStream fs = null;System.IO.BinaryReader br = null;
-            try { fs = fi.Open(System.IO.FileMode.Open); br = new System.IO.BinaryReader(fs); onReadB(br); return true; }
+            try { fs = fi.Open(System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite); br = new System.IO.BinaryReader(fs); onReadB(br); return true; }
             catch (Exception e)
             {   // 构建异常消息
                 // With no title_msg nothing is shown. Otherwise title_msg[0] is the box title, and
