@@ -70,13 +70,13 @@ namespace prinolio
 		        (tfinfo.Attributes&FileAttributes.Offline )!=0||
 		        (tfinfo.Attributes&FileAttributes.System )!=0||
 		        (tfinfo.Attributes&FileAttributes.Temporary )!=0;
-		    					
-		    if(turn1 && ! turn2)
+		    bool gone=e.ChangeType==System.IO.WatcherChangeTypes.Deleted;
+		    if(gone || (turn1 && ! turn2))
 		    {
 				List<string> target=null;
 				// Folders go to the dir lists whatever their name; files only when their extension
 				// is in the list.
-				if((tfinfo.Attributes&System.IO.FileAttributes.Directory)!=0)
+				if(!gone && (tfinfo.Attributes&System.IO.FileAttributes.Directory)!=0)
 				{
 					switch(e.ChangeType)
 					{
@@ -105,6 +105,7 @@ namespace prinolio
 							case System.IO.WatcherChangeTypes.Deleted: target=fdelete;break;
 						}
 					}
+					else if(gone) target=ddelete;
 				}
 				// e.Name is relative to the watched path; each name is kept once per list.
 				if(target!=null && !target.Contains(e.Name)) target.Add(e.Name);
@@ -122,6 +123,7 @@ namespace prinolio
 		/// </summary>
 		private void OnTimer(object state)
 		{
+			mutex.WaitOne();
 			fsHandler(dcreate.ToArray(),dchange.ToArray(),drename.ToArray(),ddelete.ToArray(),
 			          fcreate.ToArray(),fchange.ToArray(),frename.ToArray(),fdelete.ToArray());
 
@@ -134,6 +136,7 @@ namespace prinolio
 				frename.Clear();
 				fdelete.Clear();
             m_timer.Change(-1,-1);
+			mutex.ReleaseMutex();
 		}
 	}
 }
