@@ -50,7 +50,7 @@ namespace prinolio.analysis
 				float val;
 				if (float.TryParse(vs[1], out val)) time1 = val;
 				if (float.TryParse(vs[2], out val)) time2 = val;
-				if (this.style == ManualStyle.Group) result = vs[3];
+				if (this.style == ManualStyle.Group) result = string.Join(",", vs, 3, vs.Length - 3);
 			}
 			else
 			{
