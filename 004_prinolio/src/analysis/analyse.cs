@@ -1245,6 +1245,7 @@ namespace prinolio.analysis
                 MessageBox.Show(ebug.Message, myTxt.Prinolio.Manual, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
+            finally { vs_pforn = null; }
             return true;
         }
         /// <summary>
