@@ -557,7 +557,7 @@ namespace prinolio.analysis
                 ArrayList peaks = (auto ? this.analyse.jpeaks : analyse.mpeaks);
                 int index = peaks.IndexOf(this);
                 if (index < 0)
-                    return;
+                    peaks = new ArrayList();
                 int n2 = -1;
                 // Shoulders are taken to sit right next to the main peak in the list, so each scan
                 // stops at the first peak that is not one of its heads or tails.
