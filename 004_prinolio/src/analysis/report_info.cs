@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace prinolio.analysis
@@ -59,12 +60,12 @@ namespace prinolio.analysis
                 if (items.Length < 10) return;
                 
                 float fValue;
-                if (float.TryParse(items[0], out fValue)) TimeA = fValue;
-                if (float.TryParse(items[1], out fValue)) TimeB = fValue;
-                if (float.TryParse(items[2], out fValue)) WidthT = fValue;
-                if (float.TryParse(items[3], out fValue)) Slope = fValue;
-                if (float.TryParse(items[4], out fValue)) Drift = fValue;
-                if (float.TryParse(items[5], out fValue)) MinArea = fValue;
+                if (float.TryParse(items[0], NumberStyles.Float, CultureInfo.InvariantCulture, out fValue)) TimeA = fValue;
+                if (float.TryParse(items[1], NumberStyles.Float, CultureInfo.InvariantCulture, out fValue)) TimeB = fValue;
+                if (float.TryParse(items[2], NumberStyles.Float, CultureInfo.InvariantCulture, out fValue)) WidthT = fValue;
+                if (float.TryParse(items[3], NumberStyles.Float, CultureInfo.InvariantCulture, out fValue)) Slope = fValue;
+                if (float.TryParse(items[4], NumberStyles.Float, CultureInfo.InvariantCulture, out fValue)) Drift = fValue;
+                if (float.TryParse(items[5], NumberStyles.Float, CultureInfo.InvariantCulture, out fValue)) MinArea = fValue;
                 bool b;
                 if (bool.TryParse(items[6], out b)) DtcNegtive = b;
                 if (bool.TryParse(items[7], out b)) Lock = b;
@@ -73,10 +74,12 @@ namespace prinolio.analysis
             }
             else
             {
-                // The floats are written with the current culture, and TryParse reads them with
-                // the current culture as well, so a file is read back correctly only under a
-                // matching number format.
-                one = TimeA + "," + TimeB + "," + WidthT + "," + Slope + "," + Drift + "," + MinArea + ","
+                // The floats are written with the invariant culture, and TryParse reads them with
+                // the invariant culture as well, so a file is read back correctly under any
+                // current number format.
+                CultureInfo ic = CultureInfo.InvariantCulture;
+                one = TimeA.ToString(ic) + "," + TimeB.ToString(ic) + "," + WidthT.ToString(ic) + "," + Slope.ToString(ic) + ","
+                     + Drift.ToString(ic) + "," + MinArea.ToString(ic) + ","
                      + DtcNegtive + "," + Lock + "," + Tail + "," + Hold;
                 method += one + "\r\n";
             }
