@@ -22,9 +22,12 @@ namespace prinolio.cdf
 
 		public void Clear()
 		{
-			refON.k = float.NaN;
-			buffer.Clear();
-			repeat = 0;
+			lock (refON)
+			{
+				refON.k = float.NaN;
+				buffer.Clear();
+				repeat = 0;
+			}
 		}
 
 		/// <summary>
@@ -35,6 +38,8 @@ namespace prinolio.cdf
 		{
 			long tNow = DateTime.Now.Ticks;
 
+			lock (refON)
+			{
 			// Only the newest length values are averaged.
 			buffer.Add(data);
 			while (buffer.Count > length) buffer.RemoveAt(0);
@@ -68,6 +73,7 @@ namespace prinolio.cdf
 				}
 			}
 			#endregion
+			}
 
 			repeat = 0;
 		}
