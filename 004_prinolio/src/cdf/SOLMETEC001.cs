@@ -278,6 +278,9 @@ namespace prinolio.cdf
                     if (icTable.crs.Length == 0)
                         continue;
 
+                    if (icTable.style != AuxStyle.None && curY + ps.graphSize.Height > bounds.Bottom)
+                        return false;
+
                     icTable.Finish();
                     prinolio.g.Append<IcTable>(ref tables, icTable);
                     if (icTable.style == AuxStyle.None)
@@ -386,7 +389,7 @@ namespace prinolio.cdf
 
             SizeF total = new SizeF(0, 0);
             float[] ws = new float[0];
-            for (int i = 0; i < texts.Length; i++)
+            for (int i = 0; i < texts.Length && i < widths.Length; i++)
             {
                 SizeF ss = g.MeasureString(texts[i], font);
                 // The measured width is thrown away and the given column width is used. Only the
@@ -413,7 +416,7 @@ namespace prinolio.cdf
             rc.X = bounds.Left + (bounds.Width - total.Width) / 2;
             rc.Y = curY;
             rc.Height = total.Height;
-            for (int i = 0; i < texts.Length; i++)
+            for (int i = 0; i < ws.Length; i++)
             {
                 rc.Width = ws[i];
                 StringAlignment sa = item ? StringAlignment.Center : aligns[i];
