@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Globalization;
 
 using prinolio.display;
 
@@ -191,7 +192,7 @@ namespace prinolio.cdf
                 maxV = 0; this.dots.Clear();
                 for (int i = 0; i < numbers.Length; i++)
                 {
-                    if (!float.TryParse(numbers[i], out fF)) continue;
+                    if (!float.TryParse(numbers[i], NumberStyles.Float, CultureInfo.InvariantCulture, out fF)) continue;
                     maxV = Math.Max(maxV, fF);
                     this.dots.Add(fF);
                 }
@@ -202,7 +203,7 @@ namespace prinolio.cdf
                 record += freq60.ToString() + ";"; record += factor.ToString() + ";";
                 // Every sample is followed by a comma, leaving an empty last item that reading
                 // skips.
-                for (int i = 0; i < dots.Count; i++) record += dots[i].ToString() + ",";
+                for (int i = 0; i < dots.Count; i++) record += ((float)dots[i]).ToString(CultureInfo.InvariantCulture) + ",";
             }
             return true;
         }
