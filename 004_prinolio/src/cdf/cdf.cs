@@ -215,7 +215,7 @@ namespace prinolio.cdf
 								// parsed becomes NaN rather than an error.
 								string str = System.Text.Encoding.ASCII.GetString(data.bytes).Replace("\0", "").Trim();
 								float tmp;
-								if(!float.TryParse(str, out tmp))tmp = float.NaN;
+								if(!float.TryParse(str, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out tmp))tmp = float.NaN;
 								field.SetValue(this, tmp);
 								break;
 						}
