@@ -830,9 +830,8 @@ namespace prinolio.cdf
             peak nearest = null;
             for (int i = 0; i < analyse.mpeaks.Count; i++)
             {
-                // Leaving the using block disposes each peak while it is still held in mpeaks, and
-                // the peak returned has already been disposed.
-                using (peak peak = analyse.mpeaks[i] as peak)
+                // Each peak stays owned by mpeaks; the peak returned is still in use there.
+                peak peak = analyse.mpeaks[i] as peak;
                 {
                     float dif = Math.Abs(retain_time - peak.pkv.X);
                     if (dif >= min) continue;
