@@ -265,8 +265,7 @@ namespace prinolio.display {
                 // Ticks are drawn downward from it and then upward from the next one, until
                 // drawScale* returns false at the range edge.
                 f = 0;
-                while (f < disLg.xFrom) f += lgDx;
-                while (f > disLg.xTo) f -= lgDx;
+                f = (float)(Math.Floor((double)disLg.xTo / lgDx) * lgDx);
                 value = f;
                 while (drawScaleX(value)) value -= lgDx;
                 value = f + lgDx;
@@ -280,8 +279,7 @@ namespace prinolio.display {
 
             if (lgDy > 0) {
                 f = 0;
-                while (f < disLg.yFrom) f += lgDy;
-                while (f > disLg.yTo) f -= lgDy;
+                f = (float)(Math.Floor((double)disLg.yTo / lgDy) * lgDy);
                 value = f;
                 while (drawScaleY(value, true)) value -= lgDy;
                 value = f + lgDy;
@@ -299,8 +297,7 @@ namespace prinolio.display {
 
             if (drawZ && lgDz > 0) {
                 f = 0;
-                while (f < disLg.zFrom) f += lgDz;
-                while (f > disLg.zTo) f -= lgDz;
+                f = (float)(Math.Floor((double)disLg.zTo / lgDz) * lgDz);
                 value = f;
                 while (drawScaleZ(value)) value -= lgDz;
                 value = f + lgDz;
