@@ -551,6 +551,7 @@ namespace prinolio.print
         {
             PrintDocument doc = new PrintDocument();
             PrinterSettings.PaperSizeCollection psc = doc.PrinterSettings.PaperSizes;
+            string[] list = null;
 
             for (int i = 0; i < psc.Count; i++)
             {
@@ -559,8 +560,10 @@ namespace prinolio.print
                     psdefault = i;
                 
                 // The combo index saved as pageSize refers to this order of paper names.
-                g.Append(ref sizes,psn);
+                g.Append(ref list,psn);
             }
+            if (list != null)
+                sizes = list;
         }
 
         /// <summary>
@@ -577,7 +580,7 @@ namespace prinolio.print
                 cbPaperSize.Items.Add(sizes[i]);
 
             // A page size already requested through Refresh wins over the printer default.
-            cbPaperSize.SelectedIndex = temp >=0 ? temp : psdefault;
+            cbPaperSize.SelectedIndex = temp >=0 && temp < cbPaperSize.Items.Count ? temp : psdefault;
         }
         #region 语言切换
         /// <summary>
