@@ -104,6 +104,11 @@ namespace prinolio.print
             try
             {
                 pgnum = 0;
+                if (printPages != null)
+                {
+                    OnPrintPage = printPages[0];
+                    index = 1;
+                }
                 if (File.Exists(ps.pattern))
                     imgPattern = Image.FromFile(ps.pattern);
                 else
