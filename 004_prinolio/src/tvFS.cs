@@ -80,7 +80,7 @@ namespace prinolio
 			FolderTag tag=(FolderTag)e.Node.Tag;
 			// Children are filled one level ahead so each shows an expand mark; refsubsub stops
 			// refilling on the next expand.
-			if(!tag.refsubsub)
+			if(tag!=null&&!tag.refsubsub)
 			{
 				for (int i=0;i<e.Node.Nodes.Count;++i) AddDirs(e.Node.Nodes[i]);
 				tag.refsubsub=true;
