@@ -176,10 +176,10 @@ namespace GalraLia{
                     if (saveSignalTxtDir != null || saveCurrDataFilePath != null)
                     {
                         string projNameStr = cf.ProjectName == null ? "" : "[" + cf.ProjectName + "]";
-                        // When saveSignalTxtDir is null, the text file name starts from an empty
-                        // string. Backslashes in the logical path become underscores, so the whole
+                        // When saveSignalTxtDir is null, no text file path is built. Backslashes
+                        // in the logical path become underscores, so the whole
                         // path folds into one file name.
-                        string txtFilePath = saveSignalTxtDir + projNameStr + Path.GetFileNameWithoutExtension(cf.LFullPath.Replace("\\", "_")) + ".txt";
+                        string txtFilePath = saveSignalTxtDir == null ? null : saveSignalTxtDir + projNameStr + Path.GetFileNameWithoutExtension(cf.LFullPath.Replace("\\", "_")) + ".txt";
                         SaveSignalTxt(chromWin, cdfs[i],items,txtFilePath, saveCurrDataFilePath);
                     }
                     if (saveResultTxt)
@@ -489,8 +489,8 @@ namespace GalraLia{
                 {
                     log.Debug("关闭FC收集触发：" + cdfs[i].name);
                     cdfs[i].analyse.InitFractions(cdfs[i].ID, null);
-                    // The callback is removed but OutFracColl is left true.
-                    cdfs[i].analyse.OutFracColl = true;
+                    // The callback is removed and OutFracColl is switched off.
+                    cdfs[i].analyse.OutFracColl = false;
                 }
             }
         }
