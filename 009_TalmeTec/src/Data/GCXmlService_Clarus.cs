@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using SzIDataService.Service;
 using System.Data;
+using System.Globalization;
 using System.Collections.Generic;
 using log4net;
 using SzIDataService.Data;
@@ -329,8 +330,7 @@ namespace TalmeTec.Data
         /// <summary>
         /// Encodes temperature steps as "rate,temp,hold" joined by '|'. Steps (10,150,2) and
         /// (5,250,0) give "10,150,2|5,250,0", and an empty list gives "". The numbers are formatted
-        /// with the current culture. If that culture prints commas inside numbers, the reader sees
-        /// extra fields and drops the step.
+        /// with the invariant culture, so the decimal separator is always '.'.
         /// </summary>
         private string ConvertProgListToStr(List<ProgTemp> list)
         {
@@ -339,7 +339,7 @@ namespace TalmeTec.Data
 
             for (int i = 0; i < list.Count; i++)
             {
-                string strItem = list[i].Rate + "," + list[i].Temp + "," + list[i].Hold;
+                string strItem = list[i].Rate.ToString(CultureInfo.InvariantCulture) + "," + list[i].Temp.ToString(CultureInfo.InvariantCulture) + "," + list[i].Hold.ToString(CultureInfo.InvariantCulture);
 
                 strList += strItem;
 
@@ -369,9 +369,9 @@ namespace TalmeTec.Data
 
                 if (strs.Length == 3)
                 {
-                    pt.Rate = float.Parse(strs[0]);
-                    pt.Temp = float.Parse(strs[1]);
-                    pt.Hold = float.Parse(strs[2]);
+                    pt.Rate = float.Parse(strs[0], CultureInfo.InvariantCulture);
+                    pt.Temp = float.Parse(strs[1], CultureInfo.InvariantCulture);
+                    pt.Hold = float.Parse(strs[2], CultureInfo.InvariantCulture);
 
                     list.Add(pt);
                 }
@@ -391,7 +391,7 @@ namespace TalmeTec.Data
 
             for (int i = 0; i < list.Count; i++)
             {
-                string strItem = list[i].Event + "," + list[i].Value + "," + list[i].Time;
+                string strItem = list[i].Event + "," + list[i].Value + "," + list[i].Time.ToString(CultureInfo.InvariantCulture);
 
                 strList += strItem;
 
@@ -422,7 +422,7 @@ namespace TalmeTec.Data
                 {
                     et.Event = strs[0];
                     et.Value = strs[1];
-                    et.Time = float.Parse(strs[2]);
+                    et.Time = float.Parse(strs[2], CultureInfo.InvariantCulture);
 
                     list.Add(et);
                 }
@@ -460,9 +460,9 @@ namespace TalmeTec.Data
 
                 if (strsPL.Length == 3)
                 {
-                    pt.Rate = float.Parse(strsPL[0]);
-                    pt.Temp = float.Parse(strsPL[1]);
-                    pt.Hold = float.Parse(strsPL[2]);
+                    pt.Rate = float.Parse(strsPL[0], CultureInfo.InvariantCulture);
+                    pt.Temp = float.Parse(strsPL[1], CultureInfo.InvariantCulture);
+                    pt.Hold = float.Parse(strsPL[2], CultureInfo.InvariantCulture);
 
                     data.ProgList.Add(pt);
                 }
@@ -535,9 +535,9 @@ namespace TalmeTec.Data
 
                 if (strsPL.Length == 3)
                 {
-                    pt.Rate = float.Parse(strsPL[0]);
-                    pt.Temp = float.Parse(strsPL[1]);
-                    pt.Hold = float.Parse(strsPL[2]);
+                    pt.Rate = float.Parse(strsPL[0], CultureInfo.InvariantCulture);
+                    pt.Temp = float.Parse(strsPL[1], CultureInfo.InvariantCulture);
+                    pt.Hold = float.Parse(strsPL[2], CultureInfo.InvariantCulture);
 
                     data.ProgList.Add(pt);
                 }
