@@ -900,6 +900,7 @@ namespace TalmeTec
                     else if (name == "METHOD[" + methodId + "]") str += Resolve_Method(ok_result);
                     else if (name == "RATE") str += Resolve_Rate(ok_result);
                     else if (name == "VALVE") str += Resolve_Valve(ok_result);
+                    else if (name == "EXTCOMM.MULTICHAN") str += Resolve_ExtCommMultiChan(ok_result);
                     else str += ok_result;
                 }
                 else//实时数据
