@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 
@@ -128,22 +129,22 @@ namespace TalmeTec
         /// <summary>
         /// Field order here is the wire order, and it differs from ToString, where Valve comes
         /// before Detector in both loops. Any change must keep the same count and order as what the
-        /// instrument expects. Floats are formatted with the current culture, so a comma decimal
-        /// separator such as "5,0" would add extra fields.
+        /// instrument expects. The floats use the invariant culture, so a comma decimal separator
+        /// such as "5,0" cannot add extra fields.
         /// </summary>
         public string ToParams()
         {
             // The "" prefix forces string concatenation from the first float. There is no leading
             // comma, so no Remove is needed, unlike the array-first classes.
-            string ret = "" + OvenEquil;
-            ret += "," + OvenMax;
+            string ret = "" + OvenEquil.ToString(CultureInfo.InvariantCulture);
+            ret += "," + OvenMax.ToString(CultureInfo.InvariantCulture);
             ret += "," + OvenCry;
 
             for (int i = 0; i < Injectors.Length; i++) ret += "," + Injectors[i];
             for (int i = 0; i < Valve.Length; i++) ret += "," + Valve[i];
             for (int i = 0; i < Detector.Length; i++) ret += "," + Detector[i];
             for (int i = 0; i < NpMode.Length; i++) ret += "," + NpMode[i];
-            for (int i = 0; i < TimeC.Length; i++) ret += "," + TimeC[i];
+            for (int i = 0; i < TimeC.Length; i++) ret += "," + TimeC[i].ToString(CultureInfo.InvariantCulture);
 
             ret += "," + AuxType;
 
@@ -157,7 +158,7 @@ namespace TalmeTec
 
             ret += "," + Automation;
 
-            ret += "," + Cap;
+            ret += "," + Cap.ToString(CultureInfo.InvariantCulture);
 
             return ret;
         }
