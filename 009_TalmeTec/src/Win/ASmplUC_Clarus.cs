@@ -100,6 +100,7 @@ namespace TalmeTec.Win
         {
             try
             {
+                this.ConvertToData();
                 ASmplUCData_Clarus ucData = this.ucData as ASmplUCData_Clarus;
                 (this.Ctrls[0] as IUCASampler_Clarus).Set(this.ctrlsForm.InsManage, ucData.SysInfo);
             }
