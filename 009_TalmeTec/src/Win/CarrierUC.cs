@@ -497,6 +497,7 @@ namespace TalmeTec.Win
             cellStyle.SelectionForeColor = SystemColors.ControlText;
             cellStyle.WrapMode = DataGridViewTriState.False;
             this.dgvCarrRamp.DefaultCellStyle = cellStyle;
+            this.dgvCarrRamp.ContextMenuStrip = this.cmsRamp;
             this.dgvCarrRamp.Location = new Point(2, 4);
             this.dgvCarrRamp.Margin = new Padding(3, 2, 3, 2);
             this.dgvCarrRamp.Name = "dgvCarrRamp";
