@@ -344,14 +344,17 @@ namespace TalmeTec.Win
                         p = new InletUC(Ctrls);
                         p.Location = plInletA.Location;
                         p.Dock = DockStyle.Fill;
-                        plInletA.Controls.Clear();
                         if (invoke)
                             plInletA.Invoke(new EventHandler(delegate(Object o, EventArgs a)
                             {
+                                plInletA.Controls.Clear();
                                 plInletA.Controls.Add(p);
                             }));
                         else
+                        {
+                            plInletA.Controls.Clear();
                             plInletA.Controls.Add(p);
+                        }
                     }
                     p.ConvertToPage(data.InletA, invoke);
                 }
@@ -378,14 +381,17 @@ namespace TalmeTec.Win
                         p = new InletUC(Ctrls);
                         p.Location = plInletB.Location;
                         p.Dock = DockStyle.Fill;
-                        plInletB.Controls.Clear();
                         if (invoke)
                             plInletB.Invoke(new EventHandler(delegate(Object o, EventArgs a)
                             {
+                                plInletB.Controls.Clear();
                                 plInletB.Controls.Add(p);
                             }));
                         else
+                        {
+                            plInletB.Controls.Clear();
                             plInletB.Controls.Add(p);
+                        }
                     }
                     p.ConvertToPage(data.InletB, invoke);
                 }
@@ -400,7 +406,13 @@ namespace TalmeTec.Win
 
             // Carrier tabs are rebuilt on each load: a tab is shown only when its matching inlet
             // type is neither null nor "NONE".
-            tabControl2.TabPages.Clear();
+            if (invoke)
+                tabControl2.Invoke(new EventHandler(delegate(Object o, EventArgs a)
+                {
+                    tabControl2.TabPages.Clear();
+                }));
+            else
+                tabControl2.TabPages.Clear();
             if (typeAStr != null && typeAStr != "NONE")
                 if (invoke)
                     tabControl2.Invoke(new EventHandler(delegate(Object o, EventArgs a)
@@ -490,15 +502,19 @@ namespace TalmeTec.Win
                         p = NewDetectorUCByType(typeAStr);
                         p.Location = plDetectorA.Location;
                         p.Dock = DockStyle.Fill;
-                        // The old panel is not removed when a new detector control is added, so
-                        // ConvertToDetectorData still reads Controls[0].
+                        // The old panel is removed before the new detector control is added, so
+                        // ConvertToDetectorData reads the new one at Controls[0].
                         if (invoke)
                             plDetectorA.Invoke(new EventHandler(delegate(Object o, EventArgs a)
                             {
+                                plDetectorA.Controls.Clear();
                                 plDetectorA.Controls.Add(p);
                             }));
                         else
+                        {
+                            plDetectorA.Controls.Clear();
                             plDetectorA.Controls.Add(p);
+                        }
                     }
                     p.ConvertToPage(data.DetectorA, invoke);
                 }
@@ -525,14 +541,17 @@ namespace TalmeTec.Win
                         p = NewDetectorUCByType(typeBStr);
                         p.Location = plDetectorB.Location;
                         p.Dock = DockStyle.Fill;
-                        plDetectorB.Controls.Add(p);
                         if (invoke)
                             plDetectorB.Invoke(new EventHandler(delegate(Object o, EventArgs a)
                             {
+                                plDetectorB.Controls.Clear();
                                 plDetectorB.Controls.Add(p);
                             }));
                         else
+                        {
+                            plDetectorB.Controls.Clear();
                             plDetectorB.Controls.Add(p);
+                        }
                     }
                     p.ConvertToPage(data.DetectorB, invoke);
                 }
@@ -548,6 +567,8 @@ namespace TalmeTec.Win
             EventValve[] valves = data.Valves;
             // Valves are shown only when the data holds exactly 6 entries, one for each label and
             // check box pair.
+            EventHandler showValves = delegate(Object o, EventArgs a)
+            {
             if (valves.Length == 6)
             {
                 for (int i = 0; i < 6; i++)
@@ -566,6 +587,11 @@ namespace TalmeTec.Win
                     lbValves[i].Enabled = cbValves[i].Enabled = (lbValves[i].Text != "NONE");
                 }
             }
+            };
+            if (invoke)
+                gbEventValves.Invoke(showValves);
+            else
+                showValves(this, EventArgs.Empty);
 
             if (invoke)
             {
@@ -649,25 +675,24 @@ namespace TalmeTec.Win
                     cbChannelByPeak.Items.Clear();
                     for (int i = 0; i < data.DataRatesByPeak.Length; i++)
                         cbChannelByPeak.Items.Add(data.DataRatesByPeak[i]);
-                    // In the invoke path the Enabled check runs before Enabled is updated, so
-                    // SelectedItem is applied according to the previous mode, not
-                    // data.DataRateMode.
+                    // In the invoke path Enabled is updated from data.DataRateMode before the
+                    // Enabled check, so SelectedItem goes to the combo for the active mode.
+                    cbChannelByPeak.Enabled = (data.DataRateMode == 0);
                     if (cbChannelByPeak.Enabled)
                     {
                         cbChannelByPeak.SelectedItem = data.DataRate;
                     }
-                    cbChannelByPeak.Enabled = (data.DataRateMode == 0);
                 }));
                 cbChannelBySample.Invoke(new EventHandler(delegate(Object o, EventArgs a)
                 {
                     cbChannelBySample.Items.Clear();
                     for (int i = 0; i < data.DataRatesBySample.Length; i++)
                         cbChannelBySample.Items.Add(data.DataRatesBySample[i]);
+                    cbChannelBySample.Enabled = (data.DataRateMode == 1);
                     if (cbChannelBySample.Enabled)
                     {
                         cbChannelBySample.SelectedItem = data.DataRate;
                     }
-                    cbChannelBySample.Enabled = (data.DataRateMode == 1);
                 }));
                 rbChannelByPeak.Invoke(new EventHandler(delegate(Object o, EventArgs a)
                 {
