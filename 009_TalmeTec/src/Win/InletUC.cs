@@ -224,8 +224,13 @@ namespace TalmeTec.Win
                 if (dgvInletsInjRamp.SelectedRows.Count > 0)
                 {
                     int index = dgvInletsInjRamp.SelectedRows[0].Index;
-                    // Inserts a blank row above the selected one and renumbers. This path does not
-                    // enforce the three-row limit.
+                    // Inserts a blank row above the selected one and renumbers. Nothing is inserted
+                    // once three steps exist.
+                    if (dgvInletsInjRamp.Rows.Count - (dgvInletsInjRamp.NewRowIndex >= 0 ? 1 : 0) >= 3)
+                    {
+                        MessageBox.Show(Lang.PS("不能超过{0}行", 3));
+                        return;
+                    }
                     dgvInletsInjRamp.Rows.Insert(index, 1);
 
                     UpdateDgvRowNo(dgvInletsInjRamp, clmInletsInjNo);
@@ -256,6 +261,10 @@ namespace TalmeTec.Win
                         UpdateDgvRowNo(dgvInletsInjRamp, clmInletsInjNo);
                     }
                 }
+
+                // The step now at the top is the starting temperature, so its rate is 0.
+                if (dgvInletsInjRamp.Rows.Count > 0 && !dgvInletsInjRamp.Rows[0].IsNewRow)
+                    dgvInletsInjRamp.Rows[0].Cells[clmInletsInjRate.Index].Value = 0f;
             }
             catch (Exception ex)
             {
@@ -295,6 +304,16 @@ namespace TalmeTec.Win
             // Heater off locks both the fixed temperature and the ramp table; turning it back on
             // unlocks both.
             nudInletsInjTemp.Enabled = dgvInletsInjRamp.Enabled = !cboxInletOff.Checked;
+        }
+
+        private void dgvInletsInjRamp_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            // Editing the placeholder row is refused once three steps exist.
+            if (e.RowIndex == dgvInletsInjRamp.NewRowIndex && dgvInletsInjRamp.Rows.Count > 3)
+            {
+                e.Cancel = true;
+                MessageBox.Show(Lang.PS("不能超过{0}行", 3));
+            }
         }
 
         private void dgvInletsInjRamp_UserAddedRow(object sender, DataGridViewRowEventArgs e)
@@ -468,6 +487,7 @@ namespace TalmeTec.Win
             this.dgvInletsInjRamp.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.dgvInletsInjRamp.Size = new Size(372, 214);
             this.dgvInletsInjRamp.TabIndex = 11;
+            this.dgvInletsInjRamp.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.dgvInletsInjRamp_CellBeginEdit);
             this.dgvInletsInjRamp.CellValidating += new DataGridViewCellValidatingEventHandler(this.dgvInletsInjRamp_CellValidating);
             this.dgvInletsInjRamp.RowValidating += new DataGridViewCellCancelEventHandler(this.dgvInletsInjRamp_RowValidating);
             this.dgvInletsInjRamp.UserAddedRow += new DataGridViewRowEventHandler(this.dgvInletsInjRamp_UserAddedRow);
