@@ -603,13 +603,12 @@ namespace SzCtrlFC
             }
             int condition = param.Condition;
             float slop = 0;
-            // Slope is only shown in logs when condition is 1, but the detector call always
-            // receives param.Slope.
+            // Slope is only used when condition is 1; otherwise the detector receives 0.
             if (condition == 1) slop = param.Slope;
             log.Debug("按峰准备收集：condition(0阈值 1阈值和斜率)=" + condition + ",Channel=" + ch.Name + ",StartThreshold=" + param.StartThreshold + ",EndThreshold=" + param.EndThreshold + ",Slope=" + slop);
 
             ((InsManage as InstruManage).DataSampleUC as SelbeRo.UserCtrls.DataSampleUC).CdfFractionStart(
-                ch, new CDFNotifyFraction(NotifyFractionPeak), param.StartThreshold, param.EndThreshold, param.Slope);
+                ch, new CDFNotifyFraction(NotifyFractionPeak), param.StartThreshold, param.EndThreshold, slop);
             // A new queue per peak row drops signals left from an earlier row.
             peakQueue = new Queue<FCPeak>();
             peakStart = false;
@@ -761,17 +760,7 @@ namespace SzCtrlFC
                             if (curr == null)
                                 MoveToWaste(InsManage as InstruManage);//按峰收集下,避免还在峰里面
                         }
-                        if (nextRow)
-                        {
-                            if (curr.Param.Mode == 2)
-                            {
-                                SetFraction(curr.Param);
-                            }
-                            // The needle is sent to the chosen vial; collection starts on a later
-                            // tick once the tube report shows it there.
-                            MoveToVial(setVial);
-                        }
-                        else if (finishedRow)
+                        if (finishedRow)
                         {
                             if (currCollectSeq != null && currCollectSeq.Param.Mode == 2)
                             {
@@ -787,8 +776,18 @@ namespace SzCtrlFC
                                 if (setVial == null) StopSeq();
                             }
                             // Between rows the needle waits over waste until the next row starts.
-                            if (setVial != null && next != null)
+                            if (setVial != null && next != null && !nextRow)
                                 MoveToWaste(InsManage as InstruManage);
+                        }
+                        if (nextRow && setVial != null)
+                        {
+                            if (curr.Param.Mode == 2)
+                            {
+                                SetFraction(curr.Param);
+                            }
+                            // The needle is sent to the chosen vial; collection starts on a later
+                            // tick once the tube report shows it there.
+                            MoveToVial(setVial);
                         }
                     }
                     // Updated on every tick, so the flags above compare against the previous tick.
