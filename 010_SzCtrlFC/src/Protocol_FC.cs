@@ -367,7 +367,7 @@ namespace SzCtrlFC
 		/// </summary>
 		public byte[] WritePressACL(float value)
 		{
-			string data = (value > 0 ? "+":"-") + ((int)(value * 100));
+			string data = (value > 0 ? "+":"-") + Math.Abs((int)(value * 100));
 			return DataTrim("PAPressCLST", data);
 		}
 		
@@ -384,7 +384,7 @@ namespace SzCtrlFC
 		/// </summary>
 		public byte[] WritePressBCL(float value)
 		{
-			string data = (value > 0 ? "+":"-") + ((int)(value * 100));
+			string data = (value > 0 ? "+":"-") + Math.Abs((int)(value * 100));
 			return DataTrim("PBPressCLST", data);
 		}
 		
@@ -401,7 +401,7 @@ namespace SzCtrlFC
 		/// </summary>
 		public byte[] WritePressCCL(float value)
 		{
-			string data = (value > 0 ? "+":"-") + ((int)(value * 100));
+			string data = (value > 0 ? "+":"-") + Math.Abs((int)(value * 100));
 			return DataTrim("PCPressCLST", data);
 		}
 		
