@@ -329,18 +329,24 @@ namespace SzCtrlFC.Win
                 }
                 // Each start time must lie between the previous row's end and its own end, keeping
                 // rows ordered and non-overlapping.
-                if (e.RowIndex > 0 && e.ColumnIndex == clmStartTime.Index)
+                if (e.ColumnIndex == clmStartTime.Index)
                 {
-                    float endTimePre = (float)SzUtil.Util.ConvertCellValue(dgvSeq.Rows[e.RowIndex - 1].Cells[clmEndTime.Index], typeof(float));
-                    if (value < endTimePre) throw new Exception(SzUtil.Lang.PS("开始时间不能小于上一行结束时间"));
+                    if (e.RowIndex > 0)
+                    {
+                        float endTimePre = (float)SzUtil.Util.ConvertCellValue(dgvSeq.Rows[e.RowIndex - 1].Cells[clmEndTime.Index], typeof(float));
+                        if (value < endTimePre) throw new Exception(SzUtil.Lang.PS("开始时间不能小于上一行结束时间"));
+                    }
                     float endTime = (float)SzUtil.Util.ConvertCellValue(dgvSeq.Rows[e.RowIndex].Cells[clmEndTime.Index], typeof(float));
                     if (value > endTime) throw new Exception(SzUtil.Lang.PS("开始时间不能大于同一行结束时间"));
                 }
                 // Each end time must lie between its own start and the next row's start.
-                if (dgvSeq.Rows.Count > (e.RowIndex + 1) && e.ColumnIndex == clmEndTime.Index)
+                if (e.ColumnIndex == clmEndTime.Index)
                 {
-                    float startTimeNext = (float)SzUtil.Util.ConvertCellValue(dgvSeq.Rows[e.RowIndex + 1].Cells[clmStartTime.Index], typeof(float));
-                    if (value > startTimeNext) throw new Exception(SzUtil.Lang.PS("结束时间不能大于下一行开始时间"));
+                    if (dgvSeq.Rows.Count > (e.RowIndex + 1))
+                    {
+                        float startTimeNext = (float)SzUtil.Util.ConvertCellValue(dgvSeq.Rows[e.RowIndex + 1].Cells[clmStartTime.Index], typeof(float));
+                        if (value > startTimeNext) throw new Exception(SzUtil.Lang.PS("结束时间不能大于下一行开始时间"));
+                    }
                     float startTime = (float)SzUtil.Util.ConvertCellValue(dgvSeq.Rows[e.RowIndex].Cells[clmStartTime.Index], typeof(float));
                     if (value < startTime) throw new Exception(SzUtil.Lang.PS("结束时间不能小于同一行开始时间"));
                 }
