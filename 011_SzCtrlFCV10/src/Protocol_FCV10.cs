@@ -186,9 +186,9 @@ namespace SzCtrlFCV10
             log.Debug("解析:" + ResolveStr(datas, ""));
             foreach (byte data in datas)
             {
-                // 0xFE always restarts a frame, even in the middle of one. A payload or checksum
-                // byte equal to 0xFE therefore cuts the current frame short.
-                if (data == 0xFE)//开始
+                // 0xFE starts a frame only when no frame is being assembled, so a payload or
+                // checksum byte equal to 0xFE stays part of the current frame.
+                if (!isStart && data == 0xFE)//开始
                 {
                     isStart = true;
                     validBytes.Clear();
@@ -226,10 +226,14 @@ namespace SzCtrlFCV10
 
             // The checksum byte is not checked here. Only the length and function code are read.
             byte len = datas[1];
+            if (len < 5)
+            {
+                log.Error("解析失败：" + ResolveStr(datas, ""));
+                return;
+            }
             byte func = datas[3];
 
-            // The payload is len minus 5 bytes. A len below 5 makes a negative array size and
-            // throws here, outside the try block.
+            // The payload is len minus 5 bytes. A len below 5 is rejected above.
             byte[] contents = new byte[len - 5];//扣除FE len addr func csc
             for (int i = 0; i < contents.Length; i++)
                 contents[i] = datas[i + 4];
