@@ -25,6 +25,10 @@ namespace SzCtrlFCV10.Win
         /// Start/stop button. Its text and action follow IsGrading.
         /// </summary>
         private Button btnRun;
+        /// <summary>
+        /// Operation permission last passed to InitOpeEnabled.
+        /// </summary>
+        private bool canCtrlOpe;
         private System.ComponentModel.IContainer components = null;
 
         public QPumpGradUC_FCV10(string id, MyCtrlsForm ctrlsForm, ICtrlService ctrlService)
@@ -44,6 +48,7 @@ namespace SzCtrlFCV10.Win
         public override void InitOpeEnabled(bool canCtrl)
         {
             // Both buttons follow the permission. The base load handler is not wired in.
+            canCtrlOpe = canCtrl;
             btnSet.Enabled = btnRun.Enabled = canCtrl;
         }
 
@@ -54,14 +59,14 @@ namespace SzCtrlFCV10.Win
             // Ctrls[0] must implement IUCQPumpGrad, otherwise this cast throws on every refresh.
             btnRun.Text = ((IUCQPumpGrad)Ctrls[0]).IsGrading ? Lang.PS("停止") : Lang.PS("开始");
 
-            // Sampling or a base test locks both buttons. Afterwards only Run is re-enabled, so
-            // Set stays off until InitOpeEnabled runs again.
+            // Sampling or a base test locks both buttons. Afterwards only Run follows the
+            // permission again, so Set stays off until InitOpeEnabled runs again.
             if (IsSampling || IsBaseTest)
             {
                 btnSet.Enabled = btnRun.Enabled = false;
             }
             else
-                btnRun.Enabled = true;
+                btnRun.Enabled = canCtrlOpe;
         }
 
 
