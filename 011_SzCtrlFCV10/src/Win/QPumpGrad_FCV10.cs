@@ -155,7 +155,7 @@ namespace SzCtrlFCV10.Win
                 //计时器
                 if (gradTmr.Enabled)
                     gradTmr.Stop();
-                if (grad != null && grad.Count > 0)
+                if (grad != null && grad.Count > 0 && grad[grad.Count - 1].Time > 0)
                 {
                     // The timer interval uses the last step's Time in minutes, converted to
                     // milliseconds. Zero or a negative value makes Timer throw.
