@@ -112,7 +112,7 @@ namespace SzCtrlWelnoVel
                 pmax = (float)Util.ConvertPressUnit(max, unit, PressUnit.Mpa) * 1000;
                 // Validation and conversion run before this early return, so invalid limits throw
                 // even when they are unchanged. Unchanged limits send nothing.
-                if (this.minPress == min && this.maxPress == max) return;
+                if (this.minPress == min && this.maxPress == max && this.unit == unit) return;
 
                 // Mode 3 carries the pressure limits. The flow argument is 0 because only limits
                 // are set.
@@ -236,8 +236,8 @@ namespace SzCtrlWelnoVel
                 float y0 = grad[1][0].Y;
                 //Pump 只计算初始值
                 float y = (float)((float)y0 * x0 / 100);
+                this.SetPumpFlow((float)Math.Round(y, 3));
                 flow = (float)Math.Round(y, 3);
-                this.SetPumpFlow(flow);
                 // While running, the start command is resent so the pump continues after the flow
                 // change.
                 if (this.PumpStatus == Pump.Status.Run)
@@ -250,8 +250,8 @@ namespace SzCtrlWelnoVel
                 // In program mode, the first step's Y value is used directly as the flow.
                 if (prog == null || prog.Count == 0) return;
                 float x0 = prog[0].Y;
+                this.SetPumpFlow((float)Math.Round(x0, 3));
                 flow = (float)Math.Round(x0, 3);
-                this.SetPumpFlow(flow);
                 if (this.PumpStatus == Pump.Status.Run)
                     com.AddCmd(new Cmd(proto.PumpActivity(hwc, 4), "泵开启"));
                 log.Debug(Lang.Str("程序") + x0);
