@@ -166,7 +166,7 @@ namespace SzCtrlGC9890
             base.Stop(save, mode);
             // The worker thread may be sleeping inside a fill, balance or delay wait. Aborting it
             // stops queued valve commands from following the stop.
-            if (thread != null && thread.ThreadState == ThreadState.Running)
+            if (thread != null && thread.IsAlive)
                 thread.Abort();
             eventTmr.Enabled = false;
             cycleTmr.Enabled = false;
@@ -192,11 +192,11 @@ namespace SzCtrlGC9890
             if (currSeq != null)
                 currSeq.IcFile = icFile;
             base.SeqSampleStart(startSeq, clearInjCurrNum);
-            SeqData_GS24 seq = startSeq as SeqData_GS24;
+            SeqData_GS24 seq = currSeq as SeqData_GS24;
             // Timer intervals are in milliseconds. For example, an analysis of 10 min gives 600000
             // and a period of 15 min gives 900000.
             analyTmr.Interval = GetAnalyTimeMin(currSeq) * 1000 * 60;
-            // The cycle period is read from startSeq, which can differ from currSeq.
+            // The cycle period is read from currSeq, the sequence about to be injected.
             cycleTmr.Interval = seq.SampleCycleTime * 1000 * 60;
             Prepare(true);
         }
@@ -428,6 +428,9 @@ namespace SzCtrlGC9890
                 }
                 log.Debug("准备AnalyStart");
                 AnalyStart();
+            }
+            catch (ThreadAbortException)
+            {
             }
             catch (Exception ex)
             {
