@@ -7,6 +7,7 @@ using SzIDataService.Service;
 using SzDataService.Util;
 using SzDataService.Base;
 using System.Reflection;
+using System.Globalization;
 using SelbeRo;
 using SzUtil;
 
@@ -47,16 +48,16 @@ namespace SzCtrlGC9890.Data
             ConfigData configData = gcUcdata.ConfigData as ConfigData;
 
             // Each oven program step is stored as one "Rate,EndTemp,EndTime" string, for example
-            // 10, 180 and 2 become "10,180,2". ConvertToColumnData splits it on commas, so a
-            // culture that writes a decimal comma would break the round trip.
+            // 10, 180 and 2 become "10,180,2". ConvertToColumnData splits it on commas, so the
+            // values are written with the invariant culture, which uses a decimal point.
             List<string> progtemp = new List<string>();
             // Only the first three program steps are stored, and ProgList must have at least three
             // entries or this throws; Default() always creates exactly three.
             for (int i = 0; i < 3; i++)
             {
-                string str = (columnData.ProgList[i] as ColumnProgTemp).Rate + "," +
-                    (columnData.ProgList[i] as ColumnProgTemp).EndTemp + "," +
-                    (columnData.ProgList[i] as ColumnProgTemp).EndTime;
+                string str = (columnData.ProgList[i] as ColumnProgTemp).Rate.ToString(CultureInfo.InvariantCulture) + "," +
+                    (columnData.ProgList[i] as ColumnProgTemp).EndTemp.ToString(CultureInfo.InvariantCulture) + "," +
+                    (columnData.ProgList[i] as ColumnProgTemp).EndTime.ToString(CultureInfo.InvariantCulture);
                 progtemp.Add(str);
             }
             // Values are passed in the column order of CreateColumnTable; Rows.Add matches them by
@@ -156,13 +157,17 @@ namespace SzCtrlGC9890.Data
             {
                 ColumnProgTemp progData = new ColumnProgTemp();
                 string[] temp = progtemp[i].Split(',');
-                if (temp.Length == 3)
+                float rate, endTemp, endTime;
+                if (temp.Length == 3 &&
+                    float.TryParse(temp[0], NumberStyles.Float, CultureInfo.InvariantCulture, out rate) &&
+                    float.TryParse(temp[1], NumberStyles.Float, CultureInfo.InvariantCulture, out endTemp) &&
+                    float.TryParse(temp[2], NumberStyles.Float, CultureInfo.InvariantCulture, out endTime))
                 {
-                    // float.Parse uses the current culture and throws on bad text; the outer catch
-                    // in ConvertDataTableToUCData then logs it and leaves ColumnData unset.
-                    progData.Rate = float.Parse(temp[0]);
-                    progData.EndTemp = float.Parse(temp[1]);
-                    progData.EndTime = float.Parse(temp[2]);
+                    // Values are parsed with the invariant culture; bad text leaves the step at
+                    // its ColumnProgTemp defaults.
+                    progData.Rate = rate;
+                    progData.EndTemp = endTemp;
+                    progData.EndTime = endTime;
                 }
                 data.ProgList.Add(progData);
             }
