@@ -137,10 +137,12 @@ namespace SzCtrlGC9890
                     /*******************************End******************************/
                 }
                 // The polling timer runs only while connected. Program-temperature state and the
-                // no-signal timer are cleared on both connect and disconnect.
+                // no-signal timer are cleared on both connect and disconnect. The SD timer is
+                // stopped on disconnect.
                 sendTmr.Enabled = connect;
                 isColumnProgTemp = false;
                 if (signalTmr != null) signalTmr.Enabled = false;
+                if (!connect) signalSDTmr.Enabled = false;
             }
             catch (Exception e)
             {
