@@ -116,12 +116,12 @@ namespace SzCtrlGC9890
         public DelegateGetDeviceInformation OnResolveGetDeviceInformation;
 
         /// <summary>
-        /// Every 0x1B restarts collection, even in the middle of a frame. The method returns after
-        /// the first frame ending in 0x0F. Later bytes in the same buffer are left for another
-        /// call.
+        /// Every 0x1B restarts collection, even in the middle of a frame. Every frame ending in
+        /// 0x0F in the buffer is resolved. Returns true if at least one frame was resolved.
         /// </summary>
         public bool Resolve(byte[] datas)
         {
+            bool resolved = false;
             for (int i = 0; i < datas.Length; i++)
             {
                 if (datas[i] == 0x1B)
@@ -137,11 +137,11 @@ namespace SzCtrlGC9890
                         this.ResolveData(validBytes.ToArray());
                         isStart = false;
                         validBytes.Clear();
-                        return true;
+                        resolved = true;
                     }
                 }
             }
-            return false;
+            return resolved;
         }
         private static ILog log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private void ResolveData(byte[] datas)
@@ -181,10 +181,11 @@ namespace SzCtrlGC9890
         }
         private string ResolveGetDeviceInformation(string data)
         {
-            // data must hold at least 16 characters. The model name is trimmed of padding.
+            // data must hold at least 16 characters. The model name is trimmed of padding; the
+            // firmware version and CPU type follow it when the reply carries them.
             string modelName = data.Substring(0, 16).Trim();
-            string FWver = data.Substring(0, 4);
-            string CPUtype = data.Substring(0,1);
+            string FWver = data.Length >= 20 ? data.Substring(16, 4) : "";
+            string CPUtype = data.Length >= 21 ? data.Substring(20,1) : "";
             // A CPU code other than 0, 1 or 2 gives an empty name.
             string cpu = CPUtype == "0" ? "78E516/65" : CPUtype == "1" ? "78E58" : CPUtype == "2" ? "89C4051" : "";
             if(OnResolveGetDeviceInformation!=null)OnResolveGetDeviceInformation(modelName, FWver, cpu);
@@ -196,10 +197,10 @@ namespace SzCtrlGC9890
         }
         private string ResolveGetData(string data)
         {
-            // Both values are read from the first character of data. Only a digit parses into
-            // chnlNo.
+            // The action flag is the first character of data, the channel number the next two
+            // digits, as in the request.
             bool action=data.Substring(0, 1) == "1";
-            int chnlNo = int.Parse(data.Substring(0, 1));
+            int chnlNo = int.Parse(data.Substring(1, 2));
             if (OnResolveGetData != null) OnResolveGetData(action, chnlNo);
             return "action=" + action + " chnlNo=" + chnlNo;
         }
