@@ -646,6 +646,7 @@ namespace SzCtrlLC10tv2_10.App.DS
             this.loadScanBlankToolStripMenuItem.Name = "loadScanBlankToolStripMenuItem";
             this.loadScanBlankToolStripMenuItem.Size = new System.Drawing.Size(114, 24);
             this.loadScanBlankToolStripMenuItem.Text = "Load";
+            this.loadScanBlankToolStripMenuItem.Click += new System.EventHandler(this.loadScanBlankToolStripMenuItem_Click);
             // 
             // lbStep
             // 
