@@ -466,6 +466,10 @@ namespace SzCtrlLC10tv2_10.App.STI
                     float flow = float.Parse(float.Parse(e.FormattedValue + "").ToString("N3"));
                     (dgvSet.Rows[e.RowIndex].HeaderCell.Tag as IUCPump).ValidateFlow(flow);
                 }
+                else if (e.ColumnIndex == clmSetMin.Index || e.ColumnIndex == clmSetMax.Index)
+                {
+                    float.Parse(e.FormattedValue + "");
+                }
             }
             catch (Exception ex)
             {
