@@ -488,9 +488,8 @@ namespace SzCtrlLC10tv2_10 {
                 com.AddCmd(new Cmd(proto.DtcrSetWave(hwc, setWave), Lang.PS("空白扫描:设置波长1:{0}",setWave)));
                 wave = setWave;
                 signalSBCount = STABLE_SIGNAL;
-                // Step is truncated to an integer, so a fractional step below 1 never advances
-                // setWave.
-                setWave += (int)scanData.Step;
+                // Step is truncated to an integer, with a minimum of 1 so setWave always advances.
+                setWave += Math.Max(1, (int)scanData.Step);
                 OnUpdateUC.Invoke();
             }
         }
@@ -505,7 +504,7 @@ namespace SzCtrlLC10tv2_10 {
                 com.AddCmd(new Cmd(proto.DtcrSetWave(hwc, setWave), Lang.PS("波长扫描:设置波长1:{0}", setWave)));
                 wave = setWave;
                 signalSBCount = STABLE_SIGNAL;
-                setWave += (int)scanData.Step;
+                setWave += Math.Max(1, (int)scanData.Step);
             }
         }
 
