@@ -419,7 +419,7 @@ namespace SzCtrlLC10tv3
                 //刷新量程钮
                 for (int i = 0; i < this.channels.Length; i++)
                 {
-                    if (this.channels[i].InsManage != null) (this.channels[i].InsManage as InstruManage).DataSampleUC.CdfStart(null);
+                    if (this.channels[i].InsManage != null && (this.channels[i].InsManage as InstruManage).DataSampleUC != null) (this.channels[i].InsManage as InstruManage).DataSampleUC.CdfStart(null);
                 }
                 return "设置采集频率成功";
             }
