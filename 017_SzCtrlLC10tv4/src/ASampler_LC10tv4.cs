@@ -66,6 +66,10 @@ namespace SzCtrlLC10tv4
         /// thread.
         /// </summary>
         private System.Timers.Timer analyTmr = new System.Timers.Timer();
+        /// <summary>
+        /// Planned total analysis time in ms, counted from analyStartTime.
+        /// </summary>
+        private double analyTotalMs;
 
         #endregion  
         
@@ -168,6 +172,7 @@ namespace SzCtrlLC10tv4
 
             // The timer gets the remaining time, not the total. Setting Interval on a
             // System.Timers.Timer restarts its countdown from now.
+            analyTotalMs = min * 60 * 1000;
             analyTmr.Interval = (min * 60 * 1000) - passMs;
             log.Debug("修改分析时间为:" + min + " min,分析定时器时间改为" + analyTmr.Interval + "ms");
         }
@@ -359,7 +364,8 @@ namespace SzCtrlLC10tv4
             base.AnalyStart();
 
             // For example, an analysis time of 1.5 min gives 90000 ms.
-            analyTmr.Interval = GetAnalyTimeMin(currSeq) * 60 * 1000;
+            analyTotalMs = GetAnalyTimeMin(currSeq) * 60 * 1000;
+            analyTmr.Interval = analyTotalMs;
             analyTmr.Enabled = true;
         }
 
@@ -458,9 +464,9 @@ namespace SzCtrlLC10tv4
             {
                 log.Debug("进样结束时间到,分析时间=" + (analyTmr.Interval / (60 * 1000)) + " min");
                 analyTmr.Enabled = false;
-                // The end time is the start plus the planned interval, not the moment this handler
+                // The end time is the start plus the planned analysis time, not the moment this handler
                 // runs.
-                analyEndTime = analyStartTime.Value.AddMilliseconds(analyTmr.Interval);
+                analyEndTime = analyStartTime.Value.AddMilliseconds(analyTotalMs);
 
                 if (base.SmplSStatus == SelbeRo.Ctrl.Sampler.SStatus.Analy)
                 {
