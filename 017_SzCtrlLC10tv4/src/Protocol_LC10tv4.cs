@@ -379,6 +379,8 @@ namespace SzCtrlLC10tv4
                 }
                 else if (addb[1] == REG_ADD_L && addb[0] == REG_ADD_VIAL_NUM_SAMPLING)
                 {//》》》》》############瓶号修改
+                    if (OnResolveSmplVialNo != null) //如果有注册则执行
+                        OnResolveSmplVialNo.Invoke(BitConverter.ToInt16(datab, 0));
                     res += "Sampling Vial No=" + BitConverter.ToInt16(datab, 0);
                 }
                 else
