@@ -43,8 +43,8 @@ namespace SzCtrlLC501.Win
             DtcrUCData data = ucData as DtcrUCData;
             base.ConvertToPage();
             lbFreqValue.Text = (Ctrls[0] as IUCDetector_LC501).Freq + "";
-            // IsSampleZero is nullable; .Value throws when no value is stored.
-            cbSampleZero.Checked = data.IsSampleZero.Value;
+            // IsSampleZero is nullable; with no value stored the box shows unchecked.
+            cbSampleZero.Checked = data.IsSampleZero ?? false;
         }
 
         public override void PreAnaly()
