@@ -845,6 +845,7 @@ namespace FenreLia
         {
             // The buffer is fed one byte at a time. Until a frame has started, every byte goes
             // into tmpData, and the whole buffer is decoded again to search for the {"cmd" marker.
+            bool resolved = false;
             for (int i = 0; i < datas.Length; i++)
             {
                 tmpData.Add(datas[i]);
@@ -879,20 +880,19 @@ namespace FenreLia
                         start = false;
                         //这里是一个完整的数据包
                         string vstr = Encoding.ASCII.GetString(validData.ToArray());
-                        // Exactly one complete frame is dispatched per call. Parsing errors are
+                        // Every complete frame in the chunk is dispatched. Parsing errors are
                         // handled inside SmplResolveData, so this method still returns true for
                         // that frame.
                         SmplResolveData(vstr);
-                        // The method returns as soon as the first frame in the chunk is complete.
-                        // Any bytes after it in this same datas array are not looked at in this
-                        // call.
-                        return true;
+                        // Any bytes after this frame in the same datas array are still read by
+                        // the loop, so a following frame is found and buffered.
+                        resolved = true;
                     }
                 }
             }
             // False means no frame was completed in this chunk. Partial state is kept in tmpData,
             // validData, start and len for the next call.
-            return false;
+            return resolved;
         }
 
         /// <summary>
