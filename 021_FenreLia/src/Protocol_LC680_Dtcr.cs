@@ -78,6 +78,16 @@ namespace FenreLia
                         DtcrResolveData(validBytes.ToArray());
                         result = true;
                     }
+                    else if (validBytes.Count >= 2 && validBytes.Count >= len)
+                    {
+                        start = false;
+                        validBytes.Clear();
+                        if (b == 0x28)
+                        {
+                            start = true;
+                            validBytes.Add(b);
+                        }
+                    }
                 }
             }
             return result;
