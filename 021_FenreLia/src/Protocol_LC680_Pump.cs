@@ -78,6 +78,16 @@ namespace FenreLia
                         PumpResolveData(validBytes.ToArray());
                         return true;
                     }
+                    if (validBytes.Count >= 2 && validBytes.Count >= len)
+                    {
+                        start = false;
+                        if (b == 0x28)
+                        {
+                            start = true;
+                            validBytes.Clear();
+                            validBytes.Add(b);
+                        }
+                    }
                 }
             }
             return false;
@@ -169,7 +179,7 @@ namespace FenreLia
         public byte[] PumpSetPurgeFlow(float flow)
         {
             //5 ml/min 先乘10  再修正 
-            byte[] value = new byte[] { byte.Parse((flow* 10).ToString()) };
+            byte[] value = new byte[] { (byte)Math.Round(flow * 10) };
             return DataTrim(0x43, false, value);
         }
 
