@@ -306,6 +306,7 @@ namespace FenreLia
 
                 com.AddCmd(new Cmd(true, "PumpSetLowGrad", proto.PumpSetLowGrad(sv2, sv3, sv4), "设置阀比例为" + sv1 + "," + sv2 + "," + sv3 + "," + sv4));
                 // The valve is read back so the display shows what the pump reports.
+                item = UpdateItem.Valve;
                 com.AddCmd(new Cmd(true, "PumpGetLowGrad", proto.PumpGetLowGrad(), "查看阀"));
 
                 show4Valves = false;
