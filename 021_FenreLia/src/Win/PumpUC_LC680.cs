@@ -297,6 +297,7 @@ namespace FenreLia.Win
             }
             catch (Exception ex)
             {
+                e.Cancel = true;
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 MessageBox.Show(ex.Message);
