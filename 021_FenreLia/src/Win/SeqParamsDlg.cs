@@ -22,6 +22,8 @@ namespace FenreLia.Win
         public SeqParamsDlg()
         {
             InitializeComponent();
+            // The empty-name check holds only OK: closing the dialog otherwise is never refused.
+            this.FormClosing += (s, e) => { if (this.DialogResult != DialogResult.OK) e.Cancel = false; };
             this.Text = SzUtil.Lang.PS("序列参数");
             lbName.Text = SzUtil.Lang.PS("名称");
             lbInjMode.Text = SzUtil.Lang.PS("进样方式");
@@ -107,6 +109,7 @@ namespace FenreLia.Win
                 log.Error(ex.Message);
                 log.Error(ex.StackTrace);
                 MessageBox.Show(ex.Message);
+                e.Cancel = true;
             }
         }
 
