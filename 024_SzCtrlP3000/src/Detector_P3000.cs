@@ -460,7 +460,7 @@ namespace SzCtrlP3000
                 if (!iml.Contains(channels[1].InsManage as InstruManage)) iml.Add(channels[1].InsManage as InstruManage);
                 for (int i = 0; i < iml.Count; i++)
                 {
-                    iml[i].DataSampleUC.CdfStart();
+                    if (iml[i] != null) iml[i].DataSampleUC.CdfStart();
                 }
             }
         }
