@@ -271,7 +271,7 @@ namespace SzCtrlP3000
                             //帧头不符
                             if ((validBytes[i].Count == 5) && //长度达到额定长度
                                 ((validBytes[i][1] != 0x70) || (validBytes[i][2] != 0x6E)
-                                || (validBytes[i][3] != 0x04 && validBytes[i][4] != 0x80)))
+                                || (validBytes[i][3] != 0x80 && validBytes[i][4] != 0x04)))
                             {
                                 removeIndex.Add(i);
                             }
