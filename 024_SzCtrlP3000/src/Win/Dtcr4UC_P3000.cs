@@ -126,6 +126,7 @@ namespace SzCtrlP3000.Win
             cbWave2.Checked = data.WavesShow[1];
             cbWave3.Checked = data.WavesShow[2];
             cbWave4.Checked = data.WavesShow[3];
+            cbWave_CheckedChanged(this, EventArgs.Empty);
 
             //PROG
             for (int i = 0; i < data.ProgWavesShow.Length; i++)
