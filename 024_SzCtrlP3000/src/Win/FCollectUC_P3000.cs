@@ -155,6 +155,7 @@ namespace SzCtrlP3000.Win
 			// tray's vial count and repaints. It also requires TrayType to be a valid index into
 			// the items just added.
 			cboxTrayType.SelectedIndex = data.TrayType;
+			nudEndVialNo.Value = data.EndVialNo;
 			cbBackToStartVial.Checked = data.BackToStartVial;
 			cbStopAfterEnd.Checked = data.StopAfterEnd;
 
@@ -190,7 +191,7 @@ namespace SzCtrlP3000.Win
 		/// <param name="e"></param>
 		private void dgvSeq_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
-			if (e.ColumnIndex == clmParam.Index)
+			if (e.RowIndex >= 0 && e.ColumnIndex == clmParam.Index)
 			{
 				// A row without a parameter gets a default one, so the dialog always receives an
 				// object.
@@ -337,10 +338,10 @@ namespace SzCtrlP3000.Win
 					if (floatVal < 0)
 						throw new Exception(Lang.PS("时间不能小于0"));
 				}
-				if (e.RowIndex > 0 && e.ColumnIndex == clmStartTime.Index)
+				if (e.ColumnIndex == clmStartTime.Index)
 				{
 					//开始时间不能小于上一行的结束时间
-					float frontEndTime = (float)Util.ConvertCellValue(dgvSeq.Rows[e.RowIndex - 1].Cells[clmEndTime.Index], typeof(float));
+					float frontEndTime = e.RowIndex > 0 ? (float)Util.ConvertCellValue(dgvSeq.Rows[e.RowIndex - 1].Cells[clmEndTime.Index], typeof(float)) : 0;
 					if (floatVal < frontEndTime)
 					{
 						throw new Exception(Lang.PS("开始时间不能小于上一行结束时间"));
@@ -352,10 +353,10 @@ namespace SzCtrlP3000.Win
 						throw new Exception(Lang.PS("开始时间不能大于同一行结束时间"));
 					}
 				}
-				if ((dgvSeq.Rows.Count > e.RowIndex + 1) && e.ColumnIndex == clmEndTime.Index)
+				if (e.ColumnIndex == clmEndTime.Index)
 				{
 					//结束时间不能大于下一行的开始时间
-					float nextStartTime = (float)Util.ConvertCellValue(dgvSeq.Rows[e.RowIndex + 1].Cells[clmStartTime.Index], typeof(float));
+					float nextStartTime = (dgvSeq.Rows.Count > e.RowIndex + 1) ? (float)Util.ConvertCellValue(dgvSeq.Rows[e.RowIndex + 1].Cells[clmStartTime.Index], typeof(float)) : float.MaxValue;
 					if (floatVal > nextStartTime)
 					{
 						throw new Exception(Lang.PS("结束时间不能大于下一行开始时间"));
