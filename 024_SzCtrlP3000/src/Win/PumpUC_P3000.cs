@@ -259,9 +259,11 @@ namespace SzCtrlP3000.Win
                 if (isGradEdit)
                 {
                     List<PumpGradData> grads = ConvertToUpdateGrads();
-                    // The table is replaced and sent only when ValidateGrads finds a changed row.
+                    // The table is replaced and sent only when ValidateGrads finds a changed row
+                    // or the new table has fewer rows.
                     // If it throws, the flag toggle below is skipped and edit mode stays on.
-                    if (ValidateGrads(((PumpUCData)ucData).PumpGrads, grads).HasValue)
+                    if (ValidateGrads(((PumpUCData)ucData).PumpGrads, grads).HasValue ||
+                        grads.Count < ((PumpUCData)ucData).PumpGrads.Count)
                     {
                         ((PumpUCData)ucData).PumpGrads = grads;
                         this.SetGrad();
