@@ -465,7 +465,7 @@ namespace SzCtrlQ2000
         public Byte[] ModMidHk()
         {
             byte[] cmdData = new byte[] {};
-            return DataTrim(CMD_OP, CP_MODULE_ID, ORDER_MID_HK, cmdData);
+            return DataTrim(CMD_OP, MID_MODULE_ID, ORDER_MID_HK, cmdData);
         }
 
         /// <summary>
@@ -514,7 +514,7 @@ namespace SzCtrlQ2000
             byte third = (byte)int.Parse(strArray[2]);
             byte fourth = (byte)int.Parse(strArray[3]);
             byte[] cmdData = new byte[] { first, second, third, fourth };
-            return DataTrim(CMD_OP, CP_MODULE_ID, ORDER_MID_SET_IP, cmdData);
+            return DataTrim(CMD_OP, MID_MODULE_ID, ORDER_MID_SET_IP, cmdData);
         }
 
         /// <summary>
@@ -534,7 +534,7 @@ namespace SzCtrlQ2000
             byte fifth = byte.Parse(strArray[4]);
             byte sixth = byte.Parse(strArray[5]);
             byte[] cmdData = new byte[] { first, second, third, fourth, fifth, sixth };
-            return DataTrim(CMD_OP, CP_MODULE_ID, ORDER_MID_SET_MAC, cmdData);
+            return DataTrim(CMD_OP, MID_MODULE_ID, ORDER_MID_SET_MAC, cmdData);
         }
 
         public Byte[] ModMidSensor()
@@ -546,7 +546,7 @@ namespace SzCtrlQ2000
         public Byte[] ModMidCloseConnect()
         {
             byte[] cmdData = new byte[] {};
-            return DataTrim(CMD_OP, CP_MODULE_ID, ORDER_MID_CLOSE_CONNECT, cmdData);
+            return DataTrim(CMD_OP, MID_MODULE_ID, ORDER_MID_CLOSE_CONNECT, cmdData);
         }
         #endregion
 
@@ -880,6 +880,7 @@ namespace SzCtrlQ2000
              // Framing state (isStart, cmdLen, validBytes) lives in fields, so a frame split
              // across several calls is reassembled. Bytes are appended even before a head byte is
              // seen, but the next 0x7E head clears them.
+             bool res = false;
              foreach (byte src in datas)
             {
                 // 0x7E is FRAME_HEAD. It starts a frame only when none is open. A 0x7E inside an
@@ -902,14 +903,15 @@ namespace SzCtrlQ2000
                 if (isStart && src == 0x7f && cmdLen==validBytes.Count)
                 {
                     isStart = false;
-                    // The method returns after the first complete frame. Any bytes after that
-                    // frame in the same buffer are not examined in this call.
-                    return ResolveData(validBytes.ToArray());
+                    // Scanning continues after a complete frame, so any further frames in the
+                    // same buffer are also decoded or buffered.
+                    if (ResolveData(validBytes.ToArray()))
+                        res = true;
                 }
             }
             // False means no complete frame was found in this buffer. A partly received frame
             // stays buffered for the next call.
-            return false;
+            return res;
         }
         //从自己监听的数组中解析
         private bool ResolveData(byte[] datas)
