@@ -178,8 +178,17 @@ namespace SzCtrlQ2000.Win
         public override void CurrentEnabled(bool canUse)
         {
 
-            // Both grids and all sequence edit buttons are set disabled here.
-            this.dgvCmd.Enabled = this.dgvSeqCmd.Enabled = this.btnDelete.Enabled = this.btnUp.Enabled = this.btnDown.Enabled = false;
+            // Both grids and all sequence edit buttons follow canUse here.
+            this.dgvCmd.Enabled = this.dgvSeqCmd.Enabled = this.btnDelete.Enabled = this.btnUp.Enabled = this.btnDown.Enabled = canUse;
+        }
+
+        public override void TimerUpdate()
+        {
+            base.TimerUpdate();
+            // The panel itself stays enabled, so the base never calls CurrentEnabled(true); the
+            // grids are turned back on here once the run ends or the window is no longer current.
+            if (this.dgvCmd.Enabled == (IsCurrent && (IsSampling || IsBaseTest)))
+                CurrentEnabled(!this.dgvCmd.Enabled);
         }
 
         public override void ConvertToData()
