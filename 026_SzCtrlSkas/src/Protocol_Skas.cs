@@ -75,7 +75,7 @@ namespace SzCtrlSkas
                 throw new Exception(Lang.PS("重复次数必须1-9"));
             // Interval is sent in tenths of a minute, padded to 4 characters. For example, 12.5
             // min gives "0125", and volume 50 gives "0050".
-            return ";01,S3," + bean.WashCycle + "," + bean.InjVolume.ToString().PadLeft(4, '0') + "," + (bean.Interval * 10).ToString().PadLeft(4, '0') + "," + bean.InjCount + "\r\n";
+            return ";01,S3," + bean.WashCycle + "," + bean.InjVolume.ToString().PadLeft(4, '0') + "," + ((int)Math.Round(bean.Interval * 10)).ToString().PadLeft(4, '0') + "," + bean.InjCount + "\r\n";
         }
 
         public string SmplInjMode(int mode)
