@@ -440,11 +440,11 @@ namespace SzCtrlSpark
                 {//0x0100 实际分析时间
                     if (OnASmplResolveASAnalysisTime != null)
                     {
-                        // The hour comes from character 0, minutes from 1-2 and seconds from 3-4.
-                        // The sixth character is not read.
-                        int hour = int.Parse(strValue.Substring(0, 1));
-                        int min = int.Parse(strValue.Substring(1, 2));
-                        int sec = int.Parse(strValue.Substring(3, 2));
+                        // Character 0 is a space. The hour comes from character 1, minutes from
+                        // 2-3 and seconds from 4-5.
+                        int hour = int.Parse(strValue.Substring(1, 1));
+                        int min = int.Parse(strValue.Substring(2, 2));
+                        int sec = int.Parse(strValue.Substring(4, 2));
                         resolveResult += OnASmplResolveASAnalysisTime(hour, min, sec);
                     }
                 }
@@ -461,11 +461,11 @@ namespace SzCtrlSpark
                     if (OnASmplResolveASActualSampleNumber != null)
                     {
                         // Both plate readings are built from the same six characters. vialNo is
-                        // parsed from the whole value, plate digit included.
-                        int plateNo = int.Parse(strValue.Substring(0, 1));
-                        int col = int.Parse(strValue.Substring(1, 2));
-                        int row = int.Parse(strValue.Substring(3, 2));
-                        int vialNo = int.Parse(strValue);
+                        // parsed from the four characters after the plate digit.
+                        int plateNo = int.Parse(strValue.Substring(1, 1));
+                        int col = int.Parse(strValue.Substring(2, 2));
+                        int row = int.Parse(strValue.Substring(4, 2));
+                        int vialNo = int.Parse(strValue.Substring(2, 4));
                         resolveResult += OnASmplResolveASActualSampleNumber(plateNo, col, row, vialNo);
                     }
                 }

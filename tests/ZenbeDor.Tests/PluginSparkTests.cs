@@ -141,7 +141,7 @@ namespace ZenbeDor.Tests
             Func<string, object> info = key => smpl.Info.First(u => (string)u.Key == key).Value;
             WaitFor(() => "Running".Equals(info("程序状态")));
             Assert.Equal(12, info("当前瓶号"));
-            Assert.Equal(1.4f, info("已分析[min]"));
+            Assert.Equal(12.5f, info("已分析[min]"));
 
             smpl.Stop(false, Sampler.StopMode.Seq);
             Assert.Equal(Sampler.Status.Stop, smpl.SmplStatus);
