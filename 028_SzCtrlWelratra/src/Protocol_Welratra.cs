@@ -36,7 +36,10 @@ namespace SzCtrlWelratra
                 else
                 {
                     if(num==1)
-                        data = Convert.ToInt16(value).ToString("X2").PadLeft(4, '0');
+                    {
+                        int v = Convert.ToInt32(value);
+                        data = (v > short.MaxValue ? Convert.ToUInt16(v) : unchecked((ushort)Convert.ToInt16(v))).ToString("X2").PadLeft(4, '0');
+                    }
                     else
                     {
 
