@@ -177,22 +177,22 @@ namespace SzCtrlWelratra.Win
             SysParam data = (Ctrls[0] as IUCASampler_Welratra).SysData;
 
             // Assigning a NumericUpDown Value outside its Minimum..Maximum throws. Most boxes keep
-            // the 0..100 range and the loop volume allows 0..500, so a larger device value stops
-            // the later fields from updating.
+            // the 0..100 range and the loop volume allows 0..500, so each device value is held
+            // to its box's limits before it is assigned.
             cbSpec.Invoke(new EventHandler((sender, evt) => {
                 cbSpec.SelectedItem = data.SyringSpec;
             }));
             nudASegment.Invoke(new EventHandler((sender, evt) => {
-                nudASegment.Value = (Decimal)data.AirSegment;
+                nudASegment.Value = FitToBox(nudASegment, (Decimal)data.AirSegment);
             }));
             nudTSegment.Invoke(new EventHandler((sender, evt) => {
-                nudTSegment.Value = (Decimal)data.TransferSegment;
+                nudTSegment.Value = FitToBox(nudTSegment, (Decimal)data.TransferSegment);
             }));
             nudEVolume.Invoke(new EventHandler((sender, evt) => {
-                nudEVolume.Value = (Decimal)data.ExtraVolume;
+                nudEVolume.Value = FitToBox(nudEVolume, (Decimal)data.ExtraVolume);
             }));
             nudSLVolume.Invoke(new EventHandler((sender, evt) => {
-                nudSLVolume.Value = data.SampleLoopVolume;
+                nudSLVolume.Value = FitToBox(nudSLVolume, data.SampleLoopVolume);
             }));
             cbUVSensor.Invoke(new EventHandler((sender, evt) =>
             {
@@ -200,20 +200,25 @@ namespace SzCtrlWelratra.Win
             }));
             nudILength.Invoke(new EventHandler((sender, evt) =>
             {
-                nudILength.Value = data.ImpulseLength;
+                nudILength.Value = FitToBox(nudILength, data.ImpulseLength);
             }));
             nudLWTime.Invoke(new EventHandler((sender, evt) =>
             {
-                nudLWTime.Value = data.LiquidWaitTime;
+                nudLWTime.Value = FitToBox(nudLWTime, data.LiquidWaitTime);
             }));
             nudVSDepth.Invoke(new EventHandler((sender, evt) =>
             {
-                nudVSDepth.Value = data.VialSensorDepth;
+                nudVSDepth.Value = FitToBox(nudVSDepth, data.VialSensorDepth);
             }));
             cbSType.Invoke(new EventHandler((sender, evt) =>
             {
                 cbSType.SelectedIndex = data.SyringType;
             }));
+        }
+
+        private static Decimal FitToBox(NumericUpDown nud, Decimal v)
+        {
+            return Math.Max(nud.Minimum, Math.Min(nud.Maximum, v));
         }
     }
 }
