@@ -342,19 +342,25 @@ namespace SzCtrlWelratra.Win
                     }
                     else if ($"{Protocol_Welratra.QPumpAddr.DP_u16_Pump_Min_Pressure}" == cmd.Flag)
                     {
-                        // Pressure limits are read as whole bar with no scaling.
-                        this.minPress = (float) Convert.ToInt16(data, 0x10);
-                        resolvedInfo = "[Device Param]最小压力=" + this.minPress + " Bar";
+                        // Pressure limits are read as whole bar and stored in the current unit.
+                        this.minPress = Util.ConvertPressUnit((float) Convert.ToInt16(data, 0x10), PressUnit.Bar, this.unit);
+                        resolvedInfo = "[Device Param]最小压力=" + this.minPress + " " + this.unit;
                     }
                     else if ($"{Protocol_Welratra.QPumpAddr.DP_u16_Pump_Max_Pressure}" == cmd.Flag)
                     {
-                        this.maxPress = (float) Convert.ToInt16(data, 0x10);
-                        resolvedInfo = "[Device Param]最大压力=" + this.maxPress + " Bar";
+                        this.maxPress = Util.ConvertPressUnit((float) Convert.ToInt16(data, 0x10), PressUnit.Bar, this.unit);
+                        resolvedInfo = "[Device Param]最大压力=" + this.maxPress + " " + this.unit;
+                    }
+                    else if ($"{Protocol_Welratra.QPumpAddr.DP_u16_Valve_Purge}" == cmd.Flag)
+                    {
+                        // The device numbers purge valves from 1, and purgeValve is 0-based.
+                        this.purgeValve = Convert.ToInt16(data, 0x10) - 1;
+                        resolvedInfo = "[Device Param]清洗阀号=" + this.purgeValve;
                     }
                     else if ($"{Protocol_Welratra.QPumpAddr.DP_u16_Pump_Max_Pressure_Purge}" == cmd.Flag)
                     {
-                        this.purgeMaxPress = new float?((float) Convert.ToInt16(data, 0x10));
-                        resolvedInfo = "[Device Param]最大清洗压力=" + this.purgeMaxPress + " Bar";
+                        this.purgeMaxPress = new float?(Util.ConvertPressUnit((float) Convert.ToInt16(data, 0x10), PressUnit.Bar, this.unit));
+                        resolvedInfo = "[Device Param]最大清洗压力=" + this.purgeMaxPress + " " + this.unit;
                     }
                     else if ($"{Protocol_Welratra.QPumpAddr.WELRATRA_u16_DeviceID}" == cmd.Flag)
                     {
