@@ -309,7 +309,7 @@ namespace SzCtrlTest.Data
                 l_auxData.HeaterSet
             });
             // Aux steps use the same five-column table as the oven. Their positions map the same
-            // way when written here, but ConvertToAuxData fills its array in a different index
+            // way when written here, and ConvertToAuxData fills its array in the same index
             // order.
             foreach (string[] temps in l_auxData.Temps)
             {
@@ -596,8 +596,8 @@ namespace SzCtrlTest.Data
         }
 
         /// <summary>
-        /// Aux steps are filled in the order Temp, Rate, NextTemp, BalanceTime, RunTime. This
-        /// differs from the oven order, although both tables share the same columns.
+        /// Aux steps are filled in the order Temp, RunTime, Rate, NextTemp, BalanceTime. This
+        /// matches the oven order, as both tables share the same columns.
         /// </summary>
         private AuxData ConvertToAuxData(System.Data.DataTable table, System.Data.DataTable tempsTable)
         {
@@ -614,10 +614,10 @@ namespace SzCtrlTest.Data
                     {
                         string[] temps = new string[5];
                         temps[0] = (string)CommUtil.ConvertRowToData(tempsTable.Rows[i], "Temp", typeof(string), "");
-                        temps[1] = (string)CommUtil.ConvertRowToData(tempsTable.Rows[i], "Rate", typeof(string), "");
-                        temps[2] = (string)CommUtil.ConvertRowToData(tempsTable.Rows[i], "NextTemp", typeof(string), "");
-                        temps[3] = (string)CommUtil.ConvertRowToData(tempsTable.Rows[i], "BalanceTime", typeof(string), "");
-                        temps[4] = (string)CommUtil.ConvertRowToData(tempsTable.Rows[i], "RunTime", typeof(string), "");
+                        temps[1] = (string)CommUtil.ConvertRowToData(tempsTable.Rows[i], "RunTime", typeof(string), "");
+                        temps[2] = (string)CommUtil.ConvertRowToData(tempsTable.Rows[i], "Rate", typeof(string), "");
+                        temps[3] = (string)CommUtil.ConvertRowToData(tempsTable.Rows[i], "NextTemp", typeof(string), "");
+                        temps[4] = (string)CommUtil.ConvertRowToData(tempsTable.Rows[i], "BalanceTime", typeof(string), "");
                         auxData.Temps.Add(temps);
                     }
                     catch (Exception ex)
@@ -826,7 +826,7 @@ namespace SzCtrlTest.Data
         {
             System.Data.DataTable table = new System.Data.DataTable(name);
             table.Columns.AddRange(new System.Data.DataColumn[]{
-                new System.Data.DataColumn("Temp", typeof(int)),
+                new System.Data.DataColumn("Temp", typeof(string)),
                 new System.Data.DataColumn("RunTime", typeof(string)),
                 new System.Data.DataColumn("Rate", typeof(string)),
                 new System.Data.DataColumn("NextTemp", typeof(string)),
