@@ -524,12 +524,10 @@ namespace SzDataService
                         {
                             continue;
                         }
-                        // The 5 skips the four-character label plus one space. Trailing spaces
-                        // before the next label stay in the value, and
-                        // Path.GetFileNameWithoutExtension later drops them together with the
-                        // extension.
-                        string logicpath = str.Substring(logicstart + 5, truestart - logicstart - 5);
-                        string truepath = str.Substring(truestart + 5, printstart - truestart - 5);
+                        // The 5 skips the four-character label plus one space. Any remaining
+                        // spaces around the value are trimmed.
+                        string logicpath = str.Substring(logicstart + 5, truestart - logicstart - 5).Trim();
+                        string truepath = str.Substring(truestart + 5, printstart - truestart - 5).Trim();
 
                         list.Add(new string[] { time, logicpath, truepath,prjCode });
                     }
