@@ -67,9 +67,11 @@ namespace SzDataService.Util
 
         public static object ConvertNode(XmlNode node, string nodeName, object def, Type type)
         {
-            // This throws if no child node matches nodeName, because that exception happens
-            // outside the conversion's try block.
-            return ConvertParseValue(node.SelectSingleNode(nodeName).InnerText, def, type);
+            // If no child node matches nodeName, def is returned.
+            XmlNode child = node.SelectSingleNode(nodeName);
+            if (child == null)
+                return def;
+            return ConvertParseValue(child.InnerText, def, type);
         }
 
         public static XmlElement NewNode(XmlDocument doc, string nodeName, object value)
