@@ -26,9 +26,9 @@ namespace SzIDataService.Data {
         /// 默认值
         /// </summary>
         public override void Default() {
-            // OvenData.Default is not called here, so ProgList stays null until it is set
-            // elsewhere. UpdateInfoStr throws in that state.
+            // OvenData.Default is called here, so ProgList starts as an empty list.
             OvenData = new OvenData();
+            OvenData.Default();
         }
 
         /// <summary>
