@@ -171,14 +171,14 @@ namespace SzIDataService.Data
                 for (int i = 0; i < PumpProgs.Count; i++)
                 {
                     infoStr += "[lgTable.Row]" + PumpProgs[i].Time;
-                    // Unlike the gradient rows, these cells are not filtered by Use, so the row
-                    // can have more cells than the header has columns.
-                    if (PumpSvs.Count > 0 && PumpSvs[0].Ope == 1) infoStr += "| " + PumpProgs[i].Sv0;
-                    if (PumpSvs.Count > 1 && PumpSvs[1].Ope == 1) infoStr += "| " + PumpProgs[i].Sv1;
-                    if (PumpSvs.Count > 2 && PumpSvs[2].Ope == 1) infoStr += "| " + PumpProgs[i].Sv2;
-                    if (PumpSvs.Count > 3 && PumpSvs[3].Ope == 1) infoStr += "| " + PumpProgs[i].Sv3;
-                    if (PumpSvs.Count > 4 && PumpSvs[4].Ope == 1) infoStr += "| " + PumpProgs[i].Sv4;
-                    if (PumpSvs.Count > 5 && PumpSvs[5].Ope == 1) infoStr += "| " + PumpProgs[i].Sv5;
+                    // Like the gradient rows, these cells are filtered by Use, so the row
+                    // matches the header columns.
+                    if (PumpSvs.Count > 0 && PumpSvs[0].Ope == 1 && PumpSvs[0].Use) infoStr += "| " + PumpProgs[i].Sv0;
+                    if (PumpSvs.Count > 1 && PumpSvs[1].Ope == 1 && PumpSvs[1].Use) infoStr += "| " + PumpProgs[i].Sv1;
+                    if (PumpSvs.Count > 2 && PumpSvs[2].Ope == 1 && PumpSvs[2].Use) infoStr += "| " + PumpProgs[i].Sv2;
+                    if (PumpSvs.Count > 3 && PumpSvs[3].Ope == 1 && PumpSvs[3].Use) infoStr += "| " + PumpProgs[i].Sv3;
+                    if (PumpSvs.Count > 4 && PumpSvs[4].Ope == 1 && PumpSvs[4].Use) infoStr += "| " + PumpProgs[i].Sv4;
+                    if (PumpSvs.Count > 5 && PumpSvs[5].Ope == 1 && PumpSvs[5].Use) infoStr += "| " + PumpProgs[i].Sv5;
                     infoStr += "\r\n";
                 }
                 infoStr += "[lgTable.End]\r\n";
