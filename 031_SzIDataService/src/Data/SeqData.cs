@@ -280,7 +280,7 @@ namespace SzIDataService.Data {
 
         /// <summary>
         /// A null source leaves every field at its default, and titleList and valueList stay null
-        /// until the Update methods run. BaseLine is not copied here, unlike in LoadFrom.
+        /// until the Update methods run. BaseLine is copied here, as in LoadFrom.
         /// </summary>
         public SeqData(SeqData data) {
             if (data == null) return;
@@ -299,6 +299,7 @@ namespace SzIDataService.Data {
             Dilute = data.Dilute;
             Print = data.Print;
             PrintStyle = data.PrintStyle;
+            BaseLine = data.BaseLine;
             IsAnalyTimeSetByPumpGradTime = data.IsAnalyTimeSetByPumpGradTime;
             IsAnalyTimeSetByOvenRampTime = data.IsAnalyTimeSetByOvenRampTime;
             ConstantVolume = data.ConstantVolume;
@@ -347,7 +348,7 @@ namespace SzIDataService.Data {
         }
 
         /// <summary>
-        /// Throws if seqData is null. Unlike the copy constructor, this also copies BaseLine.
+        /// Throws if seqData is null. Like the copy constructor, this also copies BaseLine.
         /// </summary>
         public virtual void LoadFrom(SeqData seqData) {
             AnalyTime = seqData.AnalyTime;
