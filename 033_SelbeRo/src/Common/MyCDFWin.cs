@@ -55,8 +55,8 @@ namespace SelbeRo.Common
             cdfWin.Show();
         }
         /// <summary>
-        /// Builds a project-backed file descriptor. project is dereferenced for ProjectName, so a
-        /// method whose project is not found throws here even though OpenRight allows null.
+        /// Builds a project-backed file descriptor. A method whose project is not found gets an
+        /// empty ProjectName, as OpenRight also allows a null project.
         /// </summary>
         public void Show(CyroDor.WinProjectMethod method)
         {
@@ -68,7 +68,7 @@ namespace SelbeRo.Common
             cdfFile.Id = method.FilePath;
             cdfFile.ProjectId = method.ProjectId;
             cdfFile.OpenRight = SysConfig.ProjectManage.GetOpenRightByProjectAndUser(project!=null?project.Id:null, fromManage.User.Id);
-            cdfFile.ProjectName = (project.Group != null ? project.Group.FullPath + "\\" : "") + project.Name;
+            cdfFile.ProjectName = project != null ? (project.Group != null ? project.Group.FullPath + "\\" : "") + project.Name : "";
             cdfFile.LFullPath = method.FileFullName;
             // Physical path is the type's directory, then FilePath, then the type as extension.
             cdfFile.RFullPath = SysConfig.ProjectManage.GetFileDirByType(method.Type)
