@@ -286,7 +286,7 @@ namespace SelbeRo.Common
             {
                 // If closing throws, the form stays open, so the link is not left behind in an
                 // unknown state.
-                if (com.IsOpen) com.Close();
+                if (com != null && com.IsOpen) com.Close();
             }
             catch (Exception ex)
             {
