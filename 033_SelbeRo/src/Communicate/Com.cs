@@ -426,8 +426,9 @@ namespace SelbeRo.Communicate
             revCmd.Data = datas;
             // A received chunk is tagged with the flag that is still awaited when it arrives, so
             // handlers can match it to the request.
-            if (flagCmd != null && flagCmd.Flag != null)
-                revCmd.Flag = flagCmd.Flag;
+            Cmd curFlagCmd = flagCmd;
+            if (curFlagCmd != null && curFlagCmd.Flag != null)
+                revCmd.Flag = curFlagCmd.Flag;
 
             receQueue.Enqueue(revCmd);
         }
@@ -474,24 +475,25 @@ namespace SelbeRo.Communicate
                             // Interval 0 and flagWaitTime 300, the wait gives up when i1 reaches
                             // 301.
                             int i1 = 0;
-                            while (flagCmd != null && flagCmd.Flag != null)
+                            Cmd curFlagCmd;
+                            while ((curFlagCmd = flagCmd) != null && curFlagCmd.Flag != null)
                             {
                                 // A positive per-command Interval overrides flagWaitTime as the
                                 // number of wait steps.
-                                int interval = flagCmd.Interval > 0 ? flagCmd.Interval : flagWaitTime;
+                                int interval = curFlagCmd.Interval > 0 ? curFlagCmd.Interval : flagWaitTime;
                                 if (i1 > interval) //说明没有收到标志命令回复，不等了
                                 {
                                     if (noResponseWithFlagCmds != null && noResponseWithFlagCmds.Count > 0)
                                     {
                                         for (int i = 0; i < noResponseWithFlagCmds.Count; i++)
                                         {
-                                            log.Debug("仪器没有返回信息 " + flagCmd.Flag);
-                                            noResponseWithFlagCmds[i](flagCmd);
+                                            log.Debug("仪器没有返回信息 " + curFlagCmd.Flag);
+                                            noResponseWithFlagCmds[i](curFlagCmd);
                                         }
                                     }
                                     // Setting Flag to null rather than flagCmd ends this loop and
                                     // lets later commands go out, while FlagCmd stays non-null.
-                                    flagCmd.Flag = null; //设为null，让其他命令能发送
+                                    curFlagCmd.Flag = null; //设为null，让其他命令能发送
                                     break;
                                 }
                                 i1++;
