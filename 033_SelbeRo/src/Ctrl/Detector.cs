@@ -448,7 +448,7 @@ namespace SelbeRo.Ctrl
 
         /// <summary>
         /// Closing adds the elapsed run and lamp time to the totals. Opening restarts both clocks
-        /// and counts one more lamp start. lampDOn is not changed here.
+        /// and counts one more lamp start. lampDOn is set to the new state.
         /// </summary>
         public virtual void SwitchLamp(InstruManage instruManage, bool open)
         {
@@ -465,6 +465,7 @@ namespace SelbeRo.Ctrl
                 if (runStartTime != null) runSec += (DateTime.Now - (DateTime)runStartTime).TotalSeconds;
                 if (lampOnStartTime != null) allLampOnSec += (DateTime.Now - (DateTime)lampOnStartTime).TotalSeconds;
             }
+            lampDOn = open;
             instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, open ? Lang.PS("开灯") : Lang.PS("关灯")));
         }
 
