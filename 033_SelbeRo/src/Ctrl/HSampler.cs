@@ -140,7 +140,7 @@ namespace SelbeRo.Ctrl
                 analyTmr.Enabled = false;
                 // End time is taken as start plus the planned length rather than the moment this
                 // handler runs.
-                analyEndTime = analyStartTime.Value.AddMilliseconds(analyTmr.Interval);
+                analyEndTime = analyStartTime.Value.AddMilliseconds(currSeq.AnalyTime * 60 * 1000);
                 log.Debug("准备AnalyStop");
                 AnalyStop(true);
                 log.Debug("准备PrepareStop");
