@@ -55,7 +55,7 @@ namespace SelbeRo.Ctrl
             chnlPress.Freq = 1;
             chnlFlow = new WinSignal(this, id + "_chnl1");
             chnlFlow.Name = name + "(" + Lang.PS("流速") + ")";
-            chnlFlow.Unit = "ul/min";
+            chnlFlow.Unit = "ml/min";
             chnlFlow.Freq = 1;
             this.comNote = Lang.PS("通讯连上后将停止泵");
 
@@ -693,7 +693,7 @@ namespace SelbeRo.Ctrl
                 chnlPress.Signal = press;
                 chnlPress.Unit = unit + "";
                 chnlFlow.Signal = flow;
-                chnlFlow.Unit = "ul/min";
+                chnlFlow.Unit = "ml/min";
                 DisplayPressSignal(chnlPress);
                 DisplayFlowSignal(chnlFlow);
             }
