@@ -763,7 +763,7 @@ namespace SelbeRo.Ctrl
                                         // rate|, rounded to two decimals. For example, going from
                                         // 50 to 200 at a rate of 10 adds 15 minutes. The first row
                                         // has no rate and only contributes its hold. A zero rate
-                                        // produces infinity or NaN, which passes the check below.
+                                        // produces infinity or NaN, which the check below rejects.
                                         rampmin += Math.Abs((float)Math.Round((curtemp - lasttemp) / curRate, 2));
                                     }
                                     rampmin += gdata.OvenData.ProgList[j].Hold;
@@ -774,7 +774,7 @@ namespace SelbeRo.Ctrl
                             }
                         }
                     }
-                    if (rampmin <= 0)
+                    if (!(rampmin > 0) || float.IsInfinity(rampmin))
                         throw new Exception(Lang.PS("分析时间更新为{0}min[柱箱温度时间为{1}min，设置无效]", min, rampmin));
                     min = rampmin;
                     log.Debug("分析时间更新为柱箱温度时间=" + min);
