@@ -25,6 +25,7 @@ namespace SelbeRo.Ctrl
         protected DateTime progStartTime;
         protected DateTime progEndTime;
         protected int progId = 0;
+        private readonly object progLock = new object();
 
         /// <summary>
         /// Indexed like valveIds; 1 and 2 display as open and closed, any other value is shown as
@@ -83,24 +84,27 @@ namespace SelbeRo.Ctrl
             (this.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, this.Name,
                 Lang.PS("开始时间程序")));
 
-            // Kept by reference, so changes the caller makes to these collections later affect the
-            // running program.
-            this.valveIds = valveIds;
-            this.timeOpes = timeOpes;
-            this.valveStatus = new int[valveIds.Length];
+            lock (progLock)
+            {
+                // Kept by reference, so changes the caller makes to these collections later affect the
+                // running program.
+                this.valveIds = valveIds;
+                this.timeOpes = timeOpes;
+                this.valveStatus = new int[valveIds.Length];
 
-            // Polls every 100 ms; step times are checked against elapsed minutes, so timing
-            // resolution is about this interval.
-            progTmr.Interval = 100;
+                // Polls every 100 ms; step times are checked against elapsed minutes, so timing
+                // resolution is about this interval.
+                progTmr.Interval = 100;
+
+                progStartTime = DateTime.Now;
+                progId = 0;
+                log.Debug("StartProg");
+                // Step 0 runs at once regardless of its time, and progId then points at the next step;
+                // an empty timeOpes throws here.
+                ValveProgStep(progId);
+                progId ++;
+            }
             progTmr.Enabled = true;
-
-            progStartTime = DateTime.Now;
-            progId = 0;
-            log.Debug("StartProg");
-            // Step 0 runs at once regardless of its time, and progId then points at the next step;
-            // an empty timeOpes throws here.
-            ValveProgStep(progId);
-            progId ++;
         }
 
         public virtual void StopProg()
@@ -137,18 +141,21 @@ namespace SelbeRo.Ctrl
         {
             try
             {
-                float min = (float)(DateTime.Now - progStartTime).TotalMinutes;
+                lock (progLock)
+                {
+                    float min = (float)(DateTime.Now - progStartTime).TotalMinutes;
 
-                // Runs every step whose time has passed, so several steps can fire in one tick if
-                // the timer fell behind. Example: at 2.5 min, steps at 1.0 and 2.0 both run.
-                while (progId < timeOpes.Count && timeOpes[progId].Key <= min)
-                {
-                    ValveProgStep(progId);
-                    progId ++;
-                }
-                if (!(progId < timeOpes.Count))
-                {
-                    StopProg();
+                    // Runs every step whose time has passed, so several steps can fire in one tick if
+                    // the timer fell behind. Example: at 2.5 min, steps at 1.0 and 2.0 both run.
+                    while (progId < timeOpes.Count && timeOpes[progId].Key <= min)
+                    {
+                        ValveProgStep(progId);
+                        progId ++;
+                    }
+                    if (!(progId < timeOpes.Count))
+                    {
+                        StopProg();
+                    }
                 }
             }
             catch (Exception ee)
