@@ -56,7 +56,7 @@ namespace SelbeRo.CtrlGLPUC
         public override void UpdateGLP()
         {
             IGLPUCDetector ctrl = glpUC as IGLPUCDetector;
-
+            if (ctrl == null) return;
             CyroDor.Win.WinGLPDetector wctrl = SysConfig.IdentifyManage.GetGLPDetector(ctrl.Id);
             if (wctrl == null) wctrl = new CyroDor.Win.WinGLPDetector();
 
