@@ -274,9 +274,9 @@ namespace SelbeRo.CtrlUC
             cbProgEnd.SelectedIndex = myData.ProgEnd;
             if (myData.ProgBlankFiles != null && myData.ProgBlankFiles != string.Empty)
             {
-                // The files are split on ',' here, but ConvertToData joins them with ';', so a
-                // list saved with more than one entry comes back as one string.
-                string[] bf = myData.ProgBlankFiles.Split(',');
+                // The files are split on ';' as ConvertToData joins them, after dropping the
+                // final ';' so the slot count is kept.
+                string[] bf = (myData.ProgBlankFiles.EndsWith(";") ? myData.ProgBlankFiles.Remove(myData.ProgBlankFiles.Length - 1) : myData.ProgBlankFiles).Split(';');
                 progBlankMethods = new WinProjectMethod[bf.Length];
                 for (int i = 0; i < bf.Length; i++)
                 {
@@ -432,7 +432,8 @@ namespace SelbeRo.CtrlUC
                 int[] idxs = new int[dgvProg.SelectedRows.Count];
                 for (int i = 0; i < dgvProg.SelectedRows.Count; i++)
                     idxs[i] = dgvProg.SelectedRows[i].Index;
-                for (int i = 0; i < idxs.Length; i++)
+                Array.Sort(idxs);
+                for (int i = idxs.Length - 1; i >= 0; i--)
                 {
                     // The new-row placeholder cannot be removed, so it is skipped.
                     if (dgvProg.Rows[idxs[i]].IsNewRow)
