@@ -1031,13 +1031,10 @@ namespace SelbeRo.CtrlUC
             try
             {
                 var set = ConvertToSet(dgvSet.Rows[e.RowIndex]);
-                // Each row's limits are checked against every connected pump, not only the pump in
-                // this row.
-                for (var i = 0; i < Ctrls.Count; i++)
-                {
-                    (Ctrls[i] as IUCPump).ValidatePressLimit(set.MinPress, set.MaxPress, set.Unit);
-                    (Ctrls[i] as IUCPump).ValidateFlow(set.Flow);
-                }
+                // Each row's limits are checked against the pump in this row only.
+                var pump = dgvSet.Rows[e.RowIndex].HeaderCell.Tag as IUCPump;
+                pump.ValidatePressLimit(set.MinPress, set.MaxPress, set.Unit);
+                pump.ValidateFlow(set.Flow);
             }
             catch (Exception ex)
             {
