@@ -734,7 +734,7 @@ namespace SelbeRo.CtrlUC
                         DataGridViewRow nextRow = dgvSeq.Rows[currRow.Index + 1];
 
                         int nextIndex = nextRow.Index;
-                        if (currRow.Index < maxRow)
+                        if (currRow.Index < maxRow && (nextRow.Tag as SeqData).Status == 0)
                         {
                             (ucData as SeqUCData).SeqList[currInde] = nextRow.Tag as SeqData;
                             (ucData as SeqUCData).SeqList[nextIndex] = currRow.Tag as SeqData;
@@ -1002,7 +1002,7 @@ namespace SelbeRo.CtrlUC
                     WinProjectMethod winProjectMethod = dgvSeq.Rows[e.RowIndex].Cells[e.ColumnIndex].Tag as WinProjectMethod;
                     // The group is reloaded by id so the dialog opens on the group as it currently
                     // is.
-                    if (winProjectMethod.MethodGroup != null)
+                    if (winProjectMethod != null && winProjectMethod.MethodGroup != null)
                         winProjectMethod.MethodGroup = SysConfig.ProjectManage.GetProjectMethodGroup(winProjectMethod.MethodGroup.Id);
                     saveNameDlg.SetCurrMethod(winProjectMethod);
                     if (saveNameDlg.ShowDlg(EnumWinProjectMethodType.CDF, ctrlsForm.Project, ctrlsForm.InsManage) == DialogResult.OK)
