@@ -202,10 +202,10 @@ namespace SelbeRo.CtrlUC
             tbPrintStyle.Text = System.IO.Path.GetFileNameWithoutExtension(d.PrintStyle);
             tbBaseLine.Text = d.BaseLine;
 
-            // Relies on InsManage being set; the pump option shows only on style 0 instruments
+            // Both options stay hidden without an attached instrument; the pump option shows only on style 0 instruments
             // with a pump, and the oven option only on style 1 instruments with GC.
-            cboxAnalyTimeByPumpGradTime.Visible = d.ShowIsAnalyTimeSetByPumpGradTime && ctrlsForm.InsManage.Instru.Style == 0 && ctrlsForm.InsManage.HasPump;
-            cboxAnalyTimeByOvenRampTime.Visible = d.ShowIsAnalyTimeSetByOvenRampTime && ctrlsForm.InsManage.Instru.Style == 1 && ctrlsForm.InsManage.HasGC;
+            cboxAnalyTimeByPumpGradTime.Visible = d.ShowIsAnalyTimeSetByPumpGradTime && ctrlsForm.InsManage != null && ctrlsForm.InsManage.Instru.Style == 0 && ctrlsForm.InsManage.HasPump;
+            cboxAnalyTimeByOvenRampTime.Visible = d.ShowIsAnalyTimeSetByOvenRampTime && ctrlsForm.InsManage != null && ctrlsForm.InsManage.Instru.Style == 1 && ctrlsForm.InsManage.HasGC;
         }
 
         public override void InitOpeEnabled(bool canCtrl)
@@ -712,8 +712,17 @@ namespace SelbeRo.CtrlUC
         {
             // Uses the same two-decimal rounding as validation, and sends the value straight to
             // the running sequence without storing it in the entry.
-            float newAnalyTime = float.Parse(float.Parse(tbAnalyTime.Text).ToString("0.00"));
-            (this.Ctrls[0] as IUCSequen).UpdateAnalyTime(newAnalyTime);
+            try
+            {
+                float newAnalyTime = float.Parse(float.Parse(tbAnalyTime.Text).ToString("0.00"));
+                (this.Ctrls[0] as IUCSequen).UpdateAnalyTime(newAnalyTime);
+            }
+            catch (Exception ex)
+            {
+                log.Error(ex.Message);
+                log.Error(ex.StackTrace);
+                MessageBox.Show(ex.Message);
+            }
         }
 
         #region 右键菜单
