@@ -555,11 +555,11 @@ namespace SelbeRo.Manage
         public void SwitchUser(WinUser winUser)
         {
             // Both the current and the new user must be set, because their names go into the audit
-            // text.
+            // text. The text's placeholders start at {1}, as in the language files, so {0} is empty.
             SysConfig.ProjectManage.NewProjectAudit(
                 this.Project,
                 EnumWinAuditItem.InstruOperate,//仪器管理
-                Lang.PS("切换用户[{1}]为[{2}]",this.User.UserName,winUser.UserName),
+                Lang.PS("切换用户[{1}]为[{2}]","",this.User.UserName,winUser.UserName),
                 ""
                 , this.User, this.Instru.Name);
             this.User = winUser;
