@@ -202,10 +202,10 @@ namespace SelbeRo
             p.StartInfo.WorkingDirectory = exePath;
             p.StartInfo.FileName = "surveydb.bat";
             p.StartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
-            // The process is killed right after start, so the batch file is given no guaranteed
-            // time to finish.
+            // The batch file is waited on until it finishes, so the service is started before
+            // any connection is made.
             p.Start();
-            p.Kill();
+            p.WaitForExit();
         }
         #endregion
     }
