@@ -145,10 +145,10 @@ namespace SelbeRo.UserCtrls
         /// <returns></returns>
         private List<WinSignal>[] RemoveSignals()
         {
-            // Locked on the array so points added by ShowSignals during the copy are neither lost
+            // Locked on the same object as ShowSignals so points added during the copy are neither lost
             // nor moved twice. Only the count seen at entry is moved, and every list is replaced
             // by an empty one in the result.
-            lock (signals)
+            lock (thisLock)
             {
                 List<WinSignal>[] newSignals = new List<WinSignal>[signals.Length];
                 int[] countSum = new int[signals.Length];
@@ -485,6 +485,10 @@ namespace SelbeRo.UserCtrls
                         }
                         for (int i = numCountFact; i < cdfSignals.Count; i++) AddSignals(cdfSignals[i]);
                     }
+                    else
+                    {
+                        for (int i = 0; i < cdfSignals.Count; i++) AddSignals(cdfSignals[i]);
+                    }
                 }
             }
             catch (Exception ex)
@@ -579,7 +583,7 @@ namespace SelbeRo.UserCtrls
                                 #region 原始信号保存到txt
                                 // Once 1000 values are queued, a writer thread starts. Any further
                                 // signals arriving before it drains the queue can start more
-                                // threads, and those wait on isSavingOrigSignal.
+                                // threads, and those wait on the lock.
                                 if (saveOrigSignals[i].Count >= 1000)
                                 {
                                     log.Debug("准备写入文件，数量：" + saveOrigSignals[i].Count);
@@ -877,9 +881,9 @@ namespace SelbeRo.UserCtrls
             if (txtcurr_filepath != null) txtcurr_filepath = Constant.DIR_APP + txtcurr_filepath;
             #endregion
             #region 谱图文件相关信息
-            // cdfInfoItems is only set by CdfSample, so a save without it depends on it being set
-            // earlier.
-            cdfInfoItems.InjectionDateTimeStamp = analyTime.ToString("yyyyMMddHHmmss");
+            // cdfInfoItems is only set by CdfSample, so it is only stamped when it has been set.
+            if (cdfInfoItems != null)
+                cdfInfoItems.InjectionDateTimeStamp = analyTime.ToString("yyyyMMddHHmmss");
             var cdfFileNames = base.SaveFile(saveFileFullPath, overlap, print, InsManage.User.UserName, sign, printStyle, info,
                 txt_dir, txt_res_save, txtcurr_filepath, cdfInfoItems);
             #endregion
@@ -897,7 +901,7 @@ namespace SelbeRo.UserCtrls
                 // more values are queued during the write.
                 for (int i = 0; i < InsManage.Channels.Length; i++)
                 {
-                    if (saveOrigSignals[i].Count > 0)
+                    if (saveOrigSignals != null && saveOrigSignals[i].Count > 0)
                     {
                         Thread thread = new Thread(new ParameterizedThreadStart(SaveOrigSignalTxt));
                         thread.Start(i);
@@ -1141,8 +1145,9 @@ namespace SelbeRo.UserCtrls
         private void SaveOrigSignalTxt(object signalId)
         {
             if (saveOrigSignalTxt == null) return;
-            // Writers are serialized by polling the flag. The check and the set are separate
-            // steps, so two threads can still enter together.
+            // Writers hold the same lock as ShowSignals, so only one writer runs at a time and
+            // the queue is not changed during the write.
+            Monitor.Enter(thisLock);
             while (isSavingOrigSignal)
             {
                 System.Threading.Thread.Sleep(1);
@@ -1196,6 +1201,7 @@ namespace SelbeRo.UserCtrls
                 if (sw != null) sw.Close();
                 if (fs != null) fs.Close();
                 isSavingOrigSignal = false;
+                Monitor.Exit(thisLock);
             }
         }
         
