@@ -130,6 +130,7 @@ namespace SelbeRo.UserCtrls
             // Unless RestoreDir is set, every showing starts at the project root and forgets the
             // last folder browsed.
             if (!RestoreDir) currMethodGroup = null;
+            btnBack.Enabled = currMethodGroup != null;
             this.Text = (save ? Lang.PS("保存文件") : Lang.PS("打开文件")) + "[" + type + "]";
             this.dir = SysConfig.ProjectManage.GetFileDirByType(type);
             this.project = project;
@@ -458,6 +459,7 @@ namespace SelbeRo.UserCtrls
 
                     // Folder names are checked against the target folder. "A\B\" pasted into "C\"
                     // becomes "C\B\".
+                    if (currMethodGroup != null && currMethodGroup.GroupPath.StartsWith(group.GroupPath, StringComparison.OrdinalIgnoreCase)) continue;
                     WinProjectMethodGroup exist = SysConfig.ProjectManage.GetProjectMethodGroup(project, type, (currMethodGroup != null ? currMethodGroup.GroupPath : "") + new DirectoryInfo(group.GroupPath).Name + "\\");
                     if (exist != null) continue;
 
