@@ -163,6 +163,10 @@ namespace SelbeRo.UserCtrls
 				if (tnNew == null)
 					return;
 
+				for (TreeNode tn = tnNew; tn != null; tn = tn.Parent)
+					if (tn == cutTreeNode)
+						return;
+
 				WinProjectMethodGroup winGroup = cutTreeNode.Tag as WinProjectMethodGroup;
 				string newName = new DirectoryInfo(winGroup.GroupPath).Name;
 				// The cut folder keeps its last segment under the target. Cutting "B\\C\\" onto
@@ -288,6 +292,7 @@ namespace SelbeRo.UserCtrls
 		{
 			if (e.Button == MouseButtons.Right)
 			{
+				tvGroup.SelectedNode = e.Node;
 				deleteToolStripMenuItem.Visible = e.Node.Tag != null;
 				cutToolStripMenuItem.Visible = e.Node.Tag != null;
 				// Paste shows only after a cut, since the paste handler reads cutTreeNode.
