@@ -76,7 +76,7 @@ namespace SelbeRo.UserCtrls {
                         v1Prog = pumpCtrl.Grad[1];
                         v2Prog = pumpCtrl.Grad[2];
                         v3Prog = pumpCtrl.Grad[3];
-                        if (i == 0) {
+                        if (grads[0] == null) {
                             grads[0] = new List<float>();
                             grads[5] = new List<float>();
                             foreach (PointF pt in flowProg) {
