@@ -261,7 +261,7 @@ namespace SelbeRo.UserCtrls
                     if (seqUc == null) throw new Exception(DefaultMode == 0?"没有可使用的序列":"没有可使用的单针");
 
                     seqUc.DefaultUCData();
-                    (seqUc.UcData as SzIDataService.Data.SeqUCData).Mode = 1;
+                    (seqUc.UcData as SzIDataService.Data.SeqUCData).Mode = DefaultMode.Value;
                 }
                 else
                 {
