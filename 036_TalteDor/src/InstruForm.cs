@@ -206,7 +206,7 @@ namespace TalteDor
                     // default layout is applied instead, so no panel is left hidden; scanDC can be
                     // null and is then skipped.
                     for (int i = 0; i < dcs.Length; i++)
-                        if (dockPanel.Contents.Count(u => u != null && dcs[i] != null && u.GetType() == dcs[i].GetType()) == 0)
+                        if (dcs[i] != null && dockPanel.Contents.Count(u => u != null && u.GetType() == dcs[i].GetType()) == 0)
                         {
                             viewDefaultToolStripMenuItem_Click(null, null);
                             break;
