@@ -21,6 +21,7 @@ namespace TalteDor.Project
         private static log4net.ILog log = log4net.LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private WinProject project;
         private EnumWinAuditItem[] filterAuditItems;
+        private int loadVersion = 0;
         public AuditForm()
         {
             InitializeComponent();
@@ -73,6 +74,7 @@ namespace TalteDor.Project
 
         private void ConvertToDgvAudit(List<WinProjectAudit> audits)
         {
+            int version = ++this.loadVersion;
             this.dgvAudit.Rows.Clear();
             foreach (WinProjectAudit audit in audits)
             {
@@ -103,6 +105,7 @@ namespace TalteDor.Project
                 // This keeps the form responsive while long audit lists are added row by row.
                 // Button clicks can run during this loop.
                 Application.DoEvents();  //使程序持续响应
+                if (version != this.loadVersion) return;
             }
         }
 
@@ -216,7 +219,7 @@ namespace TalteDor.Project
         {
             try
             {
-                if (e.ColumnIndex == clmAuditOperate.Index)
+                if (e.RowIndex >= 0 && e.ColumnIndex == clmAuditOperate.Index)
                 {
 
                     DataGridViewCell cell = dgvAudit.Rows[e.RowIndex].Cells[e.ColumnIndex];
