@@ -107,6 +107,7 @@ namespace TalteDor.Project
             {
                 TreeNode node = new TreeNode(selectedGroup.Name);
                 node.Tag = selectedGroup;
+                node.ContextMenuStrip = CmsEnable ? cms : null;
                 tvGroup.SelectedNode = node;
                 if (selectedGroup.ChildCount > 0)
                     node.Nodes.Add(new TreeNode(""));
@@ -222,6 +223,12 @@ namespace TalteDor.Project
             TreeNode cutParentNode = cutNode.Parent;
             WinProjectGroup cutGroup = cutNode.Tag as WinProjectGroup;
             WinProjectGroup selGroup = tvGroup.SelectedNode.Tag as WinProjectGroup;
+
+            for (TreeNode n = tvGroup.SelectedNode; n != null; n = n.Parent)
+            {
+                if (n.Tag is WinProjectGroup && ((WinProjectGroup)n.Tag).Id == cutGroup.Id)
+                    throw new Exception(SzUtil.Lang.PS("移动出错"));
+            }
 
             // The name check runs before the node is detached, so a clash throws with tree and
             // store unchanged and the cut node still pending.
