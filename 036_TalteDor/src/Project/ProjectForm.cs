@@ -211,6 +211,10 @@ namespace TalteDor.Project
                 // The comment flag counts only while audit is not fully unchecked, because
                 // cbAudit_CheckStateChanged hides the box otherwise.
                 bool bAuditComment = cbAuditComment.Visible && cbAuditComment.Checked;
+                //检查项目重复性
+                WinProject chkProject = MainForm.ProjectManage.GetProject((parent != null) ? parent.Id : null, name);
+                if (chkProject != null && (ope == WinOpe.New || Project == null || chkProject.Id != Project.Id))
+                    throw new Exception(Lang.PS("项目名已存在,请重命名"));
                 if (ope == WinOpe.New)
                 {
                     Project = new WinProject();
@@ -234,10 +238,6 @@ namespace TalteDor.Project
                 Project.IsAudit = bAudit;
                 Project.IsAuditComment = bAuditComment;
                 Project.AuditItems = auditItems;
-                //检查项目重复性
-                WinProject chkProject = MainForm.ProjectManage.GetProject((parent != null) ? parent.Id : null, name);
-                if (chkProject != null && chkProject.Id != Project.Id)
-                    throw new Exception(Lang.PS("项目名已存在,请重命名"));
                 // DialogResult is set only after every check passes. Any exception keeps the
                 // dialog open and shows the message.
                 this.DialogResult = DialogResult.OK;
