@@ -99,7 +99,7 @@ namespace TalteDor.Project
 			// View, edit and audit each need exactly one checked row.
 			if (selProjects.Count != 1) throw new Exception(Lang.PS("请选择一个项目"));
 
-			WinProject p = MainForm.ProjectManage.GetProject(selProjects[0].Id);
+			WinProject p = isLoad ? selProjects[0] : MainForm.ProjectManage.GetProject(selProjects[0].Id);
 			ViewProjectForm vpf = new ViewProjectForm(p);
 			vpf.ShowDialog();
 
