@@ -88,6 +88,9 @@ namespace TalteDor.UC
         {
             // Ctrls
             cbCtrl.Items.Clear();
+            clmInstallCtrl.Items.Clear();
+            clmMaintainCtrl.Items.Clear();
+            clmPerformCtrl.Items.Clear();
             for (int i = 0; i < MainForm.ConfigManage.Ctrls.Count; i++)
             {
                 // The "Name[Product]" text is both what the user sees and the key the
