@@ -118,7 +118,7 @@ namespace DAD.Display
             // it owns.
             Form frm = this.ctrl.Parent.FindForm();
             if (frm is DadForm) (frm as DadForm).WinRefresh();
-            else if (frm.Owner is DadForm)
+            else if (frm != null && frm.Owner is DadForm)
                 (frm.Owner as DadForm).WinRefresh();
         }
     }
