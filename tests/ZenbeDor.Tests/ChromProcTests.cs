@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -88,6 +89,19 @@ namespace ZenbeDor.Tests
                 new object[] { r.integral.Slope, r.integral.MinArea, r.calibFile0, r.caliStyle, r.upRespStyle, r.rsShowPeak });
             var mc = Assert.Single(r.integral.mcs);
             Assert.Equal(prinolio.analysis.ManualStyle.Del, mc.style);
+
+            // Saved under a decimal-comma culture, the factor, scale flag and scale value come back.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                m.upFactor = 1.5f; m.useScaleF = true; m.sfScaleF = 2.5f; m.pfmClmUT = 0.25f;
+                Assert.True(g.Save(new WriteB(m.Write), file));
+                r = new ChromMethod();
+                Assert.True(g.Load(new ReadB(r.Read), file));
+                Assert.Equal(new object[] { 1.5f, true, 2.5f, 0.25f }, new object[] { r.upFactor, r.useScaleF, r.sfScaleF, r.pfmClmUT });
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
         }
 
         [Fact]
