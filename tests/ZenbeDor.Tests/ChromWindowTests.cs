@@ -117,6 +117,29 @@ namespace ZenbeDor.Tests
             Assert.Empty(errors);
         }
 
+        [Fact]
+        public void Sst_RunWithoutThePeak_LeavesTheRsdCheckExempt()
+        {
+            ChromWin oldWin = SstResult.win;
+            using (var win = new ChromWin())
+            using (var cp = new CdfPanel())
+            {
+                SstResult.win = win;
+                cp.SetOption(new prinolio.option());
+                // Two runs, peak A only in the first: one value, so its RSD is not judged.
+                var a = new MyCDF { fullname = "a" };
+                a.RltPeaks = new[] { new Peak(a.analyse, true) { name = "A", area = 10 } };
+                cp.AppendCDF(a);
+                cp.AppendCDF(new MyCDF { fullname = "b" });
+                var ci = new prinolio.gvColumnItem { clm_name = "crltArea", visible = true, clm = new DataGridViewTextBoxColumn() };
+                var sr = new SstResult { name = "crltArea", rsdperL = 2 };
+                sr.Calculate("A", true, new[] { ci }, cp);
+                SstResult.win = oldWin;
+                Assert.Equal(10f, sr.mean);
+                Assert.Equal(1, sr.result);
+            }
+        }
+
         /// <summary>Mono's preview stops at a "No printers" message box without a printer (README: the PDF printer).</summary>
         public sealed class PrinterFactAttribute : FactAttribute
         {
