@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 
 namespace prinolio.analysis
@@ -81,22 +82,22 @@ namespace prinolio.analysis
                 float val; bool bval;
                 // Each field that fails to parse keeps its current value, so a partly bad line
                 // only changes the fields that parse.
-                if (float.TryParse(sa[0], out val))
+                if (float.TryParse(sa[0], NumberStyles.Float, CultureInfo.InvariantCulture, out val))
                     this.WidthT = val;
-                if (float.TryParse(sa[1], out val))
+                if (float.TryParse(sa[1], NumberStyles.Float, CultureInfo.InvariantCulture, out val))
                     this.Slope = val;
-                if (float.TryParse(sa[2], out val))
+                if (float.TryParse(sa[2], NumberStyles.Float, CultureInfo.InvariantCulture, out val))
                     this.SampleAmount = val;
-                if (float.TryParse(sa[3], out val))
+                if (float.TryParse(sa[3], NumberStyles.Float, CultureInfo.InvariantCulture, out val))
                     this.MinHeight = val;
-                if (float.TryParse(sa[4], out val))
+                if (float.TryParse(sa[4], NumberStyles.Float, CultureInfo.InvariantCulture, out val))
                     this.MinArea = val;
-                if (float.TryParse(sa[5], out val))
+                if (float.TryParse(sa[5], NumberStyles.Float, CultureInfo.InvariantCulture, out val))
                     this.LockTime = val;
 
-                if (float.TryParse(sa[6], out val))
+                if (float.TryParse(sa[6], NumberStyles.Float, CultureInfo.InvariantCulture, out val))
                     this.AutoWidthT = val;
-                if (float.TryParse(sa[7], out val))
+                if (float.TryParse(sa[7], NumberStyles.Float, CultureInfo.InvariantCulture, out val))
                     this.Drift = val;
                 if (bool.TryParse(sa[8], out bval))
                     this.Shoulder = bval;
@@ -134,8 +135,9 @@ namespace prinolio.analysis
             {
                 // Fields are joined with commas and parsed back by position, so adding a field
                 // means appending it at the end and raising the length check on read.
-                ss = WidthT + "," + Slope + "," + SampleAmount + "," + MinHeight + "," + MinArea + "," + LockTime + "," +
-                    AutoWidthT + "," + Drift + "," + Shoulder + "," + DtcNegtive;
+                CultureInfo ic = CultureInfo.InvariantCulture;
+                ss = WidthT.ToString(ic) + "," + Slope.ToString(ic) + "," + SampleAmount.ToString(ic) + "," + MinHeight.ToString(ic) + "," + MinArea.ToString(ic) + "," + LockTime.ToString(ic) + "," +
+                    AutoWidthT.ToString(ic) + "," + Drift.ToString(ic) + "," + Shoulder + "," + DtcNegtive;
                 method += ss + "\r\n";
 
                 method += pps.Length + "\r\n";
