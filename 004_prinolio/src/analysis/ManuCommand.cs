@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace prinolio.analysis
@@ -48,14 +49,14 @@ namespace prinolio.analysis
 				this.style = (ManualStyle)style;
 
 				float val;
-				if (float.TryParse(vs[1], out val)) time1 = val;
-				if (float.TryParse(vs[2], out val)) time2 = val;
+				if (float.TryParse(vs[1], NumberStyles.Float, CultureInfo.InvariantCulture, out val)) time1 = val;
+				if (float.TryParse(vs[2], NumberStyles.Float, CultureInfo.InvariantCulture, out val)) time2 = val;
 				if (this.style == ManualStyle.Group) result = string.Join(",", vs, 3, vs.Length - 3);
 			}
 			else
 			{
 				// The style is written by enum name, matching the name lookup on read.
-				string str = style + "," + time1 + "," + time2;
+				string str = style + "," + time1.ToString(CultureInfo.InvariantCulture) + "," + time2.ToString(CultureInfo.InvariantCulture);
 				if (this.style == ManualStyle.Group) str += "," + result;
 				method += str + "\r\n";
 			}
