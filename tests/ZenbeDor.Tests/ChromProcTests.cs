@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -80,28 +79,26 @@ namespace ZenbeDor.Tests
             m.upRespStyle = RespStyle.Height;
             m.rsShowPeak = (int)ChromMethod.ShowPeak.Identify;
             m.integral.mcs = new[] { new prinolio.analysis.ManuCommand(prinolio.analysis.ManualStyle.Del, 1.5f, 2.5f) };
+            m.integral.pps = new[] { new prinolio.analysis.ProgPara { TimeA = 0.5f, TimeB = 1.5f, Slope = 2.5f } };
+            m.upFactor = 1.5f; m.useScaleF = true; m.sfScaleF = 2.5f; m.pfmClmUT = 0.25f;
             string file = Path.Combine(dir, "m.mtd");
-            Assert.True(g.Save(new WriteB(m.Write), file));
-
             var r = new ChromMethod();
-            Assert.True(g.Load(new ReadB(r.Read), file));
+            // A decimal-comma culture writes and reads the same file.
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(g.Save(new WriteB(m.Write), file));
+                Assert.True(g.Load(new ReadB(r.Read), file));
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
             Assert.Equal(new object[] { 3.5f, 42f, "std.CAL", CaliStyle.ISTD, RespStyle.Height, 1 },
                 new object[] { r.integral.Slope, r.integral.MinArea, r.calibFile0, r.caliStyle, r.upRespStyle, r.rsShowPeak });
             var mc = Assert.Single(r.integral.mcs);
-            Assert.Equal(prinolio.analysis.ManualStyle.Del, mc.style);
-
-            // Saved under a decimal-comma culture, the factor, scale flag and scale value come back.
-            CultureInfo culture = CultureInfo.CurrentCulture;
-            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
-            try
-            {
-                m.upFactor = 1.5f; m.useScaleF = true; m.sfScaleF = 2.5f; m.pfmClmUT = 0.25f;
-                Assert.True(g.Save(new WriteB(m.Write), file));
-                r = new ChromMethod();
-                Assert.True(g.Load(new ReadB(r.Read), file));
-                Assert.Equal(new object[] { 1.5f, true, 2.5f, 0.25f }, new object[] { r.upFactor, r.useScaleF, r.sfScaleF, r.pfmClmUT });
-            }
-            finally { CultureInfo.CurrentCulture = culture; }
+            Assert.Equal(new object[] { prinolio.analysis.ManualStyle.Del, 1.5f, 2.5f }, new object[] { mc.style, mc.time1, mc.time2 });
+            var pp = Assert.Single(r.integral.pps);
+            Assert.Equal(new[] { 0.5f, 1.5f, 2.5f }, new[] { pp.TimeA, pp.TimeB, pp.Slope });
+            Assert.Equal(new object[] { 1.5f, true, 2.5f, 0.25f }, new object[] { r.upFactor, r.useScaleF, r.sfScaleF, r.pfmClmUT });
         }
 
         [Fact]
