@@ -52,7 +52,7 @@ namespace ZenbeDor.Tests
         /// <summary>
         /// Runs a live run through CDFDataUC and saves it; returns the saved file.
         /// </summary>
-        static string RecordRun(string dir, float[] signals, float[] pressures)
+        static string RecordRun(string dir, float[] signals, float[] pressures, string currFile = null)
         {
             string origImages = images.dir;
             images.dir = "/" + FromStartup(Constant.DIR_APP + "/prinolioImages/");
@@ -83,7 +83,7 @@ namespace ZenbeDor.Tests
                         DatasetOwner = "analyst", DatasetOrigin = "test", DetectionMethodName = "", SampleIdComments = "7",
                         InjectionDateTimeStamp = "20240102030405", SampleInjectionVolume = 20, SampleAmount = 2 };
                     List<string> saved = uc.SaveFile(Path.Combine(dir, "run1.CDF"), false, false, "analyst", null, null,
-                        "cond", null, false, null, items);
+                        "cond", null, false, currFile, items);
                     Assert.Equal(new[] { "run\\run1.CDF" }, saved);
                 }
             }
@@ -103,7 +103,10 @@ namespace ZenbeDor.Tests
             {
                 float[] signals = Enumerable.Range(0, 50).Select(i => (float)(100 * Math.Exp(-Math.Pow((i - 25) / 4.0, 2)))).ToArray();
                 float[] pressures = Enumerable.Range(0, 10).Select(i => 1500f + i).ToArray();
-                string file = RecordRun(dir, signals, pressures);
+                // The current-data file is written without a text-file folder.
+                string curr = Path.Combine(dir, "curr", "data.txt");
+                string file = RecordRun(dir, signals, pressures, curr);
+                Assert.Equal(signals.Length + 1, File.ReadAllLines(curr).Length);
 
                 var back = new mycdf();
                 Assert.True(back.Load(file, true));
