@@ -150,13 +150,21 @@ namespace ZenbeDor.Tests
         public void Report_PreviewsAgainAndPrintsAfterPreview()
         {
             var rpt = new prinolio.print.report();
-            int pages = 0;
+            int pages = 0, firsts = 0;
             bool toPreview = false;
+            PrintPageEventHandler first = (s, e) => firsts++;
             PrintPageEventHandler page = (s, e) => { pages++; toPreview = rpt.prtDoc.PrintController.IsPreview; };
             for (int n = 1; n <= 2; n++)
             {
-                rpt.Preview(null, new prinolio.print.pageset(), null, null, page);
+                rpt.Preview(null, new prinolio.print.pageset(), null, null, first, page);
                 Pump(() => pages == n);
+                // A preview drawn again starts again with the first section.
+                if (n == 2)
+                {
+                    rpt.dlgPreview.PrintPreviewControl.InvalidatePreview();
+                    Pump(() => pages == 3);
+                    Assert.Equal(3, firsts);
+                }
                 // Every preview shows its white page, not the grey of an empty preview.
                 PrintPreviewControl ppc = rpt.dlgPreview.PrintPreviewControl;
                 using (var bmp = new Bitmap(ppc.Width, ppc.Height))
