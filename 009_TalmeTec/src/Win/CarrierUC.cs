@@ -367,6 +367,12 @@ namespace TalmeTec.Win
                 if (dgv.SelectedRows.Count > 0)
                 {
                     var index = dgv.SelectedRows[0].Index;
+                    // Nothing is inserted once four steps exist.
+                    if (dgv.Rows.Count - (dgv.NewRowIndex >= 0 ? 1 : 0) >= 4)
+                    {
+                        MessageBox.Show(Lang.PS("不能超过{0}行", 4));
+                        return;
+                    }
                     dgv.Rows.Insert(index, 1);
                     UpdateDgvRowNo(dgv, no);
                 }
@@ -395,6 +401,10 @@ namespace TalmeTec.Win
                     dgv.Rows.Remove(row);
                     UpdateDgvRowNo(dgv, no);
                 }
+
+                // The step now at the top is the starting value, so its rate is 0.
+                if (dgv.Rows.Count > 0 && !dgv.Rows[0].IsNewRow)
+                    dgv.Rows[0].Cells[clmCarrRampRate.Index].Value = 0f;
             }
             catch (Exception exc)
             {
