@@ -57,6 +57,9 @@ namespace ZenbeDor.Tests
             proto.QPumpGradResolve(new byte[] { 0xFE, 0x06, 0x01 });
             proto.QPumpGradResolve(new byte[] { 0x04, (byte)'C', 0x00 });
             Assert.Equal(2, ctrl.Valve);
+            // a reply whose last (checksum) byte is 0xFE, like the start byte
+            proto.QPumpGradResolve(new byte[] { 0xFE, 0x06, 0x01, 0x04, (byte)'A', 0xFE });
+            Assert.Equal(0, ctrl.Valve);
         }
     }
 }
