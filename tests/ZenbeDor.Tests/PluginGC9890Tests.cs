@@ -294,5 +294,16 @@ namespace ZenbeDor.Tests
             try { WaitFor(() => link.Has("\x1b" + "CGS020000000001\x0f")); } // channel 1, valves shut
             finally { board.Stop(false, Sampler.StopMode.Seq); }
         }
+
+        [Fact]
+        public void EventBoard_ReadsItsInformationArrivingInOneReadAfterAnotherReply()
+        {
+            ASampler_GS24 board = NewBoard();
+            // an acknowledgement and the device information come in together
+            link.Device = s => s.Substring(4, 2) == "01" ? "\x1b" + "CGS020000\x0f" + "\x1b" + "CGS010000GS24-BOARD      \x0f" : null;
+            link.Open();
+            board.InitComConn(true);
+            WaitFor(() => board.Info.Any(e => (e.Value + "").StartsWith("GS24-BOARD(")));
+        }
     }
 }
