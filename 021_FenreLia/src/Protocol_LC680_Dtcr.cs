@@ -50,7 +50,7 @@ namespace FenreLia
         private int len = 0;
 
         /// <summary>
-        /// Unlike the pump parser, this keeps scanning after a complete frame, so several frames in
+        /// Like the pump parser, this keeps scanning after a complete frame, so several frames in
         /// one buffer are all dispatched; it returns true if at least one was.
         /// </summary>
         public override bool Resolve(byte[] datas)

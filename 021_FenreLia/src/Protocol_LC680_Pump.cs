@@ -45,13 +45,13 @@ namespace FenreLia
         private int len = 0;
 
         /// <summary>
-        /// Returns true on the first complete frame and stops there, so any bytes after it in this
-        /// buffer are dropped. A 0x29 byte only closes the frame when the count equals the length
+        /// Returns true if at least one complete frame was dispatched; bytes after a frame in this
+        /// buffer are read on. A 0x29 byte only closes the frame when the count equals the length
         /// byte, so 0x29 inside a payload is kept.
         /// </summary>
         public override bool Resolve(byte[] datas)
         {
-           
+            bool result = false;
             for (var i = 0; i < datas.Length; i++)
             {
                 var b = datas[i];
@@ -76,7 +76,7 @@ namespace FenreLia
                     {
                         start = false;
                         PumpResolveData(validBytes.ToArray());
-                        return true;
+                        result = true;
                     }
                     if (validBytes.Count >= 2 && validBytes.Count >= len)
                     {
@@ -90,7 +90,7 @@ namespace FenreLia
                     }
                 }
             }
-            return false;
+            return result;
         }
 
         #region control
