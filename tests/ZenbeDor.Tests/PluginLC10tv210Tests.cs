@@ -130,6 +130,22 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void Detector_BlankScanWithAHalfNanometreStepMovesOnAWholeNanometre()
+        {
+            var link = new DeviceLink();
+            var dtcr = new Detector_LC10tv2_10("d", "Detector", "LC10tv2.10", 1, link, new Protocol_LC10tv2_10(), "uc") { STABLE_SIGNAL = 0 };
+            InstruManage_DS ins = NewScanHost(dtcr);
+            link.Device = b => b[0] == 0xF4 ? new[] { Smpl(Wave(b) / 1000f) } : null;
+            link.Open();
+
+            // the scan dialog offers 0.5 nm; the device takes whole nanometres
+            dtcr.ScanBlankStart(ins, 0.5f, 200, 210, () => { });
+            WaitFor(() => dtcr.ScanBlankValues.Count >= 3);
+            dtcr.ScanBlankStop(ins);
+            Assert.Equal(new float?[] { 200, 201, 202 }, dtcr.ScanBlankValues.Take(3).Select(v => v[0]));
+        }
+
+        [Fact]
         public void DetectorW_TakesWavesUpTo800WhereTheUVDetectorStopsAt690()
         {
             var link = new DeviceLink();
