@@ -67,7 +67,7 @@ namespace ZenbeDor.Tests
                 catch (Exception) { }
             }
 
-            /// <summary>Frames go out apart: the host reads one frame per received chunk.</summary>
+            /// <summary>Frames go out apart, one per chunk.</summary>
             public void Push(byte[] frame) { sock.Send(frame); Thread.Sleep(50); }
 
             public byte[][] Sent(Func<byte[], bool> which) { lock (Frames) return Frames.Where(which).ToArray(); }
@@ -177,6 +177,22 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void Pump_ReadsTheReplyAfterOneCutShort()
+        {
+            Peer peer = BinaryPeer();
+            bool quiet = false;
+            peer.Device = f => quiet ? null : Answer(f, cmd => cmd == 0x20 ? BitConverter.GetBytes(1.5f) : null);
+            Pump_LC680 pump = Connect(peer, com => new Pump_LC680("p0", "Pump1", "LC680", 0, com, new Protocol_LC680_Pump(), "uc"));
+            WaitFor(() => InfoOf(pump, "流速") == "1.5 ml/min");
+            quiet = true;
+
+            // a flow reply that lost its end byte, then the next one, each in its own chunk
+            peer.Push(Frame(0x20, 0x81, BitConverter.GetBytes(2f)).Take(9).ToArray());
+            peer.Push(Frame(0x20, 0x81, BitConverter.GetBytes(3f)));
+            WaitFor(() => InfoOf(pump, "流速") == "3 ml/min");
+        }
+
+        [Fact]
         public void QPumpGrad_SetValveIsResentUntilAnsweredAndReadBack()
         {
             Peer peer = BinaryPeer();
@@ -278,6 +294,17 @@ namespace ZenbeDor.Tests
             Assert.Equal(new[] { 2, 25, 1, 750 }, row["content"].ToObject<int[]>());
             Assert.Equal("L-A2", (string)row["pos"]);
             smpl.Stop(false, Sampler.StopMode.Seq);
+        }
+
+        [Fact]
+        public void Sampler_ReadsEveryFrameOfAChunk()
+        {
+            Peer peer = JsonPeer(cmd => null);
+            ASampler_LC680 smpl = NewSampler(peer);
+            // two heartbeats in one chunk; the second reports tray type 2 on the right
+            peer.Push(Heartbeat(0).Concat(Json("{\"cmd\":\"heartbeatR\",\"data\":{\"dI\":\"AS1\",\"init\":1,\"lTrayType\":3,\"rTrayType\":2,"
+                + "\"actionState\":[0],\"ledSta\":0,\"ver\":\"V1\"}}")).ToArray());
+            WaitFor(() => smpl.RTrayType == 2);
         }
 
         [Fact]
