@@ -74,6 +74,19 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void Detector4_TakesRepliesAfterTheFrameHeader()
+        {
+            Protocol_P3000_Detector4 proto = new Protocol_P3000_Detector4();
+            float wave2 = 0; bool lamp = false;
+            proto.OnDtcrResolveWave = (id, w) => { if (id == 2) wave2 = w; };
+            proto.OnDtcrResolveLampStatus = on => lamp = on;
+            // the device answers with the request's header: 6F 70 6E 80 04, access, code, float
+            Assert.True(proto.Resolve(proto.DtcrSetWave(2, 254).Concat(new byte[] { 0x6F, 0x70, 0x6E, 0x80, 0x04, 0x80, 0x0D, 0, 0, 0x80, 0x3F }).ToArray()));
+            Assert.Equal(254f, wave2);
+            Assert.True(lamp);
+        }
+
+        [Fact]
         public void Collector_RunsTimeRowOverVialRangeAndStopsAfterLastVial()
         {
             Protocol_P3000_FCollector proto = new Protocol_P3000_FCollector();
