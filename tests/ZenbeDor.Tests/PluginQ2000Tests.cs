@@ -74,6 +74,15 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void MidModule_HandShakeAndIPGoToTheMiddleModule()
+        {
+            smpl.MedHandShake();
+            smpl.MedSetIP("192.168.1.20");
+            Assert.Equal(new byte[] { 0, 2, 0 }, Body(com.Sent()[0]));
+            Assert.Equal(new byte[] { 0, 2, 2, 192, 168, 1, 20 }, Body(com.Sent()[1]));
+        }
+
+        [Fact]
         public void Start_WithoutMethodPanel_InjectsAtOnceAndCountsTheInjection()
         {
             // The counter table lives under Application.StartupPath (the test host's folder here).
