@@ -267,6 +267,7 @@ namespace ZenbeDor.Tests
                 var data = (GCUCData_Test)uc.UcData;
                 data.Default();
                 data.OvenData.Temps.Add(new[] { "50", "0", "10", "200", "5" });
+                data.AuxData.Temps.Add(new[] { "1", "150", "2", "10", "3" });
                 data.RunData.Events.Add(new[] { "1", "0.5", "V1", "1", "on" });
                 data.DetectorData.H2Set = "30";
                 data.SignalData.AllPart1 = 1;
@@ -278,6 +279,7 @@ namespace ZenbeDor.Tests
                 ds.Tables.AddRange(service.ConvertUCDataToDataTable(data));
                 var loaded = (GCUCData_Test)service.ConvertDataTableToUCData(ds.Tables, "uc_gc");
                 Assert.Equal(new[] { "50", "0", "10", "200", "5" }, loaded.OvenData.Temps.Single());
+                Assert.Equal(new[] { "1", "150", "2", "10", "3" }, loaded.AuxData.Temps.Single());
                 Assert.Equal(new[] { "1", "0.5", "V1", "1", "on" }, loaded.RunData.Events.Single());
                 Assert.Equal("30", loaded.DetectorData.H2Set);
                 Assert.Equal(1, loaded.SignalData.AllPart1);
