@@ -462,9 +462,9 @@ namespace SelbeRo.CtrlUC
             row.Tag = seq;
             // The pump-gradient column is shown only for instrument style 0 with a pump, the
             // oven-ramp column only for style 1 with a GC, and each only if the row asks for it.
-            clmAnalyTimeByPumpGradTime.Visible = seq.ShowIsAnalyTimeSetByPumpGradTime &&
+            clmAnalyTimeByPumpGradTime.Visible = seq.ShowIsAnalyTimeSetByPumpGradTime && ctrlsForm.InsManage != null &&
                 ctrlsForm.InsManage.Instru.Style == 0 && ctrlsForm.InsManage.HasPump;
-            clmAnalyTimeByOvenRampTime.Visible = seq.ShowIsAnalyTimeSetByOvenRampTime && ctrlsForm.InsManage.Instru.Style == 1 && ctrlsForm.InsManage.HasGC;
+            clmAnalyTimeByOvenRampTime.Visible = seq.ShowIsAnalyTimeSetByOvenRampTime && ctrlsForm.InsManage != null && ctrlsForm.InsManage.Instru.Style == 1 && ctrlsForm.InsManage.HasGC;
         }
         /// <summary>
         /// 获取每一行的状态
