@@ -432,19 +432,17 @@ namespace SzCtrlLC10tv2_10.App.STI
         }
 
         /// <summary>
-        /// Checks the row's flow and pressure limits against every pump, not only the pump in this
-        /// row. Cancelling keeps the focus in the row until the values are accepted.
+        /// Checks the row's flow and pressure limits against the pump in this row only.
+        /// Cancelling keeps the focus in the row until the values are accepted.
         /// </summary>
         protected virtual void dgvSet_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
         {
             try
             {
                 PumpSetData_STI setData = ConvertToSet(dgvSet.Rows[e.RowIndex]);
-                for (int i = 0; i < Ctrls.Count; i++)
-                {
-                    (Ctrls[i] as IUCPump).ValidatePressLimit(setData.MinPress, setData.MaxPress, setData.Unit);
-                    (Ctrls[i] as IUCPump).ValidateFlow(setData.Flow);
-                }
+                IUCPump pump = dgvSet.Rows[e.RowIndex].HeaderCell.Tag as IUCPump;
+                pump.ValidatePressLimit(setData.MinPress, setData.MaxPress, setData.Unit);
+                pump.ValidateFlow(setData.Flow);
             }
             catch (Exception ex)
             {
