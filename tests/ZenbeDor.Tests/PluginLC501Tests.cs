@@ -92,5 +92,23 @@ namespace ZenbeDor.Tests
             WaitFor(() => dtcr.Channels[0].Signal < 0);
             Assert.Equal(-0.36352, dtcr.Channels[0].Signal, 4);
         }
+
+        [Fact]
+        public void Detector_LampSwitchedOffStopsTheLampAndRunClocks()
+        {
+            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage);
+            var dtcr = new Detector_LC501("d", "Detector", "STI501", 1, link, new Protocol_LC501(), "uc") { InsManage = ins };
+            link.Open();
+            dtcr.InitComConn(true);
+            Thread.Sleep(100);
+
+            dtcr.SwitchLamp(ins, false);
+            double run = dtcr.AllRunSec, lamp = dtcr.AllLampOnSec;
+            Thread.Sleep(200);
+            Assert.False(dtcr.LampDOn);
+            Assert.Equal(run, dtcr.AllRunSec);
+            Assert.Equal(lamp, dtcr.AllLampOnSec);
+            dtcr.InitComConn(false);
+        }
     }
 }
