@@ -105,6 +105,8 @@ namespace ZenbeDor.Tests
                 pump.Run(true);
                 Assert.Equal(Pump.Status.Run, pump.PumpStatus);
                 Assert.Equal("1.5 ml/min", pump.Info.First(u => (string)u.Key == "流速").Value);
+                WaitFor(() => pump.ChnlFlow.Signal == 1.5f);
+                Assert.Equal("ml/min", pump.ChnlFlow.Unit);
                 WaitFor(() => dtcr.Channels[0].Signal == 0 && gc.Channels[0].Signal == 0); // base value until sampling
                 var seq = new SeqData();
                 seq.Default();
