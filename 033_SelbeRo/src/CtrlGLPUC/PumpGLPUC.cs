@@ -49,7 +49,7 @@ namespace SelbeRo.CtrlGLPUC
         public override void UpdateGLP()
         {
             IGLPUCPump ctrl = glpUC as IGLPUCPump;
-
+            if (ctrl == null) return;
             CyroDor.Win.WinGLPPump wctrl = SysConfig.IdentifyManage.GetGLPPump(ctrl.Id);
             if (wctrl == null) wctrl = new CyroDor.Win.WinGLPPump();
             wctrl.CtrlId = ctrl.Id;

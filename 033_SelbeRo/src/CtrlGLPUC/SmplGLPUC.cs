@@ -49,6 +49,7 @@ namespace SelbeRo.CtrlGLPUC
         public override void UpdateGLP()
         {
             IGLPUCSampler ctrl = glpUC as IGLPUCSampler;
+            if (ctrl == null) return;
             CyroDor.Win.WinGLPSampler wctrl = SysConfig.IdentifyManage.GetGLPSampler(ctrl.Id);
             if (wctrl == null) wctrl = new CyroDor.Win.WinGLPSampler();
             wctrl.CtrlId = ctrl.Id;
