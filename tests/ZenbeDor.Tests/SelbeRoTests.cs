@@ -140,6 +140,19 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void InstruManage_SwitchUserAuditsBothUserNames()
+        {
+            WinProject p = NewProject();
+            p.AuditItems = new[] { EnumWinAuditItem.InstruOperate };
+            var ins = new InstruManage(new WinInstru("i1", "I1"), SysConfig.ConfigManage) { User = pm.User };
+            ins.SetProject(p);
+            ins.SwitchUser(new WinUser { UserName = "u2" });
+            string content = pm.GetProjectAudits(p.Id).Single().Content;
+            Assert.Contains("[admin]", content);
+            Assert.Contains("[u2]", content);
+        }
+
+        [Fact]
         public void SeqCDFNameFormatDlg_PatternNamesSampleFileAsSeqData()
         {
             DateTime t = new DateTime(2024, 1, 2, 3, 4, 5);
