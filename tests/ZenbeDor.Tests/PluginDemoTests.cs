@@ -163,6 +163,35 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void DemoDetector_RunStartedWithoutInjectionIsSaved()
+        {
+            ProjectManage pm = SysConfig.ProjectManage;
+            InstruManage ins = NewInstruOnNewProject(pm);
+            var dtcr = new Detector_Test("dtcr", "Detector", "Demo", 1, new SpCom("dtcr", 800, "COM3"), new SzCtrlLC10tv2_10.Protocol_LC10tv2_10(), "uc_dtcr");
+            dtcr.Channels[0].InsManage = ins;
+            ins.Ctrls = new List<WinCtrl> { dtcr };
+            ins.Init(null);
+            ins.DataSampleUC.CdfInit();
+            Connect(dtcr, true);
+            string file = null;
+            try
+            {
+                // as the detector's program blank does: a run begun by CdfStart, then saved
+                var uc = (DataSampleUC)ins.DataSampleUC;
+                uc.CdfStart(null);
+                Thread.Sleep(2000);
+                Assert.Single(uc.CdfSave("blank.CDF", DateTime.Now, true, true));
+                WinProjectMethod saved = Assert.Single(pm.GetValidProjectMethods(ins.Project, EnumWinProjectMethodType.CDF));
+                file = pm.GetFileDirByType(EnumWinProjectMethodType.CDF) + saved.FilePath + ".CDF";
+            }
+            finally
+            {
+                Connect(dtcr, false);
+                if (file != null) File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void DemoDetector_WaveScanWithNoBlankStepsThroughEveryWavelengthAndSavesItsSpectrum()
         {
             ProjectManage pm = SysConfig.ProjectManage;
