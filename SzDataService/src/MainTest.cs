@@ -22,7 +22,7 @@ namespace SzDataService
             HandleLostCDF();
         }
 
-        private static void test()
+        private static void LogAuditsAndMessages()
         {
             ProjectXmlService projectservice = new ProjectXmlService();
             List<ProjectAuditData> list1 = projectservice.QueryProjectAudits();
@@ -218,9 +218,9 @@ namespace SzDataService
                             continue;
                         }
                         Console.WriteLine(item);
-                        List<string[]> temp = SearchNewCdf(item);
-                        lists.AddRange(temp);
-                        Console.WriteLine("获得当天新建的CDF文件" + temp.Count+"个");
+                        List<string[]> entries = SearchNewCdf(item);
+                        lists.AddRange(entries);
+                        Console.WriteLine("获得当天新建的CDF文件" + entries.Count+"个");
                     }
                 }
 
@@ -250,10 +250,10 @@ namespace SzDataService
                         // The log timestamp looks like "2016-01-13 09:38:51,045": the part before
                         // the comma is parsed as a date and the part after is added as
                         // milliseconds, giving 09:38:51.045.
-                        string timestr1 =time.Split(',')[0];
-                        string timestr2 = time.Split(',')[1];
-                        DateTime date = Convert.ToDateTime(timestr1);
-                        date = date.AddMilliseconds(int.Parse(timestr2));
+                        string dateText =time.Split(',')[0];
+                        string millisText = time.Split(',')[1];
+                        DateTime date = Convert.ToDateTime(dateText);
+                        date = date.AddMilliseconds(int.Parse(millisText));
                         
                         string cdfname = Path.GetFileNameWithoutExtension(logicpath);
                         string cdfpath = Path.GetFileNameWithoutExtension(truepath);
@@ -379,9 +379,9 @@ namespace SzDataService
                             continue;
                         }
                         Console.WriteLine(item);
-                        List<string[]> temp = SearchNewLogger(item);
-                        lists.AddRange(temp);
-                        Console.WriteLine("获得当天新增的日志" + temp.Count + "个");
+                        List<string[]> entries = SearchNewLogger(item);
+                        lists.AddRange(entries);
+                        Console.WriteLine("获得当天新增的日志" + entries.Count + "个");
                     }
                 }
 
@@ -618,7 +618,7 @@ namespace SzDataService
             return table;
         }
 
-        private static void TEST()
+        private static void LogProjectIdsWithoutAudit()
         {
             TableXmlService crservice = new TableXmlService();
             DataTable ptable = crservice.GetTBProjectMethod(true);
@@ -633,17 +633,17 @@ namespace SzDataService
             
             foreach (var item in cxlist)
             {
-                int test = 0;
+                int found = 0;
                 foreach (var itemy in cylist)
                 {
                     if (item == itemy)
                     {
-                        test = 1;
+                        found = 1;
                         break;
                     }
                 }
 
-                if(test==0)
+                if(found==0)
                     log.Debug(item);
             }
         }
