@@ -132,23 +132,23 @@ namespace SzIDataService.Data {
                 // single spaces, and each token is either a DateTime format (if it contains
                 // "yyyy") or a vial-number format.
                 if (fileName.StartsWith("%")) {
-                    string uts = fileName.Substring(1);
-                    if (uts != "") {
-                        string[] uts2 = uts.Split(' ');
-                        for (int i = 0; i < uts2.Length; i++) {
+                    string pattern = fileName.Substring(1);
+                    if (pattern != "") {
+                        string[] tokens = pattern.Split(' ');
+                        for (int i = 0; i < tokens.Length; i++) {
                             if (i > 0) newFileName += chSplit;
                             // A token such as "yyyyMMdd" is passed whole to DateTime.ToString, so
                             // other letters in it are read as format specifiers too. Tokens with
                             // neither "yyyy" nor "v" are dropped, but the space separator before
                             // them is still added.
-                            if (uts2[i].IndexOf("yyyy") >= 0)
-                                newFileName += analyTime.ToString(uts2[i]);
-                            else if (uts2[i].IndexOf("v") >= 0) {
+                            if (tokens[i].IndexOf("yyyy") >= 0)
+                                newFileName += analyTime.ToString(tokens[i]);
+                            else if (tokens[i].IndexOf("v") >= 0) {
                                 // Each 'v' becomes a '0' digit placeholder, so "vvv" pads the vial
                                 // number to three digits: vial 7 gives "007". A date token is
                                 // checked first, so a token holding both "yyyy" and 'v' is treated
                                 // as a date.
-                                newFileName += VialNo.ToString(uts2[i].Replace('v', '0'));
+                                newFileName += VialNo.ToString(tokens[i].Replace('v', '0'));
                             }
                         }
                     }
