@@ -1654,12 +1654,12 @@ namespace TalteDor
         /// <summary>
         /// Builds a tree node for a folder or a file; for any other object it returns null.
         /// </summary>
-        private TreeNode NewTreeNode(object filename)
+        private TreeNode NewTreeNode(object folderOrFile)
         {
             TreeNode node = new TreeNode();
-            if (filename is WinProjectMethodGroup)
+            if (folderOrFile is WinProjectMethodGroup)
             {
-                WinProjectMethodGroup folder = filename as WinProjectMethodGroup;
+                WinProjectMethodGroup folder = folderOrFile as WinProjectMethodGroup;
                 // A folder node is named by its Id so InitTvMethodGroup can find it with
                 // Nodes.Find.
                 node.Name = folder.Id;
@@ -1668,9 +1668,9 @@ namespace TalteDor
                 // Folders get a placeholder child so they can be expanded and loaded on demand.
                 node.Nodes.Add("");
             }
-            else if (filename is WinProjectMethod)
+            else if (folderOrFile is WinProjectMethod)
             {
-                WinProjectMethod file = filename as WinProjectMethod;
+                WinProjectMethod file = folderOrFile as WinProjectMethod;
                 node.Name = file.FilePath;
                 node.Text = file.FileName + "";
                 node.SelectedImageIndex = node.ImageIndex = 1;
@@ -1680,7 +1680,7 @@ namespace TalteDor
             }
             else return null;
             node.ContextMenuStrip = cmsMethodNode;
-            node.Tag = filename;
+            node.Tag = folderOrFile;
             return node;
         }
 
@@ -1694,8 +1694,8 @@ namespace TalteDor
         {
             // A form already open for the same file path is reused and brought to the front rather
             // than opened twice.
-            IWinMethodForm temp = FindAndUpdateOpenedMethodForm(mform);
-            if (temp == null)
+            IWinMethodForm shownForm = FindAndUpdateOpenedMethodForm(mform);
+            if (shownForm == null)
             {
                 if (mform == null || mform.FileMethod == null)
                     return;
@@ -1704,11 +1704,11 @@ namespace TalteDor
                 {
                     openedMethodForms.Add(mform);
                 }
-                temp = mform;
-                (temp as Form).Show();
+                shownForm = mform;
+                (shownForm as Form).Show();
             }
-            (temp as Form).TopMost = true;
-            (temp as Form).TopMost = false;
+            (shownForm as Form).TopMost = true;
+            (shownForm as Form).TopMost = false;
         }
 
         private IWinMethodForm FindAndUpdateOpenedMethodForm(IWinMethodForm mform)

@@ -346,9 +346,9 @@ namespace TalteDor.Config
                 // product or controller is left with nothing under it.
                 while (nodeParent != null && nodeParent.Nodes.Count == 0)
                 {
-                    var nodeParent0 = nodeParent.Parent;
+                    var nodeGrandParent = nodeParent.Parent;
                     nodeParent.Remove();
-                    nodeParent = nodeParent0;
+                    nodeParent = nodeGrandParent;
                 }
 
                 btnBack.Enabled = false;

@@ -267,9 +267,9 @@ namespace TalteDor.Project
         {
             PaperSize size = printDoc.DefaultPageSettings.PaperSize;
             int left = printDoc.DefaultPageSettings.Margins.Left;
-            int right = printDoc.DefaultPageSettings.Margins.Top;
+            int top = printDoc.DefaultPageSettings.Margins.Top;
 
-            Graphics div = e.Graphics;
+            Graphics g = e.Graphics;
             Brush myBrush = new SolidBrush(Color.Black);
             Font titleFont = new Font("宋体", 16);
             Font myFont = new Font("宋体", 12);
@@ -277,15 +277,15 @@ namespace TalteDor.Project
 
 
             int x = left;
-            int y = right;
+            int y = top;
 
 
             if (index == 0)
             {
                 // This centers the title horizontally. For example, an 827-wide page with a
                 // 200-wide title gives x = 313.
-                x = (int)(e.PageBounds.Width - div.MeasureString(Text, titleFont).Width) / 2;
-                y = right;
+                x = (int)(e.PageBounds.Width - g.MeasureString(Text, titleFont).Width) / 2;
+                y = top;
                 print.PrintText(Text, titleFont, myBrush, e, ref x, ref y, ref index);
                 y += 40;
             }
