@@ -118,13 +118,13 @@ namespace ZenbeDorAll
             int lc10tv2_pumpCount = (int)Util.ConvertParseValue(GetINIConfigValue("lc10tv2.10_pump_num"), 4, typeof(int));
 
             SpCom[] spComPumps_Lc10tv2 = new SpCom[lc10tv2_pumpCount];
-            SzCtrlLC10tv2_10.Pump_LC10tv2_10[] pps_Lc10tv2 = new SzCtrlLC10tv2_10.Pump_LC10tv2_10[lc10tv2_pumpCount];
+            SzCtrlLC10tv2_10.Pump_LC10tv2_10[] pumps_Lc10tv2 = new SzCtrlLC10tv2_10.Pump_LC10tv2_10[lc10tv2_pumpCount];
             // Pump i is named with i+1, listens on COM(i+1) and has id suffix i. For example, i=0
             // gives display name "泵1", port COM1 and id ending in "0".
             for (int i = 0; i < lc10tv2_pumpCount; i++)
             {
                 spComPumps_Lc10tv2[i] = new SpCom(Lang.PS("泵") + (i + 1), 100, "COM" + (i + 1));
-                pps_Lc10tv2[i] = new SzCtrlLC10tv2_10.Pump_LC10tv2_10(Constant.CTRL_ID_LC10TV2_10_PUMP + i, Lang.PS("泵") + (i + 1), "LC10tv2.10", 1, spComPumps_Lc10tv2[i], new SzCtrlLC10tv2_10.Protocol_LC10tv2_10(), Constant.CTRLUC_ID_LC10TV2_10_PUMP);
+                pumps_Lc10tv2[i] = new SzCtrlLC10tv2_10.Pump_LC10tv2_10(Constant.CTRL_ID_LC10TV2_10_PUMP + i, Lang.PS("泵") + (i + 1), "LC10tv2.10", 1, spComPumps_Lc10tv2[i], new SzCtrlLC10tv2_10.Protocol_LC10tv2_10(), Constant.CTRLUC_ID_LC10TV2_10_PUMP);
             }
 
             SpCom spCom_LcDtcr = new SpCom(Lang.PS("检测器"), 800, "COM1");
@@ -135,7 +135,7 @@ namespace ZenbeDorAll
 
             // The pumps are added before the two detectors, so the detectors' indexes depend on
             // the configured pump count.
-            allCtrls.AddRange(pps_Lc10tv2);
+            allCtrls.AddRange(pumps_Lc10tv2);
             allCtrls.AddRange(new MyCtrl[] { dtcr_Lc10tv2, dtcrW_Lc10tv2 });
 
             SpCom spCom_WelratraQPump = new SpCom(Lang.PS("四元泵"), "COM1", 115200, Parity.None, Handshake.RequestToSend);
@@ -354,8 +354,8 @@ namespace ZenbeDorAll
 
             #region Q2000 自动进样器
             SocketClientCom socketCom_Q2000Smpl = new SocketClientCom(Lang.PS("自动进样器") + "Q2000", new IPEndPoint(IPAddress.Parse("192.168.1.120"), 1000));
-            SzCtrlQ2000.ASampler_Q2000 a_BCT = new SzCtrlQ2000.ASampler_Q2000(Constant.CTRL_ID_Q2000_ASMPL, Lang.PS("自动进样器"), "Q2000", 1, socketCom_Q2000Smpl, new SzCtrlQ2000.Protocol_Q2000_ASmpl(), Constant.CTRLUC_ID_Q2000_ASMPL);
-            allCtrls.AddRange(new MyCtrl[] { a_BCT });
+            SzCtrlQ2000.ASampler_Q2000 asmpl_Q2000 = new SzCtrlQ2000.ASampler_Q2000(Constant.CTRL_ID_Q2000_ASMPL, Lang.PS("自动进样器"), "Q2000", 1, socketCom_Q2000Smpl, new SzCtrlQ2000.Protocol_Q2000_ASmpl(), Constant.CTRLUC_ID_Q2000_ASMPL);
+            allCtrls.AddRange(new MyCtrl[] { asmpl_Q2000 });
             #endregion
 
             // If "ctrls_conf" is missing, Ctrls becomes an empty list rather than null.
