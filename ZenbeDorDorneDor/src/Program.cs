@@ -54,20 +54,20 @@ namespace ZenbeDorDorneDor
         {
             Process current = Process.GetCurrentProcess();
             Process[] processesByName = Process.GetProcessesByName(current.ProcessName);
-            foreach (Process process2 in processesByName)
+            foreach (Process process in processesByName)
             {
                 // The current process always appears in its own name lookup, so it must be
                 // excluded by Id or the check would always find an instance.
-                if (process2.Id != current.Id)
+                if (process.Id != current.Id)
                 {
                     try
                     {
                         // Reading MainModule of another process can throw, for example across
                         // 32/64-bit boundaries or without access rights; such a process is logged
                         // and skipped rather than treated as a running copy.
-                        if (process2.MainModule.FileName == current.MainModule.FileName)
+                        if (process.MainModule.FileName == current.MainModule.FileName)
                         {
-                            return process2;
+                            return process;
                         }
                     }
                     catch (Exception e)
