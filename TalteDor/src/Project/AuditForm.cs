@@ -31,7 +31,7 @@ namespace TalteDor.Project
             InitializeComponent();
 
             //加载ico
-            string icon = (string)MainForm.ConfigManage.GetINIConfigValue("app_ico");
+            string icon = MainForm.ConfigManage.GetINIConfigValue("app_ico");
             string path = (string)Util.ConvertParseValue(Constant.FILE_DIR_ICON + icon, Constant.IMAGE_ICON_VI, typeof(string));
             this.Icon = Icon.FromHandle(new Bitmap(path).GetHicon());
 

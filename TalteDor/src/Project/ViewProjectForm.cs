@@ -122,7 +122,7 @@ namespace TalteDor.Project
                 // also hold the update right.
                 List<WinProjectPublicRole> roles =project.PublicRoles.Where(u => u.Roles.Contains (EnumWinProjectPublicRole.Public)).ToList();
                 for (int i = 0; i < roles.Count ; i++) ids[i] = roles[i].UserId  ;
-                string userId = project != null ? project.Creator.Id : ((IWinManage)MainForm.ProjectManage).User.Id;
+                string userId = project != null ? project.Creator.Id : MainForm.ProjectManage.User.Id;
                 List<WinUser> users = MainForm.UserManage.GetUserList().Where(u => ids.Contains(u.Id)).ToList();
                 for (int i = 0; i < roles.Count; i++)
                 {
@@ -291,7 +291,7 @@ namespace TalteDor.Project
                     if (MainForm.ProjectManage.GetProjectMethod(this.project, method.Type, method.MethodGroup != null ? method.MethodGroup.Id : null, newName) != null) 
                         throw new Exception(Lang.PS("文件已存在,请重新命名"));
                     method.FileName = newName; 
-                    MainForm.ProjectManage.UpdateProjectMethod(method, (IWinManage)MainForm.ProjectManage);
+                    MainForm.ProjectManage.UpdateProjectMethod(method, MainForm.ProjectManage);
                 }
                 else
                 {
@@ -308,7 +308,7 @@ namespace TalteDor.Project
                     string newPath = (parentGroup != null ? parentGroup.GroupPath : "") + newName + "\\";
                     // The stored record is updated before the in-memory path, so a failure here
                     // leaves the node's group on its old path.
-                    MainForm.ProjectManage.UpdateProjectMethodGroup(group, newPath, (IWinManage)MainForm.ProjectManage); 
+                    MainForm.ProjectManage.UpdateProjectMethodGroup(group, newPath, MainForm.ProjectManage); 
                     group.GroupPath = newPath;                   
                 } 
             }
@@ -465,7 +465,7 @@ namespace TalteDor.Project
                 {
                     if (MessageBox.Show(Lang.PS("文件不存在，是否删除?"), Lang.PS("提示"), MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
-                        MainForm.ProjectManage.DeleteProjectMethod(method, (IWinManage)MainForm.ProjectManage);
+                        MainForm.ProjectManage.DeleteProjectMethod(method, MainForm.ProjectManage);
                         node.Remove();
                     }
                     return;
@@ -474,18 +474,18 @@ namespace TalteDor.Project
                 // shared viewer.
                 if (method.Type == EnumWinProjectMethodType.IC)
                 {
-                    Form frmCtrls = MainForm.ConfigManage.NewCtrlsForm(method, this.project, ((IWinManage)MainForm.ProjectManage).User, null) as Form;
+                    Form frmCtrls = MainForm.ConfigManage.NewCtrlsForm(method, this.project, MainForm.ProjectManage.User, null) as Form;
                     // Setting TopMost on and off brings the new window to the front without
                     // keeping it above other windows.
                     frmCtrls.Show(); frmCtrls.TopMost = true; frmCtrls.TopMost = false;
                 }
                 else if (method.Type == EnumWinProjectMethodType.SS)
                 {
-                    Form frmSeq = MainForm.ConfigManage.NewSeqForm(method, this.project, ((IWinManage)MainForm.ProjectManage).User, null) as Form;
+                    Form frmSeq = MainForm.ConfigManage.NewSeqForm(method, this.project, MainForm.ProjectManage.User, null) as Form;
                     frmSeq.Show(); frmSeq.TopMost = true; frmSeq.TopMost = false;
                 }
                 else 
-                    CommUtil.ViewProjectMethod(method, ((IWinManage)MainForm.ProjectManage).User);
+                    CommUtil.ViewProjectMethod(method, MainForm.ProjectManage.User);
             }
             catch (Exception exp)
             {  
