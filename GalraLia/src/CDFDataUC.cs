@@ -774,11 +774,11 @@ namespace GalraLia{
             if (items.ConstantVolume.HasValue) cdf.constant_volume = (float)items.ConstantVolume.Value;
         }
         #region UI事件
-        private void dpTest_MouseDown(object sender, MouseEventArgs e)
+        private void cp_MouseDown(object sender, MouseEventArgs e)
         {
             ptMsDown = e.Location;
         }
-        private void dpTest_MouseUp(object sender, MouseEventArgs e)
+        private void cp_MouseUp(object sender, MouseEventArgs e)
         {
             auto_style = 0;
             if (e.Button == MouseButtons.Left)
@@ -918,8 +918,8 @@ namespace GalraLia{
             this.cp.Name = "cp";
             this.cp.Size = new System.Drawing.Size(689, 241);
             this.cp.TabIndex = 0;
-            this.cp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dpTest_MouseDown);
-            this.cp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.dpTest_MouseUp);
+            this.cp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.cp_MouseDown);
+            this.cp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.cp_MouseUp);
             // 
             // toolStrip1
             // 
