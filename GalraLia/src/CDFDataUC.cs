@@ -150,7 +150,7 @@ namespace GalraLia{
             // rebuilds fresh channels for the next run, and saving goes on with the old ones.
             MyCDF[] cdfs = this.cdfs;
             cp.ClearAllCdfs();
-            string surwit_ic_info = "SOLMETEC001\r\n"+icInfo;
+            string icInfoText = "SOLMETEC001\r\n"+icInfo;
             // A null method is passed here, so the rebuilt channels carry no processing method
             // until Start loads one.
             AddNewCdfs(null);
@@ -168,7 +168,7 @@ namespace GalraLia{
                     CdfChromFile cf = GetSaveCdfFilePath(saveFilePath, overlap);
                     log.Debug("保存cdf谱图 共采集点数为=" + cdfs[i].ordinate_values.Count + " 逻辑路径：" + cf.LFullPath + " 实际路径：" + cf.RFullPath+" 打印："+print.ToString()+"打印样式："+printStyleFile);
                     string rFullPathBeforeExt = cf.RFullPath.Replace(Path.GetExtension(cf.RFullPath),"");
-                    cdfs[i].zalsanor_ic_info = surwit_ic_info;
+                    cdfs[i].zalsanor_ic_info = icInfoText;
                    
                     cdfs[i].CF = CDFUtil.ConvertToChromFile(cf);
 
@@ -349,13 +349,13 @@ namespace GalraLia{
             {
 
                 ArrayList al = cdf.ordinate_values;
-                int collisionTime = al.Count;
+                int pointCount = al.Count;
                 float freq60 = cdf.analyse.Freq60;
                 // min60Col is points / Freq60 and min1Col is that divided by the points again, so
                 // each row's time is just i / Freq60. Example: with Freq60 = 600, row 300 is
                 // written as 0.5000 min. An empty trace writes only the header.
-                float min60Col = collisionTime / freq60;
-                float min1Col = min60Col / collisionTime;
+                float min60Col = pointCount / freq60;
+                float min1Col = min60Col / pointCount;
                 string spath = Path.GetDirectoryName(saveFilePath);
                 if (!Directory.Exists(spath))
                 {
