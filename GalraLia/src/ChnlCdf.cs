@@ -10,7 +10,7 @@ namespace GalraLia
         public string Id { get; set; }
         public string Name { get; set; }
         /// <summary>
-        /// Instrument-condition text stored in the file (surwit_ic_info).
+        /// Instrument-condition text stored in the file (zalsanor_ic_info).
         /// </summary>
         public string Ic { get; set; }
         /// <summary>
