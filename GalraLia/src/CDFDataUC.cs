@@ -413,7 +413,7 @@ namespace GalraLia{
                 CdfChromFile cf = GetSaveCdfFilePath(fileFullPath, false);
                 string rFullPathBeforeExt = cf.RFullPath.Replace(Path.GetExtension(cf.RFullPath), "");
                 // The save result is not checked, and the logical path is added either way.
-                bool succ = cdfs[i].Save(ref rFullPathBeforeExt);
+                cdfs[i].Save(ref rFullPathBeforeExt);
                 ret.Add(cf.LFullPath);
             }
             return ret.ToArray();
@@ -841,8 +841,7 @@ namespace GalraLia{
         }
         private void tslbStyle_Click(object sender, EventArgs e)
         {
-            string fStyle = cp.dis.SetAuxStyle(true);
-            tslbStyle.Text = fStyle;
+            tslbStyle.Text = cp.dis.SetAuxStyle(true);
         }
         private void tscbAttenuate_SelectedIndexChanged(object sender, EventArgs e)
         {
