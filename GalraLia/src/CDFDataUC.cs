@@ -768,10 +768,10 @@ namespace GalraLia{
             cdf.detector_unit = items.DetectorUnit;
             cdf.operator_name = items.OperatorName;
             cdf.detection_method_name = items.DetectionMethodName;
-            if (items.SampleAmount.HasValue) cdf.sample_amount = (float)items.SampleAmount.Value;
+            if (items.SampleAmount.HasValue) cdf.sample_amount = items.SampleAmount.Value;
             cdf.method.useScaleF = items.UseScaleF;
-            if (items.SfScaleF.HasValue) cdf.method.sfScaleF = (float)items.SfScaleF.Value;
-            if (items.ConstantVolume.HasValue) cdf.constant_volume = (float)items.ConstantVolume.Value;
+            if (items.SfScaleF.HasValue) cdf.method.sfScaleF = items.SfScaleF.Value;
+            if (items.ConstantVolume.HasValue) cdf.constant_volume = items.ConstantVolume.Value;
         }
         #region UI事件
         private void cp_MouseDown(object sender, MouseEventArgs e)
