@@ -42,7 +42,7 @@ namespace prinolio.cdf
         public ShowCurve scSmooth = new ShowCurve(true); //平滑曲线
 
         public ShowCurve[] auxs = new ShowCurve[0];
-        public IcTable RetGraphIcTable1(AuxStyle style)
+        public IcTable RetGraphIcTable(AuxStyle style)
         {
             int i;
             for (i = 0; i < icTables.Length; i++)
@@ -115,7 +115,7 @@ namespace prinolio.cdf
             {
                 if (dis.auxStyle == AuxStyle.icGradient)
                 {
-                    IcTable icTable = RetGraphIcTable1(AuxStyle.icGradient);
+                    IcTable icTable = RetGraphIcTable(AuxStyle.icGradient);
                     if (icTable != null) icTable.Draw(dis, color, AuxStyle.icGradient);
                 }
 
@@ -190,7 +190,7 @@ namespace prinolio.cdf
                 {
                     if (dis.auxStyle != AuxStyle.icGradient)
                     {
-                        IcTable icTable = RetGraphIcTable1(dis.auxStyle);
+                        IcTable icTable = RetGraphIcTable(dis.auxStyle);
                         if (icTable != null) icTable.Draw(dis, color, dis.auxStyle);
                     }
 
@@ -377,7 +377,7 @@ namespace prinolio.cdf
         {
             if (dis.auxStyle == AuxStyle.icGradient)
             {
-                IcTable icTable = RetGraphIcTable1(AuxStyle.icGradient);
+                IcTable icTable = RetGraphIcTable(AuxStyle.icGradient);
                 if (icTable != null) icTable.DrawLabels(dis);
             }
         }

@@ -104,7 +104,7 @@ namespace prinolio.display
 				case AuxStyle.icGradient:
 					{
 						if (cdf == null) break;
-						IcTable a = cdf.RetGraphIcTable1(AuxStyle.icGradient);
+						IcTable a = cdf.RetGraphIcTable(AuxStyle.icGradient);
 						if (a == null) break;
 
 						// With zero run minutes, the x range is stretched to 10% past the table's
@@ -124,7 +124,7 @@ namespace prinolio.display
 
 						if (opt.auxCurrent)
 						{
-							IcTable a = cdf.RetGraphIcTable1(auxStyle);
+							IcTable a = cdf.RetGraphIcTable(auxStyle);
 							if (a == null) break;
 
 							maxv = a.maxV;
@@ -141,7 +141,7 @@ namespace prinolio.display
 								mycdf icdf = cdfs[i] as mycdf;
 								if (icdf == null) continue;
 
-								IcTable a = icdf.RetGraphIcTable1(auxStyle);
+								IcTable a = icdf.RetGraphIcTable(auxStyle);
 								if (a == null) continue;
 
 								maxv = Math.Max(maxv, a.maxV);
