@@ -673,7 +673,7 @@ namespace prinolio.cdf
                     Init();
                     // For .dat files, freq is not read from the file; the value already in
                     // analyse.argu.freq is used to rebuild the time axis.
-                    if (!prinolio.g.Load(rs_n2k, file)
+                    if (!prinolio.g.Load(read_dat, file)
                         || ordinate_values.Count < 10) return false;
 
                     detector_unit = "mV";
@@ -687,29 +687,29 @@ namespace prinolio.cdf
                     using (StreamReader sr = new StreamReader(file, Encoding.Default))
                     {
                         char ch = '\t';
-                        float Y = -1;
+                        float begin = -1;
                         float End = -1;
                         while (!sr.EndOfStream)
                         {
-                            string et = sr.ReadLine();
+                            string line = sr.ReadLine();
                             // Tab takes priority over comma as the separator. Lines that have
                             // neither, or that do not split into exactly two numbers, are skipped.
-                            if (et.Contains("\t")) ch = '\t';
-                            else if (et.Contains(",")) ch = ',';
+                            if (line.Contains("\t")) ch = '\t';
+                            else if (line.Contains(",")) ch = ',';
                             else continue; // Error
 
-                            string[] eu = et.Split(ch);
-                            if (eu.Length != 2) continue;
+                            string[] parts = line.Split(ch);
+                            if (parts.Length != 2) continue;
                             float x; float y;
-                            if (!float.TryParse(eu[0], out x)
-                                || !float.TryParse(eu[1], out y)) continue;
-                            if (Y < 0) Y = x;
+                            if (!float.TryParse(parts[0], out x)
+                                || !float.TryParse(parts[1], out y)) continue;
+                            if (begin < 0) begin = x;
                             if (End < x) End = x;
                             ordinate_values.Add(y);
                         }
                         //时间单位为分钟，换算为秒
-                        float ea = (End - Y) * 60;
-                        analyse.argu.freq = ordinate_values.Count / ea;
+                        float runSeconds = (End - begin) * 60;
+                        analyse.argu.freq = ordinate_values.Count / runSeconds;
                     }
                     detector_unit = "mAu";
                     actual_sampling_interval = 1.0f / analyse.argu.freq;
@@ -724,7 +724,7 @@ namespace prinolio.cdf
                return false;
             }
         }
-        private void rs_n2k(BinaryReader br)
+        private void read_dat(BinaryReader br)
         {
             Stream stream = br.BaseStream;
             while (stream.Position < stream.Length)
@@ -740,12 +740,12 @@ namespace prinolio.cdf
             if (read)
             {
                 Array.Resize(ref auxs, 0);
-                string[] surwits = zalsanor_reals.Split(new char[] { '|' });
-                for (int i = 0; i < surwits.Length; i++)
+                string[] reals = zalsanor_reals.Split(new char[] { '|' });
+                for (int i = 0; i < reals.Length; i++)
                 {
-                    if (string.IsNullOrEmpty(surwits[i])) continue;
+                    if (string.IsNullOrEmpty(reals[i])) continue;
                     ShowCurve item = new ShowCurve(false);
-                    if (!item.Refresh(ref surwits[i], true)) continue;
+                    if (!item.Refresh(ref reals[i], true)) continue;
                     g.Append(ref auxs, item);
                 }
             }
