@@ -78,7 +78,7 @@ namespace prinolio.cdf
             // Appending is allowed only when the layout is unchanged and the start is the same,
             // with a later end.
             bool adds = play.Count != 0 && !check && begN == lstBegN && endN > lstEndN;
-            BegToEng(disLg, frmRC.Height, (adds ? lstEndN + 1 : begN), endN);
+            BegToEnd(disLg, frmRC.Height, (adds ? lstEndN + 1 : begN), endN);
             if (!adds) play.Clear();
             for (int i = 0; i < alBE.Count; i++) play.Add(alBE[i]);
             display = (PointF[])play.ToArray(typeof(PointF));
@@ -92,7 +92,7 @@ namespace prinolio.cdf
         /// Thins samples to about one column per pixel: samples falling in the same integer screen
         /// x are folded into their minimum and maximum.
         /// </summary>
-        private ArrayList BegToEng(DisLg current, int frmHeight, int begN, int endN)
+        private ArrayList BegToEnd(DisLg current, int frmHeight, int begN, int endN)
         {
             alBE.Clear();
             if (begN > endN) return alBE;
@@ -139,8 +139,8 @@ namespace prinolio.cdf
             {
                 {
                     dot.X = (xax + xin) / 2;
-                    float flowY = (yin + yax) / 2;
-                    dot.Y = Y ? dis.lgToScrY(flowY) : dis.lgToScrZ(flowY);
+                    float midY = (yin + yax) / 2;
+                    dot.Y = Y ? dis.lgToScrY(midY) : dis.lgToScrZ(midY);
                     alBE.Add(dot);
                 }
             }

@@ -13,7 +13,7 @@ namespace prinolio.cdf
 	/// </summary>
 	public class myws : mycdf
 	{
-		float ay = 0;
+		float scanWavelen = 0;
 
 		public myws()
 		{
@@ -35,7 +35,7 @@ namespace prinolio.cdf
 		/// <summary>
 		/// 当前扫描到的实际波长
 		/// </summary>
-		public float scan_wavelen { get { return ay; } private set { ay = value; } }
+		public float scan_wavelen { get { return scanWavelen; } private set { scanWavelen = value; } }
 
 		public void Clear_Start(float start, float step)
 		{
