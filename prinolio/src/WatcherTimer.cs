@@ -62,16 +62,16 @@ namespace prinolio
             
 	        // Kept only if some common attribute is set and none of hidden, offline, system or
 	        // temporary is. For a deleted path the attributes cannot be read from disk.
-	        bool turn1=(tfinfo.Attributes&FileAttributes.Archive)!=0||
+	        bool hasCommonAttr=(tfinfo.Attributes&FileAttributes.Archive)!=0||
 		        (tfinfo.Attributes&FileAttributes.Directory)!=0||
 		        (tfinfo.Attributes&FileAttributes.Normal )!=0||
 		        (tfinfo.Attributes&FileAttributes.ReadOnly )!=0;
-	    	bool turn2=(tfinfo.Attributes&FileAttributes.Hidden )!=0||
+	    	bool hasExcludedAttr=(tfinfo.Attributes&FileAttributes.Hidden )!=0||
 		        (tfinfo.Attributes&FileAttributes.Offline )!=0||
 		        (tfinfo.Attributes&FileAttributes.System )!=0||
 		        (tfinfo.Attributes&FileAttributes.Temporary )!=0;
 		    bool gone=e.ChangeType==System.IO.WatcherChangeTypes.Deleted;
-		    if(gone || (turn1 && ! turn2))
+		    if(gone || (hasCommonAttr && ! hasExcludedAttr))
 		    {
 				List<string> target=null;
 				// Folders go to the dir lists whatever their name; files only when their extension

@@ -21,17 +21,17 @@ namespace prinolio
 		private const int idxImgDriver=1;
 		private const int idxImgFolder=2;
 		private const int idxImgFolderOpen=3;
-		private RefFileItem au;
+		private RefFileItem refFileItem;
 		public TreeNode desktop;
 		public event RefFileItem OnRefFileItem
 		{
 			add
 			{
-				lock(this) this.au=((RefFileItem) System.Delegate.Combine(au, value));
+				lock(this) this.refFileItem=((RefFileItem) System.Delegate.Combine(refFileItem, value));
 			}
 			remove
 			{
-				lock(this) this.au=((RefFileItem) System.Delegate.Remove(this.au, value));
+				lock(this) this.refFileItem=((RefFileItem) System.Delegate.Remove(this.refFileItem, value));
 			}
 		}
 		/// <summary>
@@ -40,7 +40,7 @@ namespace prinolio
 		/// </summary>
 		public void Initlize(RefFileItem onRefFileItem,params string[] extions)
 		{
-			if(onRefFileItem!=null) au=onRefFileItem;
+			if(onRefFileItem!=null) refFileItem=onRefFileItem;
 			if (extions.Length!=0) this.extions=extions;
 			Nodes.Clear();
 			GC.Collect();
@@ -137,7 +137,7 @@ namespace prinolio
 					FileItem fi=null;
 					// The callback may build the item; a null result falls back to an item holding
 					// just the file name.
-					if(au!=null) fi=au(file);
+					if(refFileItem!=null) fi=refFileItem(file);
 					if(fi==null) fi=new FileItem(file.Name);
 					g.Append(ref fitems,fi);
 				}
