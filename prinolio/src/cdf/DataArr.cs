@@ -101,7 +101,7 @@ namespace prinolio.cdf
             else if (value is float) SetValue((float)value);
             else if (value is float[]) SetValue((float[])value);
             else if (value is byte[]) SetValue((byte[])value);
-            else { string lab = "\n[Name]" + name + ": " + value.ToString(); throw new Exception(myTxt.Prinolio.NoImplValue + lab); }
+            else { throw new Exception(myTxt.Prinolio.NoImplValue + "\n[Name]" + name + ": " + value.ToString()); }
         }
         private void SetValue(string str)
         {

@@ -258,8 +258,7 @@ namespace prinolio.cdf
         {
             if (obj is IcRow cpt)
             {
-                float fF = cpt.time;
-                return time.CompareTo(fF);
+                return time.CompareTo(cpt.time);
             }
             return 0;
         }

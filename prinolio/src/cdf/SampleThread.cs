@@ -42,8 +42,7 @@ namespace prinolio.cdf
 			itvData = double.IsInfinity(itv) || double.IsNaN(itv) ? 0 : Convert.ToInt64(itv);
 			if (itvData <= 0)
 			{
-				string s = "\nanalyse.argu.freq: " + freq;
-				MessageBox.Show(myTxt.Prinolio.FreqError + s, myTxt.Prinolio.Sample, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(myTxt.Prinolio.FreqError + "\nanalyse.argu.freq: " + freq, myTxt.Prinolio.Sample, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return false;
 			}
 
@@ -56,8 +55,7 @@ namespace prinolio.cdf
 				itvAuxs[i] = double.IsInfinity(itv) || double.IsNaN(itv) ? 0 : Convert.ToInt64(itv);
 				if (itvAuxs[i] <= 0)
 				{
-					string s = "\nAuxs[i].freq60: " + cdf.auxs[i].freq60;
-					MessageBox.Show(myTxt.Prinolio.FreqError + s, myTxt.Prinolio.Sample, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show(myTxt.Prinolio.FreqError + "\nAuxs[i].freq60: " + cdf.auxs[i].freq60, myTxt.Prinolio.Sample, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					return false;
 				}
 			}

@@ -186,8 +186,7 @@ namespace prinolio.cdf
                 freq60 = fF;
                 if (!float.TryParse(all[4], out fF)) fF = 1;
                 factor = fF;
-                string dots = all[5];
-                string[] numbers = dots.Split(',');
+                string[] numbers = all[5].Split(',');
                 // maxV is reset to zero, so all-negative data reports 0.
                 maxV = 0; this.dots.Clear();
                 for (int i = 0; i < numbers.Length; i++)
