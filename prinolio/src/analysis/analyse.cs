@@ -1470,9 +1470,9 @@ namespace prinolio.analysis
                     }
                 }
             }
-            int nono = mpeaks.IndexOf(pk);
-            if (left) mpeaks.Insert(nono, npeak);
-            else mpeaks.Insert(nono + 1, npeak);
+            int pkIndex = mpeaks.IndexOf(pk);
+            if (left) mpeaks.Insert(pkIndex, npeak);
+            else mpeaks.Insert(pkIndex + 1, npeak);
             // pkN -1 marks the new half's apex as unknown until Process works it out again.
             npeak.pkN = -1;
             if (!pk.Process(false) || !npeak.Process(false)) throw new Exception(myTxt.Prinolio.EnvTooBad);

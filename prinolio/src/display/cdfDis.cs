@@ -423,7 +423,7 @@ namespace prinolio.display
 			return index >= cdfs.Count ? null : cdfs[index];
 		}
 
-		int TestN = -1;//当前鼠标位置对应于分析数据的编号
+		int mouseN = -1;//当前鼠标位置对应于分析数据的编号
 		public override void MouseMove(object sender, MouseEventArgs e)
 		{
 			base.MouseMove(sender, e);
@@ -433,13 +433,13 @@ namespace prinolio.display
 			if (CurItem == null || disLg == null) return;
 			PointF pt = scrToLg(ptMsMove, true);
 			// Sample index under the mouse, which adjust_msinfo puts in front of the info text.
-			TestN = (CurItem as mycdf).analyse.RetXn(pt.X);
+			mouseN = (CurItem as mycdf).analyse.RetXn(pt.X);
 		}
 
 		protected override void adjust_msinfo(ref string message)
 		{
 			base.adjust_msinfo(ref message);
-			message = TestN + ": " + message;
+			message = mouseN + ": " + message;
 		}
 
 #region 手动积分

@@ -271,10 +271,10 @@ namespace prinolio.display {
                 value = f + lgDx;
                 while (drawScaleX(value)) value += lgDx;
                 size = g.MeasureString(txtX, opt.font);
-                float yIlluminant = dskRC.Height - size.Height - 0;
-                g.DrawString(txtX, opt.font, sb, dskRC.Left + (dskRC.Width - size.Width) / 2, dskRC.Top + yIlluminant);
+                float yTitle = dskRC.Height - size.Height - 0;
+                g.DrawString(txtX, opt.font, sb, dskRC.Left + (dskRC.Width - size.Width) / 2, dskRC.Top + yTitle);
                 size = g.MeasureString(unitX, opt.font);
-                g.DrawString(unitX, opt.font, sb, dskRC.Right - size.Width - 2, dskRC.Top + yIlluminant);
+                g.DrawString(unitX, opt.font, sb, dskRC.Right - size.Width - 2, dskRC.Top + yTitle);
             }
 
             if (lgDy > 0) {

@@ -506,11 +506,11 @@ namespace prinolio.print
             // 800 on a width of 600 multiplies every width by 0.75.
             if (szTotal > width)
             {
-                float took = width / szTotal;
+                float shrink = width / szTotal;
                 szTotal = 0;
                 for (int i = 0; i < cis.Length; i++)
                 {
-                    cis[i].width *= took;
+                    cis[i].width *= shrink;
                     szTotal += cis[i].width;
                 }
             }
@@ -627,11 +627,11 @@ namespace prinolio.print
                 return false;
             if (szTotal > width)
             {
-                float took = width / szTotal;
+                float shrink = width / szTotal;
                 szTotal = 0;
                 for (int i = 0; i < cis.Length; i++)
                 {
-                    cis[i].width *= took;
+                    cis[i].width *= shrink;
                     szTotal += cis[i].width;
                 }
             }
