@@ -63,11 +63,11 @@ namespace SelbeRo.Ctrl
         protected UpdateItem nextItem = UpdateItem.None;
 
         /// <summary>
-        /// m is the simulated mAU value shown in collection mode and t counts ticks it has been
-        /// held. SetZero resets m to 1.
+        /// simMau is the simulated mAU value shown in collection mode and heldTicks counts the ticks
+        /// it has been held. SetZero resets simMau to 1.
         /// </summary>
-        private float m = 0;
-        private float t = 0;
+        private float simMau = 0;
+        private float heldTicks = 0;
 
         public Detector(string id, string name, string product, byte hwc, Com com, Protocol protocol, String ctrlUcId)
             : base(id, name, product, hwc, com, protocol, ctrlUcId)
@@ -260,13 +260,13 @@ namespace SelbeRo.Ctrl
             // extra ticks at multiples of 24, giving a stepped ramp.
             if (status == Status.Mau)
             {
-                if (m % 24 == 0 && t < 3) t++;
+                if (simMau % 24 == 0 && heldTicks < 3) heldTicks++;
                 else
                 {
-                    m += 3; t = 0;
+                    simMau += 3; heldTicks = 0;
                     for (int i = 0; i < signals.Length; i++)
                     {
-                        signals[i].Signal = m;
+                        signals[i].Signal = simMau;
                         signals[i].Unit = "mAU";
                     }
                     DisplaySignal(signals, 0);
@@ -371,7 +371,7 @@ namespace SelbeRo.Ctrl
         {
             CheckConnect();
             InsManage = instruManage;
-            m = 1;
+            simMau = 1;
             instruManage.AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.OPE, Name, Lang.PS("调零")));
         }
 
