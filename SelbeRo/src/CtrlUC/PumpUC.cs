@@ -1561,13 +1561,13 @@ namespace SelbeRo.CtrlUC
                                   (bool)dgvSv.Rows[i].Cells[clmSvUse.Index].Value;
                     dgvProg.Columns[i + 1].Visible = visible;
                 }
-                var motBoh = true;
-                var mopBoh = true;
+                var allGradSvHidden = true;
+                var allProgSvHidden = true;
                 for (var i = 0; i < pumpNum; i++)
                 {
                     if (dgvProg.Columns[clmProgSv0.Index + i].Visible)
                     {
-                        mopBoh = false;
+                        allProgSvHidden = false;
                         break;
                     }
                 }
@@ -1575,7 +1575,7 @@ namespace SelbeRo.CtrlUC
                 {
                     if (dgvGrad.Columns[clmGradSv0.Index + i].Visible)
                     {
-                        motBoh = false;
+                        allGradSvHidden = false;
                         break;
                     }
                 }
@@ -1584,8 +1584,8 @@ namespace SelbeRo.CtrlUC
                 dgvGrad.PerformLayout();
                 dgvProg.PerformLayout();
                 // A table with no visible solvent columns is disabled.
-                dgvGrad.Enabled = !motBoh;
-                dgvProg.Enabled = !mopBoh;
+                dgvGrad.Enabled = !allGradSvHidden;
+                dgvProg.Enabled = !allProgSvHidden;
 
                 //从表格转换到数据
                 ConvertSvsGradsProgsToData();
