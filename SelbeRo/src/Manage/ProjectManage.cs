@@ -544,16 +544,16 @@ namespace SelbeRo.Manage
                 }
 
                 //审计追踪
-                string pp = "";
-                pp += "project=" + project.Id;
-                pp += " item=" + type;
-                pp += " content=" + content;
-                pp += " comment=" + comment;
-                pp += " UserName=" + creator.UserName;
-                pp += " Version=" + SysConfig.Version;
-                pp += " objName=" + objName;
-                pp += " objId=" + objId;
-                log.Debug("审计追踪:" + pp);
+                string auditLine = "";
+                auditLine += "project=" + project.Id;
+                auditLine += " item=" + type;
+                auditLine += " content=" + content;
+                auditLine += " comment=" + comment;
+                auditLine += " UserName=" + creator.UserName;
+                auditLine += " Version=" + SysConfig.Version;
+                auditLine += " objName=" + objName;
+                auditLine += " objId=" + objId;
+                log.Debug("审计追踪:" + auditLine);
                 projectService.InsertProjectAudit(project.Id, type, content, comment, creator.UserName, SysConfig.Version, objName, objId);
             }
         }
@@ -598,16 +598,16 @@ namespace SelbeRo.Manage
             }
 
             //审计追踪
-            string dd = "";
-            dd += "project=" + project.Id;
-            dd += " item=" + type;
-            dd += " content=" + content;
-            dd += " comment=" + comment;
-            dd += " UserName=" + creator.UserName;
-            dd += " Version=" + SysConfig.Version;
-            dd += " objName=" + objName;
-            dd += " objId=" + objId;
-            log.Debug("审计追踪:" + dd);
+            string auditLine = "";
+            auditLine += "project=" + project.Id;
+            auditLine += " item=" + type;
+            auditLine += " content=" + content;
+            auditLine += " comment=" + comment;
+            auditLine += " UserName=" + creator.UserName;
+            auditLine += " Version=" + SysConfig.Version;
+            auditLine += " objName=" + objName;
+            auditLine += " objId=" + objId;
+            log.Debug("审计追踪:" + auditLine);
             projectService.InsertProjectAudit(project.Id, type, content, comment, creator.UserName, SysConfig.Version, objName, objId);
         }
         #endregion
