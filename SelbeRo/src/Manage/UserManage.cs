@@ -141,13 +141,13 @@ namespace SelbeRo.Manage
         /// </summary>
         public void CheckPwd(string password)
         {
-            bool b1 = false;//至少1个字母
-            bool b2 = false;//至少1个数字
+            bool hasLetter = false;//至少1个字母
+            bool hasDigit = false;//至少1个数字
             for (int i = 0; i < password.Length; i++)
             {
-                if (password[i] >= 'a' && password[i] <= 'z' && !b1) b1 = true;
-                else if (password[i] >= 'A' && password[i] <= 'Z' && !b1) b1 = true;
-                else if (password[i] >= '0' && password[i] <= '9' && !b2) b2 = true;
+                if (password[i] >= 'a' && password[i] <= 'z' && !hasLetter) hasLetter = true;
+                else if (password[i] >= 'A' && password[i] <= 'Z' && !hasLetter) hasLetter = true;
+                else if (password[i] >= '0' && password[i] <= '9' && !hasDigit) hasDigit = true;
             }
             // The length and character-set message is checked first, so a password that is both
             // too short and all letters reports the length rule.
@@ -156,7 +156,7 @@ namespace SelbeRo.Manage
             {
                 throw new Exception(Lang.PS("密码必须为数字,字母,长度为6"));
             }
-            else if (!b1 || !b2)
+            else if (!hasLetter || !hasDigit)
             {
                 throw new Exception(Lang.PS("密码必须包含字母和数字"));
             }
