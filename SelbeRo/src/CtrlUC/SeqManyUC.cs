@@ -804,10 +804,10 @@ namespace SelbeRo.CtrlUC
                     if ((row.Tag as SeqData).Status == 0)
                     {
                         int vialNo = (row.Tag as SeqData).VialNo;
-                        string Fn = (row.Tag as SeqData).FileFullName;
+                        string fileFullName = (row.Tag as SeqData).FileFullName;
                         (row.Tag as SeqData).Default();
                         (row.Tag as SeqData).VialNo = vialNo;
-                        (row.Tag as SeqData).FileFullName = Fn;
+                        (row.Tag as SeqData).FileFullName = fileFullName;
                         ConvertToRow(row, row.Tag as SeqData);
                     }
                 }
