@@ -101,7 +101,7 @@ namespace SelbeRo
             this.Controls.Add(this.toolStrip1);
             this.Name = "ComListenerForm";
             this.Text = "Form1";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ComSendTestForm_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ComListenerForm_FormClosing);
             this.contextMenuStrip1.ResumeLayout(false);
             this.toolStrip1.ResumeLayout(false);
             this.toolStrip1.PerformLayout();

@@ -153,7 +153,7 @@ namespace SelbeRo
             canAdd = true;
         }
 
-        private void ComSendTestForm_FormClosing(object sender, FormClosingEventArgs e)
+        private void ComListenerForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             //禁止用户关闭窗口，仅隐藏
             this.Hide();
