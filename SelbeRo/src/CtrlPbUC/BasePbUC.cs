@@ -290,7 +290,7 @@ namespace SelbeRo.CtrlPbUC
             int btnd = (int)(Width * 0.02);
             // Width 164: btnb = btnd = 3 and btnw = (164-6-6)/3 = 50, so the buttons sit at x = 3,
             // 56 and 109.
-            int btnw = (int)(Width - btnd * 2 - btnb * 2) / 3;
+            int btnw = (Width - btnd * 2 - btnb * 2) / 3;
             pbCmd0.Width = pbCmd1.Width = pbCmd2.Width = btnw;
             pbCmd0.Location = new System.Drawing.Point(btnb, Height-btnh);
             pbCmd1.Location = new System.Drawing.Point(btnb + btnd + btnw, Height - btnh);

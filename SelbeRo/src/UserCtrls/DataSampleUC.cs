@@ -197,7 +197,7 @@ namespace SelbeRo.UserCtrls
                 averageTime = now;
                 if (sum14MS >= msPerSignal)
                 {
-                    extraFreq = (int)(sum14MS / msPerSignal);
+                    extraFreq = sum14MS / msPerSignal;
                     log.Debug("多余的14毫秒累计时间:" + sum14MS + ">每个信号需要的毫秒数:" + msPerSignal + " 增加" + extraFreq + "个额外采集频率");
                     // Only the whole multiples are consumed, so the leftover carries into the next
                     // tick. Example: 230 ms at 100 ms per point gives 2 extra points and leaves
@@ -309,9 +309,9 @@ namespace SelbeRo.UserCtrls
                 for (int i = 0; i < sigs.Length; i++)
                 {
                     int num = cdfsSignalNum[i];//已有
-                    // The long cast keeps mss * freqs[i] from overflowing int before the division;
-                    // the product itself is computed in float.
-                    int target = (int)((long)mss * freqs[i] / 1000);//应有线
+                    // mss * freqs[i] is computed in float, so it does not overflow int before the
+                    // division.
+                    int target = (int)(mss * freqs[i] / 1000);//应有线
                     int count = num + sigs[i].Count;//总数
                     List<WinSignal> sig = sigs[i];
                     if (count >= target)
@@ -658,7 +658,7 @@ namespace SelbeRo.UserCtrls
         {
             try
             {
-                base.AddPressSignals(signal.DataId, (float)signal.Signal, signal.Unit);
+                base.AddPressSignals(signal.DataId, signal.Signal, signal.Unit);
             }
             catch (Exception ex)
             {
@@ -674,7 +674,7 @@ namespace SelbeRo.UserCtrls
         {
             try
             {
-                base.AddFlowSignals(signal.DataId, (float)signal.Signal, signal.Unit);
+                base.AddFlowSignals(signal.DataId, signal.Signal, signal.Unit);
             }
             catch (Exception ex)
             {
