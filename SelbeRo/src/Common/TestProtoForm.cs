@@ -163,8 +163,7 @@ namespace SelbeRo.Common
         /// </summary>
         protected virtual List<KeyCmdMsg> GetActList()
         {
-            List<KeyCmdMsg> actlist = new List<KeyCmdMsg>();
-            return actlist;
+            return new List<KeyCmdMsg>();
         }
 
         /// <summary>
@@ -172,8 +171,7 @@ namespace SelbeRo.Common
         /// </summary>
         protected virtual List<KeyCmdMsg> GetAutoList()
         {
-            List<KeyCmdMsg> list = new List<KeyCmdMsg>();
-            return list;
+            return new List<KeyCmdMsg>();
         }
 
         /// <summary>
@@ -181,8 +179,7 @@ namespace SelbeRo.Common
         /// </summary>
         protected virtual List<KeyCmdMsg> GetReadList()
         {
-            List<KeyCmdMsg> readlist = new List<KeyCmdMsg>();
-            return readlist;
+            return new List<KeyCmdMsg>();
         }
 
         /// <summary>
@@ -190,8 +187,7 @@ namespace SelbeRo.Common
         /// </summary>
         protected virtual List<KeyCmdMsg> GetWriteList()
         {
-            List<KeyCmdMsg> writelist = new List<KeyCmdMsg>();
-            return writelist;
+            return new List<KeyCmdMsg>();
         }
 
         /// <summary>

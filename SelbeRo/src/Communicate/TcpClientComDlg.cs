@@ -132,8 +132,7 @@ namespace SelbeRo.Communicate
         private string GetWIPAddress()
         {
             string showip = string.Empty;
-            string tempip = "http://iframe.ip138.com/ic.asp";
-            Uri url = new System.Uri(tempip);
+            Uri url = new System.Uri("http://iframe.ip138.com/ic.asp");
             WebRequest wr = WebRequest.Create(url);
             Stream s = wr.GetResponse().GetResponseStream();
             StreamReader sr = new StreamReader(s, System.Text.Encoding.Default);

@@ -164,9 +164,7 @@ namespace SelbeRo.Ctrl
             get
             {
                 // An open hold adds the live elapsed time to the closed holds already summed.
-                TimeSpan span = ((analyHoldStartTime == null ? analyHoldTimeSpan:(DateTime.Now-analyHoldStartTime.Value+analyHoldTimeSpan)));
-              
-                return span;
+                return ((analyHoldStartTime == null ? analyHoldTimeSpan:(DateTime.Now-analyHoldStartTime.Value+analyHoldTimeSpan)));
             }
         }
       

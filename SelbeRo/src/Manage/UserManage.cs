@@ -36,8 +36,7 @@ namespace SelbeRo.Manage
             UserData userData = userService.QueryUser(userName, SzUtil.Util.Encode(password));
             if (userData != null && userData.Valid)
             {
-                CyroDor.WinUser userInfo = ConvertToUserInfor(userData);
-                return userInfo;
+                return ConvertToUserInfor(userData);
             }
             else
                 return null;

@@ -257,9 +257,7 @@ namespace SelbeRo.Util
                     //创建新文件
                     if (d == fromManageDialog)
                     {
-                        CdfChromFile saveCdfChromFile = new CdfChromFile(null, false, null, null, fromManageDialog.SaveFileLocal, fromManageDialog.SaveFileLocal, 0);
-
-                        return saveCdfChromFile;
+                        return new CdfChromFile(null, false, null, null, fromManageDialog.SaveFileLocal, fromManageDialog.SaveFileLocal, 0);
                     }
                     else if (d == fileSaveDialog)
                     {
