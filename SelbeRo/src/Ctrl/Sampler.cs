@@ -334,7 +334,7 @@ namespace SelbeRo.Ctrl
                 throw new Exception(Lang.PS("无通道,无法采集"));
             // A row that is preparing (status 1) or analysing (status 4) makes a repeat Start a
             // silent no-op.
-            if (this.currSeq != null && (currSeq.Status == 1 || currSeq.Status == 4))
+            if (this.currSeq != null && (currSeq.Status == (int)SeqData.StatusList.Ready || currSeq.Status == (int)SeqData.StatusList.Running))
                 return;
             this.status = Status.Sample;
             try
@@ -624,7 +624,7 @@ namespace SelbeRo.Ctrl
             this.sstatus = SStatus.Idle;
             // The row moves from analysing (4) to finished (5) only if it was analysing. Other row
             // statuses are left untouched.
-            if (currSeq.Status == 4)//分析中
+            if (currSeq.Status == (int)SeqData.StatusList.Running)//分析中
                 currSeq.Status = (5);//分析完成
             this.analyEndTime = DateTime.Now;
             log.Debug("AnalyStop save=" + save.ToString());
@@ -808,7 +808,7 @@ namespace SelbeRo.Ctrl
             {
                 if (startSeq == this.SeqList[i])
                     flg = true;
-                if (flg && SeqList[i].Use && this.SeqList[i].Status == 0)
+                if (flg && SeqList[i].Use && this.SeqList[i].Status == (int)SeqData.StatusList.Wait)
                 {
                     // The row is validated before it is returned. An invalid row throws rather
                     // than being skipped, so the rows after it are not considered.

@@ -257,7 +257,7 @@ namespace SelbeRo.CtrlUC
             {
                 // Only rows that are in use, still waiting and have no IC file count here; one
                 // such row is enough to ask the user.
-                if (seqs[i].Use && seqs[i].Status == 0 && seqs[i].IcFile == null)
+                if (seqs[i].Use && seqs[i].Status == (int)SeqData.StatusList.Wait && seqs[i].IcFile == null)
                 {
                     hasEmptyICFile = true;
                     break;
@@ -542,7 +542,7 @@ namespace SelbeRo.CtrlUC
                 }
 
                 SeqData seq = (ucData as SeqUCData).NewSeqData(copy);
-                seq.Status = 0;
+                seq.Status = (int)SeqData.StatusList.Wait;
                 seq.InjCurrNum = 0;
                 int newRow = dgvSeq.Rows.Add();
                 if (newRow >= 1)
@@ -644,7 +644,7 @@ namespace SelbeRo.CtrlUC
                 // move before anything changes.
                 for(int k=0;k<dgvSeq.SelectedRows.Count;k++)
                 {
-                    if ((dgvSeq.SelectedRows[k].Tag as SeqData).Status != 0)
+                    if ((dgvSeq.SelectedRows[k].Tag as SeqData).Status != (int)SeqData.StatusList.Wait)
                         throw new Exception(Lang.PS("只有等待行才能移动"));
                     listSelects.Add(dgvSeq.SelectedRows[k].Index);
                 }
@@ -671,7 +671,7 @@ namespace SelbeRo.CtrlUC
                         // still waiting (status 0), so a selected row never jumps over another
                         // selected row that was just moved or is pinned at the top, and never
                         // swaps with a running, finished or failed row.
-                        if (currRow.Index > minRow && (prevRow.Tag as SeqData).Status == 0)
+                        if (currRow.Index > minRow && (prevRow.Tag as SeqData).Status == (int)SeqData.StatusList.Wait)
                         {
                             (ucData as SeqUCData).SeqList[currInde] = prevRow.Tag as SeqData;
                             (ucData as SeqUCData).SeqList[prevIndex] = currRow.Tag as SeqData;
@@ -713,7 +713,7 @@ namespace SelbeRo.CtrlUC
                 List<int> listSelects = new List<int>();
                 for (int k = 0; k < dgvSeq.SelectedRows.Count; k++)
                 {
-                    if ((dgvSeq.SelectedRows[k].Tag as SeqData).Status != 0)
+                    if ((dgvSeq.SelectedRows[k].Tag as SeqData).Status != (int)SeqData.StatusList.Wait)
                         throw new Exception(Lang.PS("只有等待行才能移动"));
                     listSelects.Add(dgvSeq.SelectedRows[k].Index);
                 }
@@ -734,7 +734,7 @@ namespace SelbeRo.CtrlUC
                         DataGridViewRow nextRow = dgvSeq.Rows[currRow.Index + 1];
 
                         int nextIndex = nextRow.Index;
-                        if (currRow.Index < maxRow && (nextRow.Tag as SeqData).Status == 0)
+                        if (currRow.Index < maxRow && (nextRow.Tag as SeqData).Status == (int)SeqData.StatusList.Wait)
                         {
                             (ucData as SeqUCData).SeqList[currInde] = nextRow.Tag as SeqData;
                             (ucData as SeqUCData).SeqList[nextIndex] = currRow.Tag as SeqData;
@@ -773,7 +773,7 @@ namespace SelbeRo.CtrlUC
                 foreach (DataGridViewRow row in dgvSeq.Rows)
                 {
 
-                    (row.Tag as SeqData).Status = 0;
+                    (row.Tag as SeqData).Status = (int)SeqData.StatusList.Wait;
                     (row.Tag as SeqData).InjCurrNum = 0;
                     row.Cells[clmStatus.Index].Value = (row.Tag as SeqData).StatusValue;
                     row.Cells[clmStatus.Index].Style.BackColor =
@@ -801,7 +801,7 @@ namespace SelbeRo.CtrlUC
                 // is sampled or where the data is written.
                 foreach (DataGridViewRow row in dgvSeq.SelectedRows)
                 {
-                    if ((row.Tag as SeqData).Status == 0)
+                    if ((row.Tag as SeqData).Status == (int)SeqData.StatusList.Wait)
                     {
                         int vialNo = (row.Tag as SeqData).VialNo;
                         string fileFullName = (row.Tag as SeqData).FileFullName;
@@ -1098,7 +1098,7 @@ namespace SelbeRo.CtrlUC
                     // or 4; waiting rows just keep the new value for their own run.
                     if (!seq.IsAnalyTimeSetByPumpGradTime 
                         && !seq.IsAnalyTimeSetByOvenRampTime 
-                        && (seq.Status == 1 || seq.Status == 4))
+                        && (seq.Status == (int)SeqData.StatusList.Ready || seq.Status == (int)SeqData.StatusList.Running))
                         (Ctrls[0] as IUCSequen).UpdateAnalyTime((float)currValue);
                     seq.AnalyTime = (float)currValue;
                 }
@@ -1188,21 +1188,21 @@ namespace SelbeRo.CtrlUC
             // cell of a waiting row, and it makes that cell current so the menu handlers know
             // which column to act on.
             if (e.Button == MouseButtons.Right &&
-                hit.ColumnIndex == clmIcFile.Index && (dgvSeq.Rows[hit.RowIndex].Tag as SeqData).Status == 0)
+                hit.ColumnIndex == clmIcFile.Index && (dgvSeq.Rows[hit.RowIndex].Tag as SeqData).Status == (int)SeqData.StatusList.Wait)
             {
                 cmsFile.Show(dgvSeq, e.X, e.Y);
                 dgvSeq.Rows[hit.RowIndex].Selected = true;
                 dgvSeq.CurrentCell = dgvSeq.Rows[hit.RowIndex].Cells[hit.ColumnIndex];
             }
             else if (e.Button == MouseButtons.Right &&
-                hit.ColumnIndex == clmMtdFile.Index && (dgvSeq.Rows[hit.RowIndex].Tag as SeqData).Status == 0)
+                hit.ColumnIndex == clmMtdFile.Index && (dgvSeq.Rows[hit.RowIndex].Tag as SeqData).Status == (int)SeqData.StatusList.Wait)
             {
                 cmsFile.Show(dgvSeq, e.X, e.Y);
                 dgvSeq.Rows[hit.RowIndex].Selected = true;
                 dgvSeq.CurrentCell = dgvSeq.Rows[hit.RowIndex].Cells[hit.ColumnIndex];
             }
             else if (e.Button == MouseButtons.Right &&
-                hit.ColumnIndex == clmPrintStyle.Index && (dgvSeq.Rows[hit.RowIndex].Tag as SeqData).Status == 0)
+                hit.ColumnIndex == clmPrintStyle.Index && (dgvSeq.Rows[hit.RowIndex].Tag as SeqData).Status == (int)SeqData.StatusList.Wait)
             {
                 cmsFile.Show(dgvSeq, e.X, e.Y);
                 dgvSeq.Rows[hit.RowIndex].Selected = true;

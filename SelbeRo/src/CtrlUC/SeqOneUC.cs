@@ -254,7 +254,7 @@ namespace SelbeRo.CtrlUC
             bool b = false;
             for (int i = 0; i < list.Count; i++)
             {
-                if (list[i].Use && list[i].Status == 0 && list[i].IcFile == null)
+                if (list[i].Use && list[i].Status == (int)SeqData.StatusList.Wait && list[i].IcFile == null)
                 {
                     b = true;
                     break;
@@ -298,7 +298,7 @@ namespace SelbeRo.CtrlUC
                 log.Debug("单针运行：状态设置为等待（原状态为" + seqData.Status + "）");
                 // Forces entry 0 back to waiting so that an entry already finished or stopped runs
                 // again.
-                seqData.Status = 0;
+                seqData.Status = (int)SeqData.StatusList.Wait;
                 (this.Ctrls[0] as IUCSequen).Start(seqData);
                 SysConfig.ProjectManage.NewProjectAudit(ctrlsForm.Project, EnumWinAuditItem.InstruOperate, SzUtil.Lang.PS("开始进样"), fromExt ? SzUtil.Lang.PS("外部触发") : "", ctrlsForm.User, ctrlsForm.InsManage.Instru.Name);
                 return true;
@@ -348,10 +348,10 @@ namespace SelbeRo.CtrlUC
             SeqData d = (ucData as SeqUCData).SeqList[0];
             // Sample fields can be edited only while the injection is waiting (Status 0); any
             // other status locks them.
-            cboxAnalyTimeByPumpGradTime.Enabled = cboxAnalyTimeByOvenRampTime.Enabled = cboxPrint.Enabled = tbWeight.Enabled = tbVialNo.Enabled = tbPrintStyle.Enabled = tbMtdFile.Enabled = tbInjVolume.Enabled = tbIcFile.Enabled = tbFileName.Enabled = tbDilute.Enabled = tbBaseLine.Enabled = d.Status == 0;
+            cboxAnalyTimeByPumpGradTime.Enabled = cboxAnalyTimeByOvenRampTime.Enabled = cboxPrint.Enabled = tbWeight.Enabled = tbVialNo.Enabled = tbPrintStyle.Enabled = tbMtdFile.Enabled = tbInjVolume.Enabled = tbIcFile.Enabled = tbFileName.Enabled = tbDilute.Enabled = tbBaseLine.Enabled = d.Status == (int)SeqData.StatusList.Wait;
             // Analysis time can be changed during a run (Status 1 or 4) only when it is typed by
             // hand, not taken from the pump gradient or oven ramp time.
-            btnEditAnalyTime.Enabled = !d.IsAnalyTimeSetByPumpGradTime && !d.IsAnalyTimeSetByOvenRampTime && (d.Status == 1 || d.Status == 4);
+            btnEditAnalyTime.Enabled = !d.IsAnalyTimeSetByPumpGradTime && !d.IsAnalyTimeSetByOvenRampTime && (d.Status == (int)SeqData.StatusList.Ready || d.Status == (int)SeqData.StatusList.Running);
         }
         #endregion
 
@@ -570,7 +570,7 @@ namespace SelbeRo.CtrlUC
             {
                 SeqData d = (ucData as SeqUCData).SeqList[0];
                 // Only puts the entry back to waiting; the fields keep their values.
-                d.Status = 0;
+                d.Status = (int)SeqData.StatusList.Wait;
             }
             catch (Exception ex)
             {
@@ -592,7 +592,7 @@ namespace SelbeRo.CtrlUC
                 SeqData d = (ucData as SeqUCData).SeqList[0];
                 // Reset works only while waiting; it restores defaults but keeps the vial number
                 // and result file name.
-                if (d.Status == 0)
+                if (d.Status == (int)SeqData.StatusList.Wait)
                 {
                     int vialNo = d.VialNo;
                     string fileFullName = d.FileFullName;
