@@ -221,11 +221,11 @@ namespace SzCtrlQ2000.Win
                 int axis = cbAssTipElec.SelectedIndex;
                 // The direction is the combo index, so the item order of cbAssTipDirect decides
                 // which way the motor turns.
-                int dith = cbAssTipDirect.SelectedIndex;
+                int direct = cbAssTipDirect.SelectedIndex;
                 // The step count must be a whole number. A fractional value is refused by
                 // int.Parse before any movement is sent.
                 int step = int.Parse("" + nudAssTipStep.Value);
-                Ctrl.AssTipElecMove(axis, dith, step);
+                Ctrl.AssTipElecMove(axis, direct, step);
             }
             catch (Exception ex)
             {
@@ -350,9 +350,9 @@ namespace SzCtrlQ2000.Win
             try
             {
                 int axis = cbAssInflateElec.SelectedIndex;
-                int dith = cbAssInflateDirect.SelectedIndex;
+                int direct = cbAssInflateDirect.SelectedIndex;
                 int step = int.Parse("" + nudAssInflateStep.Value);
-                Ctrl.AssInflateElecMove(axis, dith, step);
+                Ctrl.AssInflateElecMove(axis, direct, step);
             }
             catch (Exception ex)
             {
@@ -442,9 +442,9 @@ namespace SzCtrlQ2000.Win
                 int axis = cbAssVialElec.SelectedIndex;
                 // As with the other units, the direction is the combo index, so reordering
                 // cbAssVialDirect reverses the movement.
-                int dith = cbAssVialDirect.SelectedIndex;
+                int direct = cbAssVialDirect.SelectedIndex;
                 int step = int.Parse("" + nudAssVialStep.Value);
-                Ctrl.AssVialElecMove(axis, dith, step);
+                Ctrl.AssVialElecMove(axis, direct, step);
             }
             catch (Exception ex)
             {
@@ -495,9 +495,9 @@ namespace SzCtrlQ2000.Win
                 int axis = cbAssNeedleElec.SelectedIndex;
                 // The needle direction is the combo index, so the item order of cbAssNeedleDirect
                 // decides the direction.
-                int dith = cbAssNeedleDirect.SelectedIndex;
+                int direct = cbAssNeedleDirect.SelectedIndex;
                 int step = int.Parse("" + nudAssNeedleStep.Value);
-                Ctrl.AssNeedleElecMove(axis, dith, step);
+                Ctrl.AssNeedleElecMove(axis, direct, step);
             }
             catch (Exception ex)
             {

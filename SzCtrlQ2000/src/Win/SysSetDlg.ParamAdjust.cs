@@ -328,19 +328,19 @@ namespace SzCtrlQ2000.Win
 
                     DataTable dtRes = ser.ReadXML(tb, Path.GetDirectoryName(filePath) + "\\", ".dat", true);
 
-                    string nameN= "";
-                    int TypeN= 0;
+                    string headerName= "";
+                    int headerIndex= 0;
                     for (int i = 0; i < dtRes.Rows.Count; i++)
                     {
                         // Header row: it must carry the same page index and page name that are
                         // selected now. Otherwise the import stops before any grid cell changes.
                         if (i == 0)
                         {
-                            nameN = (string)SzDataService.Util.CommUtil.ConvertRowToData(dtRes.Rows[i], "name", typeof(string), "");
-                            TypeN = (int)SzDataService.Util.CommUtil.ConvertRowToData(dtRes.Rows[i], "value", typeof(int), 0);
-                            if (TypeN != cbParSetSelect.SelectedIndex || nameN!=cbParSetSelect.SelectedItem+"")
+                            headerName = (string)SzDataService.Util.CommUtil.ConvertRowToData(dtRes.Rows[i], "name", typeof(string), "");
+                            headerIndex = (int)SzDataService.Util.CommUtil.ConvertRowToData(dtRes.Rows[i], "value", typeof(int), 0);
+                            if (headerIndex != cbParSetSelect.SelectedIndex || headerName!=cbParSetSelect.SelectedItem+"")
                             {
-                                throw new Exception(Lang.PS("请选择[{0}]后导入",nameN));
+                                throw new Exception(Lang.PS("请选择[{0}]后导入",headerName));
                             }
                         }
                         else
@@ -379,7 +379,7 @@ namespace SzCtrlQ2000.Win
         {
             try
             {
-                string nameT=cbParSetSelect.Text;
+                string pageName=cbParSetSelect.Text;
                 saveFileDialog = new SaveFileDialog();
                 saveFileDialog.Filter = "Data Files (*.dat)|*.dat";
                 saveFileDialog.InitialDirectory = Constant.FILE_DIR_EXPORT;
@@ -392,7 +392,7 @@ namespace SzCtrlQ2000.Win
 
                     // The header goes in the value column as the page index, so the import can
                     // check it.
-                    tb.Rows.Add(nameT,cbParSetSelect.SelectedIndex);
+                    tb.Rows.Add(pageName,cbParSetSelect.SelectedIndex);
                     for (int i = 0; i < dgvParSet.Rows.Count; i++)
                     {
                         string name = dgvParSet.Rows[i].Cells[clmParSetName.Index].Value.ToString();
@@ -466,46 +466,46 @@ namespace SzCtrlQ2000.Win
         {
             try
             {
-                int AssInstP = 0;
-                int AssInstadj = int.Parse(nudParAdjStep.Value.ToString());
+                int axis = 0;
+                int step = int.Parse(nudParAdjStep.Value.ToString());
                 // Axis codes sent to the controller: row 1 sends 0, row 2 (U) sends 2, and row 3
                 // (Y) sends 1. The row order and the code order are not the same.
                 if (sender == btnParAdj1A)
                 {
-                    int ntmp = int.Parse(lbParAdj1Value.Text);
-                    int nvalue = ntmp + AssInstadj;
-                    if (nvalue >= 10000)
+                    int current = int.Parse(lbParAdj1Value.Text);
+                    int newValue = current + step;
+                    if (newValue >= 10000)
                         throw new Exception(Lang.PS("参数必须{0}", "<10000"));
-                    lbParAdj1Value.Text = nvalue.ToString();
-                    AssInstP = 0;
+                    lbParAdj1Value.Text = newValue.ToString();
+                    axis = 0;
                 }
                 else if (sender == btnParAdj2A)
                 {
-                    int ntmp = int.Parse(lbParAdj2Value.Text);
-                    int nvalue = ntmp + AssInstadj;
-                    if (nvalue >= 10000)
+                    int current = int.Parse(lbParAdj2Value.Text);
+                    int newValue = current + step;
+                    if (newValue >= 10000)
                         throw new Exception(Lang.PS("参数必须{0}", "<10000"));
-                    lbParAdj2Value.Text = nvalue.ToString();
-                    AssInstP = 2;
+                    lbParAdj2Value.Text = newValue.ToString();
+                    axis = 2;
                 }
                 else if (sender == btnParAdj3A)
                 {
-                    int ntmp = int.Parse(lbParAdj3Value.Text);
-                    int nvalue = ntmp + AssInstadj;
-                    if (nvalue >= 10000)
+                    int current = int.Parse(lbParAdj3Value.Text);
+                    int newValue = current + step;
+                    if (newValue >= 10000)
                         throw new Exception(Lang.PS("参数必须{0}", "<10000"));
-                    lbParAdj3Value.Text = nvalue.ToString();
-                    AssInstP = 1;
+                    lbParAdj3Value.Text = newValue.ToString();
+                    axis = 1;
                 }
                 // The second argument gives the direction: 0 here raises the value and 1 in the B
                 // handler lowers it. The step is passed as a relative amount, not as the new
                 // absolute value.
                 switch (cbParSetSelect.SelectedIndex)
                 {
-                    case 0: Ctrl.AssTipElecMove(AssInstP, 0, AssInstadj); break;
-                    case 1: Ctrl.AssNeedleElecMove(AssInstP, 0, AssInstadj); break;
-                    case 2: Ctrl.AssInflateElecMove(AssInstP, 0, AssInstadj); break;
-                    case 3: Ctrl.AssVialElecMove(AssInstP, 0, AssInstadj); break;
+                    case 0: Ctrl.AssTipElecMove(axis, 0, step); break;
+                    case 1: Ctrl.AssNeedleElecMove(axis, 0, step); break;
+                    case 2: Ctrl.AssInflateElecMove(axis, 0, step); break;
+                    case 3: Ctrl.AssVialElecMove(axis, 0, step); break;
                 }
 
 
@@ -525,41 +525,41 @@ namespace SzCtrlQ2000.Win
         {
             try
             {
-                int AssInstP = 0;
-                int AssInstadj = int.Parse(nudParAdjStep.Value.ToString());
+                int axis = 0;
+                int step = int.Parse(nudParAdjStep.Value.ToString());
                 if (sender == btnParAdj1B)
                 {
-                    int ntmp = int.Parse(lbParAdj1Value.Text);
-                    int nvalue = ntmp - AssInstadj;
-                    if (nvalue < 0)
+                    int current = int.Parse(lbParAdj1Value.Text);
+                    int newValue = current - step;
+                    if (newValue < 0)
                         throw new Exception(Lang.PS("参数必须{0}", ">=0"));
-                    lbParAdj1Value.Text = nvalue.ToString();
-                    AssInstP = 0;
+                    lbParAdj1Value.Text = newValue.ToString();
+                    axis = 0;
                 }
                 else if (sender == btnParAdj2B)
                 {
-                    int ntmp = int.Parse(lbParAdj2Value.Text);
-                    int nvalue = ntmp - AssInstadj;
-                    if (nvalue < 0)
+                    int current = int.Parse(lbParAdj2Value.Text);
+                    int newValue = current - step;
+                    if (newValue < 0)
                         throw new Exception(Lang.PS("参数必须{0}", ">=0"));
-                    lbParAdj2Value.Text = nvalue.ToString();
-                    AssInstP = 2;
+                    lbParAdj2Value.Text = newValue.ToString();
+                    axis = 2;
                 }
                 else if (sender == btnParAdj3B)
                 {
-                    int ntmp = int.Parse(lbParAdj3Value.Text);
-                    int nvalue = ntmp - AssInstadj;
-                    if (nvalue < 0)
+                    int current = int.Parse(lbParAdj3Value.Text);
+                    int newValue = current - step;
+                    if (newValue < 0)
                         throw new Exception(Lang.PS("参数必须{0}", ">=0"));
-                    lbParAdj3Value.Text = nvalue.ToString();
-                    AssInstP = 1;
+                    lbParAdj3Value.Text = newValue.ToString();
+                    axis = 1;
                 }
                 switch (cbParSetSelect.SelectedIndex)
                 {
-                    case 0: Ctrl.AssTipElecMove(AssInstP, 1, AssInstadj); break;
-                    case 1: Ctrl.AssNeedleElecMove(AssInstP, 1, AssInstadj); break;
-                    case 2: Ctrl.AssInflateElecMove(AssInstP, 1, AssInstadj); break;
-                    case 3: Ctrl.AssVialElecMove(AssInstP, 1, AssInstadj); break;
+                    case 0: Ctrl.AssTipElecMove(axis, 1, step); break;
+                    case 1: Ctrl.AssNeedleElecMove(axis, 1, step); break;
+                    case 2: Ctrl.AssInflateElecMove(axis, 1, step); break;
+                    case 3: Ctrl.AssVialElecMove(axis, 1, step); break;
                 }
             }
             catch (Exception ex)
