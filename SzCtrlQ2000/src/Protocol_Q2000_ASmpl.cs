@@ -14,7 +14,7 @@ namespace SzCtrlQ2000
     public class Protocol_Q2000_ASmpl:Protocol
     {
         private static ILog log = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
-        private static int lum = 1;
+        private static int frameNo = 1;
 
         private const byte FRAME_HEAD = 126;
         private const byte FRAME_TAIL = 127;
@@ -755,7 +755,7 @@ namespace SzCtrlQ2000
              // The frame number is static, so every instance shares one counter and it goes up
              // once per built frame. The UInt16 cast wraps it, so after 65535 the next frame is
              // numbered 0. It is sent high byte first.
-             byte[] no = BitConverter.GetBytes((UInt16)lum++);
+             byte[] no = BitConverter.GetBytes((UInt16)frameNo++);
              // Multi-byte header fields go out big-endian. BitConverter gives little-endian on
              // this platform, which is why index 1 comes before index 0 here and in every data
              // field.
@@ -784,7 +784,7 @@ namespace SzCtrlQ2000
             // Module frames have no order byte, so the fixed overhead is 10: head, length 2,
             // number 2, cmd, module, checksum 2, tail.
             byte[] len = BitConverter.GetBytes((UInt16)(data.Length + 10));
-            byte[] no = BitConverter.GetBytes((UInt16)lum++);
+            byte[] no = BitConverter.GetBytes((UInt16)frameNo++);
             command = Util.Append(command, new byte[] { len[1], len[0], no[1], no[0], cmd, subModule });
             if (data.Length != 0)
                 command = Util.Append(command, data);
@@ -805,7 +805,7 @@ namespace SzCtrlQ2000
             // Combined frames have no module byte. The order byte takes its place, so the overhead
             // is 10, as in DataTrimModule.
             byte[] len = BitConverter.GetBytes((UInt16)(data.Length + 10));
-            byte[] no = BitConverter.GetBytes((UInt16)lum++);
+            byte[] no = BitConverter.GetBytes((UInt16)frameNo++);
             command = Util.Append(command, new byte[] { len[1], len[0], no[1], no[0], cmd, order});
             if (data.Length != 0)
                 command = Util.Append(command, data);
