@@ -301,7 +301,7 @@ namespace SzCtrlQ2000
         public Byte[] TipProbeModuleIdProbeIn(PROBE_POS posi, byte cupNo, ushort margin, ushort volumeUL)
         {
             byte[] btsmp = System.BitConverter.GetBytes((ushort)margin);//余量
-            byte[] btsmpVol = System.BitConverter.GetBytes((ushort)volumeUL);//吸液量
+            byte[] btsmpVol = System.BitConverter.GetBytes(volumeUL);//吸液量
             // Margin and volume each go high byte first. For example, volumeUL 500 is 0x01F4, sent
             // as 0x01 then 0xF4.
             byte[] cmdData = new byte[] { (byte)posi, cupNo, btsmp[1], btsmp[0],btsmpVol[1],btsmpVol[0] };
@@ -311,7 +311,7 @@ namespace SzCtrlQ2000
         public Byte[] TipProbeModuleIdProbeOut(int posiType, byte cupNo, ushort margin, ushort volumeUL)
         {
             byte[] btsmp = System.BitConverter.GetBytes((ushort)margin);//余量
-            byte[] btsmpVol = System.BitConverter.GetBytes((ushort)volumeUL);//吸液量
+            byte[] btsmpVol = System.BitConverter.GetBytes(volumeUL);//吸液量
             byte[] cmdData = new byte[] { (byte)posiType, cupNo, btsmp[1], btsmp[0],btsmpVol[1],btsmpVol[0] };
             return DataTrim(CMD_OP, TP_MODULE_ID, ORDER_PROBE_OUT, cmdData);
         }
@@ -326,7 +326,7 @@ namespace SzCtrlQ2000
         //TIP组件  增到杯里革血
         public Byte[] TipProbeModuleIdProbeMix(PROBE_POS posi, int cupNo, int times,ushort volumeUL)
         {
-            byte[] btvolumeUL = System.BitConverter.GetBytes((ushort)volumeUL);//吸液量
+            byte[] btvolumeUL = System.BitConverter.GetBytes(volumeUL);//吸液量
             // The layout is position, cup, number of mix cycles (one byte, 0..255), then volume
             // high and volume low.
             byte[] cmdData = new byte[] { (byte)posi, (byte)cupNo, (byte)times,btvolumeUL[1],btvolumeUL[0]};
