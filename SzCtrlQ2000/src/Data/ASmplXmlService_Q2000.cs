@@ -54,16 +54,16 @@ namespace SzCtrlQ2000.Data
                                 cmd.Pms = new PTreatPms[pmsstrs.Length];
                                 for (int j = 0; j < pmsstrs.Length; j++)
                                 {
-                                    var pmsi = pmsstrs[j];
+                                    var pmStr = pmsstrs[j];
                                     // Each triple must have at least three comma parts or the
                                     // index throws and the whole row is skipped; commas inside a
                                     // value would shift the fields.
-                                    var pmss = pmsi.Split(',');
-                                    string key = pmss[0];
-                                    string value = pmss[1];
+                                    var pmParts = pmStr.Split(',');
+                                    string key = pmParts[0];
+                                    string value = pmParts[1];
                                     // An empty third part is read back as null so Describ falls
                                     // back to the raw value.
-                                    string valuename = pmss[2] == "" ? null : pmss[2];
+                                    string valuename = pmParts[2] == "" ? null : pmParts[2];
                                     cmd.Pms[j] = new PTreatPms(key, value, valuename);
                                 }
                             }
