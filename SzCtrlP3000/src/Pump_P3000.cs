@@ -323,12 +323,12 @@ namespace SzCtrlP3000
             base.SetInitFlow(GP);
                 //按照梯度的特性，比如有A、B两相，A相占总流量的百分比越多，B相越少，在工作曲线上体现B相越大 ，
                 //GP指梯度程序中的第一个点;需B相，根据梯度曲线上关系，计算得到
-                float Gx, Ly, flow;
+                float percent, totalFlow, flow;
                 // Starting flow is the first point's percent of the first point's flow: 40 percent
                 // of 1 ml/min gives 0.4 ml/min.
-                Gx = grad[0][0].Y;
-                Ly = grad[1][0].Y;
-                flow = Ly * Gx / 100;
+                percent = grad[0][0].Y;
+                totalFlow = grad[1][0].Y;
+                flow = totalFlow * percent / 100;
                 flow = (float)Math.Round(flow, 3);
 
                 com.AddCmd(new Cmd(proto.PumpSetFlow(flow, true), "<" + this.hwc + ">" + "设置流速1:" + flow + "ml/min"));

@@ -456,11 +456,11 @@ namespace SzCtrlP3000.Win
 		private void PaintVials()
 		{
 			//行数
-			int liens = 5;
+			int rows = 5;
 			//列数
-			int vias = 28;
+			int cols = 28;
 			//每个瓶用多大的矩形绘制，矩形宽和高
-			int eSize = plVial.Width / vias;
+			int eSize = plVial.Width / cols;
 			// This is drawn outside the Paint event's own Graphics, so the result lasts only until
 			// the panel is next invalidated. That is why Paint and TimerUpdate both call back in
 			// here.
@@ -472,11 +472,11 @@ namespace SzCtrlP3000.Win
 			Brush finishBrush = Brushes.Green;
 			FCollectUCData_P3000 data = ucData as FCollectUCData_P3000;
 			int vialCount = data.TrayVialNums[cboxTrayType.SelectedIndex];
-			for (int i = 0; i < liens; i++)
+			for (int i = 0; i < rows; i++)
 			{
-				for (int j = 0; j < vias; j++)
+				for (int j = 0; j < cols; j++)
 				{
-					int vialNo = vialLayer[i * vias + j];
+					int vialNo = vialLayer[i * cols + j];
 					if (vialNo < 0)
 					{
 						//画编号
