@@ -498,10 +498,10 @@ namespace FenreLia
             {
                 // A null flow here means the program is at its end. The last point's flow is
                 // applied, and the end time is start plus the last X minutes.
-                float peftime = prog[prog.Count - 1].X;
+                float lastTime = prog[prog.Count - 1].X;
                 flow = prog[prog.Count - 1].Y;
                 SetPumpFlow((float)flow);
-                progEndTime = progStartTime.Value.AddMinutes(peftime);
+                progEndTime = progStartTime.Value.AddMinutes(lastTime);
                 EndProg();
             }
         }

@@ -233,7 +233,7 @@ namespace SzCtrlLC501
             }
             else//时间到最后一点时，流速结束
             {
-                float gt = grad[0][grad[0].Count - 1].X;
+                float lastTime = grad[0][grad[0].Count - 1].X;
                 float percent = grad[0][grad[0].Count - 1].Y;
                 float flow_1 = grad[1][grad[1].Count - 1].Y;
                 flow_ = flow_1 * percent / 100f;
@@ -241,7 +241,7 @@ namespace SzCtrlLC501
                     SetPumpFlow(flow_.Value);
 
                 // End time is pinned to the table's last time, not to the tick time.
-                gradEndTime = gradStartTime.Value.AddMinutes(gt);
+                gradEndTime = gradStartTime.Value.AddMinutes(lastTime);
                 EndGrad();
             }
         }
