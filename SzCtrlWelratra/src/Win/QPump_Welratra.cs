@@ -231,15 +231,15 @@ namespace SzCtrlWelratra.Win
             string resolvedInfo = "";
             try
             {
-                string mstr = str.Replace("\r\n", "");
+                string body = str.Replace("\r\n", "");
                 // Drops the first three characters and cuts the length by five against the
                 // CRLF-stripped text. What is left starts with the two-character function code.
-                mstr = str.Substring(3, mstr.Length - 5);
-                string func = mstr.Substring(0, 2);
+                body = str.Substring(3, body.Length - 5);
+                string func = body.Substring(0, 2);
                 // The byte count is parsed as decimal, and the data is 2*count hex characters.
                 // Example: count "02" takes four characters, such as "03E8".
-                int count = int.Parse(mstr.Substring(2, 2));
-                string data = mstr.Substring(4, 2 * count);
+                int count = int.Parse(body.Substring(2, 2));
+                string data = body.Substring(4, 2 * count);
                 // Replies with function 0x10 or 0x06 are echoes of writes and carry no reading, so
                 // they are not decoded. They still reach the update callback check below.
                 if ((func != 0x10.ToString("X2")) && (func != 6.ToString("X2")))
@@ -368,7 +368,7 @@ namespace SzCtrlWelratra.Win
                         // The device ID is read as hex pairs, one character each, with NUL padding
                         // removed. CheckConnect compares the result against the two accepted model
                         // IDs.
-                        string content = mstr.Substring(4, mstr.Length - 4);
+                        string content = body.Substring(4, body.Length - 4);
                         for (int i = 0; i < content.Length; i += 2)
                         {
                             text1 = text1 + ((char) int.Parse(content.Substring(i, 2), NumberStyles.HexNumber)).ToString();
