@@ -84,7 +84,7 @@ namespace SzCtrlWelratra.Win
                 base.EndGrad();
                 this.Run(false);
             }
-            (base.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, base.Name, Lang.PS("设置比例阀:{0},{1},{2},{3}", new object[] { p[0], p[1], p[2], p[3] }) + (!((float?) p[4]).HasValue ? "" : Lang.PS("设置流速:{0} ml/min", new object[] { p[4] }))));
+            (base.InsManage as InstruManage).AddMsgLog(new CyroDor.WinMsgLog(CyroDor.WinMsgLog.MsgType.OPE, base.Name, Lang.PS("设置比例阀:{0},{1},{2},{3}", new object[] { p[0], p[1], p[2], p[3] }) + (!p[4].HasValue ? "" : Lang.PS("设置流速:{0} ml/min", new object[] { p[4] }))));
             this.SendSetPercentAndFlow(p);
             this.SendViewPercentAndFlow();
         }
@@ -153,7 +153,7 @@ namespace SzCtrlWelratra.Win
             base.PurgeStart(flow, min);
             // The device numbers purge valves from 1, and purgeValve is 0-based (0..3 for A..D).
             // Afterwards purgeValve is reset to 0.
-            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_Purge, (int) (this.purgeValve + 1), "设置清洗阀号(开始,no 0,1,2,3表示分别选择ABCD):" + this.purgeValve);
+            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_Purge, this.purgeValve + 1, "设置清洗阀号(开始,no 0,1,2,3表示分别选择ABCD):" + this.purgeValve);
             this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.UCMD_u16_Purge_Start, null, "开始清洗:" + this.flow + "ml/min " + min + "min");
             this.purgeValve = 0;
             // Minutes are converted to milliseconds. Example: 2.5 min gives 150000.
@@ -184,7 +184,7 @@ namespace SzCtrlWelratra.Win
             }
             this.flowBeforePurge = this.flow;
             base.PurgeStart(null, min);
-            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_Purge, (int) (no + 1), "设置清洗阀号(开始,no 0,1,2,3表示分别选择ABCD):" + no);
+            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_Purge, no + 1, "设置清洗阀号(开始,no 0,1,2,3表示分别选择ABCD):" + no);
             this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.UCMD_u16_Purge_Start, null, "开始清洗:" + this.flow + "ml/min " + min + "min");
             this.purgeValve = no;
             this.purgeTmr.Interval = (int) (min * 60000f);
@@ -485,18 +485,18 @@ namespace SzCtrlWelratra.Win
                 }
             }
             numArray1[num] = 0x3e8 - num2;
-            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_A_Percent, (int) numArray1[0], "设置阀比例A:" + p[0] + "%(" + numArray1[0] + ")");
-            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_B_Percent, (int) numArray1[1], "设置阀比例B:" + p[1] + "%(" + numArray1[1] + ")");
-            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_C_Percent, (int) numArray1[2], "设置阀比例C:" + p[2] + "%(" + numArray1[2] + ")");
-            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_D_Percent, (int) numArray1[3], "设置阀比例D:" + p[3] + "%(" + numArray1[3] + ")");
+            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_A_Percent, numArray1[0], "设置阀比例A:" + p[0] + "%(" + numArray1[0] + ")");
+            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_B_Percent, numArray1[1], "设置阀比例B:" + p[1] + "%(" + numArray1[1] + ")");
+            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_C_Percent, numArray1[2], "设置阀比例C:" + p[2] + "%(" + numArray1[2] + ")");
+            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_D_Percent, numArray1[3], "设置阀比例D:" + p[3] + "%(" + numArray1[3] + ")");
             // The device applies the written valve and flow values only after this command, so it
             // must follow the writes.
             this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.UCMD_u16_Assume_New_Valve_Values, null, "更新数据");
-            if (((float?) p[4]).HasValue)
+            if (p[4].HasValue)
             {
                 // Flow is sent in thousandths as UInt16. Convert.ToUInt16 throws for a negative
                 // value or one above 65.535 ml/min.
-                this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Pump_Flow, Convert.ToUInt16((float) (((float?) p[4]) * 1000f)), "设置流速:" + p[4] + "ml/min");
+                this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Pump_Flow, Convert.ToUInt16((float) (p[4] * 1000f)), "设置流速:" + p[4] + "ml/min");
                 this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.UCMD_u16_Assume_New_Valve_Values, null, "更新数据");
             }
             return new float?[] { numArray1[0], numArray1[1], numArray1[2], numArray1[3], p[4] };
@@ -566,8 +566,8 @@ namespace SzCtrlWelratra.Win
         public override void SetPressLimitUnit(float min, float max, PressUnit unit)
         {
             base.SetPressLimitUnit(min, max, unit);
-            float mpa = (float) Util.ConvertPressUnit(min, unit, PressUnit.Bar);
-            float num2 = (float) Util.ConvertPressUnit(max, unit, PressUnit.Bar);
+            float mpa = Util.ConvertPressUnit(min, unit, PressUnit.Bar);
+            float num2 = Util.ConvertPressUnit(max, unit, PressUnit.Bar);
             // Convert.ToUInt16 rounds to the nearest integer and throws for values outside
             // 0..65535.
             ushort value = Convert.ToUInt16(mpa);
@@ -691,26 +691,26 @@ namespace SzCtrlWelratra.Win
                 float?[] nullableArray2 = this.SendSetPercentAndFlow(p);
                 // SendSetPercentAndFlow returns tenths, so they are divided by 10 to store
                 // percent. Example: 500 becomes 50.0.
-                this.solvs[0].Percent = ((float) nullableArray2[0].Value) / 10f;
-                this.solvs[1].Percent = ((float) nullableArray2[1].Value) / 10f;
-                this.solvs[2].Percent = ((float) nullableArray2[2].Value) / 10f;
-                this.solvs[3].Percent = ((float) nullableArray2[3].Value) / 10f;
+                this.solvs[0].Percent = nullableArray2[0].Value / 10f;
+                this.solvs[1].Percent = nullableArray2[1].Value / 10f;
+                this.solvs[2].Percent = nullableArray2[2].Value / 10f;
+                this.solvs[3].Percent = nullableArray2[3].Value / 10f;
                 if (nullableArray2[4] != null)
                 {
-                    this.flow = (float) nullableArray2[4].Value;
+                    this.flow = nullableArray2[4].Value;
                 }
                 base.EndGrad();
             }
             else
             {
                 float?[] nullableArray3 = this.SendSetPercentAndFlow(new float?[] { gpercents[0], gpercents[1], gpercents[2], gpercents[3], gflow });
-                this.solvs[0].Percent = ((float) nullableArray3[0].Value) / 10f;
-                this.solvs[1].Percent = ((float) nullableArray3[1].Value) / 10f;
-                this.solvs[2].Percent = ((float) nullableArray3[2].Value) / 10f;
-                this.solvs[3].Percent = ((float) nullableArray3[3].Value) / 10f;
+                this.solvs[0].Percent = nullableArray3[0].Value / 10f;
+                this.solvs[1].Percent = nullableArray3[1].Value / 10f;
+                this.solvs[2].Percent = nullableArray3[2].Value / 10f;
+                this.solvs[3].Percent = nullableArray3[3].Value / 10f;
                 if (nullableArray3[4] != null)
                 {
-                    this.flow = (float) nullableArray3[4].Value;
+                    this.flow = nullableArray3[4].Value;
                 }
             }
         }
@@ -729,8 +729,8 @@ namespace SzCtrlWelratra.Win
 
         public override void ValidatePressLimit(float min, float max, PressUnit unit)
         {
-            float mpa = (float) Util.ConvertPressUnit(min, unit, PressUnit.Bar);
-            float num2 = (float) Util.ConvertPressUnit(max, unit, PressUnit.Bar);
+            float mpa = Util.ConvertPressUnit(min, unit, PressUnit.Bar);
+            float num2 = Util.ConvertPressUnit(max, unit, PressUnit.Bar);
             ushort value = Convert.ToUInt16(mpa);
             ushort num3 = Convert.ToUInt16(num2);
             this.proto.ValidateQPumpPressLimit(value, num3);
