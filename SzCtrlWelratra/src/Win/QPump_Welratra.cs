@@ -464,31 +464,31 @@ namespace SzCtrlWelratra.Win
         /// </summary>
         private float?[] SendSetPercentAndFlow(float?[] p)
         {
-            int[] numArray1 = new int[5];
-            int num = 3;
-            int num2 = 0;
+            int[] tenths = new int[5];
+            int restIndex = 3;
+            int sum = 0;
             // The scan runs from D downward, so the last null channel is chosen.
             for (int i = 3; i >= 0; i--)
             {
                 if (!p[i].HasValue)
                 {
-                    num = i;
+                    restIndex = i;
                     break;
                 }
             }
             for (int j = 0; j < 4; j++)
             {
-                numArray1[j] = p[j].HasValue ? ((int) Math.Round((double) (p[j].Value * 10f), 0)) : 0;
-                if (j != num)
+                tenths[j] = p[j].HasValue ? ((int) Math.Round((double) (p[j].Value * 10f), 0)) : 0;
+                if (j != restIndex)
                 {
-                    num2 += numArray1[j];
+                    sum += tenths[j];
                 }
             }
-            numArray1[num] = 0x3e8 - num2;
-            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_A_Percent, numArray1[0], "设置阀比例A:" + p[0] + "%(" + numArray1[0] + ")");
-            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_B_Percent, numArray1[1], "设置阀比例B:" + p[1] + "%(" + numArray1[1] + ")");
-            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_C_Percent, numArray1[2], "设置阀比例C:" + p[2] + "%(" + numArray1[2] + ")");
-            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_D_Percent, numArray1[3], "设置阀比例D:" + p[3] + "%(" + numArray1[3] + ")");
+            tenths[restIndex] = 0x3e8 - sum;
+            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_A_Percent, tenths[0], "设置阀比例A:" + p[0] + "%(" + tenths[0] + ")");
+            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_B_Percent, tenths[1], "设置阀比例B:" + p[1] + "%(" + tenths[1] + ")");
+            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_C_Percent, tenths[2], "设置阀比例C:" + p[2] + "%(" + tenths[2] + ")");
+            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_D_Percent, tenths[3], "设置阀比例D:" + p[3] + "%(" + tenths[3] + ")");
             // The device applies the written valve and flow values only after this command, so it
             // must follow the writes.
             this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.UCMD_u16_Assume_New_Valve_Values, null, "更新数据");
@@ -499,7 +499,7 @@ namespace SzCtrlWelratra.Win
                 this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Pump_Flow, Convert.ToUInt16((float) (p[4] * 1000f)), "设置流速:" + p[4] + "ml/min");
                 this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.UCMD_u16_Assume_New_Valve_Values, null, "更新数据");
             }
-            return new float?[] { numArray1[0], numArray1[1], numArray1[2], numArray1[3], p[4] };
+            return new float?[] { tenths[0], tenths[1], tenths[2], tenths[3], p[4] };
         }
 
         private void SendViewPercentAndFlow()
@@ -566,23 +566,23 @@ namespace SzCtrlWelratra.Win
         public override void SetPressLimitUnit(float min, float max, PressUnit unit)
         {
             base.SetPressLimitUnit(min, max, unit);
-            float mpa = Util.ConvertPressUnit(min, unit, PressUnit.Bar);
-            float num2 = Util.ConvertPressUnit(max, unit, PressUnit.Bar);
+            float minBar = Util.ConvertPressUnit(min, unit, PressUnit.Bar);
+            float maxBar = Util.ConvertPressUnit(max, unit, PressUnit.Bar);
             // Convert.ToUInt16 rounds to the nearest integer and throws for values outside
             // 0..65535.
-            ushort value = Convert.ToUInt16(mpa);
-            ushort num3 = Convert.ToUInt16(num2);
-            this.proto.ValidateQPumpPressLimit(value, num3);
+            ushort minLimit = Convert.ToUInt16(minBar);
+            ushort maxLimit = Convert.ToUInt16(maxBar);
+            this.proto.ValidateQPumpPressLimit(minLimit, maxLimit);
             // A limit is written only when it or the unit changed. The unit is stored last, so
             // these comparisons use the previous unit.
             if ((min != this.minPress) || (unit != this.unit))
             {
-                this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Pump_Min_Pressure, value, "[Device Param]设置最小压力:" + min + unit + "(" + value + " Bar)");
+                this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Pump_Min_Pressure, minLimit, "[Device Param]设置最小压力:" + min + unit + "(" + minLimit + " Bar)");
                 this.minPress = min;
             }
             if ((max != this.maxPress) || (unit != this.unit))
             {
-                this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Pump_Max_Pressure, num3, "[Device Param]设置最大压力:" + max + unit + "(" + num3 + " Bar)");
+                this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Pump_Max_Pressure, maxLimit, "[Device Param]设置最大压力:" + max + unit + "(" + maxLimit + " Bar)");
                 this.maxPress = max;
             }
             if (unit != this.unit)
@@ -729,11 +729,11 @@ namespace SzCtrlWelratra.Win
 
         public override void ValidatePressLimit(float min, float max, PressUnit unit)
         {
-            float mpa = Util.ConvertPressUnit(min, unit, PressUnit.Bar);
-            float num2 = Util.ConvertPressUnit(max, unit, PressUnit.Bar);
-            ushort value = Convert.ToUInt16(mpa);
-            ushort num3 = Convert.ToUInt16(num2);
-            this.proto.ValidateQPumpPressLimit(value, num3);
+            float minBar = Util.ConvertPressUnit(min, unit, PressUnit.Bar);
+            float maxBar = Util.ConvertPressUnit(max, unit, PressUnit.Bar);
+            ushort minLimit = Convert.ToUInt16(minBar);
+            ushort maxLimit = Convert.ToUInt16(maxBar);
+            this.proto.ValidateQPumpPressLimit(minLimit, maxLimit);
         }
 
         private string TagStatusStr =>
