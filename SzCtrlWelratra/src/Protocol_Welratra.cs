@@ -25,17 +25,17 @@ namespace SzCtrlWelratra
             // A flag named with "_u16_" is one 16-bit register, anything else is treated as two
             // registers; with no value the data field is the register count, "0001" or "0002".
             string data = flag.ToString().IndexOf("_u16_") > 0 ? "0001": "0002";
-            int num = flag.ToString().IndexOf("_u16_") > 0 ? 1 : 2;
+            int registerCount = flag.ToString().IndexOf("_u16_") > 0 ? 1 : 2;
 
             if (value != null)
             {
                 // A string value is sent as given, only left-padded with '0' to 4 or 8 characters,
                 // so it must already be hex text of that width or shorter.
                 if (value is string)
-                    data = value.ToString().PadLeft(num == 1 ? 4 : 8, '0');
+                    data = value.ToString().PadLeft(registerCount == 1 ? 4 : 8, '0');
                 else
                 {
-                    if(num==1)
+                    if(registerCount==1)
                     {
                         int v = Convert.ToInt32(value);
                         data = (v > short.MaxValue ? Convert.ToUInt16(v) : unchecked((ushort)Convert.ToInt16(v))).ToString("X2").PadLeft(4, '0');

@@ -364,16 +364,16 @@ namespace SzCtrlWelratra.Win
                     }
                     else if ($"{Protocol_Welratra.QPumpAddr.WELRATRA_u16_DeviceID}" == cmd.Flag)
                     {
-                        string text1 = "";
+                        string idText = "";
                         // The device ID is read as hex pairs, one character each, with NUL padding
                         // removed. CheckConnect compares the result against the two accepted model
                         // IDs.
                         string content = body.Substring(4, body.Length - 4);
                         for (int i = 0; i < content.Length; i += 2)
                         {
-                            text1 = text1 + ((char) int.Parse(content.Substring(i, 2), NumberStyles.HexNumber)).ToString();
+                            idText = idText + ((char) int.Parse(content.Substring(i, 2), NumberStyles.HexNumber)).ToString();
                         }
-                        this.version = text1.Replace("\0", "");
+                        this.version = idText.Replace("\0", "");
                         resolvedInfo = "[WELRATRA]版本为:" + this.version;
                     }
                     else if ($"{Protocol_Welratra.QPumpAddr.DP_u16_Valve_A_Correction_Level}" == cmd.Flag)
@@ -688,29 +688,29 @@ namespace SzCtrlWelratra.Win
                         p[i] = new float?(this.grad[i][this.grad[i].Count - 1].Y);
                     }
                 }
-                float?[] nullableArray2 = this.SendSetPercentAndFlow(p);
+                float?[] sent = this.SendSetPercentAndFlow(p);
                 // SendSetPercentAndFlow returns tenths, so they are divided by 10 to store
                 // percent. Example: 500 becomes 50.0.
-                this.solvs[0].Percent = nullableArray2[0].Value / 10f;
-                this.solvs[1].Percent = nullableArray2[1].Value / 10f;
-                this.solvs[2].Percent = nullableArray2[2].Value / 10f;
-                this.solvs[3].Percent = nullableArray2[3].Value / 10f;
-                if (nullableArray2[4] != null)
+                this.solvs[0].Percent = sent[0].Value / 10f;
+                this.solvs[1].Percent = sent[1].Value / 10f;
+                this.solvs[2].Percent = sent[2].Value / 10f;
+                this.solvs[3].Percent = sent[3].Value / 10f;
+                if (sent[4] != null)
                 {
-                    this.flow = nullableArray2[4].Value;
+                    this.flow = sent[4].Value;
                 }
                 base.EndGrad();
             }
             else
             {
-                float?[] nullableArray3 = this.SendSetPercentAndFlow(new float?[] { gpercents[0], gpercents[1], gpercents[2], gpercents[3], gflow });
-                this.solvs[0].Percent = nullableArray3[0].Value / 10f;
-                this.solvs[1].Percent = nullableArray3[1].Value / 10f;
-                this.solvs[2].Percent = nullableArray3[2].Value / 10f;
-                this.solvs[3].Percent = nullableArray3[3].Value / 10f;
-                if (nullableArray3[4] != null)
+                float?[] sent = this.SendSetPercentAndFlow(new float?[] { gpercents[0], gpercents[1], gpercents[2], gpercents[3], gflow });
+                this.solvs[0].Percent = sent[0].Value / 10f;
+                this.solvs[1].Percent = sent[1].Value / 10f;
+                this.solvs[2].Percent = sent[2].Value / 10f;
+                this.solvs[3].Percent = sent[3].Value / 10f;
+                if (sent[4] != null)
                 {
-                    this.flow = nullableArray3[4].Value;
+                    this.flow = sent[4].Value;
                 }
             }
         }
