@@ -227,8 +227,8 @@ namespace FenreLia
                 ValidatePressLimit(min, max, unit);
                 // The device takes limits in kPa, so both limits are converted first. For example,
                 // 40 MPa becomes 40000 kPa.
-                float f_min = (float)Util.ConvertPressUnit(min, unit, PressUnit.Kpa);
-                float f_max = (float)Util.ConvertPressUnit(max, unit, PressUnit.Kpa);
+                float f_min = Util.ConvertPressUnit(min, unit, PressUnit.Kpa);
+                float f_max = Util.ConvertPressUnit(max, unit, PressUnit.Kpa);
                 
                 // Convert.ToUInt16 rounds to the nearest integer, with halves going to even, and
                 // throws OverflowException for values below 0 or above 65535 kPa.
@@ -725,7 +725,7 @@ namespace FenreLia
         {
             // The device reports kPa. Pressure is shown in the current unit and truncated to an
             // integer, so 1500 kPa in MPa is 1.5, stored as 1.
-            float cp = (float)Util.ConvertPressUnit(pressKpa, PressUnit.Kpa, unit);
+            float cp = Util.ConvertPressUnit(pressKpa, PressUnit.Kpa, unit);
             press = (int)cp;
         }
 

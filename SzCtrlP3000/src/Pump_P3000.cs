@@ -198,8 +198,8 @@ namespace SzCtrlP3000
                 base.SetPressLimitUnit(min, max, unit);//检查压力极限值
                 // The pump takes limits in Bar rounded to one decimal; for example 10 MPa becomes
                 // 100.0 Bar.
-                float minBar = (float)Util.ConvertPressUnit(min, unit, PressUnit.Bar);
-                float maxBar = (float)Util.ConvertPressUnit(max, unit, PressUnit.Bar);//现在压力极限下限无效
+                float minBar = Util.ConvertPressUnit(min, unit, PressUnit.Bar);
+                float maxBar = Util.ConvertPressUnit(max, unit, PressUnit.Bar);//现在压力极限下限无效
                 minBar = (float)Math.Round(minBar, 1);//四舍五入
                 maxBar = (float)Math.Round(maxBar, 1);
                 proto.PumpValidatePressLimit(minBar, maxBar);
@@ -522,8 +522,8 @@ namespace SzCtrlP3000
         {
             // Limits are checked in Bar, the same way SetPressLimitUnit converts them, but without
             // its rounding.
-            float minBar = (float)Util.ConvertPressUnit(min, unit, PressUnit.Bar);
-            float maxBar = (float)Util.ConvertPressUnit(max, unit, PressUnit.Bar);
+            float minBar = Util.ConvertPressUnit(min, unit, PressUnit.Bar);
+            float maxBar = Util.ConvertPressUnit(max, unit, PressUnit.Bar);
             proto.PumpValidatePressLimit(minBar, maxBar);
         }
         #endregion
