@@ -72,7 +72,7 @@ namespace SzCtrlTest.Win
             tbColDetector, tbColHeFlow, tbColHePressSet, tbColHeRate, tbColInjPort, tbColMode, tbColPress,
             tbOvenBoxTempSet, tbOvenConfigBalanceTime, tbOvenConfigMaxTemp, tbOvenCoolTemp, tbOvenCoolTime,
             tbDtcrAirSet, tbDtcrBlowSet, tbDtcrColBlowSet, tbDtcrH2Set, tbDtcrHeaterMakupSet, tbDtcrHeaterSet, tbAuxHeaterSet;
-        private Button button6, button7, button8, button9;
+        private Button btnRunEventInsert, btnRunEventDelete, btnRunEventClear, btnRunEventClearBelow;
 
         /// <summary>Page being filled by InitializeComponent.</summary>
         private FlowLayoutPanel page;
@@ -213,10 +213,10 @@ namespace SzCtrlTest.Win
             NewPage("运行表");
             dgvRunEvents = Grid(Lang.PS("序号"), Lang.PS("时间"), Lang.PS("指定事项"), Lang.PS("参数"), Lang.PS("设定值"));
             dgvRunEvents.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            button6 = Button(Lang.PS("插入"), button6_Click);
-            button7 = Button(Lang.PS("删除"), button7_Click);
-            button8 = Button(Lang.PS("清除"), button8_Click);
-            button9 = Button(Lang.PS("清除以下"), button9_Click);
+            btnRunEventInsert = Button(Lang.PS("插入"), btnRunEventInsert_Click);
+            btnRunEventDelete = Button(Lang.PS("删除"), btnRunEventDelete_Click);
+            btnRunEventClear = Button(Lang.PS("清除"), btnRunEventClear_Click);
+            btnRunEventClearBelow = Button(Lang.PS("清除以下"), btnRunEventClearBelow_Click);
 
             NewPage("GC选项");
             r = Radios("压力单位", "psi", "bar", "kPa");

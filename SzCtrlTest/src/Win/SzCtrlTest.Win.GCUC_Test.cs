@@ -393,7 +393,7 @@ namespace SzCtrlTest.Win
         /// Inserts one blank row at the index of the row listed first in SelectedRows, which pushes
         /// that row and everything below it down by one. Nothing happens without a selection.
         /// </summary>
-        private void button6_Click(object sender, System.EventArgs e)
+        private void btnRunEventInsert_Click(object sender, System.EventArgs e)
         {
             if (this.dgvRunEvents.SelectedRows.Count > 0)
             {
@@ -405,7 +405,7 @@ namespace SzCtrlTest.Win
         /// Deletes the selected event rows. The new-row placeholder cannot be removed from a
         /// DataGridView, so it is passed over.
         /// </summary>
-        private void button7_Click(object sender, System.EventArgs e)
+        private void btnRunEventDelete_Click(object sender, System.EventArgs e)
         {
             if (this.dgvRunEvents.SelectedRows.Count > 0)
             {
@@ -426,7 +426,7 @@ namespace SzCtrlTest.Win
         /// Blanks every cell of the selected rows but keeps the rows themselves, so row count and
         /// order stay the same.
         /// </summary>
-        private void button8_Click(object sender, System.EventArgs e)
+        private void btnRunEventClear_Click(object sender, System.EventArgs e)
         {
             if (this.dgvRunEvents.SelectedRows.Count > 0)
             {
@@ -446,7 +446,7 @@ namespace SzCtrlTest.Win
         /// Clears every row from the first listed selected row down to the end of the grid, not
         /// only the selected rows. For example, selecting row 2 of 5 blanks rows 2, 3 and 4.
         /// </summary>
-        private void button9_Click(object sender, System.EventArgs e)
+        private void btnRunEventClearBelow_Click(object sender, System.EventArgs e)
         {
             if (this.dgvRunEvents.SelectedRows.Count > 0)
             {
