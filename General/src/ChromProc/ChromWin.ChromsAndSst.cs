@@ -311,15 +311,15 @@ namespace General.ChromProc {
                 prinolio.g.Append(ref printPages, new PrintPageEventHandler(bpcdfs[i].PrintPage));
             }
 
-            // Preview drives all runs through the single pp handler, which chains them. Printing
+            // Preview drives all runs through the single chmPrintPage handler, which chains them. Printing
             // passes one page handler per run.
             if (preview)
                 prinolio.g.Rpt.Preview(sign_file, wInfo.printset.prt_ps,
-                    new PrintEventHandler(bp), null, new PrintPageEventHandler(pp)
+                    new PrintEventHandler(chmBeginPrint), null, new PrintPageEventHandler(chmPrintPage)
                 );
             else
                 prinolio.g.Rpt.Print(sign_file, wInfo.printset.prt_ps,
-                    new PrintEventHandler(bp), null, printPages
+                    new PrintEventHandler(chmBeginPrint), null, printPages
                 );
             // EndPrint runs for every run after Preview or Print returns, whichever path was
             // taken.
@@ -327,10 +327,10 @@ namespace General.ChromProc {
         }
 
         /// <summary>
-        /// Prepares every run before the first page and restarts the page chain at run 0. pp
+        /// Prepares every run before the first page and restarts the page chain at run 0. chmPrintPage
         /// depends on this reset.
         /// </summary>
-        private static void bp(object sender, PrintEventArgs e) {
+        private static void chmBeginPrint(object sender, PrintEventArgs e) {
             for (int i = 0; i < bpcdfs.Length; i++) bpcdfs[i].BeginPrint(bpwInfo, 
                 bpcurrent, prinolio.g.Rpt, bpcdfs[i].chmItems
             );
@@ -342,7 +342,7 @@ namespace General.ChromProc {
         /// run, keeps the job going and restarts page numbering, so each run's report is numbered
         /// from 1.
         /// </summary>
-        private static void pp(object sender, PrintPageEventArgs e) {
+        private static void chmPrintPage(object sender, PrintPageEventArgs e) {
             bpcdfs[chmno].PrintPage(sender, e);
             if (!e.HasMorePages) {
                 chmno++;
