@@ -140,7 +140,7 @@ namespace General.ChromProc {
         /// matches. Every ToolStripButton in the collection must carry a ManualStyle Tag, or the
         /// cast throws.
         /// </summary>
-        private string ret_str(ToolStripItemCollection items, ManualStyle style) {
+        private string ManualStyleText(ToolStripItemCollection items, ManualStyle style) {
             for (int i = 0; i < items.Count; i++)
                 if (items[i] is ToolStripButton && (ManualStyle)items[i].Tag == style)
                     return items[i].Text;

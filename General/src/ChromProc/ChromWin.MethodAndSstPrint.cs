@@ -240,7 +240,7 @@ namespace General.ChromProc {
             DataGridViewCellCollection dgc = gvItgManuls.Rows[id].Cells;
             // The cell shows the text from tsManual1, while the Tag keeps the enum value that the
             // write-back casts.
-            dgc[cmulStyle.Name].Value = ret_str(tsManual1.Items, command.style);
+            dgc[cmulStyle.Name].Value = ManualStyleText(tsManual1.Items, command.style);
             dgc[cmulStyle.Name].Tag = command.style;
             dgc[cmulTime1.Name].Value = command.time1;
             if (float.IsNaN(command.time2)) dgc[cmulTime2.Name].Value = null; else dgc[cmulTime2.Name].Value = command.time2;
