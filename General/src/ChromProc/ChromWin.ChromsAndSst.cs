@@ -250,7 +250,7 @@ namespace General.ChromProc {
             add { changeFile += value; }
             remove { changeFile -= value; }
         }
-        public void TEST(string file) {
+        public void OpenChrom(string file) {
             open(file, new ApplyMethodFinishHandler(cpChroms.AppendCDF));
         }
         /// <summary>
