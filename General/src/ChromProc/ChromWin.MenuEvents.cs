@@ -294,22 +294,22 @@ namespace General.ChromProc
                     sw.WriteLine(txt);
                     for (i = 0; i < cdf.ordinate_values.Count; i++)
                     {
-                        string s1 = this.finger(false, i / cdf.analyse.Freq60, 0);
-                        string s2 = this.finger(true, (float)cdf.ordinate_values[i], 0);
+                        string s1 = this.FixedWidthField(false, i / cdf.analyse.Freq60, 0);
+                        string s2 = this.FixedWidthField(true, (float)cdf.ordinate_values[i], 0);
                         sw.WriteLine(s1 + s2);
                     }
                     sw.WriteLine("指纹图谱积分数据");
                     txt = "峰序     保留时间[min]       峰高      峰面积";
                     sw.WriteLine(txt);
                     // This is the separator string put between the fixed-width columns of each
-                    // peak row. It is produced by finger from NaN with width 12.
-                    string s = this.finger(true, Single.NaN, 12);
+                    // peak row. It is produced by FixedWidthField from NaN with width 12.
+                    string s = this.FixedWidthField(true, Single.NaN, 12);
                     for (i = 0; i < cdf.RltPeaks.Length; i++)
                     {
                         Peak p = cdf.RltPeaks[i];
                         // Peak numbers start at 1. Retention time, height and area follow, and
                         // only the last column is given width 0.
-                        txt = this.finger(false, i + 1, 12) + s + this.finger(false, p.pkv.X, 12) + s + this.finger(false, p.height, 12) + s + this.finger(false, p.area, 0);
+                        txt = this.FixedWidthField(false, i + 1, 12) + s + this.FixedWidthField(false, p.pkv.X, 12) + s + this.FixedWidthField(false, p.height, 12) + s + this.FixedWidthField(false, p.area, 0);
                         sw.WriteLine(txt);
                     }
                     string finalfile = Path.GetDirectoryName(dirpath) + "\n" + name + ".TXT";

@@ -632,7 +632,7 @@ namespace General.ChromProc
         /// Formats a value as a fixed-width field: the sign gets its own column, NaN becomes a
         /// blank, e.g. -1.5 with w = 5 gives "-1.5   ".
         /// </summary>
-        private string finger(bool tab, float value, int w) {
+        private string FixedWidthField(bool tab, float value, int w) {
             string left = tab ? "\t" : "";
             string strval = " ";
             if (!float.IsNaN(value))
