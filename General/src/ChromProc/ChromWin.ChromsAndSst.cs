@@ -451,15 +451,15 @@ namespace General.ChromProc {
                 SstResult results = sstcmpd.results[i];
                 for (int j = 0; j < gv.ColumnCount; j++)
                     if (gv.Columns[j].Name == results.name) {
-                        gv.Rows[0].Cells[j].Value = vfloat(results.upperL);
-                        gv.Rows[1].Cells[j].Value = vfloat(results.lowerL);
-                        gv.Rows[2].Cells[j].Value = vfloat(results.rsdperL);
+                        gv.Rows[0].Cells[j].Value = FloatCell(results.upperL);
+                        gv.Rows[1].Cells[j].Value = FloatCell(results.lowerL);
+                        gv.Rows[2].Cells[j].Value = FloatCell(results.rsdperL);
                         DataGridViewCell cell = gv.Rows[3].Cells[j];
-                        cell.Value = vfloat(results.mean);
+                        cell.Value = FloatCell(results.mean);
                         Color color = results.UpLowColor;
                         cell.Style.SelectionForeColor = cell.Style.ForeColor = color;
                         cell = gv.Rows[4].Cells[j];
-                        cell.Value = vfloat(results.rsdper);
+                        cell.Value = FloatCell(results.rsdper);
                         color = results.RsdPerColor;
                         cell.Style.SelectionForeColor = cell.Style.ForeColor = color;
                         gv.Rows[5].Cells[j].Value = results.vr;
@@ -468,7 +468,7 @@ namespace General.ChromProc {
                         for (int k = 0; k < results.values.Length; k++) {
                             float f = results.values[k];
                             cell = gv.Rows[6 + k].Cells[j];
-                            cell.Value = vfloat(f);
+                            cell.Value = FloatCell(f);
                             cell.Style.ForeColor = cell.Style.SelectionForeColor =
                                 (f < results.lowerL || results.upperL < f) ? Color.Red : Color.Black;
                         }
@@ -499,7 +499,7 @@ namespace General.ChromProc {
         /// <summary>
         /// NaN is shown as an empty cell, not as text.
         /// </summary>
-        private object vfloat(float f) {
+        private object FloatCell(float f) {
             return float.IsNaN(f) ? null : (object)f;
         }
 
