@@ -106,7 +106,7 @@ namespace General.ChromProc {
             gvItgManuls.ClearSelection();
         }
 
-        private void OnApplyMethodFinish2(MyCDF cdf) {
+        private void OnApplyMethodAllFinish(MyCDF cdf) {
             WinRefresh();
         }
 

@@ -243,7 +243,7 @@ namespace General.ChromProc {
                         if (cdf.OpenRight == 0) {
                             cdf.method.From(method);
                             cdf.zalsanor_manual_names = cdf_cur.zalsanor_manual_names;
-                            cdf.ApplyChromMethod(OnApplyMethodFinish2);
+                            cdf.ApplyChromMethod(OnApplyMethodAllFinish);
                         }
                     }
                 }
