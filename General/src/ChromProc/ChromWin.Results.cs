@@ -19,15 +19,15 @@ namespace General.ChromProc
     public static string rltps( Peak peak )
     {
       string r = ( peak.BsSingle || peak.Single ) ? prinolio.myTxt.Chrom.rltpsSingle : "";
-      r = contact( r, peak.Shoulder ? prinolio.myTxt.Chrom.rltpsShoulder : "" );
-      r = contact( r, peak.Extend ? prinolio.myTxt.Chrom.rltpsExtend : "" );
-      r = contact( r, peak.Lapped  ? prinolio.myTxt.Chrom.rltpsLapped : "" ); 
+      r = JoinLabels( r, peak.Shoulder ? prinolio.myTxt.Chrom.rltpsShoulder : "" );
+      r = JoinLabels( r, peak.Extend ? prinolio.myTxt.Chrom.rltpsExtend : "" );
+      r = JoinLabels( r, peak.Lapped  ? prinolio.myTxt.Chrom.rltpsLapped : "" ); 
       return r;
     }
     /// <summary>
     /// Joins two labels with a comma only when both are non-empty.
     /// </summary>
-    private static string contact( string str1, string str2 )
+    private static string JoinLabels( string str1, string str2 )
     {
       bool Is1 = string.IsNullOrEmpty( str1 ), Is2 = string.IsNullOrEmpty( str2 );
       if ( !Is1 && !Is2 ) return str1 + "," + str2;
