@@ -145,7 +145,7 @@ namespace DAD.Data
             // The scan just added is the last column; wavelength index 0 goes to the bottom row.
             int posX = TimePtsNum - 1;
             for (int i = 0; i < spec.Length; i++)
-                ImgIsoplot.SetPixel(posX, spec.Length - 1 - i, ret_color(spec[i]));
+                ImgIsoplot.SetPixel(posX, spec.Length - 1 - i, ValueColor(spec[i]));
             #endregion
         }
 
@@ -238,7 +238,7 @@ namespace DAD.Data
             return SpecDis.show_normal ? a.normal : a.original;
         }
 
-        public Color ret_color(float value)
+        public Color ValueColor(float value)
         {
             // dds is sorted in descending value order; the first row at or below value is found
             // and blended with the row above it.
@@ -259,16 +259,16 @@ namespace DAD.Data
                     Color c1 = row2.color;
                     Color c2 = row.color;
 
-                    int r = ret_rgb(c2.R, c1.R, percent);
-                    int g = ret_rgb(c2.G, c1.G, percent);
-                    int b = ret_rgb(c2.B, c1.B, percent);
+                    int r = BlendChannel(c2.R, c1.R, percent);
+                    int g = BlendChannel(c2.G, c1.G, percent);
+                    int b = BlendChannel(c2.B, c1.B, percent);
                     return Color.FromArgb(r, g, b);
                 }
             }
 
             return Color.Gray;
         }
-        private int ret_rgb(byte cf, byte ct, float f)
+        private int BlendChannel(byte cf, byte ct, float f)
         {
             // Convert.ToByte rounds to the nearest value and throws when the result falls outside
             // 0–255.
@@ -279,7 +279,7 @@ namespace DAD.Data
         public void SetDDS(DadClrRow[] new_dds)
         {
             if (new_dds == null) return;
-            // Sorting uses DadClrRow.CompareTo, which orders by descending value, as ret_color
+            // Sorting uses DadClrRow.CompareTo, which orders by descending value, as ValueColor
             // expects.
             Array.Sort(new_dds);
             dds = new_dds;
@@ -291,7 +291,7 @@ namespace DAD.Data
             {
                 float[] line = (data[j] as SpecLine).data;
                 for (int i = 0; i < y; i++)
-                    ImgIsoplot.SetPixel(j, y - 1 - i, ret_color(line[i]));
+                    ImgIsoplot.SetPixel(j, y - 1 - i, ValueColor(line[i]));
             }
         }
 

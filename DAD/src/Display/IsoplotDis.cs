@@ -280,7 +280,7 @@ namespace DAD.Display {
                 float y = value * d3view.fZ;
                 MaxAbsZ = Math.Max(MaxAbsZ, Math.Abs(y));
                 vtxs[i].Z = -y;
-                vtxs[i].Color = DadForm.mydad.ret_color(value).ToArgb();
+                vtxs[i].Color = DadForm.mydad.ValueColor(value).ToArgb();
             }
             // The vertex scratch array is sized by the first spectrum, so every later spectrum
             // must have the same point count.
