@@ -428,7 +428,7 @@ namespace DAD
 			mesh.DrawSubset(0);
 		}
 
-		private void Text3D2()
+		private void TexturedText3D()
 		{
 			device.VertexFormat=CustomVertex.PositionTextured.Format;
 			device.RenderState.AlphaBlendEnable=true;
