@@ -102,12 +102,12 @@ namespace Dalvanix
 
                     // Keeps the last chart created, so the timer can move its marker. It stays
                     // null until "Coordinate" has been chosen once.
-                    c = coord;
+                    lastCoord = coord;
                     break;
             }
         }
 
-        private Coordinate c = null;
+        private Coordinate lastCoord = null;
 
         private void button1_Click(object sender, EventArgs e)
         {
@@ -120,11 +120,11 @@ namespace Dalvanix
             log.Debug("timer");
             // Starting the timer before any chart exists is allowed; ticks do nothing until one is
             // created.
-            if (c == null)
+            if (lastCoord == null)
                 return;
             // Elapsed time in minutes matches the x unit "min". For example, 30 seconds gives 0.5.
-            c.LineByX = (float)(DateTime.Now - startTime).TotalMinutes;
-            c.Invalidate();
+            lastCoord.LineByX = (float)(DateTime.Now - startTime).TotalMinutes;
+            lastCoord.Invalidate();
         }
     }
 }
