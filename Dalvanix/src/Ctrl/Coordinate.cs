@@ -124,9 +124,9 @@ namespace Dalvanix.Ctrl
             // name's width plus 5 px.
             PointF ptCurveName = new PointF(50, -(height + 20));
 
-            Pen ppp = new Pen(Brushes.Black);
-            ppp.DashStyle = DashStyle.Custom;
-            ppp.DashPattern = new float[2] { 4, 8 };
+            Pen dashPen = new Pen(Brushes.Black);
+            dashPen.DashStyle = DashStyle.Custom;
+            dashPen.DashPattern = new float[2] { 4, 8 };
 
             //填充
             PointF[] lastPath = null;
@@ -188,8 +188,8 @@ namespace Dalvanix.Ctrl
                     for (int m = 0; m < paths[n].Length; m++)
                     {                        
                         float PactualX = paths[n][m].X; float PactualY = paths[n][m].Y;
-                        g.DrawLine(ppp, new PointF(PactualX, 2), new PointF(PactualX, -height));
-                        g.DrawLine(ppp, new PointF(-2, PactualY), new PointF(width, PactualY));                        
+                        g.DrawLine(dashPen, new PointF(PactualX, 2), new PointF(PactualX, -height));
+                        g.DrawLine(dashPen, new PointF(-2, PactualY), new PointF(width, PactualY));                        
                     }
                 }                
             }
