@@ -172,10 +172,10 @@ namespace General.ChromProc {
         /// used.
         /// </summary>
         public Bitmap CreateIC(IicParser parser, string ic_info, bool name) {
-            Bitmap gl = new Bitmap(800, 2000);
-            Graphics newg = Graphics.FromImage(gl);
+            Bitmap scratch = new Bitmap(800, 2000);
+            Graphics newg = Graphics.FromImage(scratch);
             newg.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-            Rectangle ic_rect = new Rectangle(new Point(), gl.Size);
+            Rectangle ic_rect = new Rectangle(new Point(), scratch.Size);
             float htn = 0;
             if (parser == null) parser = new SOLMETEC001();
             parser.InitIC(wInfo.option, ic_info, name);
@@ -183,11 +183,11 @@ namespace General.ChromProc {
             newg.Dispose();
             // Adds one pixel so a fractional height isn't truncated away. An htn of 412.6 gives a
             // height of 413.
-            Bitmap ahp = new Bitmap(gl.Width, (int)htn + 1);
-            newg = Graphics.FromImage(ahp);
-            newg.DrawImage(gl, 0, 0);
+            Bitmap trimmed = new Bitmap(scratch.Width, (int)htn + 1);
+            newg = Graphics.FromImage(trimmed);
+            newg.DrawImage(scratch, 0, 0);
             newg.Dispose();
-            return ahp;
+            return trimmed;
         }
 
         /// <summary>
