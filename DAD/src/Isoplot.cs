@@ -178,13 +178,13 @@ namespace DAD {
                 IsoplotDis.chroms[iChrom].value = dis.scrToLg(e.Location, true).Y;
                 float d = IsoplotDis.chroms[iChrom].value;
                 //整理数据
-                MyCDF chr = (MyCDF)IsoplotDis.chroms[iChrom].data;
+                MyCDF chr = IsoplotDis.chroms[iChrom].data;
                 prinolio.cdf.SmoothLine mls = DadForm.mydad.RetChrom(d);
                 // When no chromatogram exists for this wavelength, the shared empty list is put in
                 // so the curve is shown empty instead of keeping stale points.
-                if (mls != null) mls.Load((prinolio.cdf.mycdf)chr, false);
-                else ((prinolio.cdf.mycdf)chr).analyse.smooth = NULL;
-                ((prinolio.cdf.mycdf)chr).fullname = d.ToString("0 nm");((prinolio.cdf.mycdf)chr).name = d.ToString("0 nm");
+                if (mls != null) mls.Load(chr, false);
+                else chr.analyse.smooth = NULL;
+                chr.fullname = d.ToString("0 nm");chr.name = d.ToString("0 nm");
                 // The chromatogram view is told to refit its scale before the windows are redrawn.
                 ChromDis.auto_disLg_ing = true;
                 myRefresh();
@@ -196,11 +196,11 @@ namespace DAD {
                 IsoplotDis.specs[iSpec].value = dis.scrToLg(e.Location, true).X;
                 float d = IsoplotDis.specs[iSpec].value;
                 //整理数据
-                MyCDF chr = (MyCDF)IsoplotDis.specs[iSpec].data;
+                MyCDF chr = IsoplotDis.specs[iSpec].data;
                 prinolio.cdf.SmoothLine mls = DadForm.mydad.RetSpec(d);
-                if (mls != null) mls.Load((prinolio.cdf.mycdf)chr, false);
-                else ((prinolio.cdf.mycdf)chr).analyse.smooth = NULL;
-                ((prinolio.cdf.mycdf)chr).fullname = d.ToString("0.00 min"); ((prinolio.cdf.mycdf)chr).name = d.ToString("0.00 min");
+                if (mls != null) mls.Load(chr, false);
+                else chr.analyse.smooth = NULL;
+                chr.fullname = d.ToString("0.00 min"); chr.name = d.ToString("0.00 min");
                 SpecDis.auto_disLg_ing = true;
                 myRefresh();
             }

@@ -82,8 +82,8 @@ namespace DAD
                     // cs.value is taken as the time of the spectrum; when no scan exists at that
                     // time the smoothed data is cleared so a stale view is not drawn.
                     prinolio.cdf.SmoothLine sm = DadForm.mydad.RetSpec(cs.value);
-                    if (sm != null) sm.Load((prinolio.cdf.mycdf)cs.data, false);
-                    else ((prinolio.cdf.mycdf)cs.data).analyse.smooth.Clear();
+                    if (sm != null) sm.Load(cs.data, false);
+                    else cs.data.analyse.smooth.Clear();
                     // Requests an automatic rescale, since raw and normalized values differ
                     // greatly in range.
                     SpecDis.auto_disLg_ing = true;
