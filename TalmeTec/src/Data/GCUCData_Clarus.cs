@@ -100,15 +100,15 @@ namespace TalmeTec.Data
         public override string UpdateInfoStr()
         {
             // Section order here sets the order of the summary text.
-            var ss = base.UpdateInfoStr();
-            ss += "【" + infoTitle + "】\r\n";
-            ss += OvenData.UpdateInfoStr();
-            ss += InletData.UpdateInfoStr();
-            ss += CarrierData.UpdateInfoStr();
-            ss += DetectorData.UpdateInfoStr();
-            ss += EventData.UpdateInfoStr();
-            ss += ChannelData.UpdateInfoStr();
-            return ss;
+            var info = base.UpdateInfoStr();
+            info += "【" + infoTitle + "】\r\n";
+            info += OvenData.UpdateInfoStr();
+            info += InletData.UpdateInfoStr();
+            info += CarrierData.UpdateInfoStr();
+            info += DetectorData.UpdateInfoStr();
+            info += EventData.UpdateInfoStr();
+            info += ChannelData.UpdateInfoStr();
+            return info;
         }
     }
 }

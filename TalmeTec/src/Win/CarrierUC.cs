@@ -198,18 +198,18 @@ namespace TalmeTec.Win
             carrier.SplitControlFlow = (float)nudCarrFlow.Value;
             carrier.SplitControlMode = cbCarrMode.SelectedIndex;
             carrier.ModeControl = cbCarrControl.SelectedIndex;
-            var lis = new List<ProgTemp>();
+            var progList = new List<ProgTemp>();
             for (var i = 0; i < dgvCarrRamp.Rows.Count; i++)
             {
                 // Skips the empty placeholder row that the grid shows for adding new entries.
                 if (dgvCarrRamp.Rows[i].IsNewRow) continue;
-                var ts1 = new ProgTemp();
-                ts1.Rate = (float)Util.ConvertCellValue(dgvCarrRamp.Rows[i].Cells[clmCarrRampRate.Index], typeof(float));
-                ts1.Temp = (float)Util.ConvertCellValue(dgvCarrRamp.Rows[i].Cells[clmCarrRampSetpoint.Index], typeof(float));
-                ts1.Hold = (float)Util.ConvertCellValue(dgvCarrRamp.Rows[i].Cells[clmCarrRampHold.Index], typeof(float));
-                lis.Add(ts1);
+                var step = new ProgTemp();
+                step.Rate = (float)Util.ConvertCellValue(dgvCarrRamp.Rows[i].Cells[clmCarrRampRate.Index], typeof(float));
+                step.Temp = (float)Util.ConvertCellValue(dgvCarrRamp.Rows[i].Cells[clmCarrRampSetpoint.Index], typeof(float));
+                step.Hold = (float)Util.ConvertCellValue(dgvCarrRamp.Rows[i].Cells[clmCarrRampHold.Index], typeof(float));
+                progList.Add(step);
             }
-            carrier.ProgList = lis;
+            carrier.ProgList = progList;
             return carrier;
         }
 
@@ -222,37 +222,37 @@ namespace TalmeTec.Win
             // The placeholder row is never validated, so the user can leave it without entering
             // anything.
             if (dgvCarrRamp.Rows[e.RowIndex].IsNewRow) return;
-            var tcl = e.ColumnIndex == clmCarrRampRate.Index ? Lang.PS(@"速率") :
+            var clmHeaderTxt = e.ColumnIndex == clmCarrRampRate.Index ? Lang.PS(@"速率") :
                 e.ColumnIndex == clmCarrRampSetpoint.Index ? Lang.PS("设定点") :
                 e.ColumnIndex == clmCarrRampHold.Index ? Lang.PS("保持") : "";
             try
             {
-                var vs1 = (string)e.FormattedValue;
-                log.Debug(tcl + ":" + vs1);
+                var text = (string)e.FormattedValue;
+                log.Debug(clmHeaderTxt + ":" + text);
                 // Throws on empty or non-numeric text, and the catch below turns that into a
                 // rejected edit.
-                var ss1 = float.Parse(vs1);
+                var value = float.Parse(text);
                 if (e.ColumnIndex == clmCarrRampRate.Index)
                 {
                     // The first ramp step must have a rate of exactly 0. Later steps are checked
                     // against the instrument's rate limits instead.
-                    if (e.RowIndex == 0 && ss1 != 0) throw new Exception(Lang.PS("当前速率必须为{0}", 0));
-                    if (e.RowIndex > 0) (ctrls[0] as IUCGC_Clarus).ValidateCarrRate(ss1);
+                    if (e.RowIndex == 0 && value != 0) throw new Exception(Lang.PS("当前速率必须为{0}", 0));
+                    if (e.RowIndex > 0) (ctrls[0] as IUCGC_Clarus).ValidateCarrRate(value);
                 }
                 else if (e.ColumnIndex == clmCarrRampSetpoint.Index)
                 {
-                    (ctrls[0] as IUCGC_Clarus).ValidateCarrTemp(ss1);
+                    (ctrls[0] as IUCGC_Clarus).ValidateCarrTemp(value);
                 }
                 else if (e.ColumnIndex == clmCarrRampHold.Index)
                 {
-                    (ctrls[0] as IUCGC_Clarus).ValidateCarrHold(ss1);
+                    (ctrls[0] as IUCGC_Clarus).ValidateCarrHold(value);
                 }
             }
             catch (Exception exc)
             {
                 log.Error(exc.Message);
                 log.Error(exc.StackTrace);
-                MessageBox.Show(tcl + Lang.PS("错误") + ":" + exc.Message);
+                MessageBox.Show(clmHeaderTxt + Lang.PS("错误") + ":" + exc.Message);
                 // Cancelling keeps focus in the cell until a valid value is entered.
                 e.Cancel = true;
             }
@@ -268,23 +268,23 @@ namespace TalmeTec.Win
             {
                 if (sender == nudCarrDiameter)
                 {
-                    var fs1 = (float)nudCarrDiameter.Value;
-                    (ctrls[0] as IUCGC_Clarus).ValidateCarrDiameter(fs1);
+                    var value = (float)nudCarrDiameter.Value;
+                    (ctrls[0] as IUCGC_Clarus).ValidateCarrDiameter(value);
                 }
                 else if (sender == nudCarrLength)
                 {
-                    var fs1 = (float)nudCarrLength.Value;
-                    (ctrls[0] as IUCGC_Clarus).ValidateCarrLength(fs1);
+                    var value = (float)nudCarrLength.Value;
+                    (ctrls[0] as IUCGC_Clarus).ValidateCarrLength(value);
                 }
                 else if (sender == nudCarrFlow)
                 {
-                    var fs1 = (float)nudCarrFlow.Value;
-                    (ctrls[0] as IUCGC_Clarus).ValidateCarrFlow(fs1);
+                    var value = (float)nudCarrFlow.Value;
+                    (ctrls[0] as IUCGC_Clarus).ValidateCarrFlow(value);
                 }
                 else if (sender == nudCarrRatio)
                 {
-                    var fs1 = (float)nudCarrRatio.Value;
-                    (ctrls[0] as IUCGC_Clarus).ValidateCarrRatio(fs1);
+                    var value = (float)nudCarrRatio.Value;
+                    (ctrls[0] as IUCGC_Clarus).ValidateCarrRatio(value);
                 }
             }
             catch (Exception exc)
