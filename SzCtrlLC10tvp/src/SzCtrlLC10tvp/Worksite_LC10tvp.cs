@@ -155,8 +155,8 @@ namespace SzCtrlLC10tvp
                 (this.com as SelbeRo.Communicate.UsbCom).ReceFreq = freq;
                 base.SetFreq(instruManage, freq);
                 this.freq = freq;
-                foreach (var sn in channels)
-                    sn.Freq = this.freq;
+                foreach (var channel in channels)
+                    channel.Freq = this.freq;
                 // Restart is needed so the sampling view picks up the new frequency.
                 for (int i = 0; i < channels.Length; i++)
                     if (channels[i].InsManage != null)

@@ -226,19 +226,19 @@ namespace SelbeRo.Product.LC10tvp
         {
             // Received chunks may split or join frames, so bytes are buffered across calls until
             // exactly 10 are collected.
-            int cout = datas.Length;
-            for (int i = 0; i < cout; i++)
+            int count = datas.Length;
+            for (int i = 0; i < count; i++)
             {
                 byte val = datas[i];
                 if (validBytes.Count < 10)
                     validBytes.Add(val);
                 if (validBytes.Count == 10)
                 {
-                    var btx = validBytes.ToArray();
+                    var frame = validBytes.ToArray();
                     // The buffer is cleared before decoding, so an exception in decoding does not
                     // leave a partial frame behind.
                     validBytes.Clear();
-                    WorksiteResolveData(btx);
+                    WorksiteResolveData(frame);
                 }
             }
         }
@@ -262,8 +262,8 @@ namespace SelbeRo.Product.LC10tvp
                 if (OnWorksiteResolveSmplData != null)
                 {
                     SmplData[] smpl = WorksiteResolveSmplData(datas);
-                    int coun = smpl.Length;
-                    for (int i = 0; i < coun; i++)
+                    int count = smpl.Length;
+                    for (int i = 0; i < count; i++)
                     {
                         if (smpl[i].Trigger)
                         {
