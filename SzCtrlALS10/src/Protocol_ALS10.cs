@@ -174,36 +174,36 @@ namespace SzCtrlALS10
         /// 解析从进样器中传递过来的数据
         /// </summary>
         private void SmplResolveData(string data) {
-            string[] tems = data.Replace("\r", "").Replace("\n", "").Split(new char[] { ',' });
+            string[] parts = data.Replace("\r", "").Replace("\n", "").Split(new char[] { ',' });
             string result = "";
             try {
-                if (tems[1].Equals("Q2")) {
+                if (parts[1].Equals("Q2")) {
                     if (OnResolveSmplCurrentStatus != null)
-                        result += OnResolveSmplCurrentStatus(SmplCurrentStatus(tems));
-                } else if (tems[1].Equals("Q3")) {
+                        result += OnResolveSmplCurrentStatus(SmplCurrentStatus(parts));
+                } else if (parts[1].Equals("Q3")) {
                     if (OnResolveSmplParamValue != null)
-                        result += OnResolveSmplParamValue(SmplParamValue(tems));
-                } else if (tems[1].Equals("Q4")) {
+                        result += OnResolveSmplParamValue(SmplParamValue(parts));
+                } else if (parts[1].Equals("Q4")) {
                     if (OnResolveSmplSpeedPump != null)
-                        result += OnResolveSmplSpeedPump(int.Parse(tems[2]), int.Parse(tems[3]), int.Parse(tems[4]));
-                } else if (tems[1].Equals("OK")) {
+                        result += OnResolveSmplSpeedPump(int.Parse(parts[2]), int.Parse(parts[3]), int.Parse(parts[4]));
+                } else if (parts[1].Equals("OK")) {
                     if (OnResolveSmplOk != null)
                         result += OnResolveSmplOk();
-                } else if (tems[1].Equals("E")) {
+                } else if (parts[1].Equals("E")) {
                     if (OnResolveSmplError != null)
-                        result += OnResolveSmplError(SmplError(tems));
-                } else if (tems[1].Equals("IN")) {
+                        result += OnResolveSmplError(SmplError(parts));
+                } else if (parts[1].Equals("IN")) {
                     // AS,IN,vial,inj
                     if (OnResolveSmplInjection != null)
-                        result += OnResolveSmplInjection(new int[] { int.Parse(tems[2]), int.Parse(tems[3]) });
-                } else if (tems[1].Equals("F1")) {
+                        result += OnResolveSmplInjection(new int[] { int.Parse(parts[2]), int.Parse(parts[3]) });
+                } else if (parts[1].Equals("F1")) {
                     if (OnResolveSmplEndSeq != null)
                         result += OnResolveSmplEndSeq();
-                } else if (tems[1].Equals("F2")) {
+                } else if (parts[1].Equals("F2")) {
                     if (OnResolveSmplNoVial != null)
                         result += OnResolveSmplNoVial();
                 } else {
-                    result += tems[1];
+                    result += parts[1];
                 }
                 log.Debug("解析成功：" + ResolveStr(data, result));
             } catch (Exception ex) {

@@ -172,8 +172,8 @@ namespace SzCtrlBrirevex
             // This raw joined text only becomes the result when the error code is not one of the
             // cases below. Known codes replace it with a translated message.
             string result = "";
-            foreach (string tem in data)
-                result += tem + ",";
+            foreach (string part in data)
+                result += part + ",";
             switch (int.Parse(data[2])) {
                 case 0x01:
                     result = Lang.PS("X轴出错");
@@ -264,49 +264,49 @@ namespace SzCtrlBrirevex
         /// <param name="data"></param>
         private void SmplResolveData(string data) {
             // After splitting, element 0 is the device prefix, element 1 the command, and the rest
-            // its fields. A frame with no comma makes tems[1] throw, which the catch below logs.
-            string[] tems = data.Replace("\r", "").Replace("\n", "").Split(new char[] { ',' });
+            // its fields. A frame with no comma makes parts[1] throw, which the catch below logs.
+            string[] parts = data.Replace("\r", "").Replace("\n", "").Split(new char[] { ',' });
 
             // 是否打印log
             bool printLog = true;
             string result = "";
             try {
                 //AS Q2 1 000 000 000 Sampler Current status
-                if (tems[1].Equals("Q2")) {
+                if (parts[1].Equals("Q2")) {
                     // 如果存在句柄, 进行解析	
                     if (OnResolveSmplCurrentStatus != null)
-                        result += OnResolveSmplCurrentStatus(SmplCurrentStatus(tems));
+                        result += OnResolveSmplCurrentStatus(SmplCurrentStatus(parts));
 
                 }// AS Q3 005 200 2 1	//The current flow settings
-                else if (tems[1].Equals("Q3")) {
+                else if (parts[1].Equals("Q3")) {
                     // 如果存在句柄, 进行解析		
                     if (OnResolveSmplParamValue != null)
-                        result += OnResolveSmplParamValue(SmplParamValue(tems));
+                        result += OnResolveSmplParamValue(SmplParamValue(parts));
                 }// AS OK	//The current settings have been accepted
-                else if (tems[1].Equals("OK")) {
+                else if (parts[1].Equals("OK")) {
                     // 如果存在句柄, 进行解析		
                     if (OnResolveSmplOk != null)
                         result += OnResolveSmplOk();
 
                 } // AS E 1 X Contact Service
-                else if (tems[1].Equals("E")) {
+                else if (parts[1].Equals("E")) {
                     //data的值：AS,E,1
                     // 如果存在句柄, 进行解析		
                     if (OnResolveSmplError != null)
-                        result += OnResolveSmplError(SmplError(tems));
+                        result += OnResolveSmplError(SmplError(parts));
                 } // AS IN,XX,YY
-                else if (tems[1].Equals("IN")) {
+                else if (parts[1].Equals("IN")) {
                     //data的值：AS,IN,XX,YY	
                     // 如果存在句柄, 进行解析		
                     if (OnResolveSmplInjection != null)
-                        result += OnResolveSmplInjection(SmplInjection(tems));
+                        result += OnResolveSmplInjection(SmplInjection(parts));
                 } // F1
-                else if (tems[1].Equals("F1")) {
+                else if (parts[1].Equals("F1")) {
                     // 如果存在句柄, 进行解析		
                     if (OnResolveSmplEndSeq != null)
                         result += OnResolveSmplEndSeq();
                 } // F2
-                else if (tems[1].Equals("F2")) {
+                else if (parts[1].Equals("F2")) {
                     // 如果存在句柄, 进行解析		
                     if (OnResolveSmplNoVial != null)
                         result += OnResolveSmplNoVial();
@@ -314,7 +314,7 @@ namespace SzCtrlBrirevex
                 else {
                     // Unknown commands only record their name so it appears in the log. No handler
                     // is called.
-                    result += tems[1];
+                    result += parts[1];
                 }
 
                 if (printLog)
@@ -408,8 +408,8 @@ namespace SzCtrlBrirevex
         /// <returns></returns>
         public string PumpErrorReply(string[] data) {
             string result = "";
-            foreach (string tem in data)
-                result += tem + ",";
+            foreach (string part in data)
+                result += part + ",";
 
             // Error codes not listed here leave the raw reply joined with commas, ending in a
             // trailing comma.
@@ -667,29 +667,29 @@ namespace SzCtrlBrirevex
         /// </summary>
         /// <param name="data"></param>
         private void PumpResolveData(string data) {
-            string[] tems = data.Replace(Enter, "").Split(new char[] { ',' });
+            string[] parts = data.Replace(Enter, "").Split(new char[] { ',' });
 
             // 是否打印log
             bool printLog = true;
             string result = "";
             try {
                 //P1 Q2 Pump Current status
-                if (tems[1].Equals("Q2")) {
+                if (parts[1].Equals("Q2")) {
                     // 如果存在句柄, 进行解析	
                     if (OnResolvePumpStatusReturn != null)
-                        result += OnResolvePumpStatusReturn(PumpStatusReturn(tems));
+                        result += OnResolvePumpStatusReturn(PumpStatusReturn(parts));
 
-                } else if (tems[1].Equals("Q3")) {
+                } else if (parts[1].Equals("Q3")) {
                     // 如果存在句柄, 进行解析		
                     if (OnResolvePumpSetValueReturn != null)
-                        result += OnResolvePumpSetValueReturn(PumpSetValueReturn(tems));
+                        result += OnResolvePumpSetValueReturn(PumpSetValueReturn(parts));
                 }
-                else if (tems[1].Equals("Q5")) {
+                else if (parts[1].Equals("Q5")) {
                     // 如果存在句柄, 进行解析		
                     if (OnResolvePumpCirculatCounterReturn != null)
-                        result += OnResolvePumpCirculatCounterReturn(PumpCirculatCounterReturn(tems));
+                        result += OnResolvePumpCirculatCounterReturn(PumpCirculatCounterReturn(parts));
 
-                } else if (tems[1].Equals("OK")) {
+                } else if (parts[1].Equals("OK")) {
                     // 如果存在句柄, 进行解析		
                     if (OnResolvePumpOk != null)
                         result += OnResolvePumpOk();
@@ -697,11 +697,11 @@ namespace SzCtrlBrirevex
                      // for this reply.
                      result = "OK";
                 }
-                else if (tems[1].Equals("E")) {
+                else if (parts[1].Equals("E")) {
                     //data的值：P1,E,XX
                     // 如果存在句柄, 进行解析		
                     if (OnResolvePumpErrorReply != null)
-                        result += OnResolvePumpErrorReply(PumpErrorReply(tems));
+                        result += OnResolvePumpErrorReply(PumpErrorReply(parts));
                 }
                 if (printLog)
                     log.Debug("解析成功：" + ResolveStr(data, result));
