@@ -206,10 +206,10 @@ namespace SzCtrlBrirevex
             {
                 // At the end, the final points of both gradient curves give the flow (final
                 // percent times final value / 100), then the gradient is closed.
-                float gpp = grad[0][grad[0].Count - 1].Y;
-                float bpp = grad[1][grad[1].Count - 1].Y;
+                float finalPercent = grad[0][grad[0].Count - 1].Y;
+                float finalVolume = grad[1][grad[1].Count - 1].Y;
 
-                pflow = bpp * gpp / 100;
+                pflow = finalVolume * finalPercent / 100;
                 // A flow command is only sent when the value has changed, so a steady step does
                 // not flood the serial queue.
                 if (pflow != flow)
@@ -364,9 +364,9 @@ namespace SzCtrlBrirevex
             {
                 if (grad == null || grad.Length == 0 || grad[0].Count == 0)
                     return;
-                float gp = grad[0][0].Y;
+                float percent = grad[0][0].Y;
                 float bpVolume = grad[1][0].Y;
-                float bpVolFlow = bpVolume * gp / 100;
+                float bpVolFlow = bpVolume * percent / 100;
                 int bpVolFlowInt = (int)Math.Round((bpVolFlow * 1000d), 0);
                 com.AddCmd(new Cmd(Encoding.ASCII.GetBytes(proto.PumpFlowSet(bpVolFlowInt)), "设置流速" + bpVolFlowInt + " ul/min"));
             }
