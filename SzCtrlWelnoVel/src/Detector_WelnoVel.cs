@@ -484,7 +484,7 @@ namespace SzCtrlWelnoVel
         }
 
         #region  测试
-        int q = 0;
+        int testScanCount = 0;
         /// <summary>
         /// Timer handler that generates random signals (0–9). In ScanBlank it feeds increasing r
         /// values and steps the wave by 1 per tick.
@@ -509,7 +509,7 @@ namespace SzCtrlWelnoVel
             }
             else if (this.DtcrStatus == Detector.Status.ScanBlank)
             {
-                this.ResolveDtcrScanBlank(new float[] { q++, 1 });
+                this.ResolveDtcrScanBlank(new float[] { testScanCount++, 1 });
                 wave += 1;
             }
         }

@@ -89,9 +89,9 @@ namespace SzCtrlWelnoVel
                         //减少最后的010 和 03
                         Array.Resize<byte>(ref validBytes, validBytes.Length - 2);
 
-                        // checkS reads index 3, so the length test must run first to avoid an
+                        // checkSum reads index 3, so the length test must run first to avoid an
                         // index exception on short frames.
-                        if (validBytes.Length == 16 && checkS(validBytes))
+                        if (validBytes.Length == 16 && checkSum(validBytes))
                         {
                             resolve(validBytes);
                         }
@@ -164,7 +164,7 @@ namespace SzCtrlWelnoVel
         /// bytes, taken with byte 3 as zero. Example: other bytes summing to 0x1234 wrap to 0x34,
         /// so byte 3 must be 0xCB.
         /// </summary>
-        private bool checkS(byte[] validBytes)
+        private bool checkSum(byte[] validBytes)
         {
             byte sourceB3 = validBytes[3];
 
@@ -566,7 +566,7 @@ namespace SzCtrlWelnoVel
         /// <returns></returns>
         public byte[] PumpActivity(byte pumpHwc, byte cmd, params float[] p)
         {
-            byte flg1 = 0x00;
+            byte param1 = 0x00;
             ArrayList dataA = getDByString(null);//2-5
             ArrayList dataB = getDByString(null);//6-9
             switch (cmd)
@@ -581,10 +581,10 @@ namespace SzCtrlWelnoVel
                 case 0x30://中文。参数1为0时表示为 汉语 为1时表示 英语
                     if (p == null || p.Length != 1) throw new Exception(Lang.PS("中英文切换命令错误，不确定中文还是英文"));
                     // Rounded text of p[0] parsed as a byte. Values outside 0–255 throw.
-                    flg1 = Convert.ToByte(p[0].ToString("0"), 10);
+                    param1 = Convert.ToByte(p[0].ToString("0"), 10);
                     break;
             }
-            ArrayList dataBSource = new ArrayList { cmd, (byte)flg1, (byte)(0), (byte)(0) };//参数1-4
+            ArrayList dataBSource = new ArrayList { cmd, (byte)param1, (byte)(0), (byte)(0) };//参数1-4
             dataBSource.AddRange(dataA);
             dataBSource.AddRange(dataB);
             return getSendBytes(pumpHwc, (byte)0x81, dataBSource);
