@@ -132,17 +132,17 @@ namespace SzCtrlLC10tv2_10 {
             }
         }
 
-        int si = 0;
-        int c = 1;
+        int testSignal = 0;
+        int testStep = 1;
         int count = 0;
         protected override void signalTmr_Elapsed(Object sender, System.Timers.ElapsedEventArgs e) {
-            si += c;
+            testSignal += testStep;
             // Reverses direction every 50 counts, giving the 0-50-0 sawtooth used in test mode.
-            if (si % 50 == 0)
-                c = -c;
+            if (testSignal % 50 == 0)
+                testStep = -testStep;
             // Simulated data: a triangle wave rising and falling by 50 counts, with a trigger flag
             // on samples 20000 and 40000 only.
-            var smpl = new SmplData(++count == 20000 || count == 40000, si);
+            var smpl = new SmplData(++count == 20000 || count == 40000, testSignal);
             DtcrResolveSmplData(smpl); //注意此行代码影响 氘灯检测器Test参数
         }
 

@@ -56,8 +56,8 @@ namespace SzCtrlLC10tv2_10.App.DS
 			(this.dtcrScanUC as DtcrScanUC_DS).InsManage = this.insManage;
 			this.dtcrScanUC.Ctrls = new List<IUCCtrl>(); this.dtcrScanUC.Ctrls.AddRange(new MyCtrl[] { this.dtcr });
 
-			var si = SelbeRo.SysConfig.ConfigManage.GetINIConfigValue("app_ico");
-			var img_ico = (string)Util.ConvertParseValue(Constant.FILE_DIR_ICON + si, Constant.IMAGE_ICON_VI, typeof(string));
+			var ico = SelbeRo.SysConfig.ConfigManage.GetINIConfigValue("app_ico");
+			var img_ico = (string)Util.ConvertParseValue(Constant.FILE_DIR_ICON + ico, Constant.IMAGE_ICON_VI, typeof(string));
 			this.Icon = Icon.FromHandle ((new Bitmap(img_ico)).GetHicon ());
 
 			// The test setting is on only when the value is exactly "true"; it also shows the
