@@ -88,12 +88,12 @@ namespace SzCtrlLC10tv5
         {
             get
             {
-                var l1 = base.Info;
+                var info = base.Info;
                 // The check stops a second pressure row being added when the base list already has
                 // one.
-                if (!l1.Exists(u => (string)u.Key == Lang.PS("压力")))
-                    l1.Insert(2, new DictionaryEntry(Lang.PS("压力"), press.ToString() + " " + unit.ToString()));
-                return l1;
+                if (!info.Exists(u => (string)u.Key == Lang.PS("压力")))
+                    info.Insert(2, new DictionaryEntry(Lang.PS("压力"), press.ToString() + " " + unit.ToString()));
+                return info;
             }
         }
 
