@@ -202,7 +202,7 @@ namespace SzCtrlALS10.Win
                 // the base click handling.
                 if (seq.Status != (int)SeqData.StatusList.Wait)
                 {
-                    (dgvSeq.Rows[e.RowIndex] as DataGridViewRow).ReadOnly = true; //该行变灰
+                    dgvSeq.Rows[e.RowIndex].ReadOnly = true; //该行变灰
                     return;
                 }
 
