@@ -87,9 +87,9 @@ namespace SzCtrlBCT {
         public override List<int> DisplayIds {
             get {
                 List<int> idList = new List<int>();
-                idList.Add((int)0);
-                idList.Add((int)1);
-                idList.Add((int)4);
+                idList.Add(0);
+                idList.Add(1);
+                idList.Add(4);
                 return idList;
             }
         }
