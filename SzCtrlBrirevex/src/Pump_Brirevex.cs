@@ -132,7 +132,7 @@ namespace SzCtrlBrirevex
             string s = "";
             // Device pressure in MPa is converted to the display unit, and flow is divided by
             // 1000, so 1500 ul/min becomes 1.5 ml/min.
-            press =(float)Util.ConvertPressUnit(bean.Press,PressUnit.Mpa,unit);
+            press =Util.ConvertPressUnit(bean.Press,PressUnit.Mpa,unit);
             flow = bean.Flow/1000f;
             statusCode = bean.Status;
             statusName = Protocol_Brirevex.ConvertToPumpStatusStr(bean.Status);
@@ -145,8 +145,8 @@ namespace SzCtrlBrirevex
         string ResolvePumpSetValueReturn(PumpParamBean bean)
         {
             string s = "";
-            minPress = (float)Util.ConvertPressUnit(bean.MinPressLimit,PressUnit.Mpa,unit);
-            maxPress = (float)Util.ConvertPressUnit(bean.MaxPressLimit,PressUnit.Mpa,unit);
+            minPress = Util.ConvertPressUnit(bean.MinPressLimit,PressUnit.Mpa,unit);
+            maxPress = Util.ConvertPressUnit(bean.MaxPressLimit,PressUnit.Mpa,unit);
             pulseReductModeOn = bean.PulseReductModeOn;
 
             s = bean.ToString();
