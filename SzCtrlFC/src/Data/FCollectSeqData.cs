@@ -50,7 +50,7 @@ namespace SzCtrlFC.Data
         /// </summary>
         public void Load(FCollectSeqData ucData)
         {
-            FCollectSeqData param = ucData as FCollectSeqData;
+            FCollectSeqData param = ucData;
             if (param != null)
             {
                 this.StartTime = param.StartTime;
