@@ -40,12 +40,12 @@ namespace SzCtrlGC9890.Data
             System.Data.DataTable dtcr = CreateDtcrTable(ucdata.Name + " Detector");
             System.Data.DataTable config = CreateConfigTable(ucdata.Name + " Config");
 
-            // These casts assume all four settings objects are set, as Default() leaves them; a
+            // These lines assume all four settings objects are set, as Default() leaves them; a
             // null one throws a NullReferenceException below.
-            ColumnData columnData = gcUcdata.ColumnData as ColumnData;
-            InjData injData = gcUcdata.InjData as InjData;
-            DtcrData dtcrData = gcUcdata.DtcrData as DtcrData;
-            ConfigData configData = gcUcdata.ConfigData as ConfigData;
+            ColumnData columnData = gcUcdata.ColumnData;
+            InjData injData = gcUcdata.InjData;
+            DtcrData dtcrData = gcUcdata.DtcrData;
+            ConfigData configData = gcUcdata.ConfigData;
 
             // Each oven program step is stored as one "Rate,EndTemp,EndTime" string, for example
             // 10, 180 and 2 become "10,180,2". ConvertToColumnData splits it on commas, so the
@@ -55,9 +55,9 @@ namespace SzCtrlGC9890.Data
             // entries or this throws; Default() always creates exactly three.
             for (int i = 0; i < 3; i++)
             {
-                string str = (columnData.ProgList[i] as ColumnProgTemp).Rate.ToString(CultureInfo.InvariantCulture) + "," +
-                    (columnData.ProgList[i] as ColumnProgTemp).EndTemp.ToString(CultureInfo.InvariantCulture) + "," +
-                    (columnData.ProgList[i] as ColumnProgTemp).EndTime.ToString(CultureInfo.InvariantCulture);
+                string str = columnData.ProgList[i].Rate.ToString(CultureInfo.InvariantCulture) + "," +
+                    columnData.ProgList[i].EndTemp.ToString(CultureInfo.InvariantCulture) + "," +
+                    columnData.ProgList[i].EndTime.ToString(CultureInfo.InvariantCulture);
                 progtemp.Add(str);
             }
             // Values are passed in the column order of CreateColumnTable; Rows.Add matches them by
