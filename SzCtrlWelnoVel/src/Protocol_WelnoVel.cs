@@ -191,8 +191,8 @@ namespace SzCtrlWelnoVel
             //加入固定信息
             ArrayList headList = new ArrayList();
             headList.Add((byte)(0x20));
-            headList.Add((byte)(p));
-            headList.Add((byte)(func));
+            headList.Add(p);
+            headList.Add(func);
             headList.Add((byte)(0x00));
             list.InsertRange(0, headList);
             //加入填充字符
@@ -209,7 +209,7 @@ namespace SzCtrlWelnoVel
                 if ((byte)list[i] == DLE)
                 {
                     // Doubles the DLE. i++ skips the inserted copy so it is not doubled again.
-                    list.Insert(i, (byte)(DLE));
+                    list.Insert(i, DLE);
                     //重扫描
                     i++;
                 }
@@ -584,7 +584,7 @@ namespace SzCtrlWelnoVel
                     param1 = Convert.ToByte(p[0].ToString("0"), 10);
                     break;
             }
-            ArrayList dataBSource = new ArrayList { cmd, (byte)param1, (byte)(0), (byte)(0) };//参数1-4
+            ArrayList dataBSource = new ArrayList { cmd, param1, (byte)(0), (byte)(0) };//参数1-4
             dataBSource.AddRange(dataA);
             dataBSource.AddRange(dataB);
             return getSendBytes(pumpHwc, (byte)0x81, dataBSource);
