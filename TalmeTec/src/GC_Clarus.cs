@@ -2333,7 +2333,7 @@ namespace TalmeTec
                 // OFF in DetTemp, or in Pmt for FPD, throws, and the view then fails.
                 dd.Temp = float.Parse(method.DetTemp[index]);
                 dd.Range = method.Range[index];
-                dd.TimeConstant = (float)config.TimeC[index];
+                dd.TimeConstant = config.TimeC[index];
                 dd.Autozero = method.AutoZero[index] == "ON";
                 // The flows are read by gas name from the shared PPC list. A gas that is not
                 // listed leaves its field at the default value.
@@ -2355,7 +2355,7 @@ namespace TalmeTec
                 DetectorECDData dd = new DetectorECDData();
                 dd.Temp = float.Parse(method.DetTemp[index]);
                 dd.Range = method.Range[index];
-                dd.TimeConstant = (float)config.TimeC[index];
+                dd.TimeConstant = config.TimeC[index];
                 dd.Autozero = method.AutoZero[index] == "ON";
                 for (int i = 0; i < configPpc.DetGas.Length; i++)
                 {
@@ -2375,7 +2375,7 @@ namespace TalmeTec
                 dd.Temp = float.Parse(method.DetTemp[index]);
                 dd.PMT = float.Parse(configExt.Pmt[index]);
                 dd.Range = method.Range[index];
-                dd.TimeConstant = (float)config.TimeC[index];
+                dd.TimeConstant = config.TimeC[index];
                 dd.Autozero = (method.AutoZero[index] == "ON");
                 for (int i = 0; i < configPpc.DetGas.Length; i++)
                 {

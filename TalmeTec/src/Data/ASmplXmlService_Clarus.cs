@@ -34,7 +34,7 @@ namespace TalmeTec.Data
         /// </summary>
         public BaseUCData ConvertDataTableToUCData(DataTableCollection dts, string name) {
             try {
-                ASmplUCData_Clarus baseucdata = new ASmplUCData_Clarus(this, name) as ASmplUCData_Clarus;
+                ASmplUCData_Clarus baseucdata = new ASmplUCData_Clarus(this, name);
                 baseucdata.Default();
                 // A missing table leaves the defaults from Default() in place.
                 DataTable paramstable = dts[name + " ASampler-Params"];
@@ -44,7 +44,7 @@ namespace TalmeTec.Data
                     // a partly filled one.
                     try
                     {
-                        var sysinfo = new SysInfo() as SysInfo;
+                        var sysinfo = new SysInfo();
                         sysinfo.Default();
 
                         // Only row 0 is read; each call falls back to the current default when the

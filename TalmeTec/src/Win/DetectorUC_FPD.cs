@@ -119,7 +119,7 @@ namespace TalmeTec.Win
 
                 nudDetH2.Invoke(new EventHandler(delegate  //[FPD气体 氢气]
                 {
-                    nudDetH2.Value = decimal.Parse("" + (float)data.GasesH2);
+                    nudDetH2.Value = decimal.Parse("" + data.GasesH2);
                 }));
 
                 nudDetOffset.Invoke(new EventHandler(delegate  //[FPD偏移]
