@@ -85,21 +85,16 @@ namespace SelbeRo.CtrlUC
         /// Called on a timer. A panel that is not on the active method or sequence window always
         /// stays enabled. On the active window, it is disabled while sampling or a baseline test
         /// runs and re-enabled when both stop. It only flips when the state is wrong, so
-        /// CurrentEnabled is not called on every tick.
+        /// CurrentEnabled is not called on every tick. The state is kept in canUse, not read
+        /// from Enabled, as a CurrentEnabled override may switch only its own controls.
         /// </summary>
         public virtual void TimerUpdate()
         {
-            if (!IsCurrent)
-            {
-                Enabled = true;
-            }
-            else if ((IsSampling || IsBaseTest) == this.Enabled )
-            {
-                // This passes !Enabled, which equals !(IsSampling || IsBaseTest) once the
-                // condition holds.
-                CurrentEnabled(!Enabled);
-            }
+            bool running = IsCurrent && (IsSampling || IsBaseTest);
+            if (running == canUse)
+                CurrentEnabled(canUse = !running);
         }
+        private bool canUse = true;
 
         public virtual void CurrentEnabled(bool canUse)
         {

@@ -700,10 +700,6 @@ namespace SzCtrlGC9890.Win
         public override void TimerUpdate()
         {
             base.TimerUpdate();
-            // The panel itself stays enabled, so the base never calls CurrentEnabled(true); the
-            // fields are turned back on here once the run ends or the window is no longer current.
-            if (this.nudColumnTemp.Enabled == (IsCurrent && (IsSampling || IsBaseTest)))
-                CurrentEnabled(!this.nudColumnTemp.Enabled);
             // Only the form that InsManage currently shows refreshes the detector buttons. Other
             // forms skip the instrument reads on every tick.
             if (!this.IsCurrent)

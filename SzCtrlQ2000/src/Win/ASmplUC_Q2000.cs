@@ -182,15 +182,6 @@ namespace SzCtrlQ2000.Win
             this.dgvCmd.Enabled = this.dgvSeqCmd.Enabled = this.btnDelete.Enabled = this.btnUp.Enabled = this.btnDown.Enabled = canUse;
         }
 
-        public override void TimerUpdate()
-        {
-            base.TimerUpdate();
-            // The panel itself stays enabled, so the base never calls CurrentEnabled(true); the
-            // grids are turned back on here once the run ends or the window is no longer current.
-            if (this.dgvCmd.Enabled == (IsCurrent && (IsSampling || IsBaseTest)))
-                CurrentEnabled(!this.dgvCmd.Enabled);
-        }
-
         public override void ConvertToData()
         {
             base.ConvertToData();

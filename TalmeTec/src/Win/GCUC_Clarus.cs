@@ -183,15 +183,6 @@ namespace TalmeTec.Win
 
             gbChannelRate.Enabled = canUse;
         }
-
-        public override void TimerUpdate()
-        {
-            base.TimerUpdate();
-            // The panel itself stays enabled, so the base never calls CurrentEnabled(true); the
-            // groups are turned back on here once the run ends or the window is no longer current.
-            if (gbOvenCryo.Enabled == (IsCurrent && (IsSampling || IsBaseTest)))
-                CurrentEnabled(!gbOvenCryo.Enabled);
-        }
         #region Convert To Page
         protected override void ConvertToPage()
         {
