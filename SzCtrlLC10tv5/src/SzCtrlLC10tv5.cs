@@ -180,7 +180,7 @@ namespace SzCtrlLC10tv5
             {
                 byte b = datas[i];
                 // 40 is 0x28, the start flag. Bytes before it are dropped, and a 0x28 inside a
-                // frame that has started does not restart it.
+                // frame that has started does not restart it before LEN bytes are in.
                 if (b == 40 && !start)
                 {
                     //起始字节
@@ -204,6 +204,13 @@ namespace SzCtrlLC10tv5
                         start = false;
                         PumpResolveData(validBytes.ToArray());
                     }  
+                    // LEN bytes came without the end flag: the frame is dropped and this byte read
+                    // again, so a 0x28 here starts the next frame.
+                    else if (validBytes.Count >= 2 && validBytes.Count >= this.len)
+                    {
+                        start = false;
+                        if (b == 40) i--;
+                    }
                 }
             }
 

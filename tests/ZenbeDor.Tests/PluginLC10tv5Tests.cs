@@ -53,5 +53,16 @@ namespace ZenbeDor.Tests
             }
             finally { link.Close(); }
         }
+
+        [Fact]
+        public void Resolve_AReplyShortOfItsLengthDoesNotStopTheNext()
+        {
+            var proto = new Protocol_LC10tv5();
+            int got = -1;
+            proto.OnPumpResolvePressKpa = v => { got = v; return ""; };
+            // the first reply lost its 00; the second is whole
+            proto.PumpResolve(new byte[] { 0x28, 0x0A, 0x28, 0x81, 0x60, 0xE3, 0x16, 0x1E, 0x29, 0x28, 0x0A, 0x28, 0x81, 0x60, 0xE3, 0x16, 0x00, 0x1E, 0x29 });
+            Assert.Equal(1500000, got);
+        }
     }
 }
