@@ -65,15 +65,14 @@ namespace SzCtrlWelnoVel
                         }
                         else if (b == DLE)
                         {
-                            // DLE DLE is an escaped data 0x10: one of the two copies is removed.
-                            // The current one is appended again below.
-                            Array.Resize<byte>(ref validBytes, validBytes.Length - 1);
+                            // DLE DLE is an escaped data 0x10: the first copy is kept and this one
+                            // dropped, so the pair does not arm DLE again.
+                            is10 = false;
+                            continue;
                         }
                         is10 = false;
                     }
 
-                    // A DLE that has just completed a DLE DLE pair also lands here. That sets is10
-                    // again, so data 10 10 02 is read as a frame start.
                     if (b == DLE) is10 = true;
 
                     //扩充数组加入当前数据
