@@ -314,12 +314,10 @@ namespace SzCtrlWelnoVel
         public byte[] SetDtcrProgWaveTime(byte hwc, float wave, float time)
         {
             byte cmd = 0x01;
-            // Time is sent in milliseconds: 1.5 min gives "90000". Fractional milliseconds make
-            // getDByString throw.
-            ArrayList dataTime = getDByString((time * 60000f).ToString());
-            // wave.ToString() with a fractional nm value such as 254.5 throws in int.Parse, so
-            // only whole nm values work.
-            ArrayList dataWave = getDByString(wave.ToString());
+            // Time is sent in whole milliseconds: 1.5 min gives "90000".
+            ArrayList dataTime = getDByString((time * 60000f).ToString("0"));
+            // The wave is sent rounded to whole nm.
+            ArrayList dataWave = getDByString(wave.ToString("0"));
             ArrayList reserve = new ArrayList { cmd, (byte)(0), (byte)(0), (byte)(0) };
             reserve.AddRange(dataTime);
             reserve.AddRange(dataWave);
@@ -334,7 +332,7 @@ namespace SzCtrlWelnoVel
         /// <returns>带地址数据串</returns>
         public byte[] SetDtcrWave(byte hwc, float wave)
         {
-            ArrayList dataWave = getDByString(wave.ToString());
+            ArrayList dataWave = getDByString(wave.ToString("0"));
             ArrayList noUse1 = getDByString(null);
             ArrayList noUse2 = getDByString(null);
             ArrayList allBData = new ArrayList();
@@ -353,11 +351,11 @@ namespace SzCtrlWelnoVel
         /// <returns>带地址数据串</returns>
         public byte[] SetDtcrScanWave(byte hwc, float begin, float end, float step)
         {
-            // The step is sent in hundredths of a nm: 0.5 nm gives 50. begin and end must be whole
-            // numbers.
-            ArrayList dataTime = getDByString((step * 100f).ToString());
-            ArrayList dataBegin = getDByString(begin.ToString());
-            ArrayList dataEnd = getDByString(end.ToString());
+            // The step is sent in hundredths of a nm: 0.5 nm gives 50. begin and end are sent
+            // rounded to whole nm.
+            ArrayList dataTime = getDByString((step * 100f).ToString("0"));
+            ArrayList dataBegin = getDByString(begin.ToString("0"));
+            ArrayList dataEnd = getDByString(end.ToString("0"));
             ArrayList allBData = new ArrayList();
             allBData.AddRange(dataTime);
             allBData.AddRange(dataBegin);
