@@ -1896,12 +1896,12 @@ namespace TalmeTec
 
             // Each sample pair updates both signals and is displayed right away, so a frame of n
             // samples produces n display updates. The second array is indexed with the same
-            // positions as the first.
+            // positions as the first; where it has no sample the second signal is null.
             for (int i = 0; i < smplData1.Length; i++)
             {
                 signals[0].Signal = smplData1[i];
                 signals[0].Unit = "mV";
-                signals[1].Signal = smplData2[i];
+                signals[1].Signal = smplData2 != null && i < smplData2.Length ? smplData2[i] : (float?)null;
                 signals[1].Unit = "mV";
                 //显示信号更新
                 DisplaySignal(signals, 0);

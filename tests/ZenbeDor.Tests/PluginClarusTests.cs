@@ -152,8 +152,9 @@ namespace ZenbeDor.Tests
             try
             {
                 var frames = new List<Tuple<bool, float[], float[]>>();
+                var shown = new List<bool>();
                 DelegateGCResolveSmplData toGc = proto.OnGCResolveSmplData;
-                proto.OnGCResolveSmplData = (t, a, b) => { lock (frames) frames.Add(Tuple.Create(t, a, b)); toGc(t, a, b); };
+                proto.OnGCResolveSmplData = (t, a, b) => { lock (frames) frames.Add(Tuple.Create(t, a, b)); shown.Add(Passes(() => toGc(t, a, b))); };
 
                 link.Push("DDATA=100,2,1000,2000,2,30");
                 link.Push("00,4000,\n\rOK\n\rDDATA=0,1,10,1,20,\n\r"); // the count falls to 0: injection
@@ -163,6 +164,10 @@ namespace ZenbeDor.Tests
                 Assert.Equal(new[] { 1000 * perCount, 2000 * perCount }, frames[0].Item2.Select(v => (double)v), new Near());
                 Assert.Equal(new[] { 3000 * perCount, 4000 * perCount }, frames[0].Item3.Select(v => (double)v), new Near());
                 Assert.True(frames[1].Item1);
+
+                link.Push("DDATA=1,2,1000,2000,0,\n\r"); // a frame with no second sample
+                WaitFor(() => shown.Count == 3);
+                Assert.Equal(new[] { true, true, true }, shown);
 
                 InstruManage im = (InstruManage)gc.InsManage;
                 int n = link.Sent.Count;
