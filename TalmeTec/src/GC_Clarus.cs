@@ -1622,7 +1622,8 @@ namespace TalmeTec
                 channels[i].Freq = freq;
             }
             //这个一定要更新列間隔,以刷新页面显示数据
-            (instruManage.DataSampleUC as DataSampleUC).CdfStart();
+            if (instruManage.DataSampleUC != null)
+                (instruManage.DataSampleUC as DataSampleUC).CdfStart();
         }
 
         /// <summary>

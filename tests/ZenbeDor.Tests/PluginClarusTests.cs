@@ -180,6 +180,22 @@ namespace ZenbeDor.Tests
             finally { link.Close(); }
         }
 
+        [Fact]
+        public void GcChannel_RateSetWithNoSamplingViewOpen_IsSentAndTakenByTheChannels()
+        {
+            var link = new DeviceLink();
+            GC_Clarus gc = OpenGc(link, new Protocol_Clarus());
+            try
+            {
+                InstruManage im = (InstruManage)gc.InsManage; // not initialised: it has no sampling view
+                int n = link.Sent.Count;
+                gc.SetChannel(im, new ChannelData { DataRate = 25 });
+                Assert.Equal("0SET RATE=25\r\n", link.SentAfter(n, 1)[0]);
+                Assert.All(gc.Channels, c => Assert.Equal(25f, c.Freq));
+            }
+            finally { link.Close(); }
+        }
+
         class Near : IEqualityComparer<double>
         {
             public bool Equals(double x, double y) { return Math.Abs(x - y) < 1e-7; }
