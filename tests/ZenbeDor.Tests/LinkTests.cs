@@ -144,7 +144,7 @@ class P { static void Main(string[] a) {
 
         static Process Start(string file, string args, string preload = null)
         {
-            var psi = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardError = true };
+            var psi = new ProcessStartInfo(file, args) { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true };
             psi.EnvironmentVariables["MONO_PATH"] = SzUtil.Constant.DIR_APP;
             if (preload != null) psi.EnvironmentVariables["LD_PRELOAD"] = preload;
             return Process.Start(psi);
@@ -158,25 +158,42 @@ class P { static void Main(string[] a) {
             Assert.True(p.ExitCode == 0, file + ": " + err);
         }
 
-        [Fact]
-        public void SpCom_RoundTripsBytesOverPseudoTerminal()
+        /// <summary>
+        /// Builds the shim and the child program (name.exe) in one folder and returns the folder.
+        /// </summary>
+        static string Build(string name, string source)
         {
             string dir = Path.Combine(Path.GetTempPath(), "spcom-test");
             Directory.CreateDirectory(dir);
-            File.WriteAllText(Path.Combine(dir, "echo.cs"), Echo);
+            File.WriteAllText(Path.Combine(dir, name + ".cs"), source);
             Run("gcc", "-shared -fPIC -o " + dir + "/shim.so " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ptyshim.c") + " -ldl");
-            Run("mcs", "-out:" + dir + "/echo.exe -lib:" + SzUtil.Constant.DIR_APP + " -r:SelbeRo.dll " + dir + "/echo.cs");
+            Run("mcs", "-out:" + dir + "/" + name + ".exe -lib:" + SzUtil.Constant.DIR_APP + " -r:SelbeRo.dll " + dir + "/" + name + ".cs");
+            return dir;
+        }
+
+        /// <summary>
+        /// socat logs "... N PTY is /dev/pts/X" for each end.
+        /// </summary>
+        static string[] Ptys(Process socat)
+        {
+            var ptys = new string[2];
+            for (int i = 0; i < 2;)
+            {
+                var m = Regex.Match(socat.StandardError.ReadLine() ?? "", @"PTY is (\S+)");
+                if (m.Success) ptys[i++] = m.Groups[1].Value;
+            }
+            return ptys;
+        }
+
+        [Fact]
+        public void SpCom_RoundTripsBytesOverPseudoTerminal()
+        {
+            string dir = Build("echo", Echo);
             var socat = Start("socat", "-d -d pty,raw,echo=0 pty,raw,echo=0");
             Process echo = null;
             try
             {
-                // socat logs "... N PTY is /dev/pts/X" for each end.
-                var ptys = new string[2];
-                for (int i = 0; i < 2;)
-                {
-                    var m = Regex.Match(socat.StandardError.ReadLine() ?? "", @"PTY is (\S+)");
-                    if (m.Success) ptys[i++] = m.Groups[1].Value;
-                }
+                var ptys = Ptys(socat);
                 // One stream each way: on a file it cannot seek, Mono's FileStream re-reads its buffer after a write.
                 using (var input = new FileStream(ptys[1], FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 using (var output = new FileStream(ptys[1], FileMode.Open, FileAccess.Write, FileShare.ReadWrite))
@@ -191,6 +208,37 @@ class P { static void Main(string[] a) {
             finally
             {
                 if (echo != null && !echo.HasExited) echo.Kill();
+                socat.Kill();
+            }
+        }
+
+        // Queues a frame larger than the pty pair and socat can hold; nobody reads the other end, so
+        // the write times out. Prints how the send thread reported it.
+        const string Stuck = @"using SelbeRo.Communicate;
+class P { static void Main(string[] a) {
+    var com = new SpCom(""serial"", 0, a[0]);
+    com.AddComSendSuccess((c, m) => { System.Console.WriteLine(""sent""); System.Environment.Exit(0); });
+    com.AddComSendError((c, m) => { System.Console.WriteLine(""failed""); System.Environment.Exit(0); });
+    com.Open();
+    com.AddCmd(new Cmd(new byte[1 << 20]));
+    System.Threading.Thread.Sleep(30000);
+    System.Environment.Exit(0);
+} }";
+
+        [Fact]
+        public void SpCom_WriteThatTimesOutIsReportedAsSendError()
+        {
+            string dir = Build("stuck", Stuck);
+            var socat = Start("socat", "-d -d pty,raw,echo=0 pty,raw,echo=0");
+            Process stuck = null;
+            try
+            {
+                stuck = Start("mono", dir + "/stuck.exe " + Ptys(socat)[0], dir + "/shim.so");
+                Assert.Equal("failed", stuck.StandardOutput.ReadLine());
+            }
+            finally
+            {
+                if (stuck != null && !stuck.HasExited) stuck.Kill();
                 socat.Kill();
             }
         }

@@ -226,8 +226,8 @@ namespace SelbeRo.Communicate
                     {
                         throw new Exception(Lang.PS("请先开启串口"));
                     }
-                    // A write that times out after 5 seconds is swallowed by the catch below, so
-                    // the send handlers are not called and no send error is reported.
+                    // A write that times out after 5 seconds is passed on by the catch below, so
+                    // the send thread reports it as a send error.
                     sp.Write(datas, 0, datas.Length);
                     cmd.Data = datas;
                 }
@@ -235,6 +235,7 @@ namespace SelbeRo.Communicate
             }
             catch (TimeoutException)
             {
+                throw;
             }
         }
 
