@@ -104,11 +104,9 @@ namespace FenreLia
             base.InitComConn(connect);
 
             // These cached device values are cleared on both connect and disconnect, so Info shows
-            // blanks until the device reports again. hasReceive starts as true so that the first
-            // silence can trigger HandleNoSignal.
-            ringSpec = null;
-            pumpSpec = null;
-            advSet = null;
+            // blanks until the device reports again. The system and advanced settings are kept, so
+            // ResolveSysSet sends them again. hasReceive starts as true so that the first silence
+            // can trigger HandleNoSignal.
             init = null;
             lTrayType = null;
             rTrayType = null;
@@ -205,9 +203,7 @@ namespace FenreLia
 
                 // If any setting is still unknown, all of them are replaced with defaults and
                 // sent. Otherwise the cached values are sent again, so after a reconnect the
-                // device is brought back in line with what the program last set. cleanNum is not
-                // cleared in InitComConn, but the others are, so a reconnect always falls back to
-                // defaults.
+                // device is brought back in line with what the program last set.
                 if (advSet == null || ringSpec == null || pumpSpec == null || cleanNum == null)
                 {
                     SysBean sysBean = new SysBean();
