@@ -122,6 +122,7 @@ namespace FenreLia
                 com.AddCmd(new Cmd(true, proto.SmplRunHeartbeat(), "查看心跳包"));
 
                 isWashing = false;
+                isInjectStoping = false;
                 ResolveSysSet();
 
                 if (Test)
@@ -1566,7 +1567,7 @@ namespace FenreLia
             com.AddCmd(new Cmd(proto.SmplRunInjectStopApp(), "停止进样"));
             // This flag blocks Start until the device confirms the stop through ResolveInjectStop.
             // If that reply never comes, the flag stays set until a new injection-stop reply
-            // arrives, because InitComConn does not reset it.
+            // arrives or the link is connected again.
             isInjectStoping = true;
         }
 

@@ -177,6 +177,16 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void Pump_ShowsTheFractionOfAPressureInMpa()
+        {
+            Peer peer = BinaryPeer();
+            // 1500 kPa, unit code 0 = MPa
+            peer.Device = f => Answer(f, cmd => cmd == 0x28 ? BitConverter.GetBytes(1500) : cmd == 0x54 ? new byte[] { 0 } : null);
+            Pump_LC680 pump = Connect(peer, com => new Pump_LC680("p0", "Pump1", "LC680", 0, com, new Protocol_LC680_Pump(), "uc"));
+            WaitFor(() => InfoOf(pump, "压力") == "1.5 Mpa");
+        }
+
+        [Fact]
         public void Pump_ReadsTheReplyAfterOneCutShort()
         {
             Peer peer = BinaryPeer();
@@ -293,6 +303,32 @@ namespace ZenbeDor.Tests
             JToken row = Sent(peer, "injectList").Single()["data"][0];
             Assert.Equal(new[] { 2, 25, 1, 750 }, row["content"].ToObject<int[]>());
             Assert.Equal("L-A2", (string)row["pos"]);
+            smpl.Stop(false, Sampler.StopMode.Seq);
+        }
+
+        [Fact]
+        public void Sampler_AfterAReconnect_SendsTheUsersSettingsAndTakesTheNextRow()
+        {
+            // the device answers neither the injection nor its stop
+            Peer peer = JsonPeer(cmd => null);
+            ASampler_LC680 smpl = NewSampler(peer);
+            smpl.SetSys(ins, new SysBean { RingSpec = 100, PumpSpec = 500, CleanNum = 3 });
+            var adv = new AdvBean();
+            adv.Default();
+            adv.Delay += 7;
+            smpl.SetAdv(ins, adv);
+            var rows = new[] { "L-A2", "L-B2" }.Select(pos => { var s = new SeqData_LC680(); s.Default(); s.Use = true; s.Pos = pos; return s; }).ToList();
+            smpl.SeqList = rows.Cast<SeqData>().ToList();
+            smpl.Start(rows[0]);
+            smpl.Stop(false, Sampler.StopMode.Seq);
+
+            smpl.InitComConn(false);
+            smpl.InitComConn(true);
+            WaitFor(() => smpl.RTrayType == 4 && Sent(peer, "advSet").Length == 3);
+            Assert.Equal(new[] { 100, 500, 3 }, ((JObject)Sent(peer, "sysSet")[2]["data"]).PropertyValues().Select(v => (int)v));
+            Assert.Equal(adv.Delay, (int)Sent(peer, "advSet")[2]["data"]["delay"]);
+            smpl.Start(rows[1]);
+            WaitFor(() => Sent(peer, "injectList").Any(j => (string)j["data"][0]["pos"] == "L-B2"));
             smpl.Stop(false, Sampler.StopMode.Seq);
         }
 
