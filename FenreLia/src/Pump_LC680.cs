@@ -723,10 +723,10 @@ namespace FenreLia
 
         private void PumpResolvePressKpa(int pressKpa)
         {
-            // The device reports kPa. Pressure is shown in the current unit and truncated to an
-            // integer, so 1500 kPa in MPa is 1.5, stored as 1.
+            // The device reports kPa. Pressure is shown in the current unit, so 1500 kPa in MPa
+            // is 1.5.
             float cp = Util.ConvertPressUnit(pressKpa, PressUnit.Kpa, unit);
-            press = (int)cp;
+            press = cp;
         }
 
         private void PumpResolveSnId(string snId)
