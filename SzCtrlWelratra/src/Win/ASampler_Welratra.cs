@@ -528,8 +528,9 @@ namespace SzCtrlWelratra.Win
                         // The response is confirmed to the port only when parsing succeeds. A
                         // frame that fails to parse leaves the command pending with the port's own
                         // handling.
-                        if (resolve(new Cmd(cmd.Flag, validDatas.ToArray(), cmd.Info)))
-                            com.RecResponse(cmd.Flag);
+                        Cmd frame = new Cmd(cmd.Flag, validDatas.ToArray(), cmd.Info);
+                        if (resolve(frame))
+                            com.RecResponse(frame.Flag);
                     }
                 }
                 i++;
