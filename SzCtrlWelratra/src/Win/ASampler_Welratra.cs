@@ -670,6 +670,7 @@ namespace SzCtrlWelratra.Win
 
                         (InsManage as SelbeRo.Manage.InstruManage).AddMsgLog(new WinMsgLog(WinMsgLog.MsgType.ERROR, Name,
                             Lang.PS("命令[{0}]失败,返回[{1}]", cmd.Flag, errMsg)));
+                        return false;
                     }
                     else
                     {
@@ -680,9 +681,8 @@ namespace SzCtrlWelratra.Win
                     }
 
                     // Echo replies to write commands (0x06 single, 0x10 multiple) carry no new
-                    // values and are skipped. When the function code starts with "8", strData
-                    // stays null. The branches below then fail inside the try, and the frame is
-                    // reported as a parse failure.
+                    // values and are skipped. An exception reply has already been reported as a
+                    // parse failure above, so no value is taken from it.
                     if (fun != 0x10.ToString("X2")
                 && fun != 0x06.ToString("X2"))
                     {
