@@ -29,6 +29,8 @@ namespace ZenbeDor.Tests
             public readonly List<string> Sent = new List<string>();
             /// <summary>Register (4 hex digits) → data (hex); other registers read 0.</summary>
             public readonly Dictionary<string, string> Registers = new Dictionary<string, string>();
+            /// <summary>Register → frames sent, 100 ms apart, in place of the reply to a read.</summary>
+            public readonly Dictionary<string, string[]> Answers = new Dictionary<string, string[]>();
             public DeviceLink() : base("welratra", 0) { }
             public override bool Open() { isOpen = true; threadRun(true); return true; }
             public override bool Close() { isOpen = false; return true; }
@@ -38,8 +40,11 @@ namespace ZenbeDor.Tests
                 if (!Registers.TryGetValue(s.Substring(5, 4), out data)) data = "0000";
                 lock (Sent) Sent.Add(s);
                 string func = s.Substring(3, 2);
+                string[] answers;
                 if (func == "06" || func == "10")
                     AddReceCmd(cmd.Data);
+                else if (Answers.TryGetValue(s.Substring(5, 4), out answers))
+                    new Thread(() => { foreach (string a in answers) { AddReceCmd(Encoding.ASCII.GetBytes(a)); Thread.Sleep(100); } }).Start();
                 else
                     AddReceCmd(Encoding.ASCII.GetBytes(":01" + func + (data.Length / 2).ToString("00") + data + "00\r\n"));
             }
@@ -95,13 +100,23 @@ namespace ZenbeDor.Tests
             {
                 dlg.Show();
                 Find<TextBox>(dlg).Text = "2.5";
+                Find<TextBox>(dlg, t => t.Text == "1000").Text = "300";
                 Find<ComboBox>(dlg).SelectedIndex = 2;
                 ((Button)dlg.AcceptButton).PerformClick();
                 Assert.Equal(DialogResult.OK, dlg.DialogResult);
                 pump.PurgeStart(dlg.Time, dlg.Valve, dlg.MaxPress);
             }
             Assert.Equal(Pump.Status.Purge, pump.PumpStatus);
-            WaitFor(() => link.Has(":010600E40003") && link.Has(":0106012E0001"));
+            // valve C, purge pressure limit 300 bar, start
+            WaitFor(() => link.Has(":010600E40003") && link.Has(":010600CA012C") && link.Has(":0106012E0001"));
+        }
+
+        [Fact]
+        public void Pump_ShowsPressureInBar()
+        {
+            link.Registers["0066"] = "00FA"; // 25.0 bar in tenths
+            var pump = NewPump();
+            WaitFor(() => pump.Info.Any(e => (string)e.Key == SzUtil.Lang.PS("压力") && e.Value + "" == "25 Bar"));
         }
 
         [Fact]
@@ -141,6 +156,26 @@ namespace ZenbeDor.Tests
                 Find<Button>(form, b => b.Text == "设置").PerformClick();
             }
             WaitFor(() => link.Has(":010600C80064") && link.Has(":010600CF20BC"));
+        }
+
+        [Fact]
+        public void SamplerSystemView_MatchesEachReplyToItsRead_KeepsAValueTheDeviceRefuses()
+        {
+            link.Registers["0000"] = Id("S5300");
+            link.Registers["018E"] = "0002"; // syringe type, read last
+            // a status tag comes before the syringe volume (50.0), and the air segment read is refused
+            link.Answers["015F"] = new[] { ":RDY\r\n", ":01030201F400\r\n" };
+            link.Answers["0187"] = new[] { ":01830200\r\n" };
+            var smpl = new ASampler_Welratra("s", "ASampler", "Welratra", 1, link, new Protocol_Welratra(), "uc_s") { InsManage = ins };
+            link.Open();
+            smpl.InitComConn(true);
+            WaitFor(() => Connected(smpl));
+            smpl.SysData.AirSegment = 3;
+
+            smpl.ViewSysParam(null);
+            WaitFor(() => smpl.SysData.SyringType == 1);
+            Assert.Equal(50, smpl.SysData.SyringSpec);
+            Assert.Equal(3f, smpl.SysData.AirSegment);
         }
 
         [Fact]

@@ -171,9 +171,9 @@ namespace SzCtrlWelratra.Win
         }
 
         /// <summary>
-        /// Purges through valve no (0..3 = A..D). Apart from that it follows the same order as the
-        /// other overload: stop the pump, save the flow, select the valve, start the purge, arm the
-        /// timer.
+        /// Purges through valve no (0..3 = A..D) with the purge pressure limit maxPress (bar). Apart
+        /// from that it follows the same order as the other overload: stop the pump, save the flow,
+        /// select the valve, start the purge, arm the timer.
         /// </summary>
         public void PurgeStart(float min, int no, float maxPress)
         {
@@ -185,6 +185,9 @@ namespace SzCtrlWelratra.Win
             this.flowBeforePurge = this.flow;
             base.PurgeStart(null, min);
             this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Valve_Purge, no + 1, "设置清洗阀号(开始,no 0,1,2,3表示分别选择ABCD):" + no);
+            // The limit is entered in bar and written as whole bar, as it is read back.
+            this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.DP_u16_Pump_Max_Pressure_Purge, Convert.ToUInt16(maxPress), "[Device Param]设置最大清洗压力:" + maxPress + " Bar");
+            this.purgeMaxPress = Util.ConvertPressUnit(maxPress, PressUnit.Bar, this.unit);
             this.SendCmd(Protocol_Welratra.Func.WriteSingle, Protocol_Welratra.QPumpAddr.UCMD_u16_Purge_Start, null, "开始清洗:" + this.flow + "ml/min " + min + "min");
             this.purgeValve = no;
             this.purgeTmr.Interval = (int) (min * 60000f);
