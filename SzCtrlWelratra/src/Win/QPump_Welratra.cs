@@ -262,7 +262,7 @@ namespace SzCtrlWelratra.Win
                         // The raw value is in tenths. Example: 0x00FA = 250 gives 25.0 before the
                         // unit conversion.
                         float num2 = Util.ConvertPressUnit((float) (((float) Convert.ToInt16(data, 0x10)) / 10f), PressUnit.Bar, PressUnit.Mpa);
-                        this.press = Util.ConvertPressUnit(num2, PressUnit.Bar, this.unit);
+                        this.press = Util.ConvertPressUnit(num2, PressUnit.Mpa, this.unit);
                         resolvedInfo = "[Status Data]当前压力=" + this.press + this.unit;
                     }
                     else if ($"{Protocol_Welratra.QPumpAddr.SD_u16_Device_State}" == cmd.Flag)
