@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using General;
@@ -137,6 +138,36 @@ namespace ZenbeDor.Tests
                 SstResult.win = oldWin;
                 Assert.Equal(10f, sr.mean);
                 Assert.Equal(1, sr.result);
+            }
+        }
+
+        [Fact]
+        public void Results_CombinedViewShowsCombinedGroupShares_AndSingleViewItsOwn()
+        {
+            using (var win = new ChromWin())
+            {
+                CdfPanel cp = All(win).OfType<CdfPanel>().First(c => c.Name == "cpChroms");
+                var gv = All(win).OfType<DataGridView>().First(c => c.Name == "gvResult");
+                var comb = All(win).OfType<CheckBox>().First(c => c.Name == "cbCombRlt");
+                // Two runs with one grouped peak each, areas 10 and 30: each is 100% of its own run.
+                foreach (float area in new[] { 10f, 30f })
+                {
+                    var cdf = new MyCDF { fullname = "r" + area, name = "r" + area };
+                    var pk = new Peak(cdf.analyse, true) { name = "A", area = area, areaPer = 100, customs = new CusCalcu[0] };
+                    cdf.RltPeaks = new[] { pk };
+                    cdf.analyse.groups = new[] { new prinolio.analysis.Group("G") { peaks = new prinolio.analysis.peak[] { pk } } };
+                    cp.AppendCDF(cdf);
+                }
+                MethodInfo show = typeof(ChromWin).GetMethod("ShowResult", BindingFlags.NonPublic | BindingFlags.Instance);
+                Func<int, object> areaPer = row => gv.Rows[row].Cells["crltAreaPer"].Value;
+                // Combined: peak rows, then group rows, share the area of both runs.
+                comb.Checked = true;
+                show.Invoke(win, null);
+                Assert.Equal(new object[] { 25f, 75f, 25f, 75f }, Enumerable.Range(0, 4).Select(areaPer).ToArray());
+                // Back to one run: its own peak and group shares.
+                comb.Checked = false;
+                show.Invoke(win, null);
+                Assert.Equal(new object[] { 100f, 100f }, Enumerable.Range(0, 2).Select(areaPer).ToArray());
             }
         }
 

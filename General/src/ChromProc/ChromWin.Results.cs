@@ -170,11 +170,11 @@ namespace General.ChromProc
         cells[ crltCmpdName.Name ].Value = (s? group.cdf_name + ".": null) + group.RetName( rlts ,s);
         cells[ crltCmpdName.Name ].ReadOnly = true;
         prinolio.g.gvCell( cells, crltHeight.Name, group.height );
-        prinolio.g.gvCell( cells, crltHeightPer.Name, group.heightPer );
+        prinolio.g.gvCell( cells, crltHeightPer.Name, s ? group.cHeightPer : group.heightPer );
         prinolio.g.gvCell( cells, crltArea.Name, group.area );
-        prinolio.g.gvCell( cells, crltAreaPer.Name, group.areaPer );
+        prinolio.g.gvCell( cells, crltAreaPer.Name, s ? group.cAreaPer : group.areaPer );
         prinolio.g.gvCell( cells, crltAmount.Name, group.amount );
-        prinolio.g.gvCell( cells, crltAmountPer.Name, group.amountPer );
+        prinolio.g.gvCell( cells, crltAmountPer.Name, s ? group.cAmountPer : group.amountPer );
       }
       int n = gvResult.Rows.Add( );
       DataGridViewRow row = gvResult.Rows[ n ];
