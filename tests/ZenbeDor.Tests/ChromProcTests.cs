@@ -102,6 +102,25 @@ namespace ZenbeDor.Tests
         }
 
         [Fact]
+        public void WaveScan_SaveAndReload_InDecimalCommaCulture()
+        {
+            var ws = new prinolio.cdf.myws();
+            ws.Clear_Start(200.5f, 0.5f);
+            for (int i = 0; i <= 20; i++) ws.AddValue(200.5f + i * 0.5f, i);
+            string file = Path.Combine(dir, "s");
+            var back = new prinolio.cdf.myws();
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.True(ws.Save(ref file));
+                Assert.True(back.Load(file, true));
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Equal(new[] { 200.5f, 210.5f }, new[] { back.scSmooth.xOffset, back.scSmooth.xResvr });
+        }
+
+        [Fact]
         public void Report_PrintsPagesOnBitmap()
         {
             var cdf = new MyCDF();

@@ -67,8 +67,8 @@ namespace prinolio.cdf
 			if (rt && zalsanor_method.StartsWith("wave_scan:"))
 			{
 				string[] vs = zalsanor_method.Split(':')[1].Split(',');
-				scSmooth.xOffset = float.Parse(vs[0]);
-				scSmooth.xResvr = float.Parse(vs[1]);
+				scSmooth.xOffset = float.Parse(vs[0], System.Globalization.CultureInfo.InvariantCulture);
+				scSmooth.xResvr = float.Parse(vs[1], System.Globalization.CultureInfo.InvariantCulture);
 				Analysis(true, true, true);
 				sl.Load(this, true);
 			}
@@ -80,8 +80,8 @@ namespace prinolio.cdf
 			// An empty scan is not saved and returns false.
 			if (ordinate_values.Count == 0) return false;
 			zalsanor_method = "wave_scan:";
-			zalsanor_method += scSmooth.xOffset.ToString() + ",";
-			zalsanor_method += scSmooth.xResvr.ToString();			
+			zalsanor_method += scSmooth.xOffset.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
+			zalsanor_method += scSmooth.xResvr.ToString(System.Globalization.CultureInfo.InvariantCulture);			
 			this.fext = ".WS";
 			return base.Save(ref file);
 		}
