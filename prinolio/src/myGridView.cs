@@ -378,11 +378,10 @@ class DragGridView : myGridView {
             }
 
             if (srows != null) {
-                DragDropEffects dde = DoDragDrop(srows, DragDropEffects.Move);
-                // After a completed move the collection is released. Otherwise it is kept, so
-                // OnDragDrop can still compare counts.
-                if (dde == DragDropEffects.Move)
-                    srows = null;
+                DoDragDrop(srows, DragDropEffects.Move);
+                // OnDragDrop has run by the time DoDragDrop returns, so the collection is released
+                // whether the rows moved or not; the next drag takes the rows selected then.
+                srows = null;
             }
         }
     }
